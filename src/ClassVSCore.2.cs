@@ -1,0 +1,1031 @@
+using System;
+
+public partial class ClassVSCore
+{
+    /// <summary>
+    /// Computes the reflected inertia and load torque of a centre-driven winder stage from roll and
+    /// roller geometry, then passes them to the next stage through the mdInLoad fields. The
+    /// velocity and acceleration pass through unchanged.
+    /// </summary>
+    static void SubCalculateCenterDrivenWinder(ref ClassSessionFile.Axis pApp, int nMech, bool bPostResult)
+    {
+        double dV = 0;
+        double dA = 0;
+        double dRro = 0;
+        double dRri = 0;
+        double dWidth = 0;
+        double dDensity = 0;
+        double dRollerCount = 0;
+        double dRollerRo = 0;
+        double dRollerRi = 0;
+        double dRollerWidth = 0;
+        double dRollerDensity = 0;
+        double dTension = 0;
+        double dAddTorque = 0;
+        double dGearRatio = 0;
+        double dRollWeight = 0;
+        double dCoreWeight = 0;
+        double dRollerWeight = 0;
+        double dRollerCoreWeight = 0;
+        double dIL = 0;
+        double dIR = 0;
+        double dILoad = 0;
+        double dIRms = 0;
+        double dPeakTorque = 0;
+        double dRmsTorque = 0;
+        double dTrq = 0;
+        double dTorq = 0;
+        //===================================================
+        //Reassignments---------------------------
+
+        dV = mdInLoadMaxVelocity; dA = mdInLoadMaxAccel;
+
+        // Diameters are halved into radii. Each dFactor converts the entered unit to the working
+        // unit.
+        dRro = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
+        dRri = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor) / 2;
+        dWidth = (pApp.pMechData[nMech].pData[2].dData) * pApp.pMechData[nMech].pData[2].dFactor;
+        // The density is scaled by the same constant used for every density input in this file, so
+        // the weights below are in the same unit as the other stage types.
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981;
+        // The roller count is a plain count with no unit factor. A count of 0 removes the roller
+        // inertia entirely.
+        dRollerCount = pApp.pMechData[nMech].pData[4].dData;
+
+        dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
+        dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
+        dRollerWidth = (pApp.pMechData[nMech].pData[7].dData) * pApp.pMechData[nMech].pData[7].dFactor;
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dTension = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
+        dAddTorque = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor;
+        //==========================================================
+        if (dRro > 0 & dRollerRo > 0)
+            dGearRatio = dRollerRo / dRro;
+        else
+            dGearRatio = 1;
+
+        // Weight of a hollow cylinder: the full disc of outer radius minus the core disc of inner
+        // radius, times width and scaled density. With width 100, radius 50 and core 10, the area
+        // term is π·(2500 − 100) = π·2400.
+        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * 3.14159265358979;
+        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * 3.14159265358979;
+        dRollWeight = dRollWeight - dCoreWeight;
+
+        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * 3.14159265358979;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * 3.14159265358979;
+        dRollerWeight = dRollerWeight - dRollerCoreWeight;
+
+        // 19613.4 is twice 9806.7, so weight divided by it gives half the mass. This matches the
+        // hollow-cylinder formula m(Ro² + Ri²)/2.
+        dIL = (dRollWeight / 19613.4d) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = (dRollerWeight / 19613.4d) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+
+        // Every roller is taken to have identical dimensions.
+        dIR = dIR * dRollerCount;
+
+        // Roller inertia is reflected through the diameter ratio squared. A roller twice the roll
+        // radius gives a ratio of 2, so its inertia counts for a quarter.
+        dILoad = 1 / dGearRatio * (1 / dGearRatio) * dIR;
+
+        dIRms = dIL + dILoad;
+
+        // The static torque is the extra torque plus web tension acting at the outer roll radius.
+        // Tension 100 at radius 50 gives 5000 before scaling.
+        dTrq = dAddTorque + dTension * dRro;
+
+        // The 2π factor turns the acceleration into angular acceleration. This assumes the
+        // acceleration is in revolutions per unit time.
+        dTorq = dTrq + dIRms * dA * 2 * 3.14159265358979;
+
+        // The RMS and peak torque are read for the previous stage index, so this call must stay in
+        // step with how stages are numbered.
+        if (bPostResult)
+            dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+
+        // These fields carry this stage's output into the next stage. They are written in working
+        // units before the division by 1000, and later stages rely on that scale.
+        mdInLoadTorque = dTrq;
+        mdInLoadInertia = dIRms;
+        mdInLoadMaxVelocity = dV;
+        mdInLoadMaxAccel = dA;
+
+        // Only the values stored in pResult are scaled down by 1000. The figures passed on through
+        // the mdInLoad fields are not.
+        dTrq = dTrq / 1000;
+        dTorq = dTorq / 1000;
+        dIRms = dIRms / 1000;
+
+        if (bPostResult)
+        {
+            // The result slots follow a fixed layout: 0 speed, 1 inertia, 2 torque, 3 peak torque,
+            // 4 no-load inertia. For this stage, slot 4 repeats the total inertia.
+            pApp.pMechData[nMech].pResult[0].dData = dV;
+            pApp.pMechData[nMech].pResult[1].dData = dIRms;
+            pApp.pMechData[nMech].pResult[2].dData = dTrq;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dIRms;
+        }
+    }
+
+    /// <summary>
+    /// Converts a rack-and-pinion stage into pinion-side inertia and torque. The load weight is
+    /// included only when bLoadApplied is set, and the thrust only when bThrustApplied is set.
+    /// </summary>
+    static void SubCalculateRackPinion(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
+    {
+        int nUnitIDRead = 0;
+        double dT = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dRadius = 0;
+        double dPinionWidth = 0;
+        double dGammaR = 0;
+        double dPl = 0;
+        double dEfficiency = 0;
+        double dFriction = 0;
+        double dThrust = 0;
+        double dRackWeight = 0;
+        double dRackLength = 0;
+        double dAddInertia = 0;
+        double dAngle = 0;
+        double dTravelRange = 0;
+        double dIPinion = 0;
+        double dILoad = 0;
+        double dINoLoad = 0;
+        double dInertia = 0;
+        double dFrictionForce = 0;
+        double dGravityForce = 0;
+        double dLoadTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+
+        // Absolute values are used so that a negative profile direction gives the same sizing as a
+        // positive one.
+        dV = Math.Abs(mdInLoadMaxVelocity); dVPi = Math.Abs(mdInLoadMaxAccel);
+        if (bLoadApplied) dT = pApp.pLoadWeight.dData; else dT = 0;
+
+        dRadius = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
+        dPinionWidth = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor);
+        dRackWeight = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
+        dRackLength = (pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor);
+        dGammaR = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * 0.00000981d;
+        // The efficiency is entered in percent, so 90 becomes 0.9. A value of 0 is treated as 100
+        // % to avoid dividing by zero below.
+        dEfficiency = pApp.pMechData[nMech].pData[6].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dFriction = pApp.pMechData[nMech].pData[7].dData;
+        if (bThrustApplied) dThrust = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor; else dThrust = 0;
+        // Degrees are converted to radians. An angle of 0 means horizontal travel: full friction
+        // and no gravity component.
+        dAngle = (pApp.pMechData[nMech].pData[9].dData) * 0.017453292519943278d;//phi = phi * 2 * Pi / 360
+        // The extra inertia is multiplied by 1000 into working units. This is the inverse of the
+        // division by 1000 applied to the results.
+        dAddInertia = (pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor) * 1000;
+
+        // A factor of 0 marks a unit that has no linear factor, so the value goes through the
+        // special conversion to basic unit 10 instead.
+        if (pApp.pMechData[nMech].pData[5].dFactor == 0)
+        {
+            dPl = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[5].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[5].dData);
+        }
+        else dPl = Math.Abs(pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor);
+
+        // A factor of −1 marks a reciprocal unit, so the value is inverted. The non-zero check
+        // keeps an empty entry from dividing by zero.
+        if (pApp.pMechData[nMech].pData[5].dFactor == -1)
+            if (dPl != 0)
+                dPl = 1 / dPl;
+
+        // The travel range is taken from the velocity profile and brought to the basic length unit
+        // before it is compared with the rack length.
+        dTravelRange = dFctGetTravelRange(pApp, ref nUnitIDRead);
+        dTravelRange *= ClassDBControl.dFctGetFactorToBasicUnit(-1, nUnitIDRead);
+
+        // With dTravelRangeWarning at 95 and a rack length of 1000, the second message appears
+        // from a travel of 950 up to 1000. Any travel beyond 1000 gives the first message instead.
+        // A threshold of 0 turns off the closeness warning.
+        if (dTravelRange > dRackLength)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile exceeds the rack length.");
+        }
+        else if (dTravelRangeWarning > 0 && dTravelRange >= dTravelRangeWarning / 100 * dRackLength)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile is very close to the rack length.");
+        }
+
+        // The pinion is a solid cylinder, so m·r²/2 becomes width·density·π·r⁴ divided by 2g.
+        dIPinion = dPinionWidth * dGammaR * (dRadius * dRadius * dRadius * dRadius) * 3.14159265358979d;
+        dIPinion /= 19613.4d;
+        // A linear mass moving at the pinion radius reflects as m·r². The no-load figure leaves
+        // out the payload weight dT.
+        dILoad = (dT + dRackWeight) / 9806.7d * (dRadius * dRadius);
+        dINoLoad = dRackWeight / 9806.7d * (dRadius * dRadius);
+
+        // Efficiency losses enlarge the reflected inertia but not the pinion's own inertia or the
+        // extra inertia.
+        dInertia = dAddInertia + dIPinion + dILoad / dEfficiency;
+        dINoLoad = dAddInertia + dIPinion + dINoLoad / dEfficiency;
+
+        // Friction acts on the normal component and gravity on the slope component of the combined
+        // payload and rack weight.
+        dFrictionForce = dFriction * (dT + dRackWeight) * Math.Cos(dAngle);
+        dGravityForce = (dT + dRackWeight) * Math.Sin(dAngle);
+        // Linear forces become torque at the pinion radius, raised by the efficiency loss.
+        dLoadTorque = (dThrust + dGravityForce + dFrictionForce) / dEfficiency * dRadius;
+
+        dAccelTorque = dInertia * dVPi * 2 * 3.14159265358979d;
+        dMaxTorque = dAccelTorque + dLoadTorque;
+
+        // When results are not posted, the peak torque stays 0 and is never used.
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+
+        mdInLoadTorque = dLoadTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV;
+        mdInLoadMaxAccel = dVPi;
+
+        dLoadTorque /= 1000;
+        dMaxTorque /= 1000;
+        dILoad /= 1000;
+        dInertia /= 1000;
+        dINoLoad /= 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dINoLoad;
+        }
+    }
+
+    /// <summary>
+    /// Reflects a rotary table, plus any upstream load, through the ratio dRatio. The output speed
+    /// and acceleration are multiplied by that ratio for the next stage.
+    /// </summary>
+    static void SubCalculateRotaryTable(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dA = 0;
+        double dm = 0;
+        double dL = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dEfficiency = 0;
+        double dAddInertia = 0;
+        double dRatio = 0;
+        double dW = 0;
+        double dRadius = 0;
+        double dThickness = 0;
+        double dGammaR = 0;
+        double dnmax = 0;
+        double dTableWeight = 0;
+        double dITable = 0;
+        double dInertia = 0;
+        double dIReflected = 0;
+        double dINoLoad = 0;
+        double dTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+        //======================================================
+        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        // The payload weight is added to the table disc weight, while the inertia coming from
+        // upstream is added to the table inertia.
+        if (bLoadApplied) { dL = pApp.pLoadWeight.dData; dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        else
+        { dL = 0; dA = 0; dm = 0; }
+
+        dEfficiency = pApp.pMechData[nMech].pData[0].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dAddInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
+        dRatio = pApp.pMechData[nMech].pData[2].dData;
+        dW = pApp.pMechData[nMech].pData[3].dData;
+        dRadius = (pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor) / 2;
+        dThickness = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor);
+        dGammaR = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) * 0.00000981d;
+        dnmax = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
+
+        // The speed check is skipped when no limit is entered or when the warning percentage is 0.
+        // It compares the speed after the ratio has been applied.
+        if ((dnmax != 0) && (dTerminalVelocityWarning > 0))
+        {
+            if (dV * dRatio > dnmax)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity exceeds the allowed terminal velocity.");
+            }
+            else if (dV * dRatio >= dTerminalVelocityWarning / 100 * dnmax)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity is close to allowed terminal velocity.");
+            }
+        }
+
+        // The table is a solid disc, so its inertia is W·r²/(2g). The payload is treated as spread
+        // over the same disc.
+        dTableWeight = dThickness * dGammaR * dRadius * dRadius * 3.14159265358979d;
+        dTableWeight += dL;
+        dITable = dTableWeight * dRadius * dRadius / 19613.4d;
+        dInertia = dITable + dm;
+        // The table contributes no static torque, so the upstream torque is replaced by 0. That
+        // torque is not carried forward.
+        dTorque = 0;
+        dA = dTorque;
+        dm = dInertia;
+        // A ratio of 10 divides the reflected inertia by 100. A ratio of 0 or below drops the
+        // reflected inertia entirely.
+        if (dRatio > 0)
+        {
+            dIReflected = 1 / (dRatio * dRatio) * dm;
+            dINoLoad = 1 / (dRatio * dRatio) * dITable;
+        }
+        else
+        {
+            dIReflected = 0; dINoLoad = 0;
+        }
+        if (dEfficiency > 0)
+        {
+            dInertia = (dAddInertia + dIReflected / dEfficiency);
+            dINoLoad = (dAddInertia + dINoLoad / dEfficiency);
+        }
+        else
+        {
+            dInertia = 0; dINoLoad = 0;
+        }
+
+        // This guard keeps a zero ratio from dividing by zero in the torque.
+        if (dRatio > 0 && dEfficiency > 0) dTorque = dA / (dRatio * dEfficiency); else dTorque = 0;
+
+        // The acceleration is multiplied by the ratio because this inertia turns at the input
+        // side.
+        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979;
+        dMaxTorque = dAccelTorque + dTorque;
+
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
+
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV * dRatio;
+        mdInLoadMaxAccel = dVPi * dRatio;
+
+        dTorque /= 1000;
+        dMaxTorque /= 1000;
+        dIReflected /= 1000;
+        dInertia /= 1000;
+        dINoLoad /= 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dINoLoad;
+        }
+    }
+
+    /// <summary>
+    /// Nip-roll stage. The upstream inertia is reflected through the roller-to-roll radius ratio
+    /// together with the rollers, and the upstream torque is added only to the maximum torque.
+    /// </summary>
+    static void SubCalculateNipRoll(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dA = 0;
+        double dm = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dRro = 0;
+        double dRri = 0;
+        double dWidth = 0;
+        double dDensity = 0;
+        double dRollerCount = 0;
+        double dRollerRo = 0;
+        double dRollerRi = 0;
+        double dRollerWidth = 0;
+        double dRollerDensity = 0;
+        double dTension = 0;
+        double dAddTorque = 0;
+        double dRollWeight = 0;
+        double dCoreWeight = 0;
+        double dIL = 0;
+        double dRollerWeight = 0;
+        double dRollerCoreWeight = 0;
+        double dIR = 0;
+        double dInertia = 0;
+        double dTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        double dGearRatio = 0;
+        double dGearEfficiency = 0;
+        double dILoad = 0;
+        double dILoadMax = 0;
+        double dINoLoad = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+
+        if (bLoadApplied)
+        {
+            dA = mdInLoadTorque;
+            dm = mdInLoadInertia;
+        }
+        else
+        {
+            dA = 0;
+            dm = 0;
+        }
+
+        dV = mdInLoadMaxVelocity;
+        dVPi = mdInLoadMaxAccel;
+        dRro = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
+        dRri = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor) / 2;
+        dWidth = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor);
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981d;
+        dRollerCount = (pApp.pMechData[nMech].pData[4].dData);
+
+        dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
+        dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
+        dRollerWidth = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981d;
+
+        dTension = (pApp.pMechData[nMech].pData[9].dData) * pApp.pMechData[nMech].pData[9].dFactor;
+        // Unlike the centre-driven winder, the extra torque here is multiplied by 1000, so its
+        // entered unit must differ by that factor.
+        dAddTorque = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor * 1000;
+
+        if (dRro > 0 && dRollerRo > 0)
+            dGearRatio = dRollerRo / dRro;
+        else
+            dGearRatio = 1;
+
+        // The gear efficiency is fixed at 1, so no loss is applied to the reflected inertia.
+        dGearEfficiency = 1;
+
+        dRollWeight = dWidth * dDensity * dRro * dRro * 3.14159265358979d;
+        dCoreWeight = dWidth * dDensity * dRri * dRri * 3.14159265358979d;
+        dRollWeight = dRollWeight - dCoreWeight;
+
+        dRollerWeight = dRollerWidth * dRollerDensity * dRollerRo * dRollerRo * 3.14159265358979d;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * dRollerRi * dRollerRi * 3.14159265358979d;
+        dRollerWeight = dRollerWeight - dRollerCoreWeight;
+
+        dIL = dRollWeight / 19613.4d * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = dRollerWeight / 19613.4d * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+        dIR = dIR * dRollerCount;
+
+        // dGearRatio is 1 whenever a radius is missing, so this branch always runs for valid
+        // input.
+        if (dGearRatio > 0)
+        {
+            dILoad = 1 / dGearRatio * (1 / dGearRatio) * ((dIR + dm) / dGearEfficiency);
+            dILoadMax = 1 / dGearRatio * (1 / dGearRatio) * (dIR / dGearEfficiency);
+        }
+        else
+        {
+            dILoad = 0;
+            dILoadMax = 0;
+        }
+
+        dInertia = dIL + dILoad;
+        dINoLoad = dIL + dILoadMax;
+
+        // The upstream torque dA is included in the maximum torque but left out of the torque
+        // passed on and posted.
+        dTorque = dAddTorque + dTension * dRro;
+        dAccelTorque = dInertia * dVPi * 2 * 3.14159265358979d;
+        dMaxTorque = dTorque + dA + dAccelTorque;
+
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV;
+        mdInLoadMaxAccel = dVPi;
+
+        dTorque /= 1000;
+        dMaxTorque /= 1000;
+        dINoLoad /= 1000;
+        dInertia /= 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dINoLoad;
+        }
+    }
+
+    /// <summary>
+    /// Surface-driven winder. The first roller drives the roll at its surface, so the ratio is the
+    /// roll radius over the roller radius. This is the inverse of the centre-driven case.
+    /// </summary>
+    static void SubCalculateSurfaceDrivenWinder(ref ClassSessionFile.Axis pApp, int nMech, bool bPostResult)
+    {
+        double dV = 0;
+        double dA = 0;
+        double dRro = 0;
+        double dRri = 0;
+        double dWidth = 0;
+        double dDensity = 0;
+        double dRollerCount = 0;
+        double dRollerRo = 0;
+        double dRollerRi = 0;
+        double dRollerWidth = 0;
+        double dRollerDensity = 0;
+        double dTension = 0;
+        double dAddTorque = 0;
+        double dGearRatio = 0;
+        double dRollWeight = 0;
+        double dCoreWeight = 0;
+        double dRollerWeight = 0;
+        double dRollerCoreWeight = 0;
+        double dIREXTU = 0;
+        double dIL = 0;
+        double dIR = 0;
+        double dILoad = 0;
+        double dIRms = 0;
+        double dPeakTorque = 0;
+        double dRmsTorque = 0;
+        double dAccelTorque = 0;
+        double dTrq = 0;
+        double dTorq = 0;
+        //===================================================
+        //Reassignments---------------------------
+
+        dV = mdInLoadMaxVelocity; dA = mdInLoadMaxAccel;
+
+        dRro = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
+        dRri = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor) / 2;
+        dWidth = (pApp.pMechData[nMech].pData[2].dData) * pApp.pMechData[nMech].pData[2].dFactor;
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981;
+        dRollerCount = pApp.pMechData[nMech].pData[4].dData;
+
+        dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
+        dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
+        dRollerWidth = (pApp.pMechData[nMech].pData[7].dData) * pApp.pMechData[nMech].pData[7].dFactor;
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dTension = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
+        dAddTorque = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor;
+        //==========================================================
+        if (dRro > 0 & dRollerRo > 0)
+            dGearRatio = dRro / dRollerRo;
+        else
+            dGearRatio = 1;
+
+        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * 3.14159265358979;
+        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * 3.14159265358979;
+        dRollWeight = dRollWeight - dCoreWeight;
+
+        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * 3.14159265358979;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * 3.14159265358979;
+        dRollerWeight = dRollerWeight - dRollerCoreWeight;
+
+        dIL = (dRollWeight / 19613.4d) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = (dRollerWeight / 19613.4d) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+
+        // The driving roller is counted separately, so only the remaining rollers (count − 1) are
+        // reflected. A count of 0 makes this term negative.
+        dIREXTU = dIR * (dRollerCount - 1);
+        // The extra rollers are first scaled up by the ratio squared and then reflected back down
+        // together with the roll. This leaves them at their own inertia.
+        dIREXTU = Math.Pow(dGearRatio, 2) * dIREXTU;
+        dILoad = 1 / dGearRatio * (1 / dGearRatio) * (dIL + dIREXTU);
+
+        dIRms = dIR + dILoad;
+        // Tension at the roll surface is divided by the ratio, which moves it to the roller shaft.
+        dTrq = dAddTorque + dTension * dRro / dGearRatio;
+        dAccelTorque = dIRms * dA * 2 * 3.14159265358979;
+        dTorq = dTrq + dAccelTorque;
+
+        if (bPostResult)
+            dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+
+        mdInLoadTorque = dTrq;
+        mdInLoadInertia = dIRms;
+        mdInLoadMaxVelocity = dV;
+        mdInLoadMaxAccel = dA;
+        dTrq = dTrq / 1000;
+        dTorq = dTorq / 1000;
+        dIRms = dIRms / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV;
+            pApp.pMechData[nMech].pResult[1].dData = dIRms;
+            pApp.pMechData[nMech].pResult[2].dData = dTrq;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dIRms;
+        }
+    }
+
+    /// <summary>
+    /// Right-angle gearbox: the gear's own inertia plus the load inertia reflected by ratio² and
+    /// efficiency. The speed is multiplied by dRatio for the next stage.
+    /// </summary>
+    static void SubCalculateRightAngleGearbox(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dA = 0;
+        double dm = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dEfficiency = 0;
+        double dGearInertia = 0;
+        double dRatio = 0;
+        double dIReflected = 0;
+        double dInertia = 0;
+        double dTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+        if (bLoadApplied) { dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        else
+        {
+            dA = 0; dm = 0;
+        }
+        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        // The efficiency is entered in percent, and 0 is taken as 100 %.
+        dEfficiency = pApp.pMechData[nMech].pData[0].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dGearInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
+        dRatio = pApp.pMechData[nMech].pData[2].dData;
+
+        if (dRatio > 0)
+            dIReflected = 1 / (dRatio * dRatio) * dm;
+        else
+            dIReflected = 0;
+
+        dInertia = dGearInertia + dIReflected / dEfficiency;
+        // The torque is divided by the ratio and the efficiency. A ratio of 0 is guarded for the
+        // inertia only, not here.
+        dTorque = dA / (dRatio * dEfficiency);
+        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        dMaxTorque = dAccelTorque + dTorque;
+
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
+
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV * dRatio;
+        mdInLoadMaxAccel = dVPi * dRatio;
+
+        dTorque = dTorque / 1000;
+        dMaxTorque = dMaxTorque / 1000;
+        dIReflected = dIReflected / 1000;
+        dInertia = dInertia / 1000;
+        dGearInertia = dGearInertia / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            // Slot 4 holds the gear's own inertia rather than a no-load total.
+            pApp.pMechData[nMech].pResult[4].dData = dGearInertia;
+        }
+    }
+
+    /// <summary>
+    /// Turntable driven through a gear pair. The disc and the driven gear are reflected to the
+    /// driver gear together with any upstream load.
+    /// </summary>
+    static void SubCalculateTurntable(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dL = 0;
+        double dA = 0;
+        double dm = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dDriverRadius = 0;
+        double dDriverWidth = 0;
+        double dDriverDensity = 0;
+        double dDriverWeight = 0;
+        double dDriverTeeth = 0;
+        double dDrivenRo = 0;
+        double dDrivenRi = 0;
+        double dDrivenWidth = 0;
+        double dDrivenDensity = 0;
+        double dDrivenWeight = 0;
+        double dDrivenTeeth = 0;
+        double dRatio = 0;
+        double dEfficiency = 0;
+        double dAddTorque = 0;
+        double dDiskRo = 0;
+        double dDiskRi = 0;
+        double dDiskThickness = 0;
+        double dDiskDensity = 0;
+        double dDiskWeight = 0;
+        double dCalcWeight = 0;
+        double dCalcCoreWeight = 0;
+        double dTeethRatio = 0;
+        double dIDisk = 0;
+        double dIDriven = 0;
+        double dIDriver = 0;
+        double dINoLoad = 0;
+        double dIReflected = 0;
+        double dInertia = 0;
+        double dTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+
+        //=================
+        if (bLoadApplied)
+        {
+            dL = pApp.pLoadWeight.dData;
+            dA = mdInLoadTorque;
+            dm = mdInLoadInertia;
+        }
+        else
+        {
+            dL = 0;
+            dA = 0;
+            dm = 0;
+        }
+        dV = mdInLoadMaxVelocity;
+        dVPi = mdInLoadMaxAccel;
+        dDriverRadius = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
+        dDriverWidth = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor);
+        dDriverDensity = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * 0.00000981;
+        dDriverWeight = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
+        dDriverTeeth = (pApp.pMechData[nMech].pData[4].dData);
+        dDrivenRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
+        dDrivenRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
+        dDrivenWidth = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
+        dDrivenDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dDrivenWeight = (pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor);
+        dDrivenTeeth = (pApp.pMechData[nMech].pData[10].dData);
+        dRatio = (pApp.pMechData[nMech].pData[11].dData);
+        dEfficiency = pApp.pMechData[nMech].pData[12].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dAddTorque = (pApp.pMechData[nMech].pData[13].dData * pApp.pMechData[nMech].pData[13].dFactor) * 1000;
+        dDiskRo = (pApp.pMechData[nMech].pData[14].dData * pApp.pMechData[nMech].pData[14].dFactor) / 2;
+        dDiskRi = (pApp.pMechData[nMech].pData[15].dData * pApp.pMechData[nMech].pData[15].dFactor) / 2;
+        dDiskThickness = (pApp.pMechData[nMech].pData[16].dData * pApp.pMechData[nMech].pData[16].dFactor);
+        dDiskDensity = (pApp.pMechData[nMech].pData[17].dData * pApp.pMechData[nMech].pData[17].dFactor) * 0.00000981;
+        dDiskWeight = (pApp.pMechData[nMech].pData[18].dData * pApp.pMechData[nMech].pData[18].dFactor);
+
+        // The ratio comes from the tooth counts when both are entered, and otherwise from the
+        // radii. 60 and 20 teeth give 3. An entered dRatio overrides both.
+        if (dDrivenTeeth > 0 && dDriverTeeth > 0) dTeethRatio = dDrivenTeeth / dDriverTeeth;
+        else if (dDrivenRo > 0 && dDriverRadius > 0)
+            dTeethRatio = dDrivenRo / dDriverRadius;
+        else
+            dTeethRatio = 0;
+
+        if (dRatio == 0)
+        {
+            dRatio = dTeethRatio;
+        }
+
+        if (dRatio == 0)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process gear ratio due to incomplete data.");
+        }
+        // The entered driven gear weight is checked against its geometry. A difference of more
+        // than 1 % either way replaces it with the calculated weight. With 100 entered, anything
+        // outside 99–101 is replaced.
+        dCalcWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRo, 2) * 3.14159265358979;
+        dCalcCoreWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRi, 2) * 3.14159265358979;
+        dCalcWeight -= dCalcCoreWeight;
+        if (dDrivenWeight > 0 && dCalcWeight > 0)
+        {
+            if (dCalcWeight > 1.01 * dDrivenWeight || dCalcWeight < 0.99 * dDrivenWeight)
+            {
+                dDrivenWeight = dCalcWeight;
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The Driven Gear Weight as entered is not consistent with the corresponding parameters.");
+            }
+        }
+
+        // An empty weight entry falls back to the calculated weight. If both are 0, a warning is
+        // raised and the part adds no inertia.
+        if (dDrivenWeight == 0)
+        {
+            dDrivenWeight = dCalcWeight;
+        }
+        if (dDrivenWeight == 0)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process Driven Gear Weight due to incomplete data.");
+        }
+        // The driver gear is treated as a solid cylinder with no core.
+        dCalcWeight = dDriverWidth * dDriverDensity * Math.Pow(dDriverRadius, 2) * 3.14159265358979;
+        if (dDriverWeight > 0 && dCalcWeight > 0)
+        {
+            if (dCalcWeight > 1.01 * dDriverWeight || dCalcWeight < 0.99 * dDriverWeight)
+            {
+                dDriverWeight = dCalcWeight;
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The Driver Gear Weight as entered is not consistent with the corresponding parameters.");
+            }
+        }
+        if (dDriverWeight == 0)
+        {
+            dDriverWeight = dCalcWeight;
+        }
+        if (dDriverWeight == 0)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process Driver Gear Weight due to incomplete data.");
+        }
+        //----------------------------
+        dCalcWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRo, 2) * 3.14159265358979;
+        dCalcCoreWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRi, 2) * 3.14159265358979;
+        dCalcWeight -= dCalcCoreWeight;
+        // The disc check uses != 0 rather than > 0, so a negative calculated weight still triggers
+        // the comparison.
+        if ((dDiskWeight != 0) && (dCalcWeight != 0))
+        {
+            if (dCalcWeight > 1.01 * dDiskWeight || dCalcWeight < 0.99 * dDiskWeight)
+            {
+                dDiskWeight = dCalcWeight;
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The disk weight as entered  is not consistent with the other parameters.");
+            }
+        }
+        if (dDiskWeight == 0)
+        {
+            dDiskWeight = dCalcWeight;
+        }
+        if (dDiskWeight == 0)
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk weight due to incomplete data.");
+        }
+
+        dIDisk = dDiskWeight / 19613.4d * (Math.Pow(dDiskRo, 2) + Math.Pow(dDiskRi, 2));
+        dIDriven = dDrivenWeight / 19613.4d * (Math.Pow(dDrivenRo, 2) + Math.Pow(dDrivenRi, 2));
+        // The driver inertia is W·r²/(2g), the solid-cylinder form.
+        dIDriver = dDriverWeight * Math.Pow(dDriverRadius, 2) / 19613.4d;
+
+        // The disc and the driven gear are added to the upstream inertia before reflection. The
+        // no-load total keeps only those two.
+        dm = dm + dIDisk + dIDriven;
+        dINoLoad = dIDisk + dIDriven;
+
+        if (dRatio > 0)
+        {
+            dIReflected = 1 / Math.Pow(dRatio, 2) * dm;
+            dINoLoad = 1 / Math.Pow(dRatio, 2) * dINoLoad;
+        }
+        else
+        {
+            dIReflected = 0;
+            dINoLoad = 0;
+        }
+
+        dInertia = dIDriver + dIReflected / dEfficiency;
+        dINoLoad = dIDriver + dINoLoad / dEfficiency;
+
+        // The extra torque acts on the driver side and is not reflected.
+        dTorque = dAddTorque + dA / (dRatio * dEfficiency);
+
+        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        dMaxTorque = dAccelTorque + dTorque;
+
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV * dRatio;
+        mdInLoadMaxAccel = dVPi * dRatio;
+        dTorque = dTorque / 1000;
+        dMaxTorque = dMaxTorque / 1000;
+        dIReflected = dIReflected / 1000;
+        dInertia = dInertia / 1000;
+        dINoLoad = dINoLoad / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dINoLoad;
+        }
+    }
+
+    /// <summary>
+    /// Servo reducer stage. Besides the reflected inertia and torque, it checks the output torque
+    /// against the nominal and maximum ratings, and the input speed against dnmax.
+    /// </summary>
+    static void SubCalculateServoReducer(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dA = 0;
+        double dm = 0;
+        double dV = 0;
+        double dVPi = 0;
+        double dRatio = 0;
+        double dReducerInertia = 0;
+        double dMaNm = 0;
+        double dEfficiency = 0;
+        double dNominalTorque = 0;
+        double dMaxOutputTorque = 0;
+        double dnmax = 0;
+        double dOutRmsTorque = 0;
+        double dOutPeakTorque = 0;
+        double dRmsTorque = 0;
+        double dPeakTorque = 0;
+        double dIReflected = 0;
+        double dInertia = 0;
+        double dTorque = 0;
+        double dAccelTorque = 0;
+        double dMaxTorque = 0;
+        //=====================================
+        //Reassignments
+
+        if (bLoadApplied) { dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        else
+        {
+            dA = 0; dm = 0;
+        }
+        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        dRatio = (pApp.pMechData[nMech].pData[0].dData);
+        dReducerInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
+        // dMaNm is added straight to the input torque as a reducer loss term.
+        dMaNm = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 1000;
+        dEfficiency = pApp.pMechData[nMech].pData[3].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dNominalTorque = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) * 1000;
+        dMaxOutputTorque = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) * 1000;
+        dnmax = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
+
+        //------------------------
+
+        if (dRatio > 0)
+            dIReflected = 1 / (dRatio * dRatio) * dm;
+        else
+            dIReflected = 0;
+
+        dInertia = dReducerInertia + dIReflected / dEfficiency;
+
+        dTorque = dA / (dRatio * dEfficiency) + dMaNm;
+        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        dMaxTorque = dAccelTorque + dTorque;
+        if (bPostResult)
+        {
+            // The output-side RMS and peak are read at this stage's own index, with the unreduced
+            // speed. The input-side values are read at nMech − 1. The output values are multiplied
+            // by 1000 to match the ratings.
+            dOutRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech, dV, ref dOutPeakTorque);
+            dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
+            dOutRmsTorque *= 1000;
+            dOutPeakTorque *= 1000;
+
+            // The torque checks run only when a rating is entered and a stage exists beyond this
+            // one (nNumberOfMechanisms > nMech + 1).
+            if (dNominalTorque != 0 && pApp.nNumberOfMechanisms > nMech + 1)
+            {
+                if (dOutRmsTorque > dNominalTorque) SubRegisterWarning(ref pApp, nMech, "Load torque exceeds nominal output torque of servo reducer.");
+            }
+
+            if (dMaxOutputTorque != 0 && pApp.nNumberOfMechanisms > nMech + 1)
+            {
+                if (dOutPeakTorque > dMaxOutputTorque) SubRegisterWarning(ref pApp, nMech, "Load acceleration torque exceeds maximum output torque of servo reducer.");
+            }
+
+            if (dnmax != 0)
+            {
+                // With a ratio of 5 and an output speed of 600, the input speed is 3000, which is
+                // checked against dnmax.
+                if (dV * dRatio > dnmax)
+                {
+                    SubRegisterWarning(ref pApp, nMech, "Servo reducer's maximum input speed exceeded.");
+                }
+            }
+        }
+
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
+        mdInLoadMaxVelocity = dV * dRatio;
+        mdInLoadMaxAccel = dVPi * dRatio;
+        dTorque = dTorque / 1000;
+        dMaxTorque = dMaxTorque / 1000;
+        dIReflected = dIReflected / 1000;
+        dInertia = dInertia / 1000;
+        dReducerInertia = dReducerInertia / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dV * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dReducerInertia;
+            // Slots 5 and 6 hold the output RMS and peak torque, scaled back down by 1000.
+            pApp.pMechData[nMech].pResult[5].dData = dOutRmsTorque / 1000;
+            pApp.pMechData[nMech].pResult[6].dData = dOutPeakTorque / 1000;
+        }
+    }
+}

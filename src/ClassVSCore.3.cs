@@ -1,0 +1,842 @@
+using System;
+
+public partial class ClassVSCore {
+
+    /// <summary>
+    /// Runs the calculation for the mechanism type at index nMech; type codes with no case, and the
+    /// empty cases, leave the carried load unchanged.
+    /// </summary>
+    private static void SubCalculateMechanism(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
+    {
+        if (pApp.nNumberOfMechanisms > 0)
+        {
+            switch (pApp.pMechData[nMech].nIdentifier)
+            {
+                case 99:
+                    SubCalculateBeltPulley(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 73:
+                    SubCalculateBrake(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 72:
+                    SubCalculateChainSprocket(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 1:
+                    SubCalculateConveyor(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
+                    break;
+                case 2:
+                    SubCalculateCoupling(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 3:
+                    SubCalculateDisk(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 75:
+                    SubCalculateDiskWithPart(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 4:
+                    SubCalculateGearbox(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 68:
+                    SubCalculateGears(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 65:
+                    SubCalculateGeneric(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 5:
+                    SubCalculateLeadscrew(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
+                    break;
+                case 71:
+                    SubCalculateLinearActuator(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
+                    break;
+                case 6:
+                    SubCalculateRackPinion(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
+                    break;
+                case 7:
+                    SubCalculateRotaryTable(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 9:
+                    SubCalculateNipRoll(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 61:
+                    SubCalculateCenterDrivenWinder(ref pApp, nMech, bPostResult);
+                    break;
+                case 62:
+                    SubCalculateSurfaceDrivenWinder(ref pApp, nMech, bPostResult);
+                    break;
+                case 66:
+                    SubCalculateRightAngleGearbox(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 67:
+                    SubCalculateTurntable(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 69:
+                    SubCalculateServoReducer(ref pApp, nMech, bLoadApplied, bPostResult);
+                    // Codes 69 and 70 share one calculation.
+                    break;
+                case 70:
+                    SubCalculateServoReducer(ref pApp, nMech, bLoadApplied, bPostResult);
+                    break;
+                case 8:
+                    break;
+                case 63:
+                    break;
+                case 64:
+                    break;
+                case 74:
+                    break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Multiplies the efficiency percentage of every mechanism in the chain, e.g. 90 and 95 give
+    /// 0.855; types without an efficiency field count as 1.
+    /// </summary>
+    public static double dFctGetTotalEfficiency(ClassSessionFile.Axis pApp)
+    {
+        double dEff = 1.0;
+        double dTmp = 0;
+        int i;
+        for (i = 0; i < pApp.nNumberOfMechanisms; i++)
+        {
+            switch (pApp.pMechData[i].nIdentifier)
+            {           
+                case 99:
+                    dTmp = pApp.pMechData[i].pData[10].dData / 100.0;
+                    break;
+                case 1:
+                    dTmp = pApp.pMechData[i].pData[7].dData / 100.0;
+                    break;
+                case 4:
+                    dTmp = pApp.pMechData[i].pData[0].dData / 100.0;
+                    break;
+                case 68:
+                    dTmp = pApp.pMechData[i].pData[11].dData / 100.0;
+                    break;
+                case 5:
+                    dTmp = pApp.pMechData[i].pData[4].dData / 100.0;
+                    break;
+                case 6:
+                    dTmp = pApp.pMechData[i].pData[6].dData / 100.0;
+                    break;
+                case 7:
+                    dTmp = pApp.pMechData[i].pData[0].dData / 100.0;
+                    break;
+                case 69:
+                case 70:
+                    dTmp = pApp.pMechData[i].pData[3].dData / 100.0;
+                    break;
+                case 67:
+                    dTmp = pApp.pMechData[i].pData[12].dData / 100.0;
+                    break;
+                default:
+                    dTmp = 1.0;
+                    break;
+            }
+            // An efficiency of zero is read as not entered and counted as 100%, which also keeps
+            // the divisions by the total efficiency away from zero.
+            if (dTmp == 0.0)
+                dTmp = 1.0;
+            dEff *= dTmp;
+        }
+        return dEff;
+    }
+
+    public static bool bFctIsLoadApplied(ClassSessionFile.Axis pApp, int nSegment)
+    {
+        bool bIsLoadApplied = false;
+        bIsLoadApplied = false;
+        // A segment index past the profile reads as no load rather than going out of range; the
+        // thrust check below follows the same rule.
+        if (nSegment > pApp.nNumberOfMotionSegments-1)
+            return bIsLoadApplied;
+        if (pApp.pMotionProfile[nSegment].pLoadApplied.dData == 1.0)
+            bIsLoadApplied = true;
+        return bIsLoadApplied;
+    }
+
+    public static bool bFctIsThrustApplied(ClassSessionFile.Axis pApp, int nSegment)
+    {
+        bool bThrustApplied = false;
+        bThrustApplied = false;
+        if (nSegment > pApp.nNumberOfMotionSegments - 1)
+            return bThrustApplied;
+        if (pApp.pMotionProfile[nSegment].pThrustApplied.dData == 1.0)
+            bThrustApplied = true;        
+        return bThrustApplied;
+    }
+
+    /// <summary>
+    /// Fills one inertia and one constant-torque value per active motion segment, reflected back to
+    /// the motor; both arrays get one spare trailing element.
+    /// </summary>
+    private static void SubCalculateInertiaAndConstantTorqueProfile(ref ClassSessionFile.Axis pApp,
+                    ref double[] dInertia, ref double[] dConstantTorque)
+    {
+        bool bLoadApplied = false;
+        bool bThrustApplied = false;
+        int nSegmentsNr = 0;
+        int i;
+        int j, k;
+        double[] dMotProfile = null;
+        double dVelocity = 0;
+        double dAccel = 0;
+
+        nSegmentsNr = nFctGetNumberOfActiveMotionSegments(pApp);
+        dInertia = new double[nSegmentsNr + 1];
+        dConstantTorque = new double[nSegmentsNr + 1];
+        SubResetCalculationResults(ref pApp);
+        dMotProfile = new double[1];
+        SubCreateVelocityProfile(pApp, -1, ref dMotProfile, true, false);
+        sFctCalculateLoad(ref pApp, false);
+        for (i = 0; i < nSegmentsNr; i++)
+        {
+            bLoadApplied = bFctIsLoadApplied(pApp, i);
+            bThrustApplied = bFctIsThrustApplied(pApp, i);
+            // The velocity profile stores five values per segment: indices 0 and 1 are endpoint
+            // speeds, 2 is the duration, 3 is the acceleration.
+            j = i * 5;
+            if (Math.Abs(dMotProfile[j]) > Math.Abs(dMotProfile[j+1]))
+                dVelocity = Math.Abs(dMotProfile[j]);
+            else
+                dVelocity = Math.Abs(dMotProfile[j + 1]);
+            dAccel = Math.Abs(dMotProfile[j + 3]);
+            // These module fields carry the load through the chain; each mechanism call reads them
+            // and leaves its reflected values in them for the next one.
+            mdInLoadTorque = 0;
+            mdInLoadInertia = pApp.pLoadInertia.dData;
+            mdInLoadMaxVelocity = dVelocity;
+            mdInLoadMaxAccel = dAccel;
+            if (pApp.nNumberOfMechanisms > 0)
+            {
+                // Mechanisms are walked from the last, at the load, down to index 0, at the motor,
+                // so the order of pMechData must run motor to load.
+                k = pApp.nNumberOfMechanisms - 1;
+                while (true) 
+                {
+                    SubCalculateMechanism(ref pApp, k, bLoadApplied, bThrustApplied, false);
+                    // Only the outermost mechanism sees the segment's own load flag; every inner
+                    // one must always treat the load passed from outside it as applied.
+                    bLoadApplied = true;
+
+                    if (k == 0) 
+                        break;
+                    k -= 1;
+                }
+            }
+            // Dividing by 1000 here is undone by the * 1000 in dFctCreateTorqueProfile; both
+            // scalings must change together.
+            dInertia[i] = mdInLoadInertia / 1000;
+            dConstantTorque[i] = mdInLoadTorque / 1000;
+        }
+    }
+
+    public static double dFctCreateTorqueProfile(ClassSessionFile.Axis pApp, ref double[] pResult, ref int nUnitID, ref double dSpeedAtPeakTorque,
+                                bool bUseBasicUnits, bool bUseJerkLimitation, bool bMotorInertia)
+    {
+        double dPeakTorque = 0;
+        bool bIsStationary = false;
+        int i;
+        int nRec;
+        int nMotionCount = 0;
+        int nAngle = 0;
+        double dCurrConvFactor = 0;
+        double dInertia = 0;
+        double dLoadTorque = 0;
+        double dTorque = 0;
+        double dRatio = 0;
+        double dTmpPeakTorque = 0;
+        double dNegPeakTorque = 0;
+        double dTmp = 0;
+        double dVelToPeakTorque = 0;
+        double dTmpVel = 0;
+        double dMotorVel = 0;
+        double dTotalEff = 0;
+        double dMotorInertia = 0;
+        double dTmp1 = 0;
+        double dGearRatio = 0;
+        double dTmpInertia = 0;
+        double dTmpSpeedAtPeakTorque = 0;
+        double dNegSpeedAtPeakTorque = 0;
+        double[] dMotorProfile = null;
+        double[] dJerkIn = null;
+        double[] dJerkLimitedData = null;
+        double[] dInertias = null;
+        double[] dLoadTorques = null;
+        string sResult = null;
+        dPeakTorque = 0;
+        dCurrConvFactor = 0;
+        dSpeedAtPeakTorque = 0;
+        dNegPeakTorque = 0;
+        dNegSpeedAtPeakTorque = 0;
+        nRec = 0;
+
+        pResult = new double[1];
+
+        sResult = "";
+        if (!bFctAnalyzeAxis(pApp, ref sResult)) return dPeakTorque;
+
+        dTotalEff = dFctGetTotalEfficiency(pApp);
+
+        // create inertia,constant torque arrays to keep efficiencies between the mechanisms
+
+        dInertias = new double[1]; dLoadTorques = new double[1];
+        SubCalculateInertiaAndConstantTorqueProfile(ref pApp, ref dInertias, ref dLoadTorques);
+        SubCalculateAxis(ref pApp);
+
+        dMotorInertia = 0;
+        if (bMotorInertia == true)
+        {
+            // With a geared motor the motor inertia is reflected through the ratio squared and the
+            // gear inertia is added, e.g. ratio 10 turns 2.0 into 0.02 plus the gear inertia.
+            dMotorInertia = pApp.pMotorData[3].dData * pApp.pMotorData[3].dFactor * 1000;
+            dGearRatio = pApp.pMotorData[6].dData;
+            if (dGearRatio > 0)
+            {
+                dTmp1 = pApp.pMotorData[7].dData * pApp.pMotorData[7].dFactor * 1000;
+                dTmpInertia = (1 / (Math.Pow(dGearRatio, 2))) * dMotorInertia;
+                dMotorInertia = dTmp1 + dTmpInertia;
+            }
+        }
+
+        dMotorProfile = new double[1];
+        SubCreateVelocityProfile(pApp, -1, ref dMotorProfile, true, false);
+
+        // check if jerk limitation is on
+        dJerkLimitedData = new double[1];
+        if (bUseJerkLimitation == true)
+            nFctGetJerkData(pApp, ref dJerkLimitedData);
+
+        // get conversion factor from basic units to desired torque units
+        if (bUseBasicUnits == true)
+        {
+            nUnitID = 55;
+            dCurrConvFactor = 0.001;
+        }
+        else
+        {
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1) 
+                nUnitID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
+            else
+                nUnitID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
+            dCurrConvFactor = ClassDBControl.dFctGetConversionFactor(55, nUnitID) / 1000;
+        }
+
+        nMotionCount = nFctGetNumberOfActiveMotionSegments(pApp);
+        pResult = new double[nMotionCount+1];
+        // dRatio scales profile speeds to motor speeds; it stays 1 when no maximum velocity is set
+        // so that no division by zero happens.
+        if (pApp.pMaxVelocity.dData > 0)
+            dRatio = pApp.pMotorRequirements[0].dData / pApp.pMaxVelocity.dData;                         
+        else
+            dRatio = 1;
+        i = 0;
+        for (nRec = 0; nRec < nMotionCount; nRec++)
+        {
+            i = nRec * 5;
+            if (bUseJerkLimitation == true)
+            {
+                dJerkIn = new double[1];
+                dTmpVel = dFctGetJerkLimitedSegment(dMotorProfile[i], dMotorProfile[i + 1], dMotorProfile[i + 2], dMotorProfile[i + 3], dMotorProfile[i + 4],
+                                dJerkLimitedData[nRec], ref dJerkIn, false);
+                dMotorVel = dTmpVel * dRatio;
+            }
+            else
+                dMotorVel = dMotorProfile[i + 3] * dRatio;
+            // Very small accelerations are set to exact zero so the == 0 branches below pick them
+            // up.
+            if (Math.Abs(dMotorVel) < 1E-15) dMotorVel = 0;
+            if ((dMotorProfile[i] == 0 && dMotorProfile[i + 1] == 0))
+                bIsStationary = true;                                                 // NOT MOVING ...
+            else
+                bIsStationary = false;                                             // MOVING ..
+
+            if (dFctGetAxisAngle(pApp) == 0)
+                nAngle = 1;                                                          // Yes Horizontal
+            else
+                nAngle = 0;				                                            // No Vertical
+
+            // Dynamic TORQUE CALCULATION
+            dInertia = dInertias[nRec] * 1000 + dMotorInertia;
+            dLoadTorque = dLoadTorques[nRec] * 1000;
+            // A stationary horizontal axis carries no load torque; a stationary vertical one has
+            // it only when the brake is not applied at zero speed.
+            if ((bIsStationary == true) && (nAngle == 1))
+                dLoadTorque = 0;                                       // braked, so the axis is not affected by efficiency and constant torque ONLY if it is horizontal
+            else if ((bIsStationary == true) && (nAngle == 0) && (pApp.bBrakeAppliedAtZeroSpeed == true))
+                // if axis is holding (i.e. non moving) and brake is applied at zero speed, effect of efficiency (due to motor input) will be eliminated
+                dLoadTorque = 0;
+            // Calculate Inertial Torque
+            dTmp = dInertia * dMotorVel * 2 * Math.PI;
+
+            if (dFctGetAxisAngle(pApp) != 0)                // Vertical Axis
+            {
+                // Load torque is first scaled by efficiency only to decide the sign test below;
+                // every branch after it divides or multiplies again, so this line and the branches
+                // must change together.
+                dLoadTorque *= dTotalEff;
+                // dTmp1 is +1 when the load torque magnitude is at least the inertial torque
+                // magnitude, else -1, so Math.Pow(dTotalEff, dTmp1) either applies or undoes the
+                // efficiency.
+                if ((0 - Math.Abs(dTmp) + Math.Abs(dLoadTorque)) >= 0) dTmp1 = 1;
+                else dTmp1 = -1;
+                // The branches match on the sign of the segment start or end speed and of the
+                // acceleration term; their order matters because a segment with one positive and
+                // one negative endpoint takes the first branch that fits.
+                if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel > 0)
+                {
+                    dLoadTorque = dLoadTorque / dTotalEff;
+                    dTorque = dTmp + dLoadTorque;
+                }
+                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel == 0)
+                {
+                    dLoadTorque = dLoadTorque / dTotalEff;
+                    dTorque = dTmp + dLoadTorque;
+                }
+                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel < 0)
+                {
+                    dLoadTorque = dLoadTorque / Math.Pow(dTotalEff, dTmp1);
+                    dTorque = dLoadTorque - Math.Abs(dTmp);
+                }
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel > 0)
+                {
+                    dLoadTorque = dLoadTorque * Math.Pow(dTotalEff, dTmp1);
+                    dTorque = dLoadTorque - Math.Abs(dTmp);
+                }
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel == 0)
+                {
+                    dLoadTorque = dLoadTorque * dTotalEff;
+                    dTorque = dTmp + dLoadTorque;
+                }
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel < 0)
+                {
+                    dLoadTorque = dLoadTorque * dTotalEff;
+                    dTorque = Math.Abs(dTmp) + dLoadTorque;
+                }
+                else if (((dMotorProfile[i] == 0) || (dMotorProfile[i + 1] == 0)))                        // STANDING ..
+                    dTorque = dTmp + dLoadTorque;
+            }
+            else                                        // Horizontal Axis
+                dTorque = dTmp + dLoadTorque;
+
+            // The speed recorded for a peak is the end speed of the segment, and it only ever
+            // rises when a later segment ties or exceeds the peak.
+            dVelToPeakTorque = Math.Abs(dMotorProfile[i + 1]) * dRatio;
+
+            if (dTorque >= dTmpPeakTorque)
+            {
+                dTmpPeakTorque = dTorque;
+                if (dVelToPeakTorque > dTmpSpeedAtPeakTorque)
+                    dTmpSpeedAtPeakTorque = dVelToPeakTorque;
+            }
+            if (dTorque <= dNegPeakTorque)
+            {
+                dNegPeakTorque = dTorque;
+                if (dVelToPeakTorque > dNegSpeedAtPeakTorque)
+                    dNegSpeedAtPeakTorque = dVelToPeakTorque;
+            }
+            pResult[nRec] = dTorque * dCurrConvFactor;
+        }
+        dNegPeakTorque = Math.Abs(dNegPeakTorque);
+        if (dTmpPeakTorque > dNegPeakTorque)
+        {
+            dPeakTorque = dTmpPeakTorque * dCurrConvFactor;
+            dSpeedAtPeakTorque = dTmpSpeedAtPeakTorque;
+        }
+        else
+        {
+            dPeakTorque = dNegPeakTorque * dCurrConvFactor;
+            dSpeedAtPeakTorque = dNegSpeedAtPeakTorque;
+        }
+        // Torque maximums is about the same in magnitude. To be safe choose the higher velocity
+        if (dTmpPeakTorque >= 0.99 * dNegPeakTorque && dTmpPeakTorque <= 1.01 * dNegPeakTorque)
+        {
+            if (dTmpSpeedAtPeakTorque > dNegSpeedAtPeakTorque)
+                dSpeedAtPeakTorque = dTmpSpeedAtPeakTorque;
+            else
+                dSpeedAtPeakTorque = dNegSpeedAtPeakTorque;
+        }
+        return dPeakTorque;
+    }
+
+    /// <summary>
+    /// Stores RMS and peak torque with the speed at peak, into the system results when motor
+    /// inertia is included and into motor requirements 3 to 5 otherwise.
+    /// </summary>
+    public static void SubCalculateRMSAndPeakTorque(ref ClassSessionFile.Axis pApp, bool bMotorInertia)
+    {
+        int nUID = 0;
+        int nRec;
+        int nIndex;
+        double dTmp = 0;
+        double dTmp0 = 0;
+        double dTmp1 = 0;
+        double dVelocity = 0;
+        double dRMS1 = 0;
+        double dRMS2 = 0;
+        double dPos = 0;
+        double dNeg = 0;
+        double dTotalTime = 0;
+        double dPeakTorque = 0;
+        double dSpeedAtPeakTorque = 0;
+        double dAccel = 0;
+        double dDecel = 0;
+        double[] dTorque = null;
+        double[] dMotorProfile = null;
+
+        // Peak Torque
+        nUID = -1;
+        dTorque = new double[1];
+        dFctCreateTorqueProfile(pApp, ref dTorque, ref nUID, ref dSpeedAtPeakTorque, true, pApp.bJerkLimitationActive, bMotorInertia);
+        // The torque array has one spare trailing element, so its upper bound equals the number of
+        // segments and 0 means none.
+        nRec = dTorque.GetUpperBound(0);
+        if (nRec == 0) return;                 // if no record is in the file, then return
+        dMotorProfile = new double[1];
+        SubCreateVelocityProfile(pApp, -1, ref dMotorProfile, true, false);
+        for (int i = 0; i < nRec; i++)
+        {
+            nIndex = i * 5;
+            dVelocity = dMotorProfile[nIndex];
+            dDecel = dMotorProfile[nIndex + 1];
+            dAccel = dMotorProfile[nIndex + 3];
+            dTmp1 = dMotorProfile[nIndex + 2];
+            if (Math.Abs(dTorque[i]) > dTmp)
+            {
+                dTmp = Math.Abs(dTorque[i]);
+            }
+            // Segments are sorted into accelerating, standing and other buckets, but all three are
+            // summed again below, so the RMS weights every segment by its duration.
+            if (dAccel != 0)
+            {                             // neither standing or decel
+                dRMS1 += (dTorque[i] * dTorque[i] * dTmp1);
+                dPos += dTmp1;
+            }
+            else if ((dVelocity == 0) && (dDecel == 0))
+            {
+                dNeg += dTmp1;
+                dTmp0 += (Math.Pow(dTorque[i], 2) * dTmp1);
+            }
+            else
+            {
+                dTotalTime += dTmp1;
+                dRMS2 += (Math.Pow(dTorque[i], 2) * dTmp1);
+            }
+        }
+        dRMS1 = dRMS1 + dRMS2 + dTmp0;
+        dTotalTime = dPos + dTotalTime + dNeg;
+
+        if (dTotalTime > 0)
+        {
+            // RMS torque is sqrt(sum(T squared times t) / sum(t)), e.g. 2 for 1 s and 0 for 3 s
+            // gives 1.
+            dPeakTorque = Math.Sqrt(dRMS1 / dTotalTime);
+        }
+        else
+        {
+            dPeakTorque = 0;
+        }
+
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+        {
+            nUID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
+        }
+        else
+        {
+            nUID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
+        }
+        
+        // Both values come from the basic torque unit 55 and are turned into the displayed torque
+        // unit.
+        dPeakTorque *= ClassDBControl.dFctGetConversionFactor(55, nUID);
+        dTmp *= ClassDBControl.dFctGetConversionFactor(55, nUID);
+
+        if (bMotorInertia)
+        {
+            pApp.pRMSTorque.dData = dPeakTorque;
+            pApp.pRMSTorque.nUnit = nUID;
+            pApp.pPeakTorque.dData = dTmp;
+            pApp.pPeakTorque.nUnit = nUID;
+            pApp.pVelocityAtPeakTorque.dData = dSpeedAtPeakTorque;
+            pApp.pVelocityAtPeakTorque.nUnit = 10;
+        }
+        else
+        {
+            pApp.pMotorRequirements[3].dData = dPeakTorque;
+            pApp.pMotorRequirements[3].nUnit = nUID;
+            pApp.pMotorRequirements[4].dData = dTmp;
+            pApp.pMotorRequirements[4].nUnit = nUID;
+            pApp.pMotorRequirements[5].dData = dSpeedAtPeakTorque;
+            pApp.pMotorRequirements[5].nUnit = 10;
+        }
+    }
+
+    /// <summary>
+    /// Returns, in basic units, speed, the motor requirement at index 1, RMS torque and peak
+    /// torque; the fifth element is always left at zero.
+    /// </summary>
+    public static void SubGetAllMotorRequirements(ClassSessionFile.Axis pApp, ref double[] dMotorReq, bool bUseSystemData)
+    {
+        dMotorReq = new double[5];
+        dMotorReq[0] = pApp.pMotorRequirements[0].dData *
+                        ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotorRequirements[0].nUnit);
+        if (bUseSystemData)
+        {
+            dMotorReq[2] = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pRMSTorque.nUnit);
+            dMotorReq[3] = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pPeakTorque.nUnit);
+        }
+        else
+        {
+            dMotorReq[2] = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[3].nUnit);
+            dMotorReq[3] = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[4].nUnit);
+        }
+        // SubCalculateAxis runs before index 1 is read so that value reflects the current axis.
+        SubCalculateAxis(ref pApp);
+        dMotorReq[1] = pApp.pMotorRequirements[1].dData *
+                        ClassDBControl.dFctGetFactorToBasicUnit(13, pApp.pMotorRequirements[1].nUnit);
+    }
+
+    public static string sFctGetUnitText(int nUnitID)
+    {
+        return ClassDBControl.sFctGetUnitText(nUnitID);
+    }
+
+    public static string sFctGetValueAndUnit(double dValue, int nUnitType, int nUnitID, ref string sUnit)
+    {
+        string sResult = sFctGetValueAndUnit(dValue, nUnitType, nUnitID, ref sUnit, "");
+        return sResult;
+    }
+
+    public static string sFctGetValueAndUnit(double dValue, int nUnitType, int nUnitID, ref string sUnit, string sClass)
+    {
+        string sResult = ClassDBControl.sFctGetValueAndUnit(dValue, nUnitType, nUnitID, ref sUnit, sClass);
+        return sResult;
+    }
+
+    /// <summary>
+    /// Stores for each segment the endpoint speed with the larger magnitude in rpm, sign kept, and
+    /// returns the largest magnitude; with no segments it returns 0.
+    /// </summary>
+    public static double dFctCreateRPMProfile(ClassSessionFile.Axis pApp, ref double[] pResult)
+    {
+        int i = 0;
+        int j;
+        int nCount = 0;
+        double dTmp = 0;
+        double dTmp0;
+        double dTmp1;
+        double dRPM = 0;
+        double[] dMotorProfile = null;
+
+        dTmp = 0;
+        j = 0;
+        nCount = pApp.nNumberOfMotionSegments;
+        pResult = new double[nCount + 1];
+        if (pApp.nNumberOfMotionSegments > 0)                // make sure there is some stuff in the file
+        {
+            dMotorProfile = new double[1];
+            SubCreateVelocityProfile(pApp, -1, ref dMotorProfile, true, false);
+            for (i = 0; i < nCount; i++)
+            {
+                dTmp0 = 0;
+                dTmp1 = 0;
+                // convert the motor profile to rpm
+                dTmp0 = dMotorProfile[j] * ClassDBControl.dFctGetConversionFactor(10, 11);
+                dTmp1 = dMotorProfile[j + 1] * ClassDBControl.dFctGetConversionFactor(10, 11);
+                if (Math.Abs(dTmp1) > Math.Abs(dTmp0))
+                    dRPM = dTmp1;
+                else
+                    dRPM = dTmp0;
+                if (Math.Abs(dRPM) > dTmp)
+                    dTmp = Math.Abs(dRPM);
+                pResult[i] = dRPM;
+                j += 5;
+            }
+        }
+        return dTmp;
+    }
+
+    public static double dFctGetAxisRatio(ClassSessionFile.Axis pApp)
+    {
+        int nMotUnit;
+        double dConv = 0, dTmp = 0, dRatio = 0;
+        dRatio = 0;
+        double[] dMotAxisRPM = new double[1];
+        dConv = dFctCreateRPMProfile(pApp, ref dMotAxisRPM);
+
+        dTmp = pApp.pMotorRequirements[0].dData;
+        nMotUnit = pApp.pMotorRequirements[0].nUnit;
+        dTmp *= ClassDBControl.dFctGetConversionFactor(nMotUnit, 11);
+        // The ratio stays 0 when the profile never moves, to avoid dividing by zero.
+        if (dConv > 0) dRatio = dTmp / dConv;
+        return dRatio;
+    }
+
+    public static void SubConvertTorqueListToBasicUnits(int nRecords,
+                            ref double[] dTorque, int[] nTorqueUnitID)
+    {
+        int i = 0;
+        i = 0;
+        for (; i < nRecords; i++)             // CONVERT THE TORQUE TO PRIMARY UNIT
+            dTorque[i] *= ClassDBControl.dFctGetFactorToBasicUnit(12, nTorqueUnitID[i]);
+    }
+
+    public static string sFctGetMotorTextID(int nIdentifier)
+    {
+        string sResult = "";
+        switch (nIdentifier)
+        {
+            case -1:
+                sResult = "No Motor Defined";
+                break;
+            case 10:
+                sResult = "Generic Motor";
+                break;
+            case 11:
+                sResult = "Synchronous AC Servo";
+                break;
+            case 18:
+                sResult = "Asynchronous AC Servo";
+                break;
+            case 12:
+                sResult = "Brushless DC Servo";
+                break;
+            case 13:
+                sResult = "Brush DC Servo";
+                break;
+            case 17:
+                sResult = "Linear Actuator";
+                break;
+            case 15:
+                sResult = "Stepper Motor";
+                break;
+        }
+        return sResult;
+    }
+
+    /// <summary>
+    /// Copies the motor data of the axis into pMotorData and returns how many data entries exist;
+    /// with zero, only a fresh nine-entry array is set.
+    /// </summary>
+    public static int nFctGetMotorData(ClassSessionFile.Axis pApp, ref ClassSessionFile.MotorData pMotorData)
+    {
+        int i = 0;
+        int j = 0;
+        pMotorData.pData = new ClassSessionFile.DataType[9];
+        i = pApp.nMotorDataNumber;
+        if (i > 0)
+        {
+            pMotorData.nIdentifier = pApp.nMotorIdentifier;
+            pMotorData.sManufacturer = pApp.sMotorManufacturer;
+            pMotorData.sProductFamily = pApp.sMotorProductFamily;
+            pMotorData.sProductKey = pApp.sMotorProductKey;
+            pMotorData.sDrive = pApp.sDrive;
+            pMotorData.nDataNumber = i;
+            for (j = 0; j < i; j++)
+            {
+                ClassSessionFile.DataType temp = pMotorData.pData[j];
+                ClassDBControl.SubCopyData(pApp.pMotorData[j], ref temp);
+                pMotorData.pData[j] = temp;
+            }
+        }
+        return i;
+    }
+
+    public static void SubUpdateMotorData(ref ClassSessionFile.Axis pApp, ClassSessionFile.MotorData pMotorData)
+    {
+        int i;
+        pApp.nMotorIdentifier = pMotorData.nIdentifier;
+        pApp.sMotorManufacturer = pMotorData.sManufacturer;
+        pApp.sMotorProductFamily = pMotorData.sProductFamily;
+        pApp.sMotorProductKey = pMotorData.sProductKey;
+        pApp.sDrive = pMotorData.sDrive;
+        pApp.nMotorDataNumber = pMotorData.nDataNumber;
+        for (i = 0; i < pMotorData.nDataNumber; i++)
+        {
+            ClassSessionFile.DataType temp = pApp.pMotorData[i];
+            ClassDBControl.SubCopyData(pMotorData.pData[i], ref temp);
+            pApp.pMotorData[i] = temp;
+        }
+    }
+
+    public static void SubUpdateMotorDataToMemory(ref ClassSessionFile.Axis pApp,
+                                ClassDBMotors.MotorResult pMotorResult)
+    {
+        ClassSessionFile.MotorData pMotorData;
+        pMotorData = new ClassSessionFile.MotorData();
+        string sUnit2 = "";
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            sUnit2 = "M";
+        else
+            sUnit2 = "EE";
+        // An axis with no motor yet starts from a default motor of type 10 before the chosen
+        // values overwrite it.
+        if (nFctGetMotorData(pApp, ref pMotorData) == 0) SubInitializeMotor(ref pMotorData, 10);
+        pMotorData.sManufacturer = pMotorResult.sManufacturer;
+        pMotorData.sProductFamily = pMotorResult.sProductFamily;
+        pMotorData.sProductKey = pMotorResult.sProductKey;
+        pMotorData.sDrive = pMotorResult.sDrive;
+        pMotorData.nIdentifier = pMotorResult.nMotorType;
+
+        // Base Speed
+        int index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[0].nUnitID);
+        // Each value arrives in basic units and is stored in the default display unit by dividing
+        // by that unit's factor to basic; speed and gear ratio always use the unit set "NA".
+        pMotorData.pData[0].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[0].nUnitID, ref index, "NA");
+        pMotorData.pData[0].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[0].nUnitID, pMotorData.pData[0].nUnit);
+        pMotorData.pData[0].dData = pMotorResult.dSpeed / pMotorData.pData[0].dFactor;
+        pMotorData.pData[0].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[0].nUnit);
+
+        // Continuous Torque		    
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[1].nUnitID);
+        pMotorData.pData[1].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[1].nUnitID, ref index, sUnit2);
+        pMotorData.pData[1].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[1].nUnitID, pMotorData.pData[1].nUnit);
+        pMotorData.pData[1].dData = pMotorResult.dRatedTorque / pMotorData.pData[1].dFactor;
+        pMotorData.pData[1].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[1].nUnit);
+
+        // Max Torque		    
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[2].nUnitID);
+        pMotorData.pData[2].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[2].nUnitID, ref index, sUnit2);
+        pMotorData.pData[2].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[2].nUnitID, pMotorData.pData[2].nUnit);
+        pMotorData.pData[2].dData = pMotorResult.dMaxTorque / pMotorData.pData[2].dFactor;
+        pMotorData.pData[2].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[2].nUnit);
+
+        // Inertia
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[3].nUnitID);
+        pMotorData.pData[3].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[3].nUnitID, ref index, sUnit2);
+        pMotorData.pData[3].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[3].nUnitID, pMotorData.pData[3].nUnit);
+        pMotorData.pData[3].dData = pMotorResult.dInertia / pMotorData.pData[3].dFactor;
+        pMotorData.pData[3].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[3].nUnit);
+
+        // Torque Constant		    
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[4].nUnitID);
+        pMotorData.pData[4].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[4].nUnitID, ref index, sUnit2);
+        pMotorData.pData[4].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[4].nUnitID, pMotorData.pData[4].nUnit);
+        pMotorData.pData[4].dData = pMotorResult.dKt / pMotorData.pData[4].dFactor;
+        pMotorData.pData[4].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[4].nUnit);
+
+        // Mass
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[5].nUnitID);
+        pMotorData.pData[5].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[5].nUnitID, ref index, sUnit2);
+        pMotorData.pData[5].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[5].nUnitID, pMotorData.pData[5].nUnit);
+        pMotorData.pData[5].dData = pMotorResult.dWeight / pMotorData.pData[5].dFactor;
+        pMotorData.pData[5].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[5].nUnit);
+
+        // Gear Ratio		    
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[6].nUnitID);
+        pMotorData.pData[6].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[6].nUnitID, ref index, "NA");
+        pMotorData.pData[6].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[6].nUnitID, pMotorData.pData[6].nUnit);
+        pMotorData.pData[6].dData = pMotorResult.dGearRatio / pMotorData.pData[6].dFactor;
+        pMotorData.pData[6].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[6].nUnit);
+
+        // Gear Inertia
+        index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[7].nUnitID);
+        pMotorData.pData[7].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[7].nUnitID, ref index, sUnit2);
+        pMotorData.pData[7].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[7].nUnitID, pMotorData.pData[7].nUnit);
+        pMotorData.pData[7].dData = pMotorResult.dGearInertia / pMotorData.pData[7].dFactor;
+        pMotorData.pData[7].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[7].nUnit);
+
+        SubUpdateMotorData(ref pApp, pMotorData);
+
+    }
+}

@@ -1,0 +1,1139 @@
+using System;
+using System.Data.OleDb;
+using System.Windows.Forms;
+
+
+public partial class ClassVSCore
+{
+    // **********************   MOTOR CHECK FUNCTIONS  *********************** 
+    //
+    public static int nFctCompareMotorData(ClassSessionFile.Axis pApp, ClassSessionFile.MotorData pMotorData, int nMethod, bool bUseSystemData)
+    {
+        // Return values
+        // 1 : rms is higher than motor rated torque
+        // 2 : peak1 is smaller than the specified peak1 of the motor
+        // 3 : peak1 is higher than the specified peak1 of the motor
+        // 4 : peak2 is smaller than specified peak2 of the motor
+        // 5 : peak2 is higher than the specified peak2 of the motor
+        // 6 : the motor inertia is zero
+        // 7 : the inertia ratio is higher than the second maximum factor
+        // 8 : the inertia ratio is higher than the first maximum factor
+        // 9 : the inertia ratio is smaller than the minimum factor
+        int nFctCompareMotorData = 0;
+        double dRmsTorque = new double();
+        double dPeak1 = new double();
+        double dPeak2 = new double();
+        double dInertia = new double();
+        double dMotorRatedTorque = new double();
+        double dMotorPeak1 = new double();
+        double dMotorPeak2 = new double();
+        double dMotorInertia = new double();
+        double dGearRatio = new double();
+        double dGearInertia = new double();
+        // Refreshes pApp.pMotorRequirements before any entry is read, so the RMS value below
+        // reflects the current axis data.
+        SubCalculateRMSAndPeakTorque(ref pApp, true);
+        // Unit category -1 is passed here while the peaks use 12 and the inertia uses 13. Every
+        // value is scaled to its basic unit before comparison.
+        dRmsTorque = pApp.pMotorRequirements[0].dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotorRequirements[0].nUnit);
+        //
+        if (bUseSystemData == true)
+        {
+            // With system data, the first peak is taken from pRMSTorque, not from
+            // pMotorRequirements[3].
+            dPeak1 = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pRMSTorque.nUnit);
+            dPeak2 = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pPeakTorque.nUnit);
+        }
+        else
+        {
+            dPeak1 = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[3].nUnit);
+            dPeak2 = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[4].nUnit);
+        }
+        //
+        SubCalculateAxis(ref pApp);
+        dInertia = pApp.pMotorRequirements[1].dData * ClassDBControl.dFctGetFactorToBasicUnit(13, pApp.pMotorRequirements[1].nUnit);
+        //
+        dMotorRatedTorque = pMotorData.pData[0].dData * pMotorData.pData[0].dFactor;
+        dMotorPeak1 = pMotorData.pData[1].dData * pMotorData.pData[1].dFactor;
+        dMotorPeak2 = pMotorData.pData[2].dData * pMotorData.pData[2].dFactor;
+        dMotorInertia = pMotorData.pData[3].dData * pMotorData.pData[3].dFactor;
+        dGearRatio = pMotorData.pData[6].dData * pMotorData.pData[6].dFactor;
+        dGearInertia = pMotorData.pData[7].dData * pMotorData.pData[7].dFactor;
+        // Each enabled check overwrites the code, so the last failing check wins. For example, a
+        // failed RMS test (1) is replaced by 4 when peak2 is also too small. Only one problem is
+        // ever reported.
+        if (nMethod == 0 || 
+            nMethod == 2 ||
+            nMethod == 1)
+        {
+            if (dRmsTorque > dMotorRatedTorque)
+                nFctCompareMotorData = 1;
+        }
+
+        if (nMethod == 0 || nMethod == 3 || nMethod == 1)
+        {
+            // The motor peak must lie inside a band around the requirement. With min factor 1.0,
+            // max factor 2.0 and a required 3 Nm, any motor peak from 3 to 6 Nm passes.
+            if (dMotorPeak1 < dPeak1 * ClassVSCore.dMinTorqueFactor)
+                nFctCompareMotorData = 2;
+            else if (dMotorPeak1 > dPeak1 * ClassVSCore.dMaxTorqueFactor)
+                nFctCompareMotorData = 3;
+        }
+        if (nMethod == 0 || nMethod == 4 || nMethod == 1)
+        {
+            if (dMotorPeak2 < dPeak2 * ClassVSCore.dMinTorqueFactor)
+                nFctCompareMotorData = 4;
+            else if (dMotorPeak2 > dPeak2 * ClassVSCore.dMaxTorqueFactor)
+                nFctCompareMotorData = 5;
+        }
+
+        // AFTER THIS COMES THE INERTIA CHECKING
+        // Everytime these are done, the last check done will overwrite 
+        // a previously detected problem if it doesn't have the same value
+        if (nMethod == 0 || nMethod == 5)
+        {
+            // inertia reflected through the gear ratio, plus the gear inertia
+            if (dGearRatio > 0.0)
+                dInertia = dInertia / (dGearRatio * dGearRatio) + dGearInertia;
+
+            // Placed before any division so the ratio is never taken against a zero motor inertia.
+            if (dMotorInertia == 0.0)
+            {
+                nFctCompareMotorData = 6;
+            }
+            else if (pMotorData.nIdentifier != 17)
+            {
+                // Factor2 is tested before factor1, so a ratio above both reports 7 rather than 8.
+                // The order only makes sense if factor2 is the larger bound.
+                if (dInertia / dMotorInertia > ClassVSCore.dMaxInertiaFactor2)
+                    nFctCompareMotorData = 7;
+                else if (dInertia / dMotorInertia > ClassVSCore.dMaxInertiaFactor1)
+                    nFctCompareMotorData = 8;
+                else if (dInertia / dMotorInertia < ClassVSCore.dMinInertiaFactor)
+                    nFctCompareMotorData = 9;
+            }
+        }
+
+        // Returns 0 when every selected check passes.
+        return nFctCompareMotorData;
+    }
+
+    /// <summary>
+    /// Dispatches on the mechanism identifier. An unknown identifier, or an axis with no
+    /// mechanisms, yields 0. nMech must be a valid index into pMechData.
+    /// </summary>
+    public static double dFctCalculateMechanismInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertia = 0.0;
+        // Only the count is checked; nMech itself is not range-checked against it.
+        if (pApp.nNumberOfMechanisms > 0)
+        {
+            if (pApp.pMechData[nMech].nIdentifier == 99)
+                dInertia = dFctCalculateBeltPulleyInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 73)
+                dInertia = dFctCalculateBrakeInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 72)
+                dInertia = dFctCalculateChainSprocketInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 1)
+                dInertia = dFctCalculateConveyorInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 2)
+                dInertia = dFctCalculateCouplingInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 3)
+                dInertia = dFctCalculateDiskInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 75)
+                dInertia = dFctCalculateDiskWithPartInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 4)
+                dInertia = dFctCalculateGearboxInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 68)
+                dInertia = dFctCalculateGearsInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 65)
+                dInertia = dFctCalculateGenericMechanismInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 5)
+                dInertia = dFctCalculateLeadscrewInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 6)
+                dInertia = dFctCalculateRackPinionInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 7)
+                dInertia = dFctCalculateRotaryTableInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 9)
+                dInertia = dFctCalculateNipRollInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 61)
+                dInertia = dFctCalculateCenterDrivenWinderInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 62)
+                dInertia = dFctCalculateSurfaceDrivenWinderInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 66)
+                dInertia = dFctCalculateRightAngleGearboxInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 67)
+                dInertia = dFctCalculateTurntableInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 69 || 
+                     pApp.pMechData[nMech].nIdentifier == 70)
+                dInertia = dFctCalculateServoReducerInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 71)
+                dInertia = dFctCalculateLinearActuatorInertia(pApp, nMech);
+            else if (pApp.pMechData[nMech].nIdentifier == 74)
+                dInertia = dFctCalculateFESTOActuatorInertia(pApp, nMech);
+        }
+        return dInertia;
+    }
+
+    /// <summary>
+    /// The geometry formulas below use radii: each diameter input is halved on read.
+    /// </summary>
+    private static double dFctCalculateBeltPulleyInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dMass = 0.0;
+        double dRadiusDrive = 0.0;
+        double dWidthDrive = 0.0;
+        double dDensityDrive = 0.0;
+        double dInertiaDrive = 0.0;
+        double dRadiusDriven = 0.0;
+        double dWidthDriven = 0.0;
+        double dDensityDriven = 0.0;
+        double dInertiaDriven = 0.0;
+        double dTransRatio = 0.0;
+        double dRatio = 0.0;
+        double dCalcWeight = 0.0;
+        double dInertiaBelt = 0.0;
+        double dInertiaWormBearing = 0.0;
+        double dInertiaWormGear = 0.0;
+        double dWormRatio = 0.0;
+        double dTempInertia = 0.0;
+        double dInertia = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dRadiusDrive = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; //  Drive diameter
+        dWidthDrive = MechData.pData[1].dData * MechData.pData[1].dFactor;      //  Drive width
+        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;    //  Drive density
+        dMass = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006;// Belt density (kg/m²)
+        dTransRatio = MechData.pData[4].dData;                                  // Transmission ratio
+        dRadiusDriven = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;// Driven diameter
+        dWidthDriven = MechData.pData[6].dData * MechData.pData[6].dFactor;     //  Driven width
+        dDensityDriven = MechData.pData[7].dData * MechData.pData[7].dFactor;    //  Driven density
+        dInertiaWormBearing = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // Worm bearing inertia
+        dInertiaWormGear = MechData.pData[9].dData * MechData.pData[9].dFactor;     //  Worm gear inertia
+        // The ratio input is treated as a percentage and divided by 100. A zero input is replaced
+        // by 1, so the divisions below never see zero.
+        dWormRatio = MechData.pData[10].dData / 100;                                 // Worm ratio
+        if (dWormRatio == 0.0)
+            dWormRatio = 1;
+
+        // Calculate inertia :
+        dCalcWeight = dDensityDrive * dMass * dRadiusDrive * dRadiusDrive * 3.14159265358979;
+        // The computed weight, π·r²·density·factor, overrides the entered width whenever the two
+        // differ by more than 1 %. A zero entry takes the computed value. For example, an entry of
+        // 10 against a computed 10.05 is kept, while against 10.2 it is replaced.
+        if ((dWidthDrive != 0.0) && (dCalcWeight != 0.0))
+        {
+            if (dCalcWeight > 1.01 * dWidthDrive || dCalcWeight < 0.99 * dWidthDrive)
+            {
+                dWidthDrive = dCalcWeight;
+            }
+        }
+        // error treatment if value is still not present
+        if (dWidthDrive == 0.0)
+        {
+            dWidthDrive = dCalcWeight;
+        }
+
+        dCalcWeight = dDensityDriven * dInertiaWormBearing * dRadiusDriven * dRadiusDriven * 3.14159265358979;
+        if ((dWidthDriven != 0.0) && (dCalcWeight != 0.0))
+        {
+            if (dCalcWeight > 1.01 * dWidthDriven || dCalcWeight < 0.99 * dWidthDriven)
+            {
+                dWidthDriven = dCalcWeight;
+            }
+        }
+        // error treatment if value is still not present
+        if (dWidthDriven == 0.0)
+        {
+            dWidthDriven = dCalcWeight;
+        }
+
+        // 19613.4 is 2·9806.7, giving the solid cylinder term W·r²/(2g) in the scaled units used
+        // here.
+        dInertiaDrive = dWidthDrive * (dRadiusDrive * dRadiusDrive) / 19613.4; // inertia drive
+        if (dWormRatio > 0.0)
+        {
+            dTempInertia = dInertiaWormGear / (9806.7 * dWormRatio) * (dRadiusDrive * dRadiusDrive);
+        }
+        else
+        {
+            dTempInertia = 0.0;
+        }
+        dInertiaDriven = dWidthDriven * (dRadiusDriven * dRadiusDriven) / 19613.4; // inertia driven
+        // A missing radius on either side falls back to a 1:1 ratio, so a zero radius never
+        // reaches a division.
+        if (dRadiusDrive > 0.0 && dRadiusDriven > 0.0)
+            dRatio = dRadiusDriven / dRadiusDrive;
+        else
+            dRatio = 1;
+
+        // The driven inertia is reflected to the drive side through the ratio squared. Example:
+        // radius ratio 2 reflects 1/4 of the scaled driven term.
+        if (dWormRatio > 0.0)
+            dInertiaBelt = 1 / dRatio * (1 / dRatio) * (dInertiaDriven * dTransRatio / dWormRatio);
+        else
+            dInertiaBelt = 0.0;
+
+        dInertia = dInertiaDrive + dTempInertia + dInertiaBelt;
+
+        // All terms are in gram-based scaled units here; the division by 1000 brings the sum to
+        // the output unit.
+        dInertia /= 1000; // conversion to kg.m.m^2
+        return dInertia;
+    }
+
+    /// <summary>
+    /// Same structure as the belt calculation. The ratio prefers diameters, then tooth counts, then
+    /// 1:1.
+    /// </summary>
+    private static double dFctCalculateChainSprocketInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDriveDiameter = 0.0, dDriveWidth = 0.0, dDriveDens = 0.0, dDriveTeeth = 0.0;
+        double dDrivenDiameter = 0.0, dDrivenWidth = 0.0, dDrivenDens = 0.0, dDrivenTeeth = 0.0;
+        double dLoadWeight = 0.0, dWormRatio = 0.0, dTransRatio = 0.0, dDriveWeight = 0.0, dDrivenWeight = 0.0;
+        double dInertia1 = 0.0, dInertia2 = 0.0, dInertiaLoad = 0.0, dInertiaReflected = 0.0, dInertia = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDriveDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;     //  Drive diameter
+        dDriveWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;            //  Drive width
+        // 9.81e-006 scales the density entry into a weight per volume, consistent with the g-based
+        // divisors below.
+        dDriveDens = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; //  Drive density
+        dDriveTeeth = MechData.pData[3].dData;                                         // Drive teeth
+        dDrivenDiameter = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;    // Driven diameter
+        dDrivenWidth = MechData.pData[5].dData * MechData.pData[5].dFactor;           // Driven width
+        dDrivenDens = MechData.pData[6].dData * MechData.pData[6].dFactor * 9.81e-006;// Driven densitiy
+        dDrivenTeeth = MechData.pData[7].dData;                                        // Driven teeth
+        dLoadWeight = MechData.pData[8].dData * MechData.pData[8].dFactor;            // Load weight
+        dWormRatio = MechData.pData[10].dData / 100;                                   // Worm ratio
+
+        if (dWormRatio == 0.0)
+            dWormRatio = 1;
+
+        // Calculate inertia :
+        dDriveWeight = dDriveWidth * dDriveDens * dDriveDiameter * dDriveDiameter * 3.14159265358979;
+        dDrivenWeight = dDrivenWidth * dDrivenDens * dDrivenDiameter * dDrivenDiameter * 3.14159265358979;
+
+        dInertia1 = dDriveWeight * (dDriveDiameter * dDriveDiameter) / 19613.4;  // Drive inertia
+        if (dWormRatio > 0.0)
+        {
+            dInertiaLoad = dLoadWeight / (9806.7 * dWormRatio) * (dDriveDiameter * dDriveDiameter);
+        }
+        else
+        {
+            dInertiaLoad = 0.0;
+        }
+        dInertia2 = dDrivenWeight * (dDrivenDiameter * dDrivenDiameter) / 19613.4; // Driven inertia
+        // Diameters take priority over teeth when both are given, so teeth only matter when a
+        // diameter is missing.
+        if (dDriveDiameter > 0.0 && dDrivenDiameter > 0.0)
+        {
+            dTransRatio = dDrivenDiameter / dDriveDiameter;
+        }
+        else if (dDriveTeeth > 0.0 && dDrivenTeeth > 0.0)
+        {
+            dTransRatio = dDrivenTeeth / dDriveTeeth;
+        }
+        else
+        {
+            dTransRatio = 1;
+        }
+        if (dWormRatio > 0.0)
+        {
+            dInertiaReflected = (1 / dTransRatio) * (1 / dTransRatio) * (dInertia2 / dWormRatio); // driven inertia seen from the drive
+        }
+        else
+        {
+            dInertiaReflected = 0.0;
+        }
+        dInertia = dInertia1 + dInertiaLoad + dInertiaReflected;
+        dInertia /= 1000; // conversion to kg.m.m^2
+        return dInertia;
+    }
+
+    /// <summary>
+    /// Annular disk: the inner-bore weight is subtracted before J = W/(2g)·(r1² + r2²) is applied.
+    /// </summary>
+    private static double dFctCalculateBrakeInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dMass = 0.0;
+        double dBrakeDiameter = 0.0;
+        double dMachineDiameter = 0.0;
+        double dDensity = 0.0;
+        double dThickness = 0.0;
+        double dInertia = 0.0;
+        double dTemp1 = 0.0;
+        double dTemp2 = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        // Multiplied by 1000 so that it matches the scaled inertia it is compared against at the
+        // end.
+        dMass = MechData.pData[0].dData * MechData.pData[0].dFactor * 1000; // Brake weight
+        dBrakeDiameter = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Brake diameter
+        dMachineDiameter = MechData.pData[2].dData * MechData.pData[2].dFactor / 2; // Machine diameter
+        dThickness = MechData.pData[3].dData * MechData.pData[3].dFactor;
+        dDensity = MechData.pData[4].dData * MechData.pData[4].dFactor;
+        dInertia = MechData.pData[5].dData * MechData.pData[5].dFactor * 9.81e-006;
+
+        dTemp1 = dThickness * dInertia * dBrakeDiameter * dBrakeDiameter * 3.14159265358979;
+        dTemp2 = dThickness * dInertia * dMachineDiameter * dMachineDiameter * 3.14159265358979;
+        dTemp1 = dTemp1 - dTemp2;
+
+        if ((dDensity != 0.0) && (dTemp1 != 0.0))
+        {
+            if (dTemp1 > 1.01 * dDensity || dTemp1 < 0.99 * dDensity)
+            {
+                dDensity = dTemp1;
+            }
+        }
+        // error treatment if value is still not present
+        if (dDensity == 0.0)
+        {
+            dDensity = dTemp1;
+        }
+
+        dInertia = dDensity / 19613.4 * (System.Math.Pow(dBrakeDiameter, 2) + System.Math.Pow(dMachineDiameter, 2));
+
+        // An entered value within 1 % of the computed inertia keeps the computed one; otherwise
+        // the entry replaces it. This is the reverse of the density check above.
+        if ((dInertia != 0.0) && (dMass != 0.0))
+        {
+            if (dInertia > 1.01 * dMass || dInertia < 0.99 * dMass)
+            {
+                dInertia = dMass;
+            }
+        }
+        // error treatment if value is still not present
+        if (dInertia == 0.0)
+        {
+            dInertia = dMass;
+        }
+
+        dInertia /= 1000; // conversion to kg.m.m^2
+        return dInertia;
+    }
+
+    /// <summary>
+    /// Hollow drive and retainer cylinders. The retainer inertia is scaled by the entry at index 4
+    /// and reflected through the diameter ratio squared.
+    /// </summary>
+    private static double dFctCalculateCenterDrivenWinderInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDiameterDrive1 = 0.0;
+        double dDiameterDrive2 = 0.0;
+        double dDensityDrive = 0.0;
+        double dInertiaDrive = 0.0;
+        double dDensityRetainer = 0.0;
+        double dRatioMax = 0.0;
+        double dDiameterRetainer1 = 0.0;
+        double dDiameterRetainer2 = 0.0;
+        double dInertiaRetainer = 0.0;
+
+        double dTemp1 = 0.0;
+        double dTemp2 = 0.0;
+        double dTemp3 = 0.0;
+        double dInertiaDrive0 = 0.0;
+        double dInertiaRetainer0 = 0.0;
+        double dRatio = 0.0;
+        double dInertia = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDiameterDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // drive diameter1
+        dDiameterDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
+        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;        // drive density
+        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006; // drive wieght
+        dDensityRetainer = MechData.pData[4].dData; // density retainer
+        dDiameterRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
+        dDiameterRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
+        dInertiaRetainer = MechData.pData[7].dData * MechData.pData[7].dFactor;      // retainer width
+        dInertiaRetainer0 = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // retainer density
+
+        // Ratio = retainer radius / drive radius, with 1 when either is missing. Example: 100 and
+        // 50 give 2, so a quarter of the retainer inertia is added.
+        if (dDiameterDrive1 > 0.0 && dDiameterRetainer1 > 0.0)
+            dRatioMax = dDiameterRetainer1 / dDiameterDrive1;
+        else
+            dRatioMax = 1;
+
+        // If diameter2 exceeds diameter1, the annulus weight goes negative and the negative result
+        // is carried through.
+        dTemp1 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive1, 2) * 3.14159265358979;
+        dTemp3 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive2, 2) * 3.14159265358979;
+        dTemp1 = dTemp1 - dTemp3;
+
+        dTemp2 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer1, 2) * 3.14159265358979;
+        dTemp3 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer2, 2) * 3.14159265358979;
+        dTemp2 = dTemp2 - dTemp3;
+
+        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDiameterDrive1, 2) + System.Math.Pow(dDiameterDrive2, 2));  // 1000 * 9.81 /2 
+        dInertia = dTemp2 / 19613.4 * (System.Math.Pow(dDiameterRetainer1, 2) + System.Math.Pow(dDiameterRetainer2, 2)); //  * 1000 * 9.81 /2 
+        dInertia = dInertia * dDensityRetainer;
+
+        dRatio = 1 / dRatioMax * (1 / dRatioMax) * dInertia; // 1 / ratio^2 * J2
+        dInertiaDrive0 = dInertiaDrive0 + dRatio; // sum of equivalent 
+        dInertiaDrive0 = dInertiaDrive0 / 1000; // conversion to kg.m.m^2
+        return dInertiaDrive0;
+    }
+    /// <summary>
+    /// The load velocity and acceleration are read here but are not used in the result.
+    /// </summary>
+    private static double dFctCalculateConveyorInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dLinearSpeedMax = 0.0, dAccel = 0.0;
+        double dMass = 0.0;
+        double dDensityRoller = 0.0;
+        double dDensity = 0.0;
+        double dEfficiency = 0.0;
+        double dInertia1 = 0.0;
+        double dDiameterReducer = 0.0;
+        double dDiameterRoller = 0.0;
+        double dInertiaRoller = 0.0;
+        double dDensityBelt = 0.0;
+        double dBeltWeight = 0.0;
+        double dTransRatio = 0.0;
+        double dInertia = 0.0;
+
+        // loads for conveyor belts
+        dLinearSpeedMax = mdInLoadMaxVelocity;
+        dAccel = mdInLoadMaxAccel;
+        dMass = pApp.pLoadWeight.dData;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDiameterReducer = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // reducer Diameter
+        dDensity = MechData.pData[1].dData * MechData.pData[1].dFactor;        // density
+        dEfficiency = MechData.pData[2].dData;                                 // efficiency
+        dDiameterRoller = MechData.pData[3].dData * MechData.pData[3].dFactor / 2; //  roller diameter
+        dDensityRoller = MechData.pData[4].dData * MechData.pData[4].dFactor; // roller density
+        dInertiaRoller = MechData.pData[5].dData * MechData.pData[5].dFactor; // roller width
+        // Percentage input with a fallback of 1, so the divisions by this value further down never
+        // see zero.
+        dDensityBelt = MechData.pData[7].dData / 100;  // belt density
+        if (dDensityBelt == 0.0)
+            dDensityBelt = 1;
+        // Scaled by 1000 and added directly to the total, which is divided by 1000 at the end.
+        dBeltWeight = MechData.pData[10].dData * MechData.pData[10].dFactor * 1000; // reducer weight
+
+        if (dDiameterReducer > 0.0 && dDiameterRoller > 0.0)
+            dTransRatio = dDiameterRoller / dDiameterReducer;
+        else
+            dTransRatio = 1;
+
+        dInertia1 = dDensity * (dDiameterReducer * dDiameterReducer) / 19613.4;
+        dInertia = dDensityRoller * (dDiameterRoller * dDiameterRoller) / 19613.4;
+        // The roller inertia is reflected through the diameter ratio squared, weighted by
+        // efficiency and divided by the index-7 value.
+        dInertia = 1 / dTransRatio * (1 / dTransRatio) * (dInertia * dEfficiency / dDensityBelt);
+        if (dDensityBelt > 0.0)
+            dInertiaRoller = dInertiaRoller / (9806.7 * dDensityBelt) * (dDiameterReducer * dDiameterReducer);
+        else
+            dInertiaRoller = 0.0;
+
+        // total inertia
+        dInertiaRoller = dInertiaRoller + dBeltWeight + dInertia1 + dInertia;
+        dInertiaRoller /= 1000; // conversion to kg.m.m^2
+        return dInertiaRoller;
+    }
+
+    /// <summary>
+    /// A nonzero entry at index 0 is returned directly, after scaling ×1000 and then ÷1000; the
+    /// geometry is only used when it is zero.
+    /// </summary>
+    private static double dFctCalculateCouplingInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0, dDiameterMin = 0.0;
+        double dDiameterMax = 0.0, dDensity = 0.0, dWeight = 0.0;
+        double dInertia = 0.0, dWeightAbs = 0.0, dInertia1 = 0.0;
+
+        dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // coupling inertia is globa
+        dDiameterMin = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2; // min diameter
+        dDiameterMax = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2; // max diameter
+        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;  // density
+        dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;  //  weight
+        dWeightAbs = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-006;  // weight abs
+
+        // The min-diameter weight minus the max-diameter weight is negative whenever max exceeds
+        // min.
+        dInertia = dDensity * dWeightAbs * dDiameterMin * dDiameterMin * 3.14159265358979;
+        dInertia1 = dDensity * dWeightAbs * dDiameterMax * dDiameterMax * 3.14159265358979;
+        dInertia = dInertia - dInertia1;
+
+        if ((dWeight != 0.0) && (dInertia != 0.0))
+        {
+            if (dInertia > 1.01 * dWeight || dInertia < 0.99 * dWeight)
+            {
+                dWeight = dInertia;
+            }
+        }
+        // error treatment if value is still not present
+        if (dWeight == 0.0)
+        {
+            dWeight = dInertia;
+        }
+        // Only a zero global entry triggers the calculated annulus inertia.
+        if (dInertiaGlobal == 0.0)
+            dInertiaGlobal = dWeight / 19613.4 * (System.Math.Pow(dDiameterMin, 2) + System.Math.Pow(dDiameterMax, 2));
+
+        dInertiaGlobal /= 1000; // conversion to kg.m.m^2
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Same pattern as the coupling with a solid disk. A given global inertia takes precedence over
+    /// the geometry.
+    /// </summary>
+    private static double dFctCalculateDiskInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        double dDiameter = 0.0;
+        double dWidth = 0.0;
+        double dDensity = 0.0;
+        double dInertia = 0.0;
+
+        dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // Global inertia
+        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;        // Driven diameter
+        dWidth = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;               //  Driven width
+        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;             //  Driven density
+        dInertia = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-006; // Driven inertia
+
+        double dInertia1 = dWidth * dInertia * dDiameter * dDiameter * 3.14159265358979;
+
+        if ((dDensity != 0.0) && (dInertia1 != 0.0))
+        {
+            if (dInertia1 > 1.01 * dDensity || dInertia1 < 0.99 * dDensity)
+            {
+                dDensity = dInertia1;
+            }
+        }
+        // error treatment if value is still not present
+        if (dDensity == 0.0)
+        {
+            dDensity = dInertia1;
+        }
+
+        // Solid disk: J = W·r²/(2g) in scaled units.
+        if (dInertiaGlobal == 0.0)
+            dInertiaGlobal = dDensity * dDiameter * dDiameter / 19613.4;
+
+        dInertiaGlobal /= 1000; // conversion to kg.m.m^2
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Disk inertia as in the solid disk case, plus a part term added after the ÷1000 step, so that
+    /// term is not rescaled.
+    /// </summary>
+    private static double dFctCalculateDiskWithPartInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        double dDiameter = 0.0;
+        double dWidth = 0.0;
+        double dDensity = 0.0;
+        double dInertia1 = 0.0;
+        double dInertiaPart = 0.0;
+        double dWeightPart = 0.0;
+        double dRadiusPart = 0.0;
+        double dPartRatio = 0.0;
+
+        dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // Global inertia
+        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;           // Driven diameter
+        dWidth = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;                 //  Driven width
+        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;               //  Driven density
+        dInertia1 = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-006;   // Driven inertia
+        dInertiaPart = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;            // Part Inertia
+        dWeightPart = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;             // Part weight
+        dRadiusPart = pApp.pMechData[nMech].pData[7].dData;                                                      // Part Radius
+
+        double dInertia2 = dWidth * dInertia1 * dDiameter * dDiameter * 3.14159265358979;
+
+        if ((dDensity != 0.0) && (dInertia2 != 0.0))
+        {
+            if (dInertia2 > 1.01 * dDensity || dInertia2 < 0.99 * dDensity)
+            {
+                dDensity = dInertia2;
+            }
+        }
+        // error treatment if value is still not present
+        if (dDensity == 0.0)
+        {
+            dDensity = dInertia2;
+        }
+
+        if (dInertiaGlobal == 0.0)
+            dInertiaGlobal = dDensity * dDiameter * dDiameter / 19613.4;
+
+        dInertiaGlobal /= 1000; // conversion to kg.m.m^2
+
+        // The part term uses weight² × the index-5 entry ÷ g; the radius read from index 7 does
+        // not enter it.
+        dPartRatio = dWeightPart * dWeightPart * dInertiaPart / 9806.7;
+        dInertiaGlobal += dPartRatio;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Catalogue-style mechanisms return the entry at index 0 already converted by its factor,
+    /// without the ÷1000 scaling applied elsewhere.
+    /// </summary>
+    private static double dFctCalculateFESTOActuatorInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dInertiaGlobal = MechData.pData[0].dData * MechData.pData[0].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Reads index 1, not 0, with no further scaling.
+    /// </summary>
+    private static double dFctCalculateGearboxInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dInertiaGlobal = MechData.pData[1].dData * MechData.pData[1].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// The ratio is taken from teeth first, then diameters. An entered ratio that differs by more
+    /// than 1 % from the computed one is replaced.
+    /// </summary>
+    private static double dFctCalculateGearsInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDiameterDrive = 0.0;
+        double dWidthDrive = 0.0;
+        double dDensityDrive = 0.0;
+        double dInertiaDrive = 0.0;
+        double dTeethDrive = 0.0;
+        double dDiameterDriven = 0.0;
+        double dWidthDriven = 0.0;
+        double dDensityDriven = 0.0;
+        double dInertiaDriven = 0.0;
+        double dTeethDriven = 0.0;
+        double dTransRatio = 0.0;
+        double dTransRatioMax = 0.0;
+        double dTransEffic = 0.0;
+        double dTemp = 0.0;
+
+        double dInertiaGlobal = 0.0;
+        double dInertiaDrive0 = 0.0;
+        double dInertiaDriven0 = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDiameterDrive = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // Drive diameter
+        dWidthDrive = MechData.pData[1].dData * MechData.pData[1].dFactor;        // Drive width
+        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; // Drive density
+        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor;    // Drive inertia
+        dTeethDrive = MechData.pData[4].dData;       // Drive teeth
+        dDiameterDriven = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;  // Driven diameter
+        dWidthDriven = MechData.pData[6].dData * MechData.pData[6].dFactor;     // Driven width
+        dDensityDriven = MechData.pData[7].dData * MechData.pData[7].dFactor * 9.81e-006;  // Driven density
+        dInertiaDriven = MechData.pData[8].dData * MechData.pData[8].dFactor;           // Driven inertia
+        dTeethDriven = MechData.pData[9].dData;         // Driven teeth
+        dTransRatioMax = MechData.pData[10].dData;       // transmission ratio
+        dTransEffic = MechData.pData[11].dData / 100;       //  transmission efficiency
+        // The efficiency is a percentage; zero becomes 1 so the final division is defined.
+        if (dTransEffic == 0.0)
+        dTransEffic = 1;
+
+        if (dTeethDriven > 0.0 && dTeethDrive > 0.0)
+            dTransRatio = dTeethDriven / dTeethDrive;
+        else if (dDiameterDriven > 0.0 && dDiameterDrive > 0.0)
+            dTransRatio = dDiameterDriven / dDiameterDrive;
+        else
+            dTransRatio = 0;
+
+        if (dTransRatioMax != 0.0 && dTransRatio != 0.0)
+        {
+            if (dTransRatio > 1.01 *dTransRatioMax || dTransRatio < 0.99 *dTransRatioMax)
+            {
+                dTransRatioMax = dTransRatio;
+            }
+        }
+        // error treatment if value is still not present
+        if (dTransRatioMax == 0.0)
+        {
+            dTransRatioMax = dTransRatio;
+        }
+
+        dTemp = dWidthDriven * dDensityDriven * System.Math.Pow(dDiameterDriven, 2) * 3.14159265358979;
+        // The same 1 % reconciliation is applied to each gear weight. Entries that are zero or
+        // negative fall back to the computed weight.
+        if (dInertiaDriven > 0.0 && dTemp > 0.0)
+        {
+            if (dTemp > 1.01 *dInertiaDriven || dTemp < 0.99 *dInertiaDriven)
+            {
+                dInertiaDriven = dTemp;
+            }
+        }
+        // error treatment if value is still not present
+        if (dInertiaDriven == 0.0)
+        {
+            dInertiaDriven = dTemp;
+        }
+
+        dTemp = dWidthDrive * dDensityDrive * System.Math.Pow(dDiameterDrive, 2) * 3.14159265358979;
+        if (dInertiaDrive > 0.0 && dTemp > 0.0)
+        {
+            if (dTemp > 1.01 *dInertiaDrive || dTemp < 0.99 *dInertiaDrive)
+            {
+                dInertiaDrive = dTemp;
+            }
+        }
+        // error treatment if value is still not present
+        if (dInertiaDrive == 0.0)
+        {
+            dInertiaDrive = dTemp;
+        }
+
+        // Each gear is treated as a cylinder: W·r²/(2g).
+        dInertiaDrive0 = dInertiaDrive * System.Math.Pow(dDiameterDrive, 2) / 19613.4;   // T *Diameter1^2/2
+        dInertiaDriven0 = dInertiaDriven * System.Math.Pow(dDiameterDriven, 2) / 19613.4;   // T *Diameter2^2/2
+        if (dTransRatioMax > 0.0)
+            dInertiaGlobal = 1 / System.Math.Pow(dTransRatioMax, 2) * (dInertiaDriven0);
+        else
+            dInertiaGlobal = 0.0;
+
+        // calculate total inertia
+        dInertiaGlobal = dInertiaDrive0 + dInertiaGlobal / dTransEffic;
+        dInertiaGlobal /= 1000; // conversion to kg.m.m^2
+        return dInertiaGlobal;
+    }
+
+    private static double dFctCalculateGenericMechanismInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dInertiaGlobal = MechData.pData[0].dData * MechData.pData[0].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// The screw body uses r⁴·width·density·π/(2g). The load is reflected through the pitch as
+    /// m/(4π²·p²).
+    /// </summary>
+    private static double dFctCalculateLeadscrewInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDiameter = 0.0;
+        double dWidth = 0.0;
+        double dDensity = 0.0;
+        double dPitchConv = 0.0;
+        double dEfficiency = 0.0;
+        double dPitch = 0.0;
+        double dInertiaLoad = 0.0;
+
+        double dInertiaGlobal = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // diameter
+        dWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;       // width
+        dDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; // density
+        dEfficiency = MechData.pData[4].dData / 100;  // efficiency
+        if (dEfficiency == 0.0)
+        {
+            dEfficiency = 1;
+        }
+
+        dPitchConv = MechData.pData[8].dData * MechData.pData[8].dFactor;   // pitch conv
+        // pitch
+        if (MechData.pData[3].dFactor == 0.0)
+            dPitch = ClassDBControl.dFctSpecialConversion(MechData.pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(10), MechData.pData[3].dData);
+        else
+            dPitch = System.Math.Abs(MechData.pData[3].dData * MechData.pData[3].dFactor);
+        // A factor of -1 marks an inverse unit, such as turns per length, so the value is
+        // inverted. The abs() above keeps it positive.
+        if (MechData.pData[3].dFactor == -1.0)
+        {
+            if (dPitch != 0.0)
+                dPitch = 1 / dPitch;
+        }
+
+        dInertiaGlobal = dWidth * dDensity * (dDiameter * dDiameter * dDiameter * dDiameter) * 3.14159265358979;
+        dInertiaGlobal = dInertiaGlobal / 19613.4;
+        if (dPitch > 0.0)
+            dInertiaLoad = dPitchConv / 9806.7 * (1 / (39.478417604357354 *dPitch * dPitch));
+        else
+            dInertiaLoad = 0.0;
+
+        if (dEfficiency > 0.0)
+            dInertiaGlobal = dInertiaGlobal + (dInertiaLoad / dEfficiency);
+
+        dInertiaGlobal /= 1000; // conversion to kg.m.m^2
+        return dInertiaGlobal;
+    }
+
+    private static double dFctCalculateLinearActuatorInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Hollow drive and driven rollers. The driven inertia is scaled by the offset entry and
+    /// reflected through the diameter ratio squared.
+    /// </summary>
+    private static double dFctCalculateNipRollInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDriveDiameter1 = 0.0;
+        double dDriveDiameter2 = 0.0;
+        double dDriveDensity = 0.0;
+        double dDriveInertia = 0.0;
+        double dDrivenDiameter1 = 0.0;
+        double dDrivenDiameter2 = 0.0;
+        double dDrivenDensity = 0.0;
+        double dDrivenInertia = 0.0;
+
+        double dFactorMax = 0.0;
+        double dOffsetEffectiveValue = 0.0;
+
+        double dTemp1 = 0.0;
+        double dTemp2 = 0.0;
+        double dTemp3 = 0.0;
+        double dInertiaDriven = 0.0;
+        double dInertiaDrive0 = 0.0;
+        double dFactor = 0.0;
+        double dInertia = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDriveDiameter1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Drive diameter1
+        dDriveDiameter2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Drive diameter2
+        dDriveDensity = MechData.pData[2].dData * MechData.pData[2].dFactor;    // Drive density
+        dDriveInertia = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006;  // Drive Weight
+        dOffsetEffectiveValue = MechData.pData[4].dData;  // Offset
+        dDrivenDiameter1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // Driven diameter1
+        dDrivenDiameter2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // Driven diameter2
+        dDrivenDensity = MechData.pData[7].dData * MechData.pData[7].dFactor;    // Driven density
+        dDrivenInertia = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006;  // Driven weight
+
+        // calculate the inertia in several steps
+        // effective value
+        if (dDriveDiameter1 > 0.0 && dDrivenDiameter1 > 0.0)
+            dFactorMax = dDrivenDiameter1 / dDriveDiameter1;
+        else
+            dFactorMax = 1;
+        // Always 1, so dividing by it has no effect.
+        dFactor = 1;
+
+        // value of the inertia for the Drive
+        dTemp1 = dDriveDensity * dDriveInertia * dDriveDiameter1 * dDriveDiameter1 * 3.14159265358979;
+        dTemp3 = dDriveDensity * dDriveInertia * dDriveDiameter2 * dDriveDiameter2 * 3.14159265358979;
+        dTemp1 = dTemp1 - dTemp3;
+
+        // value of the inertia for the Driven
+        dTemp2 = dDrivenDensity * dDrivenInertia * dDrivenDiameter1 * dDrivenDiameter1 * 3.14159265358979;
+        dTemp3 = dDrivenDensity * dDrivenInertia * dDrivenDiameter2 * dDrivenDiameter2 * 3.14159265358979;
+        dTemp2 = dTemp2 - dTemp3;
+
+        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDriveDiameter1, 2) + System.Math.Pow(dDriveDiameter2, 2));
+        dInertiaDriven = dTemp2 / 19613.4 * (System.Math.Pow(dDrivenDiameter1, 2) + System.Math.Pow(dDrivenDiameter2, 2));
+        dInertiaDriven = dInertiaDriven * dOffsetEffectiveValue;
+
+        // dFactorMax is either a positive ratio or 1, so the else branch is never reached.
+        if (dFactorMax > 0.0)
+            dInertia = 1 / dFactorMax * (1 / dFactorMax) * (dInertiaDriven / dFactor);
+        else
+            dInertia = 0.0;
+
+        // calculate total inertia
+        dInertia = dInertiaDrive0 + dInertia;
+        dInertia /= 1000; // conversion to kg.m.m^2
+        return dInertia;
+    }
+
+    /// <summary>
+    /// The pinion body uses the r⁴ cylinder formula. The rack weight is reflected as W·r²/g,
+    /// divided by efficiency.
+    /// </summary>
+    private static double dFctCalculateRackPinionInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dPinionDiameter = 0.0;
+        double dPinionDensity = 0.0;
+        double dPinionWeight = 0.0;
+        double dRackWeight = 0.0;
+        double dTransEffic = 0.0;
+
+        double dTemp1 = 0.0;
+        double dInertiaLoad = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dPinionDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Pinion diameter
+        dPinionDensity = MechData.pData[1].dData * MechData.pData[1].dFactor; // Pinion density
+        // Note that index 3 is read before index 2; the weight is at 2, the rack at 3.
+        dRackWeight = MechData.pData[3].dData * MechData.pData[3].dFactor ; // Rack weight
+        dPinionWeight = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006;  // Pinion Weight
+        dTransEffic = MechData.pData[6].dData / 100;     // transmission efficiency
+        if (dTransEffic == 0.0)
+        {
+            dTransEffic = 1;
+        }
+
+        dTemp1 = dPinionDensity * dPinionWeight * (dPinionDiameter * dPinionDiameter * dPinionDiameter * dPinionDiameter) * 3.14159265358979;
+        dTemp1 = dTemp1 / 19613.4;
+        dInertiaLoad = dRackWeight / 9806.7 * (dPinionDiameter * dPinionDiameter);
+        if (dTransEffic > 0.0)
+        {
+            dInertiaLoad = dTemp1 + dInertiaLoad / dTransEffic; // total inertia
+        }
+        else
+        {
+            dInertiaLoad = dTemp1;
+        }
+        dInertiaLoad /= 1000; // conversion to kg.m.m^2
+        return dInertiaLoad;
+    }
+
+    private static double dFctCalculateRightAngleGearboxInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dInertiaGlobal = MechData.pData[1].dData * MechData.pData[1].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// The index-0 entry is a percentage with a fallback of 1, used as a divisor on the load term.
+    /// The index-2 entry is used raw, with zero treated as 1.
+    /// </summary>
+    private static double dFctCalculateRotaryTableInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaWeight = 0.0;
+        double dData = 0.0;
+        double dDiameter = 0.0;
+
+        double dInertiaLoad = 0.0;
+        double dTransmission = 0.0;
+        double dInertia1 = 0.0;
+        double dTemp1 = 0.0;
+        double dTemp2 = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dData = MechData.pData[0].dData / 100;  // transmission ratio
+        if (dData == 0.0)
+        {
+            dData = 1;
+        }
+        // calculate inertia
+        dInertiaWeight = MechData.pData[1].dData * MechData.pData[1].dFactor * 1000;  // Weight concentric inertia
+        dTransmission = MechData.pData[2].dData;                                  // transmission efficiency
+        if (dTransmission == 0.0)
+        {
+            dTransmission = 1;
+        }
+        dDiameter = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;           // load diameter
+        dInertia1 = MechData.pData[5].dData * MechData.pData[5].dFactor;        // load density
+        dTemp2 = MechData.pData[6].dData * MechData.pData[6].dFactor * 9.81e-006;  // load weight
+
+        // Load disk: the weight is π·r²·density·factor, then J = W·r²/(2g).
+        double dIneria3 = dInertia1 * dTemp2 * dDiameter * dDiameter * 3.14159265358979;
+        dTemp1 = dIneria3 * dDiameter * dDiameter / 19613.4;
+
+        if (dTransmission > 0.0)
+            dInertiaLoad = 1 / (dTransmission * dTransmission) * dTemp1;
+        else
+            dInertiaLoad = 0.0;
+
+        if (dData > 0.0)
+            dInertiaLoad = dInertiaWeight + (dInertiaLoad / dData);  // total inertia
+        else
+            dInertiaLoad = dInertiaWeight;
+        dInertiaLoad /= 1000; // conversion to kg.m.m^2
+        return dInertiaLoad;
+    }
+
+    /// <summary>
+    /// Used for identifiers 69 and 70. Returns the index-1 entry scaled only by its factor.
+    /// </summary>
+    private static double dFctCalculateServoReducerInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dInertiaGlobal = 0.0;
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dInertiaGlobal = MechData.pData[1].dData * MechData.pData[1].dFactor;
+        return dInertiaGlobal;
+    }
+
+    /// <summary>
+    /// Like the center-driven winder, but the ratio is inverted (drive/retainer), and the index-4
+    /// entry enters as (value − 1).
+    /// </summary>
+    private static double dFctCalculateSurfaceDrivenWinderInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dLinearSpeedMax = 0.0, dAccel = 0.0;
+        double dDiameterDrive1 = 0.0;
+        double dDiameterDrive2 = 0.0;
+        double dDensityDrive = 0.0;
+        double dInertiaDrive = 0.0;
+        double dDensityRetainer = 0.0;
+        double dRatioMax = 0.0;
+        double dDiameterRetainer1 = 0.0;
+        double dDiameterRetainer2 = 0.0;
+        double dInertiaRetainer = 0.0;
+        double dTemp1 = 0.0;
+        double dTemp2 = 0.0;
+        double dTemp3 = 0.0;
+        double dInertiaDrive0 = 0.0;
+        double dInertiaRetainer0 = 0.0;
+        double dPowerLoss = 0.0;
+        double dInertia = 0.0;
+
+        dLinearSpeedMax = mdInLoadMaxVelocity;
+        dAccel = mdInLoadMaxAccel;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDiameterDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // drive diameter1
+        dDiameterDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
+        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;        // drive density
+        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006; // drive weight
+        dDensityRetainer = MechData.pData[4].dData ; // retainer density
+
+        dDiameterRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
+        dDiameterRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
+
+        dInertiaRetainer = MechData.pData[7].dData * MechData.pData[7].dFactor;  // retainer width
+        dInertiaRetainer0 = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // retainer density
+
+        // Inverse of the center-driven case. Example: drive radius 50 over retainer radius 100
+        // gives 0.5.
+        if (dDiameterDrive1 > 0.0 && dDiameterRetainer1 > 0.0)
+            dRatioMax = dDiameterDrive1 / dDiameterRetainer1;
+        else
+            dRatioMax = 1;
+
+        dTemp1 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive1, 2) * 3.14159265358979;
+        dTemp3 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive2, 2) * 3.14159265358979;
+        dTemp1 = dTemp1 - dTemp3;
+
+        dTemp2 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer1, 2) * 3.14159265358979;
+        dTemp3 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer2, 2) * 3.14159265358979;
+        dTemp2 = dTemp2 - dTemp3;
+
+        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDiameterDrive1, 2) + System.Math.Pow(dDiameterDrive2, 2));
+        dInertiaRetainer0 = dTemp2 / 19613.4 * (System.Math.Pow(dDiameterRetainer1, 2) + System.Math.Pow(dDiameterRetainer2, 2));
+
+        // An index-4 entry of 1 removes this term; values below 1 make it negative.
+        dInertia = dInertiaRetainer0 * (dDensityRetainer - 1);
+        dInertia = System.Math.Pow(dRatioMax, 2) * dInertia;
+
+        // Multiplying by the ratio squared and then dividing by it leaves dInertia unreflected;
+        // only the drive term is reflected.
+        dPowerLoss = 1 / dRatioMax * (1 / dRatioMax) * (dInertiaDrive0 + dInertia);
+
+        // The retainer inertia is added unreflected, alongside the reflected sum.
+        dInertiaDrive = dInertiaRetainer0 + dPowerLoss;
+        dInertiaDrive /= 1000; // conversion to kg.m.m^2
+        return dInertiaDrive;
+    }
+}

@@ -1,0 +1,1452 @@
+using System;
+using C1.Win.C1Chart;
+using C1.Win.C1FlexGrid;
+
+public partial class ClassVSCore
+{
+    /// <summary>
+    /// This reflects a hollow coupling onto its shaft. The entered weight and inertia are checked
+    /// against values worked out from the dimensions and are replaced when they differ by more than
+    /// 1 %. The results are passed on through the mdInLoad fields.
+    /// </summary>
+    private static void SubCalculateCoupling(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rpm
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInertia = 0;            //in kgmm^2, stored: kgmm^2
+        double dDiaIn = 0;              //in mm, stored: mm
+        double dDiaOut = 0;             //in mm, stored: mm
+        double dLength = 0;             //in mm, stored: mm
+        double dWeight = 0;             //in kg, stored: kg
+        double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
+        double dInertiaCalc = 0;        //in kgmm^2
+        double dInertiaCalcIn = 0;      //in kgmm^2
+        double dInertiaCalcOut = 0;     //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;     //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+        dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        // dDiaIn and dDiaOut hold radii, not diameters, because of the division by 2. Every
+        // formula below relies on that.
+        dDiaIn = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dDiaOut = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2;
+
+        dLength = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
+        dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;
+        // Density is scaled by 9.81e-06, and every inertia formula later divides by 9806.7. The
+        // pairing only works if both scale factors stay together.
+        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-06;
+
+        dInertiaCalcIn = dLength * dDensity * dDiaIn * dDiaIn * Math.PI;
+        dInertiaCalcOut = dLength * dDensity * dDiaOut * dDiaOut * Math.PI;
+        // This is the outer cylinder minus the bore. The inputs are taken in the order pData[1]
+        // minus pData[2], so a swapped entry gives a negative mass.
+        dInertiaCalc = dInertiaCalcIn - dInertiaCalcOut;
+
+
+        // The tolerance is ±1 %. Outside it, the computed weight overrides the entered one. A
+        // weight of zero falls through to the computed value, and zero from both sources raises
+        // only a warning.
+        if (dWeight != 0 && dInertiaCalc != 0)
+        {
+            if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
+            {
+
+                dWeight = dInertiaCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The coupling weight as entered is not consistent with the other parameters.");
+            }
+        }
+
+        if (dWeight == 0)
+        {
+            dWeight = dInertiaCalc;
+        }
+
+        if (dWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate coupling weight due to incomplete data.");
+        }
+
+
+
+        // This is the hollow cylinder inertia m(r1^2 + r2^2)/2. The 9806.7 divisor matches the
+        // density scaling. For example, 9806.7 in weight units with radii 10 and 20 gives 2500
+        // kgmm^2.
+        dInertiaCalc = dWeight / (2 * 9806.7) * (Math.Pow(dDiaIn, 2) + Math.Pow(dDiaOut, 2));           //in kgmm^2
+
+        if (dInertiaCalc != 0 && dInertia != 0)
+        {
+            if (dInertiaCalc > 1.01 * dInertia || dInertiaCalc < 0.99 * dInertia)
+            {
+
+                // For inertia, a mismatch keeps the entered value, unlike the weight check, where
+                // the computed value wins.
+                dInertiaCalc = dInertia;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Coupling Inertia as entered is not identical to calculated inertia.");
+            }
+        }
+
+
+        if (dInertiaCalc == 0)
+            dInertiaCalc = dInertia;
+
+
+        if (dInertiaCalc == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate coupling inertia due to insufficient data.");
+        }
+
+
+
+        dResScrewInertia = dInertiaCalc + dLoadInertia;
+        dResLoadTorque = dLoadTorque;
+        // dResLoadInertia is actually an acceleration torque, J times alpha, with alpha converted
+        // from rps/s to rad/s by 2*pi.
+        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResLoadInertia;
+
+        // The RMS and peak torque for the profile are computed on the stage before this one (nMech
+        // - 1). The RMS value is not used afterwards.
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+
+        // These mdInLoad fields are the input of the next stage. They must be written before the
+        // conversion to Nm and kgcm-style units below.
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dResScrewInertia;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        //now convert from kgmm^2 to kgmm^2
+        //and Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dInertiaCalc = dInertiaCalc / 1000;
+        dResScrewInertia = dResScrewInertia / 1000;
+
+
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
+        }
+
+    }
+
+    /// <summary>
+    /// This is the solid disk version of the coupling calculation. Weight and inertia are
+    /// cross-checked against the dimensions with the same 1 % rules.
+    /// </summary>
+    private static void SubCalculateDisk(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rpm
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInertia = 0;            //in kgmm^2, stored: kgmm^2
+        double dDiameter = 0;           //in mm, stored: mm
+        double dThickness = 0;          //in mm, stored: mm
+        double dWeight = 0;             //in kg, stored: kg
+        double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
+        double dInertiaCalc = 0;        //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;     //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+        dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
+
+        dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-06;
+
+        dInertiaCalc = dThickness * dDensity * dDiameter * dDiameter * Math.PI;
+        if (dWeight != 0 && dInertiaCalc != 0)
+        {
+            if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
+            {
+
+                dWeight = dInertiaCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The disk weight as entered  is not consistent with the other parameters.");
+            }
+        }
+
+        if (dWeight == 0)
+        {
+            dWeight = dInertiaCalc;
+        }
+
+        if (dWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk weight due to incomplete data.");
+        }
+
+
+
+        // This is the solid disk inertia m*r^2/2, with dDiameter holding the radius.
+        dInertiaCalc = dWeight * dDiameter * dDiameter / (2 * 9806.7);           //in kgmm^2
+
+        if (dInertiaCalc != 0 && dInertia != 0)
+        {
+            if (dInertiaCalc > 1.01 * dInertia || dInertiaCalc < 0.99 * dInertia)
+            {
+
+                dInertiaCalc = dInertia;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Disk Inertia as entered is not identical to calculated inertia.");
+            }
+        }
+
+
+        if (dInertiaCalc == 0)
+            dInertiaCalc = dInertia;
+
+
+        if (dInertiaCalc == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk inertia due to incomplete data.");
+        }
+
+
+        dResScrewInertia = dInertiaCalc + dLoadInertia;
+        dResLoadTorque = dLoadTorque;
+        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResLoadInertia;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dResScrewInertia;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        //now convert from kgmm^2 to kgmm^2
+        //and Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dInertiaCalc = dInertiaCalc / 1000;
+        dResScrewInertia = dResScrewInertia / 1000;
+
+
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
+        }
+
+    }
+
+    /// <summary>
+    /// This is a disk with an extra mass at a distance from the axis. The part adds point-mass
+    /// inertia m*d^2 on top of the disk.
+    /// </summary>
+    private static void SubCalculateDiskWithPart(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rpm
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInertia = 0;            //in kgmm^2, stored: kgmm^2
+        double dDiameter = 0;           //in mm, stored: mm
+        double dThickness = 0;          //in mm, stored: mm
+        double dWeight = 0;             //in kg, stored: kg
+        double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
+        double dInertiaCalc = 0;        //in kgmm^2
+
+        double dPartWeight = 0;
+        double dPartDistance = 0;
+        double dPartInertia = 0;
+        double dInertiaCalcPart = 0;
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;     //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+        dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
+
+        dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-06;
+
+        dPartWeight = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
+        dPartDistance = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
+        // Unlike the other inputs, the part inertia is read without its unit factor, and it is not
+        // used in the sums below.
+        dPartInertia = pApp.pMechData[nMech].pData[7].dData;
+
+
+
+        dInertiaCalc = dThickness * dDensity * dDiameter * dDiameter * Math.PI;
+        if (dWeight != 0 && dInertiaCalc != 0)
+        {
+            if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
+            {
+
+                dWeight = dInertiaCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The disk weight as entered  is not consistent with the other parameters.");
+            }
+        }
+
+        if (dWeight == 0)
+        {
+            dWeight = dInertiaCalc;
+        }
+
+        if (dWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk weight due to incomplete data.");
+        }
+
+
+
+        dInertiaCalc = dWeight * dDiameter * dDiameter / (2 * 9806.7);           //in kgmm^2
+
+        if (dInertiaCalc != 0 && dInertia != 0)
+        {
+            if (dInertiaCalc > 1.01 * dInertia || dInertiaCalc < 0.99 * dInertia)
+            {
+
+                dInertiaCalc = dInertia;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Disk Inertia as entered is not identical to calculated inertia.");
+            }
+        }
+
+
+        if (dInertiaCalc == 0)
+            dInertiaCalc = dInertia;
+
+
+        if (dInertiaCalc == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk inertia due to incomplete data.");
+        }
+
+
+        //now handle part
+
+        dInertiaCalcPart = dPartWeight * dPartDistance * dPartDistance / (9806.7);
+
+
+        // The part term is m*d^2/9806.7 with no 1/2, because it is treated as a point mass rather
+        // than a disk.
+        dResScrewInertia = dInertiaCalc + dInertiaCalcPart + dLoadInertia;
+        dResLoadTorque = dLoadTorque;
+        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResLoadInertia;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dResScrewInertia;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        //now convert from kgmm^2 to kgmm^2
+        //and Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dInertiaCalc = dInertiaCalc / 1000;
+        dResScrewInertia = dResScrewInertia / 1000;
+
+
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
+        }
+
+    }
+
+    /// <summary>
+    /// This reflects the load through a gearbox. Inertia divides by ratio^2 and efficiency, torque
+    /// divides by ratio*efficiency, and speed and acceleration are multiplied by the ratio.
+    /// </summary>
+    private static void SubCalculateGearbox(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rpm
+        double dMaxAccel = 0;           //in rps/s
+
+        double dEfficiency = 0;         //in decimals, stored: %
+
+        double dInertia = 0;            //in kgmm^2, stored: kgmm^2
+        double dRatio = 0;              //ges. unrelevant
+        double dInertiaCalc = 0;        //in kgmm^2
+        double dInertiaCalcMotor = 0;   //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;     //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity; ;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+
+        dEfficiency = pApp.pMechData[nMech].pData[0].dData / 100;
+        // An efficiency of 0 is treated as 100 % so that the divisions below cannot be by zero.
+        if (dEfficiency == 0) dEfficiency = 1;
+        dInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
+        dRatio = pApp.pMechData[nMech].pData[2].dData;
+
+        if (dRatio > 0)
+            dInertiaCalc = 1 / (dRatio * dRatio) * dLoadInertia;
+        else
+            dInertiaCalc = 0;
+
+        dInertiaCalcMotor = dInertia + (dInertiaCalc / dEfficiency);               //so dInertiaCalc = inertia at motor side
+        // This line is not guarded for dRatio <= 0. A ratio of zero gives an infinite or NaN load
+        // torque here.
+        dResLoadTorque = dLoadTorque / (dRatio * dEfficiency);
+
+        //Zie hoofdstuk 4.10, bladzijde 30 File_ServoSelector_UserManualNL_V1_20.pdf
+        //dInertiaCalc * acceleration * number of revolutions = inertia calculated at motor side * number of revolutions
+        //number of revolutions = 2 * PI  :-)
+        //Dus motortorque = torque calculated at motor side
+
+        dResLoadInertia = dInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;
+        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
+
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dInertiaCalcMotor;
+        mdInLoadMaxVelocity = dMaxVelocity * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
+
+        //now convert from kgmm^2 to kgmm^2
+        //and from Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dInertiaCalc = dInertiaCalc / 1000;
+        dInertiaCalcMotor = dInertiaCalcMotor / 1000;
+        dInertia = dInertia / 1000;
+
+
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertiaCalcMotor;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            // Result 4 shows only the gearbox's own inertia, not the reflected total.
+            pApp.pMechData[nMech].pResult[4].dData = dInertia;
+        }
+
+    }
+
+    /// <summary>
+    /// This is a pinion and gear pair. The ratio comes from the tooth counts, or from the
+    /// diameters, checked against the entered ratio to 1 %. Both wheel weights are checked against
+    /// their dimensions, and the load is reflected to the pinion side.
+    /// </summary>
+    private static void SubCalculateGears(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dMinLoadWeight = 0;  //in kg
+        double dLoadTorque = 0;     //in Nmm
+        double dLoadInertia = 0;    //in kgmm^2
+        double dMaxVelocity = 0;    //in rpm
+        double dMaxAccel = 0;       //in rps/s
+
+        double dPinionDiameter = 0; //in mm, stored: mm
+        double dPinionThickness = 0; //in mm, stored: mm
+        double dPinionDensity = 0;  //in kg/mm^3, stored: kg/mm^3
+        double dPinionWeight = 0;   //in kg, stored: kg
+        double dPinionTeeth = 0;    //ge. unrelevant
+
+        double dGearDiameter = 0;   //in mm, stored: mm
+        double dGearThickness = 0;  //in mm, stored: mm
+        double dGearDensity = 0;    //in kg/mm^3, stored: kg/mm^3
+        double dGearWeight = 0;     //in kg, stored: kg
+        double dGearTeeth = 0;      //n.v.t.
+
+
+
+        double dEfficiency = 0;     //in %, stored: %
+        double dTorqueCalc = 0;     //in Nmm, stored: Nm
+
+        double dRatio = 0;          //relevant
+        double dRatioCalc = 0;      //ges. unrelevant
+        double dLoadIntertiaCalc = 0;   //in kgmm^2
+        double dGearInertiaCalcPinion = 0;      //in kgmm^2
+        double dGearInertiaCalcGear = 0;      //in kgmm^2
+        double dGearInertiaCalcMotor = 0;      //in kgmm^2
+        double dGearInertiaCalcMotorPart1 = 0;      //in kgmm^2
+        double dGearInertiaCalcMotorPart2 = 0;      //in kgmm^2
+
+        double dWeightCalc = 0;         //in kg
+
+        double dResLoadTorque = 0;          //in Nmm, stored: Nm
+        double dResLoadInertia = 0;         //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;         //in Nmm, stored: Nm
+        double dResRMSTorque = 0;           //in Nmm
+        double dResPeakTorque = 0;          //in Nmm
+
+        if (bLoadApplied)
+        {
+            dMinLoadWeight = pApp.pLoadWeight.dData;
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dMinLoadWeight = 0;
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:            inertia: kgmm^2; dimensions: mm; weight: kg; density: kg/mm^3
+
+
+        dPinionDiameter = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dPinionThickness = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+        dPinionDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+        dPinionWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
+        dPinionTeeth = pApp.pMechData[nMech].pData[4].dData;
+        dGearDiameter = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor / 2;
+        dGearThickness = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
+        dGearDensity = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor * 9.81e-06;
+        dGearWeight = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
+        dGearTeeth = pApp.pMechData[nMech].pData[9].dData;
+        dRatio = pApp.pMechData[nMech].pData[10].dData;
+
+        dEfficiency = pApp.pMechData[nMech].pData[11].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+
+        dTorqueCalc = pApp.pMechData[nMech].pData[12].dData * pApp.pMechData[nMech].pData[12].dFactor * 1000;
+
+
+        //Belangrijk ratio's
+        //eerst de gear ratio uitrekenen (de mechanische aandrijving verlaagd de motor snelheid (of inertia?) naar deze snelheid
+
+        //now calculate the gear ratio                  rotationSpeedMotorSide / rotationSpeedDrivenSide or torqueDrivenSide / torqueMotorSide
+        if (dPinionTeeth > 0 && dGearTeeth > 0)
+            dRatioCalc = dGearTeeth / dPinionTeeth;                         //calculate with tooth count
+        else if (dPinionDiameter > 0 && dGearDiameter > 0)
+            dRatioCalc = dGearDiameter / dPinionDiameter;                   //calculate with diameters
+        else
+            dRatioCalc = 0;
+
+        if (dRatio != 0 && dRatioCalc != 0) //there is something to check
+        {
+            if (dRatioCalc > 1.01 * dRatio || dRatioCalc < 0.99 * dRatio)
+            {
+                dRatio = dRatioCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The gear ratio as entered is not consistent with the corresponding parameters (number of teeth or gear diameters).");
+            }
+        }
+
+        if (dRatio == 0)
+        {
+            dRatio = dRatioCalc;
+        }
+
+
+        if (dRatio == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process gear ratio due to incomplete data.");
+        }
+
+
+
+        dWeightCalc = dGearThickness * dGearDensity * Math.Pow(dGearDiameter, 2) * Math.PI;
+        if (dGearWeight > 0 && dWeightCalc > 0)
+        {
+            if (dWeightCalc > 1.01 * dGearWeight || dWeightCalc < 0.99 * dGearWeight)
+            {
+
+                dGearWeight = dWeightCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The Driven Gear Weight as entered is not consistent with the corresponding parameters.");
+            }
+        }
+
+        if (dGearWeight == 0)
+        {
+            dGearWeight = dWeightCalc;
+        }
+
+        if (dGearWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process Driven Gear Weight due to incomplete data.");
+        }
+
+
+        dWeightCalc = dPinionThickness * dPinionDensity * Math.Pow(dPinionDiameter, 2) * Math.PI;
+        if (dPinionWeight > 0 && dWeightCalc > 0)
+        {
+            if (dWeightCalc > 1.01 * dPinionWeight || dWeightCalc < 0.99 * dPinionWeight)
+            {
+
+                dPinionWeight = dWeightCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The Driver Gear Weight as entered is not consistent with the corresponding parameters.");
+            }
+        }
+
+        if (dPinionWeight == 0)
+        {
+            dPinionWeight = dWeightCalc;
+        }
+
+        if (dPinionWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to process Driver Gear Weight due to incomplete data.");
+        }
+
+
+
+
+
+
+
+        //Er moet eerst iets bekend zijn
+        //De traagheid op de driven gear-as moet bekend zijn
+
+
+
+
+        //bereken gear inertia
+
+
+        dGearInertiaCalcGear = dGearWeight * Math.Pow(dGearDiameter, 2) / (2 * 9806.7);
+        dGearInertiaCalcPinion = dPinionWeight * Math.Pow(dPinionDiameter, 2) / (2 * 9806.7);
+        // The driven gear turns with the load, so its inertia is added before the reflection by
+        // 1/ratio^2.
+        dLoadIntertiaCalc = dLoadInertia + dGearInertiaCalcGear;              //include Gear inertia
+
+
+        if (dRatio > 0)
+        {
+            dGearInertiaCalcMotorPart1 = 1 / Math.Pow(dRatio, 2) * dLoadIntertiaCalc;
+
+            dGearInertiaCalcMotorPart2 = 1 / Math.Pow(dRatio, 2) * dGearInertiaCalcGear;
+
+        }
+        else
+        {
+            dGearInertiaCalcMotorPart1 = 0;
+            dGearInertiaCalcMotorPart2 = 0;
+        }
+
+
+        dGearInertiaCalcMotor = dGearInertiaCalcPinion + (dGearInertiaCalcMotorPart1 / dEfficiency);  //in kgmm^2
+
+        // Part 2 becomes the pinion inertia plus only the reflected gear inertia, and it is
+        // reported as result 4.
+        dGearInertiaCalcMotorPart2 = dGearInertiaCalcPinion + (dGearInertiaCalcMotorPart2 / dEfficiency);
+
+
+
+        // Load torque is reflected through ratio and efficiency, and the stage's own torque is
+        // added on the motor side.
+        dResLoadTorque = dTorqueCalc + dLoadTorque / (dRatio * dEfficiency);                       //bereken de torque
+
+        dResLoadInertia = dGearInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;     //bereken de gewenste maximum acceleratie
+        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+
+
+
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dGearInertiaCalcMotor;
+        mdInLoadMaxVelocity = dMaxVelocity * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
+
+
+        //now convert from kg/mm^2 to kg/BasicDistance^2
+        //and from Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dGearInertiaCalcMotorPart1 = dGearInertiaCalcMotorPart1 / 1000;
+        dGearInertiaCalcMotor = dGearInertiaCalcMotor / 1000;
+        dGearInertiaCalcMotorPart2 = dGearInertiaCalcMotorPart2 / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dGearInertiaCalcMotor;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dGearInertiaCalcMotorPart2;
+        }
+    }
+
+    /// <summary>
+    /// This is a generic stage with its own inertia, torque, ratio and efficiency. A ratio of zero
+    /// or less means 1:1, with nothing scaled.
+    /// </summary>
+    private static void SubCalculateGeneric(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rpm
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInertia = 0;            //in kgmm^2, stored: kgmm^2
+        double dInertiaResult = 0;
+        double dInertiaCalc = 0;        //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dTorqueCalc = 0;
+
+        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResMotorTorque = 0;     //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        double dRatio = 0;              //ges. unrelevant
+
+        double dEfficiency = 0;         //in decimals, stored: %
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+        dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        dTorqueCalc = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;                                        	// in Nmm
+        dRatio = pApp.pMechData[nMech].pData[2].dData;
+        dEfficiency = pApp.pMechData[nMech].pData[3].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+
+        if (dRatio > 0)
+            dInertiaResult = 1 / (dRatio * dRatio) * dLoadInertia;
+        else
+            dInertiaResult = dLoadInertia;
+
+        dInertiaCalc = dInertia + (dInertiaResult / dEfficiency);
+        // The stage torque is added after the load torque has been reflected, so it counts as
+        // already being on the motor side.
+        if (dRatio > 0)
+            dResLoadTorque = dLoadTorque / (dRatio * dEfficiency) + dTorqueCalc;
+        else
+            dResLoadTorque = dLoadTorque + dTorqueCalc;
+
+        if (dRatio > 0)
+            dResLoadInertia = dInertiaCalc * dMaxAccel * dRatio * 2 * Math.PI;
+        else
+            dResLoadInertia = dInertiaCalc * dMaxAccel * 2 * Math.PI;
+
+        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+        if (bPostResult)
+        {
+            if (dRatio > 0)
+                dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
+            else
+                dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+        }
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dInertiaCalc;
+
+        if (dRatio > 0)
+        {
+            mdInLoadMaxVelocity = dMaxVelocity * dRatio;
+            mdInLoadMaxAccel = dMaxAccel * dRatio;
+        }
+        else
+        {
+            mdInLoadMaxVelocity = dMaxVelocity;
+            mdInLoadMaxAccel = dMaxAccel;
+        }
+
+
+        //now convert from kg/mm^3 to kg/BasicDistance^2
+        //and from Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dResMotorTorque = dResMotorTorque / 1000;
+
+        dInertiaResult = dInertiaResult / 1000;
+        dInertiaCalc = dInertiaCalc / 1000;
+        dInertia = dInertia / 1000;
+
+        if (bPostResult)
+        {
+            if (dRatio > 0)
+                pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity * dRatio;
+            else
+                pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+
+            pApp.pMechData[nMech].pResult[1].dData = dInertiaCalc;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertia;
+        }
+    }
+
+    /// <summary>
+    /// This returns the span between the furthest positive and the furthest negative cumulative
+    /// position of the profile, in the unit written to nUnitID. A rotary profile is converted to
+    /// distance through the axis pitch when one is defined.
+    /// </summary>
+    public static double dFctGetTravelRange(ClassSessionFile.Axis pApp, ref int nUnitID)
+    {
+        int i = 0;
+        int nPos = 0;
+
+        double dPosition = 0;
+        double dPosAcc = 0;
+        double dPosDec = 0;
+
+        double dTravelRange = 0;
+        double dFactorPitch = 0;
+        int nUnitPitch = 0;
+
+        double[] pdData = null;
+
+        dPosition = 0;
+        dPosAcc = 0;
+        dPosDec = 0;
+
+
+        pdData = new double[1];
+        // The array is a placeholder that the profile builder replaces with 5 values per segment.
+        // Index 4 of each group is that segment's displacement.
+        SubCreateVelocityProfile(pApp, -1, ref pdData, false, false);
+
+
+        nUnitID = pApp.pMotionProfile[0].pDistance.nUnit;
+
+
+        for (i = 0; i < pApp.nNumberOfMotionSegments; i++)
+        {
+            nPos = i * 5;
+
+            dPosition = dPosition + pdData[nPos + 4];
+
+            // The running extremes start at 0, so the start position always counts as part of the
+            // range. For example, a move of +100 then -150 gives 100 + 50 = 150.
+            if (dPosition > dPosAcc) dPosAcc = dPosition;
+            if (dPosition < dPosDec) dPosDec = dPosition;
+
+        }
+        dTravelRange = dPosAcc + Math.Abs(dPosDec);
+
+
+        if (ClassDBControl.bFctIsRotaryUnitID(nUnitID) == true)
+        {
+            //if is rotary convert distance
+            if (bFctGetAxisPitch(pApp, ref dFactorPitch, ref nUnitPitch, false) == true)
+            {
+                // A pitch stored in the inverse form is flipped along with its unit so that the
+                // division below always uses the same form.
+                if (ClassDBControl.bFctIsUnitIDPitch(nUnitPitch) == false)
+                {
+                    dFactorPitch = 1 / dFactorPitch;
+                    nUnitPitch = ClassDBControl.nFctGetReversedPitchUnitID(nUnitPitch);
+                }
+
+                dTravelRange = dTravelRange / dFactorPitch;
+
+                nUnitID = ClassDBControl.nFctGetDistanceUnitIDAccordingToPitch(nUnitPitch);
+            }
+        }
+
+        return dTravelRange;
+    }
+
+    private static void SubCalculateLeadscrew(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
+    {
+        int nTravelRangeUnit = 0;
+        double dMinLoadWeight = 0;
+
+        double dMaxVelocity = 0;        //in rpm & rps/s
+        double dMaxAccel = 0;           //in rpm & rps/s
+
+        double dLoadTorque = 0;         //in Nmm & Nmm/s
+        double dResRMSTorque = 0;
+        double dResPeakTorque = 0;
+
+        double dDiameter = 0;       //in mm, stored: mm
+        double dLength = 0;         //in mm, stored: mm
+        double dDensity = 0;        //in kg/mm^3, stored: kg/mm^3
+
+        double dPitch = 0;          //in m, stored: m(1/m)(rev/m)), bij een vaste pitch [unit][sign(1/factor)]
+        double dEfficiency = 0;     //in % or decimals, stored: decimals
+        double dConstForce = 0;     //in N, stored: N
+        double dMaxVeloWarn = 0;    //in m/s, stored: m/s
+        double dFrictCoef = 0;      //in decimals, stored decimals
+        double dInclAngRad = 0;     //in rad
+        double dForceInclLoad = 0;
+        double dForceLoad = 0;
+
+        double dTravelRange = 0;         //inAbstractDistance
+
+        double dScrewInertiaCalc = 0;   //in kgmm^2, stored: kgcm^2
+        double dLoadInertiaCalc = 0;    //in kgmm^2, stored: n.v.t.
+        double dTorqueCalc = 0;
+        double dLoadInertiaCalc2 = 0;   //in kgmm^2, stored: kgcm^2
+        double dLoadInertiaCalc3 = 0;   //in kgmm^2, stored: n.v.t.
+
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+
+        // minimum load weight is required for range calculation later on
+        if (bLoadApplied)
+            dMinLoadWeight = pApp.pLoadWeight.dData;
+        else
+            dMinLoadWeight = 0;
+
+
+        dDiameter = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dLength = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+        dDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+
+        dEfficiency = pApp.pMechData[nMech].pData[4].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dFrictCoef = pApp.pMechData[nMech].pData[5].dData;
+        dTorqueCalc = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * 1000;
+        if (bThrustApplied)
+            dConstForce = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor;
+        else
+            dConstForce = 0;
+        dForceInclLoad = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
+        dInclAngRad = pApp.pMechData[nMech].pData[9].dData * (Math.PI / 180);
+
+
+        // A pitch factor of zero marks a unit that cannot be scaled linearly, so the value is run
+        // through the special conversion to the basic unit with ID 10. Any other factor is applied
+        // directly and its sign dropped with Math.Abs.
+        if (pApp.pMechData[nMech].pData[3].dFactor == 0)
+            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[3].dData);
+        else
+            dPitch = Math.Abs(pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
+
+        // A factor of exactly -1 marks a pitch entered as the inverse quantity, so it is flipped
+        // back. A zero pitch is left at zero, and the later dPitch > 0 checks then turn the
+        // inertia and torque for this stage into 0.
+        if (pApp.pMechData[nMech].pData[3].dFactor == -1)
+        {
+            //avoid division by zero
+            if (dPitch != 0) dPitch = 1 / dPitch;
+        }
+
+
+        dMaxVeloWarn = pApp.pMechData[nMech].pData[10].dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMechData[nMech].pData[10].nUnit);
+
+        // A warning velocity entered in a linear unit is multiplied by the pitch so it can be
+        // compared with dMaxVelocity, which is in the motor-side rotary unit.
+        if (ClassDBControl.bFctIsLinearUnitID(pApp.pMechData[nMech].pData[10].nUnit) == true)
+        {
+            dMaxVeloWarn *= dPitch;
+        }
+
+
+        // The non-short-circuit & evaluates both operands, which is harmless here. The check is
+        // skipped when the stage has no terminal velocity or the global warning percentage is 0.
+        if ((dMaxVeloWarn != 0) & dTerminalVelocityWarning > 0)
+        {
+            if (dMaxVelocity > dMaxVeloWarn)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity exceeds the allowed terminal velocity.");
+            }
+            else if (dMaxVelocity >= dTerminalVelocityWarning / 100 * dMaxVeloWarn)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity is close to allowed terminal velocity.");
+                //if close to max velo give warning (a percentage)
+            }
+
+        }
+
+        // The travel range is taken from the bare velocity profile, not from this stage. It is
+        // scaled to the basic distance unit before it is compared with dLength.
+        dTravelRange = dFctGetTravelRange(pApp, ref nTravelRangeUnit);              //calculate range with bare velocity profile
+        dTravelRange *= ClassDBControl.dFctGetFactorToBasicUnit(-1, nTravelRangeUnit);  // dTravelRange must be in meters before continue
+
+        if (dTravelRange > dLength)          //is nog in unit ID
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile exceeds the length of the device.");
+        }
+        else if (dTravelRangeWarning > 0)
+        {
+            // This is the near-limit warning. For example, a percentage of 95 with a length of 1.0
+            // warns from a range of 0.95 up. Ranges above the length were already reported by the
+            // branch above.
+            if (dTravelRange >= dTravelRangeWarning / 100 * dLength)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile is very close to the length of the device.");
+                //calculate if range is near max range (a percentage)
+            }
+        }
+
+
+
+
+        //this is the inertia of the screw itself
+        dScrewInertiaCalc = dLength * dDensity * System.Math.Pow(dDiameter, 4) * Math.PI;
+
+        //gemiddelde pitch in rev/BasicDistance
+
+        //calculate inertia to motor side
+        //~ inertia given is the powerscrew itself
+        //~ inertia given by load has to be recalculated to motor side
+
+        dScrewInertiaCalc /= (2 * 9806.7);
+
+        if (dPitch > 0)
+        {
+            // This reflects the load mass plus the incline load through the screw as m /
+            // (2*pi*pitch)^2. It is kept separate from dLoadInertiaCalc, which holds only the
+            // incline-load part and is reported as result 4.
+            dLoadInertiaCalc3 = ((dMinLoadWeight + dForceInclLoad) / 9806.7) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch));      //in kgmm^2   inertia of given mass...........
+            dLoadInertiaCalc = (dForceInclLoad / 9806.7) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch)); ;// inertia of given force...........
+        }
+        else
+        {
+            dLoadInertiaCalc3 = 0;
+            dLoadInertiaCalc = 0;
+        }
+
+
+
+
+        // dEfficiency was already forced to 1 when it was 0, so this else branch is reached only
+        // for a negative entry.
+        if (dEfficiency > 0)
+        {
+            dLoadInertiaCalc2 = dScrewInertiaCalc + (dLoadInertiaCalc3 / dEfficiency);
+            dLoadInertiaCalc = dScrewInertiaCalc + (dLoadInertiaCalc / dEfficiency);
+        }
+        else
+        {
+            dLoadInertiaCalc2 = 0;
+            dLoadInertiaCalc = 0;
+        }
+
+
+        // This is the friction force, mu times the normal force on an incline. At 0 degrees it is
+        // mu times the full load.
+        dForceLoad = dFrictCoef * (dMinLoadWeight + dForceInclLoad) * Math.Cos(dInclAngRad);
+
+        // This is the gravity component along the incline. For example, at 30 degrees it is half
+        // of (load + incline load).
+        double dTemp = (dMinLoadWeight + dForceInclLoad) * Math.Sin(dInclAngRad);
+
+        if (dPitch > 0 && dEfficiency > 0)
+            dLoadTorque = dTorqueCalc + (dConstForce + dTemp + dForceLoad) / (2 * Math.PI * dPitch * dEfficiency);
+        else
+            //division by zero prevention
+            dLoadTorque = 0;
+        // end incline
+
+        //end calculate inertia to motor side
+
+
+        double accel = dLoadInertiaCalc2 * dMaxAccel * 2 * Math.PI;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+        // The stage output carries the torque, inertia, speed and acceleration to the next stage
+        // toward the motor. A lead screw changes neither the speed nor the acceleration.
+        mdInLoadTorque = dLoadTorque;
+        mdInLoadInertia = dLoadInertiaCalc2;          //in kg/BasicDistance
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        // Values are converted from Nmm and kgmm^2 only after they have been handed on, because
+        // the next stage expects the internal units.
+        dLoadTorque /= 1000;
+        dLoadInertiaCalc3 /= 1000;
+        dLoadInertiaCalc2 /= 1000;
+        dLoadInertiaCalc /= 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dLoadInertiaCalc2;
+            pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dLoadInertiaCalc;
+        }
+    }
+    /// <summary>
+    /// This is a linear actuator driven by a pulley. It reflects the load mass through the pitch,
+    /// adds the pulley inertia, and warns on speed, travel range and peak input torque.
+    /// </summary>
+    private static void SubCalculateLinearActuator(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
+    {
+        int nTravelRangeUnit = 0;
+        double dLoadWeight = 0;
+
+        double dMaxVelocity = 0;        //in mm/s
+        double dMaxAccel = 0;           //in (m/s)/s
+
+        double dLoadTorque = 0;
+        double dResRMSTorque = 0;
+        double dResPeakTorque = 0;
+
+        double dMotorPulleyID = 0;
+        double dLength = 0;             //in m, stored: m
+
+        double dPitch = 0;              //in m, stored: m(1/m)(rev/m)), bij een vaste pitch [unit][sign(1/factor)]
+        double dEfficiency = 0;         //in % or decimals, stored: decimals
+        double dConstForce = 0;         //in N, stored: N
+        double dMaxVeloWarn = 0;        //in m/s, stored: m/s
+        double dFrictCoef = 0;          //in decimals, stored decimals
+        double dInclAngRad = 0;         //in rad
+        double dForceInclLoad = 0;
+        double dForceLoad = 0;
+        double dMaxInputTorque = 0;
+
+        double dTravelRange = 0;         //in AbstractDistance
+
+        double dInertiaCalc = 0;  //in kgmm^2
+        double dLoadInertiaCalc = 0;     //in kgmm^2
+        double dTorqueCalc = 0;
+
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //verwerken parameters
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
+
+        // minimum load weight is required for range calculation later on
+
+        if (bLoadApplied)
+            dLoadWeight = pApp.pLoadWeight.dData;
+        else
+            dLoadWeight = 0;
+
+        // The pulley inertia is scaled by 1000 into the internal kgmm^2, and result 4 divides it
+        // back again.
+        dMotorPulleyID = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+
+
+        //Look what type of length is used
+        dLength = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+
+        // This uses the same pitch decoding as the lead screw: a factor of 0 goes through the
+        // special conversion, any other factor is applied with its sign dropped.
+        if (pApp.pMechData[nMech].pData[2].dFactor == 0)
+            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[2].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[2].dData);
+        else
+            dPitch = Math.Abs(pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor);
+
+        // A factor of -1 means the pitch is stored inverted. A zero pitch stays zero, and the
+        // later guards then set the inertia and torque to 0.
+        if (pApp.pMechData[nMech].pData[2].dFactor == -1)
+        {
+            //avoid division by zero
+            if (dPitch != 0) dPitch = 1 / dPitch;
+        }
+
+        dEfficiency = pApp.pMechData[nMech].pData[3].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+
+
+        dFrictCoef = pApp.pMechData[nMech].pData[4].dData;
+
+        dForceInclLoad = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
+
+        dTorqueCalc = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * 1000;
+        if (bThrustApplied)
+            dConstForce = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor;               // N
+        else
+            dConstForce = 0;
+
+        dMaxVeloWarn = pApp.pMechData[nMech].pData[8].dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMechData[nMech].pData[8].nUnit);
+
+        // A linear warning velocity is multiplied by the pitch so it is in the same rotary terms
+        // as dMaxVelocity.
+        if (ClassDBControl.bFctIsLinearUnitID(pApp.pMechData[nMech].pData[8].nUnit) == true)
+        {
+            dMaxVeloWarn *= dPitch;
+        }
+
+
+        dInclAngRad = pApp.pMechData[nMech].pData[10].dData * (Math.PI / 180);
+        dMaxInputTorque = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
+
+        if ((dMaxVeloWarn != 0) & dTerminalVelocityWarning > 0)
+        {
+            if (dMaxVelocity > dMaxVeloWarn)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity exceeds the allowed terminal velocity.");
+            }
+            else if (dMaxVelocity >= dTerminalVelocityWarning / 100 * dMaxVeloWarn)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Required velocity is close to allowed terminal velocity.");
+                //if close to max velo give warning (a percentage)
+            }
+        }
+
+
+        dTravelRange = dFctGetTravelRange(pApp, ref nTravelRangeUnit);              //calculate range with bare velocity profile
+        dTravelRange *= ClassDBControl.dFctGetFactorToBasicUnit(-1, nTravelRangeUnit);  // dTravelRange must be in meters before continue
+
+
+        if (dTravelRange > dLength)          //is nog in unit ID
+        {
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile exceeds the length of the device.");
+        }
+        else if (dTravelRangeWarning > 0)
+        {
+            if (dTravelRange >= dTravelRangeWarning / 100 * dLength)
+            {
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The travel range as determined from the velocity profile is very close to the length of the device.");
+                //calculate if range is near max range (a percentage)
+            }
+        }
+
+
+        if (dPitch > 0)
+            dInertiaCalc = dLoadWeight / 9806.7 * (1 / (4 * System.Math.Pow(Math.PI, 2) * dPitch * dPitch));
+        else
+            dInertiaCalc = 0;
+
+        if (dEfficiency > 0)
+            dLoadInertiaCalc = dMotorPulleyID + dInertiaCalc / dEfficiency;
+        else
+            dLoadInertiaCalc = 0;
+
+
+
+        //calculate torque
+
+        //first determine direction
+        dForceLoad = dFrictCoef * (dLoadWeight + dForceInclLoad) * Math.Cos(dInclAngRad);
+
+
+        //determine incline
+        double dTemp = (dLoadWeight + dForceInclLoad) * Math.Sin(dInclAngRad);
+
+        if (dPitch > 0 && dEfficiency > 0)
+            dLoadTorque = dTorqueCalc + (dConstForce + dTemp + dForceLoad) / (2.0 * Math.PI * dPitch * dEfficiency);
+        else
+            dLoadTorque = 0;
+        //end calculate torque
+
+
+
+
+        //calculate intermittant torque
+        if (bPostResult)
+        {
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+            //bereken ook de intermittend torque!
+            if (dResPeakTorque > dMaxInputTorque)
+            {
+                //dan torque warning!
+                SubRegisterWarning(ref pApp, nMech, "Intermittant Torque exceeds maximum allowed input torque.");
+            }
+        }
+
+
+
+        mdInLoadTorque = dLoadTorque;
+        mdInLoadInertia = dLoadInertiaCalc;
+
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        dLoadTorque /= 1000;            // in Nm or Nm/s
+        dInertiaCalc /= 1000;
+        dLoadInertiaCalc /= 1000;
+
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dLoadInertiaCalc;
+            pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dMotorPulleyID / 1000;
+        }
+    }
+
+}
