@@ -10,7 +10,7 @@ namespace Motor_Sizing
 	using System.Text;
 	using System.Windows.Forms;
 	using C1.Win.C1FlexGrid;
-	using MDIMain;
+	using static MDIMain;
 
 	partial class formApplicationSetup
 	{

@@ -6,7 +6,7 @@ namespace Motor_Sizing
     using System.Drawing;
     using System.Windows.Forms;
     using C1.Win.C1FlexGrid;
-    using MDIMain;
+    using static MDIMain;
 
 
     public partial class formApplicationSetup : Form

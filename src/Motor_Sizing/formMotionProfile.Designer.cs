@@ -5,7 +5,7 @@ namespace Motor_Sizing
 {
     public partial class formMotionProfile : Form
     {
-        private Motor_Sizing.ClassSessionFile.Axis pApp;
+        private ClassSessionFile.Axis pApp;
         private Form formCalling = null;
         System.Drawing.Color colSelect = System.Drawing.Color.White;
         System.Drawing.Color colUnselect = System.Drawing.Color.White;
@@ -16,7 +16,7 @@ namespace Motor_Sizing
 
         }
 
-        public formMotionProfile(formReport callingForm, ref Motor_Sizing.ClassSessionFile.Axis pUserApp)
+        public formMotionProfile(formReport callingForm, ref ClassSessionFile.Axis pUserApp)
         {
             formCalling = callingForm;
             try
@@ -148,7 +148,7 @@ namespace Motor_Sizing
                 toolSCurveUnchecked.Visible = false;
                 toolSCurveData.Enabled = true;
                 pApp.bJerkLimitationActive = true;
-                pApp.dJerkLimitation = Motor_Sizing.SimulateVal.Val(toolSCurveData.Text);
+                pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
             }
             ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
             ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
@@ -259,7 +259,7 @@ namespace Motor_Sizing
         public void SubSetQuickSetupTable()
         {
             int nParameter = 0;
-            Motor_Sizing.ClassSessionFile.DataType pTemp = new Motor_Sizing.ClassSessionFile.DataType();
+            ClassSessionFile.DataType pTemp = new ClassSessionFile.DataType();
 
             switch (pApp.nQuickSetupMode)
             {
@@ -370,7 +370,7 @@ namespace Motor_Sizing
 
         private void toolSCurveData_TextChanged(object sender, EventArgs e)
         {
-            pApp.dJerkLimitation = Motor_Sizing.SimulateVal.Val(toolSCurveData.Text);
+            pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
             if (pApp.dJerkLimitation < 0 || pApp.dJerkLimitation > 100)
                 pApp.dJerkLimitation = 100;
 
@@ -381,7 +381,7 @@ namespace Motor_Sizing
 
         private void toolSCurveData_Leave(object sender, EventArgs e)
         {
-            pApp.dJerkLimitation = Motor_Sizing.SimulateVal.Val(toolSCurveData.Text);
+            pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
             if (pApp.dJerkLimitation < 0 || pApp.dJerkLimitation > 100)
                 pApp.dJerkLimitation = 100;
 
@@ -419,8 +419,8 @@ namespace Motor_Sizing
                     nIndex = ClassGlobal.nFctModulo( nRow, 7 );
                     nRow++;
 
-                    Motor_Sizing.ClassSessionFile.DataType pTemp;
-                    pTemp = new Motor_Sizing.ClassSessionFile.DataType();
+                    ClassSessionFile.DataType pTemp;
+                    pTemp = new ClassSessionFile.DataType();
                     ClassVSCore.SubGetMotionSegmentData(pApp, i, j, ref pTemp);
 
                     for (int k = 0; k <= 3; k++)
