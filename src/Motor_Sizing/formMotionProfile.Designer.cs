@@ -160,11 +160,13 @@ namespace Motor_Sizing
             {
                 toolBrakeAppliedChecked.Visible = false;
                 toolBrakeAppliedUnchecked.Visible = true;
+                pApp.bBrakeAppliedAtZeroSpeed = false;
             }
             else
             {
                 toolBrakeAppliedChecked.Visible = true;
                 toolBrakeAppliedUnchecked.Visible = false;
+                pApp.bBrakeAppliedAtZeroSpeed = true;
             }
         }
 

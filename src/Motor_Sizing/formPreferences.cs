@@ -224,8 +224,8 @@ namespace Motor_Sizing
             c1flexgridSafetyFactors.set_TextMatrix(2, 0, "Min. Allowed Load/Rotor Inertia Ratio");
             c1flexgridSafetyFactors.set_TextMatrix(3, 0, "Warn at Load/Rotor Inertia Ratio");
             c1flexgridSafetyFactors.set_TextMatrix(4, 0, "Max. Allowed Load/Rotor Inertia Ratio");
-            c1flexgridSafetyFactors.set_TextMatrix(5, 0, "Travel Range Violation Warning");
-            c1flexgridSafetyFactors.set_TextMatrix(6, 0, "Terminal Velocity Violation Warning");
+            c1flexgridSafetyFactors.set_TextMatrix(5, 0, "Terminal Velocity Violation Warning");
+            c1flexgridSafetyFactors.set_TextMatrix(6, 0, "Travel Range Violation Warning");
             c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMinTorqueFactor));
             c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMaxTorqueFactor));
             c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMinInertiaFactor));
@@ -350,7 +350,7 @@ namespace Motor_Sizing
             {   
                 bYesNo = false;
                 if (bWarn) sMessage += "Max. Allowed Load/Rotor Inertia Ratio\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(5, 1, ClassGlobal.sFctFormatSingle(10));
+                else c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(10));
             }
             return bYesNo;
         }

@@ -2681,7 +2681,7 @@ namespace Motor_Sizing
                                 sPicture = Images.mechBRAKE2;
 
                             else
-                                sPicture = Images.mechBRAKE2;
+                                sPicture = Images.mechBRAKE1;
 
                             break;
 
