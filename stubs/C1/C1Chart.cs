@@ -64,8 +64,8 @@ namespace C1.Win.C1Chart
             }
         }
 
-        public void BeginInit() { }
-        public void EndInit() { Invalidate(); }
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); Invalidate(); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
