@@ -607,11 +607,11 @@ public class ClassSessionFile
         nIndex = sPart.IndexOf(sSection) + 1;
         if (nIndex > 0)
         {
-            // This drops everything up to and including the header and the two-character newline
-            // that follows it. For example, "[LoadData]" is 10 characters, so 12 characters are
+            // This drops everything up to and including the header and the newline
+            // that follows it. For example, "[LoadData]" is 10 characters, so 10 plus the newline's length are
             // skipped from its start. The entry search then runs to the end of the file, not just
             // to the end of this section.
-            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + 2));
+            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + Environment.NewLine.Length));
             nIndex = sPart.IndexOf(sEntry) + 1;
             if (nIndex > 0)
             {
@@ -645,7 +645,7 @@ public class ClassSessionFile
         nIndex = sPart.IndexOf(sSection) + 1;
         if (nIndex > 0)
         {
-            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + 2));
+            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + Environment.NewLine.Length));
             nIndex = sPart.IndexOf(sEntry) + 1;
             if (nIndex > 0)
             {
@@ -673,7 +673,7 @@ public class ClassSessionFile
         nIndex = sPart.IndexOf(sSection) + 1;
         if (nIndex > 0)
         {
-            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length+2));
+            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + Environment.NewLine.Length));
             nIndex = sPart.IndexOf(sEntry) + 1;
             if (nIndex > 0)
             {
@@ -699,7 +699,7 @@ public class ClassSessionFile
         int nIndex = sPart.IndexOf(sSection) + 1;
         if (nIndex > 0)
         {
-            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + 2));
+            sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + Environment.NewLine.Length));
             // Entry keys share prefixes, such as Data_1 and Data_10. Searching with "=" appended
             // keeps "Data_1=" from matching "Data_10=".
             nIndex = sPart.IndexOf(sEntry) + 1;

@@ -894,7 +894,7 @@ public partial class ClassVSCore
         dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
         dMaxTorque = dAccelTorque + dTorque;
 
-        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
+        if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
 
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
@@ -1027,5 +1027,813 @@ public partial class ClassVSCore
             pApp.pMechData[nMech].pResult[5].dData = dOutRmsTorque / 1000;
             pApp.pMechData[nMech].pResult[6].dData = dOutPeakTorque / 1000;
         }
+    }
+
+    /// <summary>
+    /// Counts the motion segments up to the last one that holds an entry (final velocity,
+    /// duration, acceleration or distance); empty segments before it count as well.
+    /// </summary>
+    public static int nFctGetNumberOfActiveMotionSegments(ClassSessionFile.Axis pApp)
+    {
+        int nActive = 0;
+
+        for (int i = 0; i < pApp.nNumberOfMotionSegments; i++)
+        {
+            if (pApp.pMotionProfile[i].pFinalVelocity.dData != 0 || pApp.pMotionProfile[i].pDuration.dData != 0 ||
+                pApp.pMotionProfile[i].pAcceleration.dData != 0 || pApp.pMotionProfile[i].pDistance.dData != 0)
+                nActive = i + 1;
+        }
+        return nActive;
+    }
+
+    /// <summary>
+    /// Solves every motion segment from its initial velocity and two of final velocity, duration,
+    /// acceleration and distance (a zero counts as not entered; a duration or a distance alone
+    /// means constant velocity), and returns 5 values a segment in gCMG order: v0, v1, t, a, s.
+    /// Each segment starts at the solved final velocity of the one before. nSegment -1 returns
+    /// all nNumberOfMotionSegments segments, else only that segment. bUseBasicUnits: rev/s,
+    /// rev/s^2, rev, s (a linear profile goes through the axis pitch to revolutions); else the
+    /// units of the profile's own rows. bAtMotorShaft scales the basic values by the axis ratio.
+    /// </summary>
+    public static void SubCreateVelocityProfile(ClassSessionFile.Axis pApp, int nSegment, ref double[] pdData, bool bUseBasicUnits, bool bAtMotorShaft)
+    {
+        int nCount = pApp.nNumberOfMotionSegments;
+        double[] pdAll = new double[nCount * 5];
+        double dV0 = 0, dV1 = 0, dT = 0, dA = 0, dS = 0;
+        double dFactorV, dFactorT, dFactorA, dFactorS;
+        double dPitch = 0;
+        double dRatio = 1;
+
+        if (bUseBasicUnits && pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
+            dPitch = dFctGetAxisPitchInBasicUnits(pApp);
+        if (bUseBasicUnits && bAtMotorShaft)
+            dRatio = dFctGetAxisRatio(pApp);
+
+        for (int i = 0; i < nCount; i++)
+        {
+            ClassSessionFile.MotionSegment pSeg = pApp.pMotionProfile[i];
+
+            // Work in basic units so that velocity, time, acceleration and distance agree.
+            dFactorV = ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pFinalVelocity.nUnit);
+            dFactorT = ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pDuration.nUnit);
+            dFactorA = ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pAcceleration.nUnit);
+            dFactorS = ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pDistance.nUnit);
+
+            if (i == 0)
+                dV0 = pSeg.pInitialVelocity.dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pInitialVelocity.nUnit);
+            else
+                dV0 = dV1;
+            dV1 = pSeg.pFinalVelocity.dData * dFactorV;
+            dT = pSeg.pDuration.dData * dFactorT;
+            dA = pSeg.pAcceleration.dData * dFactorA;
+            dS = pSeg.pDistance.dData * dFactorS;
+
+            SubSolveMotionSegment(dV0, ref dV1, ref dT, ref dA, ref dS);
+
+            if (bUseBasicUnits)
+            {
+                if (pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
+                {
+                    pdAll[i * 5] = dV0 * dPitch * dRatio;
+                    pdAll[i * 5 + 1] = dV1 * dPitch * dRatio;
+                    pdAll[i * 5 + 3] = dA * dPitch * dRatio;
+                    pdAll[i * 5 + 4] = dS * dPitch * dRatio;
+                }
+                else
+                {
+                    pdAll[i * 5] = dV0 * dRatio;
+                    pdAll[i * 5 + 1] = dV1 * dRatio;
+                    pdAll[i * 5 + 3] = dA * dRatio;
+                    pdAll[i * 5 + 4] = dS * dRatio;
+                }
+                pdAll[i * 5 + 2] = dT;
+            }
+            else
+            {
+                pdAll[i * 5] = dV0 / ClassDBControl.dFctGetFactorToBasicUnit(-1, pSeg.pInitialVelocity.nUnit);
+                pdAll[i * 5 + 1] = dV1 / dFactorV;
+                pdAll[i * 5 + 2] = dT / dFactorT;
+                pdAll[i * 5 + 3] = dA / dFactorA;
+                pdAll[i * 5 + 4] = dS / dFactorS;
+            }
+        }
+
+        if (nSegment < 0)
+            pdData = pdAll;
+        else
+        {
+            pdData = new double[5];
+            for (int k = 0; k < 5; k++)
+                pdData[k] = pdAll[nSegment * 5 + k];
+        }
+    }
+
+    /// <summary>
+    /// Fills the missing values of one segment from v0 and the entered ones (all in basic
+    /// units). Pairs are taken in the order (v1,t), (t,a), (t,s), (v1,a), (v1,s), (a,s).
+    /// </summary>
+    private static void SubSolveMotionSegment(double dV0, ref double dV1, ref double dT, ref double dA, ref double dS)
+    {
+        if (dV1 != 0 && dT != 0)
+        {
+            dA = (dV1 - dV0) / dT;
+            dS = (dV0 + dV1) / 2 * dT;
+        }
+        else if (dT != 0 && dA != 0)
+        {
+            dV1 = dV0 + dA * dT;
+            dS = dV0 * dT + dA * dT * dT / 2;
+        }
+        else if (dT != 0 && dS != 0)
+        {
+            dV1 = 2 * dS / dT - dV0;
+            dA = (dV1 - dV0) / dT;
+        }
+        else if (dV1 != 0 && dA != 0)
+        {
+            // An acceleration entered with the wrong sign is read as its magnitude.
+            dA = Math.Abs(dA) * Math.Sign(dV1 - dV0);
+            if (dA != 0)
+                dT = (dV1 - dV0) / dA;
+            dS = (dV0 + dV1) / 2 * dT;
+        }
+        else if (dV1 != 0 && dS != 0)
+        {
+            if (dV0 + dV1 != 0)
+                dT = 2 * dS / (dV0 + dV1);
+            if (dT != 0)
+                dA = (dV1 - dV0) / dT;
+        }
+        else if (dA != 0 && dS != 0)
+        {
+            double dSquare = dV0 * dV0 + 2 * dA * dS;
+            if (dSquare >= 0)
+            {
+                dV1 = Math.Sign(dS) * Math.Sqrt(dSquare);
+                dT = (dV1 - dV0) / dA;
+            }
+        }
+        else if (dT != 0)
+        {
+            // duration only: constant velocity (a dwell when v0 is zero)
+            dV1 = dV0;
+            dA = 0;
+            dS = dV0 * dT;
+        }
+        else if (dS != 0 && dV0 != 0)
+        {
+            // distance only: constant velocity
+            dV1 = dV0;
+            dA = 0;
+            dT = dS / dV0;
+        }
+    }
+
+    /// <summary>
+    /// The axis pitch in revolutions per basic length unit (rev/mm), 0 when the axis has none.
+    /// </summary>
+    private static double dFctGetAxisPitchInBasicUnits(ClassSessionFile.Axis pApp)
+    {
+        double dPitch = 0;
+        int nPitchUnit = 0;
+
+        if (!bFctGetAxisPitch(pApp, ref dPitch, ref nPitchUnit, true))
+            return 0;
+        return dPitch;
+    }
+
+    /// <summary>
+    /// Jerk of each active segment (basic units, rev/s^3) for the S-curve setting
+    /// pApp.dJerkLimitation: that percentage of half the segment time is spent ramping the
+    /// acceleration up and as much ramping it down. 0 for segments without acceleration or with
+    /// a 0 % setting. Returns the number of active segments.
+    /// </summary>
+    public static int nFctGetJerkData(ClassSessionFile.Axis pApp, ref double[] pdJerk)
+    {
+        int nCount = nFctGetNumberOfActiveMotionSegments(pApp);
+        double[] pdProfile = new double[1];
+
+        SubCreateVelocityProfile(pApp, -1, ref pdProfile, true, false);
+        pdJerk = pFctGetJerkArray(pApp, pdProfile, nCount);
+        return nCount;
+    }
+
+    /// <summary>
+    /// Jerk per segment of a profile array (5 values a segment), in the units of that array.
+    /// </summary>
+    private static double[] pFctGetJerkArray(ClassSessionFile.Axis pApp, double[] pdProfile, int nCount)
+    {
+        double[] pdJerk = new double[nCount + 1];
+        double dDeltaV, dT, dTj, dPeakAccel;
+
+        for (int i = 0; i < nCount; i++)
+        {
+            dDeltaV = Math.Abs(pdProfile[i * 5 + 1] - pdProfile[i * 5]);
+            dT = pdProfile[i * 5 + 2];
+            dTj = pApp.dJerkLimitation / 100 * dT / 2;
+            if (dDeltaV == 0 || dTj <= 0)
+                continue;
+            // v1 - v0 = a_peak * (t - tj) with equal ramps of length tj
+            dPeakAccel = dDeltaV / (dT - dTj);
+            pdJerk[i] = dPeakAccel / dTj;
+        }
+        return pdJerk;
+    }
+
+    /// <summary>
+    /// S-curve form of one segment (v0 to v1 in time t, constant acceleration a, distance s) under
+    /// the jerk dJerk: returns the peak acceleration needed to reach v1 in the same time (a
+    /// itself when there is no jerk limit or no acceleration). With bCreatePoints, pdPoints gets
+    /// the velocity curve as (time from segment start, velocity) pairs.
+    /// </summary>
+    public static double dFctGetJerkLimitedSegment(double dV0, double dV1, double dT, double dA, double dS, double dJerk,
+                                ref double[] pdPoints, bool bCreatePoints)
+    {
+        const int nSteps = 10;
+        double dDeltaV = dV1 - dV0;
+        double dPeakAccel = dA;
+        double dTj = 0;
+        double dRoot = 0;
+
+        if (dJerk > 0 && dDeltaV != 0 && dT > 0)
+        {
+            // |dv| = a_peak * (t - a_peak / jerk): the smaller root keeps the ramps within t
+            dRoot = dJerk * dJerk * dT * dT - 4 * dJerk * Math.Abs(dDeltaV);
+            if (dRoot < 0)
+                dRoot = 0;
+            dPeakAccel = (dJerk * dT - Math.Sqrt(dRoot)) / 2;
+            dTj = dPeakAccel / dJerk;
+            dPeakAccel = dPeakAccel * Math.Sign(dDeltaV);
+        }
+
+        if (bCreatePoints)
+        {
+            if (dTj <= 0)
+            {
+                pdPoints = new double[] { 0, dV0, dT, dV1 };
+            }
+            else
+            {
+                double dJ = dJerk * Math.Sign(dDeltaV);
+                double dVRamp = dJ * dTj * dTj / 2;       // velocity gained in one ramp
+                int n = 0;
+
+                pdPoints = new double[(2 * nSteps + 2) * 2];
+                for (int k = 0; k <= nSteps; k++)
+                {
+                    double dTime = dTj * k / nSteps;
+                    pdPoints[n++] = dTime;
+                    pdPoints[n++] = dV0 + dJ * dTime * dTime / 2;
+                }
+                for (int k = 0; k <= nSteps; k++)
+                {
+                    double dTime = dTj * k / nSteps;
+                    pdPoints[n++] = dT - dTj + dTime;
+                    pdPoints[n++] = dV1 - dVRamp + dPeakAccel * dTime - dJ * dTime * dTime / 2;
+                }
+            }
+        }
+        return dPeakAccel;
+    }
+
+    /// <summary>
+    /// One DataType of a motion segment; nParameter in gCMG order.
+    /// </summary>
+    public static void SubGetMotionSegmentData(ClassSessionFile.Axis pApp, int nSegment, int nParameter, ref ClassSessionFile.DataType pData)
+    {
+        switch (nParameter)
+        {
+            case ClassVSConst.gCMGInitialVelocity:
+                pData = pApp.pMotionProfile[nSegment].pInitialVelocity;
+                break;
+            case ClassVSConst.gCMGFinalVelocity:
+                pData = pApp.pMotionProfile[nSegment].pFinalVelocity;
+                break;
+            case ClassVSConst.gCMGDuration:
+                pData = pApp.pMotionProfile[nSegment].pDuration;
+                break;
+            case ClassVSConst.gCMGAcceleration:
+                pData = pApp.pMotionProfile[nSegment].pAcceleration;
+                break;
+            case ClassVSConst.gCMGDistance:
+                pData = pApp.pMotionProfile[nSegment].pDistance;
+                break;
+            case ClassVSConst.gCMGLoadApplied:
+                pData = pApp.pMotionProfile[nSegment].pLoadApplied;
+                break;
+            case ClassVSConst.gCMGThrustApplied:
+                pData = pApp.pMotionProfile[nSegment].pThrustApplied;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Sets the value of one motion segment entry; nParameter in gCMG order.
+    /// </summary>
+    public static void SubUpdateSpecifiedVelProfileData(ref ClassSessionFile.Axis pApp, int nSegment, int nParameter, double dValue)
+    {
+        switch (nParameter)
+        {
+            case ClassVSConst.gCMGInitialVelocity:
+                pApp.pMotionProfile[nSegment].pInitialVelocity.dData = dValue;
+                break;
+            case ClassVSConst.gCMGFinalVelocity:
+                pApp.pMotionProfile[nSegment].pFinalVelocity.dData = dValue;
+                break;
+            case ClassVSConst.gCMGDuration:
+                pApp.pMotionProfile[nSegment].pDuration.dData = dValue;
+                break;
+            case ClassVSConst.gCMGAcceleration:
+                pApp.pMotionProfile[nSegment].pAcceleration.dData = dValue;
+                break;
+            case ClassVSConst.gCMGDistance:
+                pApp.pMotionProfile[nSegment].pDistance.dData = dValue;
+                break;
+            case ClassVSConst.gCMGLoadApplied:
+                pApp.pMotionProfile[nSegment].pLoadApplied.dData = dValue;
+                break;
+            case ClassVSConst.gCMGThrustApplied:
+                pApp.pMotionProfile[nSegment].pThrustApplied.dData = dValue;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The quick setup entry shown in row nRow: the triangular mode shows velocity, total time,
+    /// distance and then the dwell time (slot gCQuickSetupHoldTime); the trapezoidal mode shows
+    /// the slots in order.
+    /// </summary>
+    public static void SubGetQuickSetupData(ClassSessionFile.Axis pApp, int nRow, ref ClassSessionFile.DataType pData)
+    {
+        if (pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular && nRow == ClassVSConst.gCTriangularHoldTime)
+            pData = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime];
+        else
+            pData = pApp.pQuickSetupData[nRow];
+    }
+
+    /// <summary>
+    /// Checks the quick setup and completes it into pdCalc (6 slots in quick setup order, in the
+    /// slots' own units): velocity, total time (the move without the dwell), distance, accel
+    /// time, decel time, dwell. Two of velocity, total time and distance give the third.
+    /// Triangular: accel and decel time are half the total time each. Trapezoidal: accel and
+    /// decel times as entered; both 0 means a third of the total time each.
+    /// Returns 0 okay, 1 only one of accel/decel time is 0, 2 fewer than two of velocity, total
+    /// time and distance, 3 accel and decel alone cover more than the distance, 4 accel plus
+    /// decel time exceed the total time, 5 the three entered values disagree (more than 1 %).
+    /// On an error pdCalc holds zeros.
+    /// </summary>
+    public static int nFctCheckQuickSetup(ClassSessionFile.Axis pApp, ref double[] pdCalc)
+    {
+        double[] dFactor = new double[ClassVSConst.gCNumberOfQuickSetupData];
+        double dV, dT, dD, dTa, dTd, dDwell;
+        double dTdCalc = 0;
+        double dTCalc = 0;
+        int nEntered = 0;
+        bool bTriangular = (pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular);
+
+        pdCalc = new double[ClassVSConst.gCNumberOfQuickSetupData];
+
+        for (int i = 0; i < ClassVSConst.gCNumberOfQuickSetupData; i++)
+            dFactor[i] = ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pQuickSetupData[i].nUnit);
+
+        dV = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupVelocity].dData * dFactor[ClassVSConst.gCQuickSetupVelocity];
+        dT = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupTotalTime].dData * dFactor[ClassVSConst.gCQuickSetupTotalTime];
+        dD = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDistance].dData * dFactor[ClassVSConst.gCQuickSetupDistance];
+        dTa = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupAccelTime].dData * dFactor[ClassVSConst.gCQuickSetupAccelTime];
+        dTd = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDecelTime].dData * dFactor[ClassVSConst.gCQuickSetupDecelTime];
+        dDwell = pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime].dData * dFactor[ClassVSConst.gCQuickSetupHoldTime];
+
+        if (!bTriangular && ((dTa == 0) != (dTd == 0)))
+            return 1;
+
+        if (dV != 0) nEntered++;
+        if (dT != 0) nEntered++;
+        if (dD != 0) nEntered++;
+        if (nEntered < 2)
+            return 2;
+
+        // velocity and distance run in the same direction
+        if (dV != 0 && dD != 0 && Math.Sign(dV) != Math.Sign(dD))
+            return 5;
+
+        if (bTriangular)
+        {
+            // D = V * T / 2
+            if (dT == 0)
+                dTCalc = 2 * dD / dV;
+            else
+                dTCalc = dT;
+            if (dV == 0)
+                dV = 2 * dD / dTCalc;
+            if (dD == 0)
+                dD = dV * dTCalc / 2;
+            else if (Math.Abs(dD - dV * dTCalc / 2) > 0.01 * Math.Abs(dD))
+                return 5;
+            dTa = dTCalc / 2;
+            dTdCalc = dTCalc / 2;
+        }
+        else
+        {
+            bool bThirds = (dTa == 0);
+
+            if (!bThirds && dT != 0 && dTa + dTd > dT)
+                return 4;
+            if (!bThirds && dV != 0 && dD != 0 && Math.Abs(dV) * (dTa + dTd) / 2 > Math.Abs(dD))
+                return 3;
+
+            // D = V * (T - (ta + td) / 2); with thirds ta = td = T / 3, so D = V * T * 2 / 3
+            if (dT == 0)
+            {
+                if (bThirds)
+                    dTCalc = 1.5 * dD / dV;
+                else
+                    dTCalc = dD / dV + (dTa + dTd) / 2;
+            }
+            else
+                dTCalc = dT;
+            if (bThirds)
+            {
+                dTa = dTCalc / 3;
+                dTd = dTCalc / 3;
+            }
+            if (dV == 0)
+                dV = dD / (dTCalc - (dTa + dTd) / 2);
+            if (dD == 0)
+                dD = dV * (dTCalc - (dTa + dTd) / 2);
+            else if (Math.Abs(dD - dV * (dTCalc - (dTa + dTd) / 2)) > 0.01 * Math.Abs(dD))
+                return 5;
+            dTdCalc = dTd;
+        }
+
+        pdCalc[ClassVSConst.gCQuickSetupVelocity] = dV / dFactor[ClassVSConst.gCQuickSetupVelocity];
+        pdCalc[ClassVSConst.gCQuickSetupTotalTime] = dTCalc / dFactor[ClassVSConst.gCQuickSetupTotalTime];
+        pdCalc[ClassVSConst.gCQuickSetupDistance] = dD / dFactor[ClassVSConst.gCQuickSetupDistance];
+        pdCalc[ClassVSConst.gCQuickSetupAccelTime] = dTa / dFactor[ClassVSConst.gCQuickSetupAccelTime];
+        pdCalc[ClassVSConst.gCQuickSetupDecelTime] = dTdCalc / dFactor[ClassVSConst.gCQuickSetupDecelTime];
+        pdCalc[ClassVSConst.gCQuickSetupHoldTime] = dDwell / dFactor[ClassVSConst.gCQuickSetupHoldTime];
+        return 0;
+    }
+
+    /// <summary>
+    /// Writes the quick setup into the motion profile (when it checks out; else the profile is
+    /// left as it is).
+    /// </summary>
+    public static void SubCopyQuickSetupToMotionProfile(ref ClassSessionFile.Axis pApp)
+    {
+        double[] dCalc = new double[1];
+
+        if (nFctCheckQuickSetup(pApp, ref dCalc) == 0)
+            SubCreateVelocityProfileFromQuickSetup(ref pApp, dCalc, true, true, true);
+    }
+
+    /// <summary>
+    /// Builds the motion profile from a completed quick setup (pdCalc as filled by
+    /// nFctCheckQuickSetup): accel 0 to V, constant V, decel V to 0, dwell; segments of zero
+    /// length are left out and the segments after the last are cleared.
+    /// bEnteredValuesOnly: each segment keeps only the two values a user would enter (final
+    /// velocity and duration; decel: duration and acceleration; constant and dwell: duration), as
+    /// the motion profile table stores them; otherwise all five values are written (the report
+    /// shows them). A segment that had no entries before gets the load/thrust flags bLoadApplied /
+    /// bThrustApplied; segments in use keep theirs. A pdCalc without velocity or total time (a
+    /// quick setup with errors) leaves the profile unchanged.
+    /// </summary>
+    public static void SubCreateVelocityProfileFromQuickSetup(ref ClassSessionFile.Axis pApp, double[] pdCalc, bool bEnteredValuesOnly,
+                                bool bLoadApplied, bool bThrustApplied)
+    {
+        double[] dFactor = new double[ClassVSConst.gCNumberOfQuickSetupData];
+        double[,] dSegments = new double[4, 5];
+        int nSegments = 0;
+        int nActiveBefore = 0;
+        double dV, dT, dTa, dTd, dTc, dDwell;
+
+        if (pdCalc.Length < ClassVSConst.gCNumberOfQuickSetupData || pdCalc[ClassVSConst.gCQuickSetupVelocity] == 0 ||
+            pdCalc[ClassVSConst.gCQuickSetupTotalTime] <= 0)
+            return;
+
+        for (int i = 0; i < ClassVSConst.gCNumberOfQuickSetupData; i++)
+            dFactor[i] = ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pQuickSetupData[i].nUnit);
+
+        dV = pdCalc[ClassVSConst.gCQuickSetupVelocity] * dFactor[ClassVSConst.gCQuickSetupVelocity];
+        dT = pdCalc[ClassVSConst.gCQuickSetupTotalTime] * dFactor[ClassVSConst.gCQuickSetupTotalTime];
+        dTa = pdCalc[ClassVSConst.gCQuickSetupAccelTime] * dFactor[ClassVSConst.gCQuickSetupAccelTime];
+        dTd = pdCalc[ClassVSConst.gCQuickSetupDecelTime] * dFactor[ClassVSConst.gCQuickSetupDecelTime];
+        dDwell = pdCalc[ClassVSConst.gCQuickSetupHoldTime] * dFactor[ClassVSConst.gCQuickSetupHoldTime];
+        dTc = dT - dTa - dTd;
+
+        // v0, v1, t, a, s in basic units
+        if (dTa > 0)
+        {
+            dSegments[nSegments, 0] = 0; dSegments[nSegments, 1] = dV; dSegments[nSegments, 2] = dTa;
+            dSegments[nSegments, 3] = dV / dTa; dSegments[nSegments, 4] = dV * dTa / 2;
+            nSegments++;
+        }
+        if (dTc > 1E-12 * dT)
+        {
+            dSegments[nSegments, 0] = dV; dSegments[nSegments, 1] = dV; dSegments[nSegments, 2] = dTc;
+            dSegments[nSegments, 3] = 0; dSegments[nSegments, 4] = dV * dTc;
+            nSegments++;
+        }
+        if (dTd > 0)
+        {
+            dSegments[nSegments, 0] = dV; dSegments[nSegments, 1] = 0; dSegments[nSegments, 2] = dTd;
+            dSegments[nSegments, 3] = -dV / dTd; dSegments[nSegments, 4] = dV * dTd / 2;
+            nSegments++;
+        }
+        if (dDwell > 0)
+        {
+            dSegments[nSegments, 0] = 0; dSegments[nSegments, 1] = 0; dSegments[nSegments, 2] = dDwell;
+            dSegments[nSegments, 3] = 0; dSegments[nSegments, 4] = 0;
+            nSegments++;
+        }
+
+        nActiveBefore = nFctGetNumberOfActiveMotionSegments(pApp);
+        if (pApp.nNumberOfMotionSegments < nSegments)
+            pApp.nNumberOfMotionSegments = nSegments;
+
+        for (int i = 0; i < pApp.nNumberOfMotionSegments; i++)
+        {
+            double[] dValues = new double[5];
+
+            if (i < nSegments)
+            {
+                for (int k = 0; k < 5; k++)
+                    dValues[k] = dSegments[i, k];
+                if (bEnteredValuesOnly)
+                {
+                    if (dValues[1] == dValues[0])
+                    {
+                        // constant velocity or dwell: the duration alone
+                        dValues[1] = 0;
+                        dValues[3] = 0;
+                        dValues[4] = 0;
+                    }
+                    else if (dValues[1] == 0)
+                        dValues[4] = 0;     // decel: duration and acceleration
+                    else
+                    {
+                        dValues[3] = 0;     // accel: final velocity and duration
+                        dValues[4] = 0;
+                    }
+                }
+                if (i >= nActiveBefore)
+                {
+                    pApp.pMotionProfile[i].pLoadApplied.dData = bLoadApplied ? 1.0 : 0.0;
+                    pApp.pMotionProfile[i].pThrustApplied.dData = bThrustApplied ? 1.0 : 0.0;
+                }
+            }
+
+            pApp.pMotionProfile[i].pInitialVelocity.dData = dValues[0] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pInitialVelocity.nUnit);
+            pApp.pMotionProfile[i].pFinalVelocity.dData = dValues[1] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pFinalVelocity.nUnit);
+            pApp.pMotionProfile[i].pDuration.dData = dValues[2] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pDuration.nUnit);
+            pApp.pMotionProfile[i].pAcceleration.dData = dValues[3] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pAcceleration.nUnit);
+            pApp.pMotionProfile[i].pDistance.dData = dValues[4] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pDistance.nUnit);
+        }
+    }
+
+    /// <summary>
+    /// The unit of a unit type in the current unit system (linear types per metric/EE, the
+    /// others without a system).
+    /// </summary>
+    private static int nFctGetProfileUnitID(int nUnitType)
+    {
+        int nIndex = ClassDBControl.nFctGetDefaultIndex(nUnitType);
+        string sClass = "NA";
+
+        if (nUnitType == ClassVSConst.gCUnitIDLinearVelocity || nUnitType == ClassVSConst.gCUnitIDLinearAccel ||
+            nUnitType == ClassVSConst.gCUnitIDLinearLength)
+        {
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+                sClass = "M";
+            else
+                sClass = "EE";
+        }
+        return ClassDBControl.nFctGetDefaultUnitID(nUnitType, ref nIndex, sClass);
+    }
+
+    /// <summary>
+    /// Moves one value to the unit type nNewUnitType (its default unit in the current system),
+    /// multiplying its basic value by dScale on the way (the pitch for linear to rotary, its
+    /// inverse for rotary to linear).
+    /// </summary>
+    private static void SubConvertDataToUnitType(ref ClassSessionFile.DataType pData, int nNewUnitType, double dScale)
+    {
+        double dBasic = pData.dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pData.nUnit) * dScale;
+
+        pData.nUnitID = nNewUnitType;
+        pData.nUnit = nFctGetProfileUnitID(nNewUnitType);
+        pData.dFactor = ClassDBControl.dFctGetFactorToBasicUnit(nNewUnitType, pData.nUnit);
+        pData.dData = dBasic / pData.dFactor;
+        pData.sUnitText = ClassDBControl.sFctGetUnitText(pData.nUnit);
+    }
+
+    /// <summary>
+    /// The factor of basic values from the current motion mode to the other one: rotary to
+    /// linear divides by the pitch (rev/mm), linear to rotary multiplies. 0 without a pitch.
+    /// </summary>
+    private static double dFctGetMotionModeScale(ClassSessionFile.Axis pApp)
+    {
+        double dPitch = dFctGetAxisPitchInBasicUnits(pApp);
+
+        if (dPitch == 0)
+            return 0;
+        if (pApp.nMotionMode == ClassVSConst.gCMotionModeRotary)
+            return 1 / dPitch;
+        return dPitch;
+    }
+
+    /// <summary>
+    /// Converts the quick setup velocity and distance from the current motion mode (rotary or
+    /// linear) to the other, through the axis pitch. The caller switches nMotionMode afterwards.
+    /// </summary>
+    public static void SubConvertQuickSetup(ref ClassSessionFile.Axis pApp)
+    {
+        double dScale = dFctGetMotionModeScale(pApp);
+        bool bToLinear = (pApp.nMotionMode == ClassVSConst.gCMotionModeRotary);
+
+        SubConvertDataToUnitType(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupVelocity],
+            bToLinear ? ClassVSConst.gCUnitIDLinearVelocity : ClassVSConst.gCUnitIDRotaryVelocity, dScale);
+        SubConvertDataToUnitType(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDistance],
+            bToLinear ? ClassVSConst.gCUnitIDLinearLength : ClassVSConst.gCUnitIDRotaryLength, dScale);
+    }
+
+    /// <summary>
+    /// Converts the velocities, accelerations and distances of all motion segments from the
+    /// current motion mode to the other, through the axis pitch. The caller switches nMotionMode
+    /// afterwards.
+    /// </summary>
+    public static void SubConvertMotionProfile(ref ClassSessionFile.Axis pApp)
+    {
+        double dScale = dFctGetMotionModeScale(pApp);
+        bool bToLinear = (pApp.nMotionMode == ClassVSConst.gCMotionModeRotary);
+        int nVelocityType = bToLinear ? ClassVSConst.gCUnitIDLinearVelocity : ClassVSConst.gCUnitIDRotaryVelocity;
+        int nAccelType = bToLinear ? ClassVSConst.gCUnitIDLinearAccel : ClassVSConst.gCUnitIDRotaryAccel;
+        int nLengthType = bToLinear ? ClassVSConst.gCUnitIDLinearLength : ClassVSConst.gCUnitIDRotaryLength;
+
+        for (int i = 0; i < pApp.nNumberOfMotionSegments; i++)
+        {
+            SubConvertDataToUnitType(ref pApp.pMotionProfile[i].pInitialVelocity, nVelocityType, dScale);
+            SubConvertDataToUnitType(ref pApp.pMotionProfile[i].pFinalVelocity, nVelocityType, dScale);
+            SubConvertDataToUnitType(ref pApp.pMotionProfile[i].pAcceleration, nAccelType, dScale);
+            SubConvertDataToUnitType(ref pApp.pMotionProfile[i].pDistance, nLengthType, dScale);
+        }
+    }
+
+    /// <summary>
+    /// Per active segment: the mechanical power at the motor (torque with motor inertia times the
+    /// segment's largest motor speed, sign kept: above 0 motoring, below 0 generating) in the
+    /// default power unit of the current system (nPowerUnit), and that motor speed in rpm.
+    /// </summary>
+    public static void SubCreatePowerAndRpmProfile(ClassSessionFile.Axis pApp, ref double[] pdPower, ref int nPowerUnit, ref double[] pdRpm)
+    {
+        double[] dTorque = new double[1];
+        double[] dProfileRpm = new double[1];
+        int nTorqueUnit = 0;
+        double dSpeedAtPeak = 0;
+        double dRatio = 0;
+        int nCount = 0;
+        int nIndex = ClassDBControl.nFctGetDefaultIndex(ClassVSConst.gCUnitIDPower);
+
+        // torque in N*m (basic), one value per active segment
+        dFctCreateTorqueProfile(pApp, ref dTorque, ref nTorqueUnit, ref dSpeedAtPeak, true, false, true);
+        dFctCreateRPMProfile(pApp, ref dProfileRpm);
+        dRatio = dFctGetAxisRatio(pApp);
+
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            nPowerUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDPower, ref nIndex, "M");
+        else
+            nPowerUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDPower, ref nIndex, "EE");
+
+        nCount = nFctGetNumberOfActiveMotionSegments(pApp);
+        pdPower = new double[nCount + 1];
+        pdRpm = new double[nCount + 1];
+        for (int i = 0; i < nCount; i++)
+        {
+            pdRpm[i] = dProfileRpm[i] * dRatio;
+            // W = N*m * rad/s
+            if (i < dTorque.Length)
+                pdPower[i] = dTorque[i] * pdRpm[i] / 60 * 2 * Math.PI / ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDPower, nPowerUnit);
+        }
+    }
+
+    /// <summary>
+    /// Time axis and velocity values of the velocity curve from a profile array (5 values a
+    /// segment), with S-curve segments when the jerk limitation is active.
+    /// </summary>
+    private static void SubGetVelocityCurve(ClassSessionFile.Axis pApp, double[] pdProfile, ref double[] pdTime, ref double[] pdVelocity)
+    {
+        int nCount = nFctGetNumberOfActiveMotionSegments(pApp);
+        double[] pdJerk = pFctGetJerkArray(pApp, pdProfile, nCount);
+        System.Collections.Generic.List<double> pTime = new System.Collections.Generic.List<double>();
+        System.Collections.Generic.List<double> pVelocity = new System.Collections.Generic.List<double>();
+        double dStart = 0;
+
+        pTime.Add(0);
+        pVelocity.Add(nCount > 0 ? pdProfile[0] : 0);
+        for (int i = 0; i < nCount; i++)
+        {
+            double[] pdPoints = new double[1];
+            int j = i * 5;
+
+            if (!pApp.bJerkLimitationActive)
+                pdJerk[i] = 0;
+            dFctGetJerkLimitedSegment(pdProfile[j], pdProfile[j + 1], pdProfile[j + 2], pdProfile[j + 3], pdProfile[j + 4],
+                pdJerk[i], ref pdPoints, true);
+            for (int k = 0; k < pdPoints.Length; k += 2)
+            {
+                pTime.Add(dStart + pdPoints[k]);
+                pVelocity.Add(pdPoints[k + 1]);
+            }
+            dStart += pdProfile[j + 2];
+        }
+        pdTime = pTime.ToArray();
+        pdVelocity = pVelocity.ToArray();
+    }
+
+    /// <summary>
+    /// Draws the velocity over time: at the load in the motion profile's units, or at the motor
+    /// shaft in rpm (through the axis ratio). Clears the chart and sets its titles each call.
+    /// </summary>
+    public static void SubUpdateVelocityGraph(C1.Win.C1Chart.C1Chart pChart, bool bInit, ClassSessionFile.Axis pApp, bool bAtMotorShaft)
+    {
+        double[] pdProfile = new double[1];
+        double[] pdTime = new double[1];
+        double[] pdVelocity = new double[1];
+        string sVelocityUnit;
+        string sTimeUnit;
+
+        if (bAtMotorShaft)
+        {
+            // the axis ratio needs the current motor requirements
+            SubCalculateAxis(ref pApp);
+            SubCreateVelocityProfile(pApp, -1, ref pdProfile, true, true);
+            SubGetVelocityCurve(pApp, pdProfile, ref pdTime, ref pdVelocity);
+            for (int i = 0; i < pdVelocity.Length; i++)
+                pdVelocity[i] *= ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitVelocity, 11);
+            sVelocityUnit = ClassDBControl.sFctGetUnitText(11);
+            sTimeUnit = ClassDBControl.sFctGetUnitText(ClassVSConst.gCBasicUnitTime);
+        }
+        else
+        {
+            SubCreateVelocityProfile(pApp, -1, ref pdProfile, false, false);
+            SubGetVelocityCurve(pApp, pdProfile, ref pdTime, ref pdVelocity);
+            sVelocityUnit = pApp.pMotionProfile[0].pInitialVelocity.sUnitText;
+            sTimeUnit = pApp.pMotionProfile[0].pDuration.sUnitText;
+        }
+
+        pChart.ClearSeries();
+        if (bAtMotorShaft)
+            pChart.Title = ClassTextResources.Velocity + " (Motor Shaft)";
+        else
+            pChart.Title = ClassTextResources.Velocity;
+        pChart.AxisXTitle = ClassTextResources.Time + " [" + sTimeUnit + "]";
+        pChart.AxisYTitle = ClassTextResources.Velocity + " [" + sVelocityUnit + "]";
+        pChart.AddSeries(ClassTextResources.Velocity, System.Drawing.Color.Blue, pdTime, pdVelocity);
+    }
+
+    /// <summary>
+    /// Draws the motor torque of each active segment over time (steps) in the default torque
+    /// unit, with or without the motor inertia. Clears the chart and sets its titles each call.
+    /// </summary>
+    public static void SubUpdateTorqueGraph(C1.Win.C1Chart.C1Chart pChart, bool bInit, ClassSessionFile.Axis pApp, bool bIncludeMotorInertia)
+    {
+        double[] pdTorque = new double[1];
+        double[] pdProfile = new double[1];
+        int nTorqueUnit = 0;
+        double dSpeedAtPeak = 0;
+        int nCount = 0;
+        double dStart = 0;
+
+        // the default torque unit, kept when the axis does not analyse and no profile comes back
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            nTorqueUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
+        else
+            nTorqueUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
+        dFctCreateTorqueProfile(pApp, ref pdTorque, ref nTorqueUnit, ref dSpeedAtPeak, false, pApp.bJerkLimitationActive, bIncludeMotorInertia);
+        SubCreateVelocityProfile(pApp, -1, ref pdProfile, true, false);
+        // no torque profile (the axis does not analyse): only the zero line
+        nCount = Math.Min(pdTorque.Length - 1, nFctGetNumberOfActiveMotionSegments(pApp));
+        if (nCount < 0) nCount = 0;
+
+        double[] pdTime = new double[nCount * 2 + 1];
+        double[] pdValue = new double[nCount * 2 + 1];
+        for (int i = 0; i < nCount; i++)
+        {
+            pdTime[i * 2] = dStart;
+            pdValue[i * 2] = pdTorque[i];
+            dStart += pdProfile[i * 5 + 2];
+            pdTime[i * 2 + 1] = dStart;
+            pdValue[i * 2 + 1] = pdTorque[i];
+        }
+        pdTime[nCount * 2] = dStart;
+        pdValue[nCount * 2] = 0;
+
+        pChart.ClearSeries();
+        if (bIncludeMotorInertia)
+            pChart.Title = ClassTextResources.Torque;
+        else
+            pChart.Title = ClassTextResources.Torque + " (without motor inertia)";
+        pChart.AxisXTitle = ClassTextResources.Time + " [" + ClassDBControl.sFctGetUnitText(ClassVSConst.gCBasicUnitTime) + "]";
+        pChart.AxisYTitle = ClassTextResources.Torque + " [" + ClassDBControl.sFctGetUnitText(nTorqueUnit) + "]";
+        pChart.AddSeries(ClassTextResources.Torque, System.Drawing.Color.Red, pdTime, pdValue);
     }
 }

@@ -839,4 +839,666 @@ public partial class ClassVSCore {
         SubUpdateMotorData(ref pApp, pMotorData);
 
     }
+
+    // **********************   CALCULATION ENGINE  *********************** 
+    //
+    // The load carried through the chain: every stage reads these four, and leaves its own
+    // reflected values in them for the next stage toward the motor (torque N*mm, inertia in the
+    // core scale, velocity rev/s, acceleration rev/s^2).
+    private static double mdInLoadTorque = 0;
+    private static double mdInLoadInertia = 0;
+    private static double mdInLoadMaxVelocity = 0;
+    private static double mdInLoadMaxAccel = 0;
+
+    // Preferences (formPreferences edits them); the defaults come from ClassVSConst.
+    public static double dMinTorqueFactor = ClassVSConst.gCMinTorqueFactor;
+    public static double dMaxTorqueFactor = ClassVSConst.gCMaxTorqueFactor;
+    public static double dMinInertiaFactor = ClassVSConst.gCMinInertiaFactor;
+    public static double dMaxInertiaFactor1 = ClassVSConst.gCMaxInertiaFactor1;
+    public static double dMaxInertiaFactor2 = ClassVSConst.gCMaxInertiaFactor2;
+    public static double dTerminalVelocityWarning = ClassVSConst.gCTerminalVelocityWarning;
+    public static double dTravelRangeWarning = ClassVSConst.gCTravelRangeWarning;
+
+    /// <summary>
+    /// RMS and peak torque, in N*m, at the shaft on the load side of mechanism nShaft (-1 = the
+    /// motor shaft): for every active segment the stages outside nShaft run without posting, and
+    /// the torque is the carried constant torque plus the carried inertia times the segment
+    /// acceleration scaled to the shaft by dVelAtShaft / max profile velocity. Must not call
+    /// SubCalculateAxis: the stages call this from inside it.
+    /// </summary>
+    public static double dFctCalculateRMSAndPeakTorque(ClassSessionFile.Axis pApp, int nShaft, double dVelAtShaft, ref double dPeak)
+    {
+        bool bLoadApplied = false;
+        bool bThrustApplied = false;
+        int i, j, k;
+        int nSegmentsNr = 0;
+        double dRatio = 0;
+        double dLoadTorque = 0;
+        double dTorque = 0;
+        double dTime = 0;
+        double dSum = 0;
+        double dTotalTime = 0;
+        double dRMS = 0;
+        double[] dMotProfile = null;
+
+        dPeak = 0;
+        nSegmentsNr = nFctGetNumberOfActiveMotionSegments(pApp);
+        dMotProfile = new double[1];
+        SubCreateVelocityProfile(pApp, -1, ref dMotProfile, true, false);
+
+        // Same scaling as dFctCreateTorqueProfile: the profile runs at the load, the shaft turns
+        // dVelAtShaft at the profile's maximum velocity.
+        if (pApp.pMaxVelocity.dData > 0)
+            dRatio = dVelAtShaft / pApp.pMaxVelocity.dData;
+        else
+            dRatio = 1;
+
+        for (i = 0; i < nSegmentsNr; i++)
+        {
+            j = i * 5;
+            bLoadApplied = bFctIsLoadApplied(pApp, i);
+            bThrustApplied = bFctIsThrustApplied(pApp, i);
+
+            mdInLoadTorque = 0;
+            mdInLoadInertia = pApp.pLoadInertia.dData;
+            if (Math.Abs(dMotProfile[j]) > Math.Abs(dMotProfile[j + 1]))
+                mdInLoadMaxVelocity = Math.Abs(dMotProfile[j]);
+            else
+                mdInLoadMaxVelocity = Math.Abs(dMotProfile[j + 1]);
+            mdInLoadMaxAccel = Math.Abs(dMotProfile[j + 3]);
+
+            for (k = pApp.nNumberOfMechanisms - 1; k > nShaft; k--)
+            {
+                SubCalculateMechanism(ref pApp, k, bLoadApplied, bThrustApplied, false);
+                bLoadApplied = true;
+            }
+
+            dLoadTorque = mdInLoadTorque;
+            // A standing axis holds no constant torque when horizontal, nor when vertical with the
+            // brake applied at zero speed (as in dFctCreateTorqueProfile).
+            if (dMotProfile[j] == 0 && dMotProfile[j + 1] == 0)
+            {
+                if (dFctGetAxisAngle(pApp) == 0 || pApp.bBrakeAppliedAtZeroSpeed)
+                    dLoadTorque = 0;
+            }
+            dTorque = mdInLoadInertia * dMotProfile[j + 3] * dRatio * 2 * Math.PI + dLoadTorque;      // N*mm
+
+            dTime = Math.Abs(dMotProfile[j + 2]);
+            dSum += dTorque * dTorque * dTime;
+            dTotalTime += dTime;
+            if (Math.Abs(dTorque) > dPeak) dPeak = Math.Abs(dTorque);
+        }
+
+        if (dTotalTime > 0) dRMS = Math.Sqrt(dSum / dTotalTime);
+
+        dPeak /= 1000;
+        return dRMS / 1000;
+    }
+
+    /// <summary>
+    /// Appends a warning of mechanism nMech (-1: the load) to the axis messages.
+    /// </summary>
+    public static void SubRegisterWarning(ref ClassSessionFile.Axis pApp, int nMech, string sWarning)
+    {
+        if (pApp.pMessages == null || pApp.nMessages >= pApp.pMessages.Length)
+            Array.Resize(ref pApp.pMessages, pApp.nMessages + 1);
+        pApp.pMessages[pApp.nMessages].nMechNo = nMech;
+        if (nMech >= 0 && nMech < pApp.nNumberOfMechanisms)
+            pApp.pMessages[pApp.nMessages].sMechTextID = pApp.pMechData[nMech].sTextID;
+        else
+            pApp.pMessages[pApp.nMessages].sMechTextID = "";
+        pApp.pMessages[pApp.nMessages].sMsgID = sWarning;
+        pApp.nMessages++;
+    }
+
+    /// <summary>
+    /// The nIndex-th warning registered for mechanism nMech; "" past the last one.
+    /// </summary>
+    public static string sFctGetWarningString(ClassSessionFile.Axis pApp, int nMech, int nIndex)
+    {
+        int i;
+        int nCount = 0;
+        for (i = 0; i < pApp.nMessages; i++)
+        {
+            if (pApp.pMessages[i].nMechNo == nMech)
+            {
+                if (nCount == nIndex) return pApp.pMessages[i].sMsgID;
+                nCount++;
+            }
+        }
+        return "";
+    }
+
+    /// <summary>
+    /// Clears what SubCalculateAxis computes: messages, mechanism results, load results, profile
+    /// maxima and motor requirements 0 to 2, and sets their units (speed rev/s, inertia kg*m^2,
+    /// torque N*m). Requirements 3 to 5 and the system data belong to SubCalculateRMSAndPeakTorque,
+    /// which calls SubCalculateAxis before it writes them, so they are left alone.
+    /// </summary>
+    public static void SubResetCalculationResults(ref ClassSessionFile.Axis pApp)
+    {
+        int i, j;
+        int[] nResultUnit = { 10, 59, 55, 55, 59, 55, 55 };
+
+        pApp.nMessages = 0;
+        for (i = 0; i < pApp.nNumberOfMechanisms; i++)
+        {
+            for (j = 0; j < pApp.pMechData[i].pResult.Length; j++)
+            {
+                pApp.pMechData[i].pResult[j].dData = 0;
+                if (j < nResultUnit.Length) pApp.pMechData[i].pResult[j].nUnit = nResultUnit[j];
+            }
+        }
+        for (i = 0; i <= ClassVSConst.gCMotorReqConstantTorque; i++)
+        {
+            pApp.pMotorRequirements[i].dData = 0;
+            pApp.pMotorRequirements[i].nUnit = nResultUnit[i];
+        }
+        pApp.pMaxVelocity.dData = 0;
+        pApp.pMaxVelocity.nUnit = ClassVSConst.gCBasicUnitVelocity;
+        pApp.pMaxAccel.dData = 0;
+        pApp.pMaxAccel.nUnit = ClassVSConst.gCBasicUnitAcceleration;
+        pApp.pLoadWeight.dData = 0;
+        pApp.pLoadWeight.nUnit = ClassVSConst.gCBasicUnitWeight;
+        // Kept in the core scale (x1000 of the unit).
+        pApp.pLoadInertia.dData = 0;
+        pApp.pLoadInertia.nUnit = ClassVSConst.gCBasicUnitInertia;
+        pApp.pLoadTorque.dData = 0;
+        pApp.pLoadTorque.nUnit = ClassVSConst.gCBasicUnitTorque;
+    }
+
+    /// <summary>
+    /// Sets pLoadWeight (N) and pLoadInertia (core scale) from the load data and returns its
+    /// warnings, one a line; with bPostResult they are also registered under mechanism -1.
+    /// Weights are cross-checked within 1 % and the computed one wins.
+    /// </summary>
+    public static string sFctCalculateLoad(ref ClassSessionFile.Axis pApp, bool bPostResult)
+    {
+        string sResult = "";
+        string sWarning = "";
+        double dWeight = 0;
+        double dWeightCalc = 0;
+        double dInertia = 0;
+        double dLength = 0;
+        double dRadius = 0;
+        double dRadiusIn = 0;
+        double dRadiusOut = 0;
+        double dHeight = 0;
+        double dWidth = 0;
+        double dDensity = 0;
+
+        switch (pApp.nLoadIdentifier)
+        {
+            case ClassVSConst.gCLoadWeightOnly:
+                dWeight = pApp.pLoadData[ClassVSConst.gCLDWeightOnlyWeight].dData * pApp.pLoadData[ClassVSConst.gCLDWeightOnlyWeight].dFactor;
+                break;
+            case ClassVSConst.gCLoadSolidCylinder:
+                dLength = pApp.pLoadData[ClassVSConst.gCLDCylinderLength].dData * pApp.pLoadData[ClassVSConst.gCLDCylinderLength].dFactor;
+                dRadius = pApp.pLoadData[ClassVSConst.gCLDCylinderDiameter].dData * pApp.pLoadData[ClassVSConst.gCLDCylinderDiameter].dFactor / 2;
+                dDensity = pApp.pLoadData[ClassVSConst.gCLDCylinderDensity].dData * pApp.pLoadData[ClassVSConst.gCLDCylinderDensity].dFactor * ClassVSConst.gCDensityFactor;
+                dWeight = pApp.pLoadData[ClassVSConst.gCLDCylinderWeight].dData * pApp.pLoadData[ClassVSConst.gCLDCylinderWeight].dFactor;
+                dWeightCalc = dLength * dDensity * dRadius * dRadius * Math.PI;
+                if (dWeight != 0 && dWeightCalc != 0 && (dWeightCalc > 1.01 * dWeight || dWeightCalc < 0.99 * dWeight))
+                {
+                    dWeight = dWeightCalc;
+                    sWarning += ClassTextResources.WrongWeight + "\n";
+                }
+                if (dWeight == 0) dWeight = dWeightCalc;
+                if (dRadius == 0)
+                    sWarning += ClassTextResources.NeedDiameter + "\n";
+                // Solid cylinder: W r^2 / (2 g).
+                dInertia = dWeight * dRadius * dRadius / 19613.4;
+                break;
+            case ClassVSConst.gCLoadHollowCylinder:
+                dLength = pApp.pLoadData[ClassVSConst.gCLDHollowCylLength].dData * pApp.pLoadData[ClassVSConst.gCLDHollowCylLength].dFactor;
+                dRadiusIn = pApp.pLoadData[ClassVSConst.gCLDHollowCylInnerDiameter].dData * pApp.pLoadData[ClassVSConst.gCLDHollowCylInnerDiameter].dFactor / 2;
+                dRadiusOut = pApp.pLoadData[ClassVSConst.gCLDHollowCylOuterDiameter].dData * pApp.pLoadData[ClassVSConst.gCLDHollowCylOuterDiameter].dFactor / 2;
+                dDensity = pApp.pLoadData[ClassVSConst.gCLDHollowCylDensity].dData * pApp.pLoadData[ClassVSConst.gCLDHollowCylDensity].dFactor * ClassVSConst.gCDensityFactor;
+                dWeight = pApp.pLoadData[ClassVSConst.gCLDHollowCylWeight].dData * pApp.pLoadData[ClassVSConst.gCLDHollowCylWeight].dFactor;
+                dWeightCalc = dLength * dDensity * (dRadiusOut * dRadiusOut - dRadiusIn * dRadiusIn) * Math.PI;
+                if (dWeight != 0 && dWeightCalc != 0 && (dWeightCalc > 1.01 * dWeight || dWeightCalc < 0.99 * dWeight))
+                {
+                    dWeight = dWeightCalc;
+                    sWarning += ClassTextResources.WrongWeight + "\n";
+                }
+                if (dWeight == 0) dWeight = dWeightCalc;
+                if (dRadiusOut == 0)
+                {
+                    sWarning += ClassTextResources.NeedOuterDiameter + "\n";
+                    dInertia = 0;
+                }
+                else
+                    // Hollow cylinder: W (ro^2 + ri^2) / (2 g).
+                    dInertia = dWeight * (dRadiusOut * dRadiusOut + dRadiusIn * dRadiusIn) / 19613.4;
+                break;
+            case ClassVSConst.gCLoadSolidRectangular:
+                dLength = pApp.pLoadData[ClassVSConst.gCLDRectangularLength].dData * pApp.pLoadData[ClassVSConst.gCLDRectangularLength].dFactor;
+                dHeight = pApp.pLoadData[ClassVSConst.gCLDRectangularHeight].dData * pApp.pLoadData[ClassVSConst.gCLDRectangularHeight].dFactor;
+                dWidth = pApp.pLoadData[ClassVSConst.gCLDRectangularWidth].dData * pApp.pLoadData[ClassVSConst.gCLDRectangularWidth].dFactor;
+                dDensity = pApp.pLoadData[ClassVSConst.gCLDRectangularDensity].dData * pApp.pLoadData[ClassVSConst.gCLDRectangularDensity].dFactor * ClassVSConst.gCDensityFactor;
+                dWeight = dLength * dHeight * dWidth * dDensity;
+                // Block turning about its length (as the cylinders): W (h^2 + w^2) / (12 g).
+                dInertia = dWeight * (dHeight * dHeight + dWidth * dWidth) / (12 * ClassVSConst.vbGravity);
+                break;
+            case ClassVSConst.gCLoadEnterInertia:
+                dInertia = pApp.pLoadData[ClassVSConst.gCLDEnterInertia].dData * pApp.pLoadData[ClassVSConst.gCLDEnterInertia].dFactor * 1000;
+                break;
+        }
+
+        pApp.pLoadWeight.dData = dWeight;
+        pApp.pLoadWeight.nUnit = ClassVSConst.gCBasicUnitWeight;
+        pApp.pLoadInertia.dData = dInertia;
+        pApp.pLoadInertia.nUnit = ClassVSConst.gCBasicUnitInertia;
+
+        sResult = sWarning.TrimEnd('\n');
+        if (bPostResult && sResult.Length > 0)
+        {
+            foreach (string s in sResult.Split('\n'))
+                SubRegisterWarning(ref pApp, -1, s);
+        }
+        return sResult;
+    }
+
+    /// <summary>
+    /// Calculates the axis at the profile's maximum velocity and acceleration: the load, every
+    /// stage from the load to the motor with posting (results and warnings), and motor
+    /// requirements 0 to 2 (speed rev/s, inertia kg*m^2, constant torque N*m). The load counts as
+    /// applied, the thrust when any segment applies it. Must not call SubCalculateRMSAndPeakTorque
+    /// or dFctCreateTorqueProfile, which call this.
+    /// </summary>
+    public static void SubCalculateAxis(ref ClassSessionFile.Axis pApp)
+    {
+        bool bLoadApplied = true;
+        bool bThrustApplied = false;
+        int i, j, k;
+        int nSegmentsNr = 0;
+        double dMaxVelocity = 0;
+        double dMaxAccel = 0;
+        double[] dMotProfile = null;
+
+        SubResetCalculationResults(ref pApp);
+
+        nSegmentsNr = nFctGetNumberOfActiveMotionSegments(pApp);
+        dMotProfile = new double[1];
+        SubCreateVelocityProfile(pApp, -1, ref dMotProfile, true, false);
+        for (i = 0; i < nSegmentsNr; i++)
+        {
+            j = i * 5;
+            if (Math.Abs(dMotProfile[j]) > dMaxVelocity) dMaxVelocity = Math.Abs(dMotProfile[j]);
+            if (Math.Abs(dMotProfile[j + 1]) > dMaxVelocity) dMaxVelocity = Math.Abs(dMotProfile[j + 1]);
+            if (Math.Abs(dMotProfile[j + 3]) > dMaxAccel) dMaxAccel = Math.Abs(dMotProfile[j + 3]);
+            if (bFctIsThrustApplied(pApp, i)) bThrustApplied = true;
+        }
+        pApp.pMaxVelocity.dData = dMaxVelocity;
+        pApp.pMaxAccel.dData = dMaxAccel;
+
+        sFctCalculateLoad(ref pApp, true);
+
+        mdInLoadTorque = 0;
+        mdInLoadInertia = pApp.pLoadInertia.dData;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+        for (k = pApp.nNumberOfMechanisms - 1; k >= 0; k--)
+        {
+            SubCalculateMechanism(ref pApp, k, bLoadApplied, bThrustApplied, true);
+            bLoadApplied = true;
+        }
+
+        pApp.pMotorRequirements[ClassVSConst.gCMotorReqVelocity].dData = mdInLoadMaxVelocity;
+        pApp.pMotorRequirements[ClassVSConst.gCMotorReqInertia].dData = mdInLoadInertia / 1000;
+        pApp.pMotorRequirements[ClassVSConst.gCMotorReqConstantTorque].dData = mdInLoadTorque / 1000;
+    }
+
+    /// <summary>
+    /// Checks that the axis can be calculated. Errors: no mechanism and no load, a load whose data
+    /// give neither weight nor inertia, no motion profile, essential mechanism parameters at 0.
+    /// Warnings: the load's, and with bWarnings also the mechanisms' (from a calculation of a
+    /// copy). sMessage gets the counts and the list; false when there is an error.
+    /// </summary>
+    public static bool bFctAnalyzeAxis(ClassSessionFile.Axis pApp, ref string sMessage, bool bWarnings = false)
+    {
+        int i, j;
+        int nErrors = 0;
+        int nWarnings = 0;
+        string sErrors = "";
+        string sWarnings = "";
+        string sMissing = "";
+        string sLoadWarning = "";
+
+        if (pApp.nNumberOfMechanisms == 0 && pApp.nLoadIdentifier == ClassVSConst.gCLoadNone)
+        {
+            nErrors++;
+            sErrors += ClassTextResources.NoMechanism + "\n";
+        }
+
+        if (pApp.nLoadIdentifier != ClassVSConst.gCLoadNone)
+        {
+            sLoadWarning = sFctCalculateLoad(ref pApp, false);
+            if (pApp.pLoadWeight.dData == 0 && pApp.pLoadInertia.dData == 0)
+            {
+                nErrors++;
+                sErrors += ClassTextResources.InsuffLoadParameters + "\n";
+            }
+        }
+
+        if (nFctGetNumberOfActiveMotionSegments(pApp) == 0)
+        {
+            nErrors++;
+            sErrors += ClassTextResources.NoMotionProfile + "\n";
+        }
+
+        for (i = 0; i < pApp.nNumberOfMechanisms; i++)
+        {
+            sMissing = "";
+            for (j = 0; j < pApp.pMechData[i].nDataNumber; j++)
+            {
+                if (pApp.pMechData[i].pData[j].nStatus == ClassVSConst.gCParamEssential && pApp.pMechData[i].pData[j].dData == 0)
+                {
+                    if (sMissing.Length > 0) sMissing += ", ";
+                    sMissing += pApp.pMechData[i].pData[j].sText;
+                }
+            }
+            if (sMissing.Length > 0)
+            {
+                nErrors++;
+                sErrors += ClassTextResources.MechanismNo + " " + (i + 1).ToString() + " (" + pApp.pMechData[i].sTextID + "): " +
+                           ClassTextResources.ParameterMissing + " " + sMissing + "\n";
+            }
+        }
+
+        if (bWarnings && nErrors == 0)
+        {
+            ClassSessionFile.Axis pTmp = new ClassSessionFile.Axis();
+            SubResetApplication(ref pTmp);
+            SubCopyAxis(pApp, ref pTmp);
+            SubCalculateAxis(ref pTmp);
+            for (i = 0; i < pTmp.nMessages; i++)
+            {
+                nWarnings++;
+                if (pTmp.pMessages[i].nMechNo >= 0)
+                    sWarnings += ClassTextResources.MechanismNo + " " + (pTmp.pMessages[i].nMechNo + 1).ToString() + ": ";
+                sWarnings += pTmp.pMessages[i].sMsgID + "\n";
+            }
+        }
+        else if (sLoadWarning.Length > 0)
+        {
+            foreach (string s in sLoadWarning.Split('\n'))
+            {
+                nWarnings++;
+                sWarnings += s + "\n";
+            }
+        }
+
+        if (nErrors > 0)
+        {
+            sMessage = ClassTextResources.ThereAre + nErrors.ToString() + ClassTextResources.Errors + "\n\n" + sErrors;
+            if (nWarnings > 0)
+                sMessage += "\n" + ClassTextResources.ThereAre + nWarnings.ToString() + ClassTextResources.Warnings + "\n\n" + sWarnings;
+        }
+        else
+        {
+            sMessage = ClassTextResources.AnalysisSuccessful;
+            if (nWarnings > 0)
+                sMessage += "\n" + ClassTextResources.ThereAre + nWarnings.ToString() + ClassTextResources.Warnings + "\n\n" + sWarnings;
+        }
+        sMessage = sMessage.TrimEnd('\n');
+        return nErrors == 0;
+    }
+
+    /// <summary>
+    /// The incline angle in degrees of the axis's linear mechanism (conveyor, leadscrew, rack and
+    /// pinion, linear actuators); 0 (horizontal) when there is none.
+    /// </summary>
+    public static double dFctGetAxisAngle(ClassSessionFile.Axis pApp)
+    {
+        int i;
+        for (i = pApp.nNumberOfMechanisms - 1; i >= 0; i--)
+        {
+            switch (pApp.pMechData[i].nIdentifier)
+            {
+                case ClassVSConst.gCConveyor:
+                    return pApp.pMechData[i].pData[ClassVSConst.gCCVAngle].dData;
+                case ClassVSConst.gCLeadscrew:
+                    return pApp.pMechData[i].pData[ClassVSConst.gCLSAngle].dData;
+                case ClassVSConst.gCRackPinion:
+                    return pApp.pMechData[i].pData[ClassVSConst.gCRPAngle].dData;
+                case ClassVSConst.gCLinearActuator:
+                    return pApp.pMechData[i].pData[ClassVSConst.gCLAAngle].dData;
+                case ClassVSConst.gCFESTOActuator:
+                    return pApp.pMechData[i].pData[ClassVSConst.gCFAAngle].dData;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// The pitch of the axis's linear mechanism (the one nearest the load): as entered with its
+    /// unit, or with bBasicUnits in the basic pitch unit (rev/mm). A conveyor has no pitch entry;
+    /// its pulley gives 1 / (pi * D) rev/mm. False when the axis has no linear mechanism.
+    /// </summary>
+    public static bool bFctGetAxisPitch(ClassSessionFile.Axis pApp, ref double dPitch, ref int nUnitID, bool bBasicUnits)
+    {
+        int i;
+        int nIndex = -1;
+        double dDiameter = 0;
+        ClassSessionFile.DataType pData;
+
+        for (i = pApp.nNumberOfMechanisms - 1; i >= 0 && nIndex < 0; i--)
+        {
+            switch (pApp.pMechData[i].nIdentifier)
+            {
+                case ClassVSConst.gCLeadscrew:
+                    nIndex = ClassVSConst.gCLSPitch;
+                    break;
+                case ClassVSConst.gCRackPinion:
+                    nIndex = ClassVSConst.gCRPPitch;
+                    break;
+                case ClassVSConst.gCLinearActuator:
+                    nIndex = ClassVSConst.gCLAPitch;
+                    break;
+                case ClassVSConst.gCFESTOActuator:
+                    nIndex = ClassVSConst.gCFAPitch;
+                    break;
+                case ClassVSConst.gCConveyor:
+                    dDiameter = pApp.pMechData[i].pData[ClassVSConst.gCCVMotorPulleyDiameter].dData * pApp.pMechData[i].pData[ClassVSConst.gCCVMotorPulleyDiameter].dFactor;
+                    dPitch = 0;
+                    if (dDiameter > 0) dPitch = 1 / (Math.PI * dDiameter);
+                    nUnitID = ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch);
+                    return true;
+            }
+            if (nIndex >= 0)
+            {
+                pData = pApp.pMechData[i].pData[nIndex];
+                if (bBasicUnits)
+                {
+                    // Same reading as the leadscrew stage: factor 0 = special conversion, -1 = a
+                    // lead to be inverted.
+                    if (pData.dFactor == 0)
+                        dPitch = ClassDBControl.dFctSpecialConversion(pData.nUnit, ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch), pData.dData);
+                    else
+                        dPitch = Math.Abs(pData.dData * pData.dFactor);
+                    if (pData.dFactor == -1 && dPitch != 0) dPitch = 1 / dPitch;
+                    nUnitID = ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch);
+                }
+                else
+                {
+                    dPitch = pData.dData;
+                    nUnitID = pData.nUnit;
+                }
+            }
+        }
+        return nIndex >= 0;
+    }
+
+    // **********************   RESULTS  *********************** 
+    //
+    /// <summary>
+    /// Motor requirement nIndex (gCMotorReq*) and its unit.
+    /// </summary>
+    public static double dFctGetMotorRequirement(ClassSessionFile.Axis pApp, int nIndex, ref int nUnitID)
+    {
+        nUnitID = pApp.pMotorRequirements[nIndex].nUnit;
+        return pApp.pMotorRequirements[nIndex].dData;
+    }
+
+    /// <summary>
+    /// System value nIndex (gCSystem*: RMS torque, peak torque, velocity at peak torque) and its
+    /// unit.
+    /// </summary>
+    public static double dFctGetSystemData(ClassSessionFile.Axis pApp, int nIndex, ref int nUnitID)
+    {
+        double dResult = 0;
+        switch (nIndex)
+        {
+            case ClassVSConst.gCSystemRMSTorque:
+                dResult = pApp.pRMSTorque.dData;
+                nUnitID = pApp.pRMSTorque.nUnit;
+                break;
+            case ClassVSConst.gCSystemPeakTorque:
+                dResult = pApp.pPeakTorque.dData;
+                nUnitID = pApp.pPeakTorque.nUnit;
+                break;
+            case ClassVSConst.gCSystemVelocityAtPeakTorque:
+                dResult = pApp.pVelocityAtPeakTorque.dData;
+                nUnitID = pApp.pVelocityAtPeakTorque.nUnit;
+                break;
+        }
+        return dResult;
+    }
+
+    /// <summary>
+    /// Calculation result nIndex (gCResult*) of mechanism nMech and its unit. The servo reducer
+    /// output torques (5, 6) come in lb-in: the report reads them in that unit (formReport
+    /// nFctProcessMechLoadData).
+    /// </summary>
+    public static double dFctGetCalculationResult(ClassSessionFile.Axis pApp, int nMech, int nIndex, ref int nUnitID)
+    {
+        double dResult = pApp.pMechData[nMech].pResult[nIndex].dData;
+        nUnitID = pApp.pMechData[nMech].pResult[nIndex].nUnit;
+        if (nIndex == ClassVSConst.gCResultMargin_1 || nIndex == ClassVSConst.gCResultMargin_2)
+        {
+            dResult *= ClassDBControl.dFctGetConversionFactor(nUnitID, (int)ClassDBControl.eUnitAttributes.eUAIInchLb);
+            nUnitID = (int)ClassDBControl.eUnitAttributes.eUAIInchLb;
+        }
+        return dResult;
+    }
+
+    /// <summary>
+    /// Compares the axis's chosen motor with the requirements, as nFctCompareMotorData does for a
+    /// database motor (nMotorType overrides the stored motor type unless it is -1): returns its
+    /// code (0 passes, 1-9 the failed check) with the text in sWarning (an HTML warning span with
+    /// bHtml); -1 with NoMotorDefined when the axis has no motor.
+    /// </summary>
+    public static int nFctCompareSelectedMotor(ClassSessionFile.Axis pApp, int nMotorType, ref string sWarning, bool bUseSystemData, int nMethod, bool bHtml)
+    {
+        int nResult = 0;
+        ClassSessionFile.MotorData pMotorData = new ClassSessionFile.MotorData();
+
+        if (nFctGetMotorData(pApp, ref pMotorData) == 0)
+        {
+            nResult = -1;
+            sWarning = ClassTextResources.NoMotorDefined;
+        }
+        else
+        {
+            if (nMotorType != ClassVSConst.gCMotorNone) pMotorData.nIdentifier = nMotorType;
+            nResult = nFctCompareMotorData(pApp, pMotorData, nMethod, bUseSystemData);
+            switch (nResult)
+            {
+                case 0:
+                    sWarning = ClassTextResources.MotorOkay;
+                    break;
+                case 1:
+                    sWarning = ClassTextResources.MotorFailsSpeed;
+                    break;
+                case 2:
+                    sWarning = ClassTextResources.MotorFailsTorque;
+                    break;
+                case 3:
+                    sWarning = ClassTextResources.MotorFailsTorque1;
+                    break;
+                case 4:
+                    sWarning = ClassTextResources.MotorFailsMaxTorque;
+                    break;
+                case 5:
+                    sWarning = ClassTextResources.MotorFailsMaxTorque1;
+                    break;
+                case 6:
+                    sWarning = ClassTextResources.MissingMotorInertia;
+                    break;
+                case 7:
+                    sWarning = ClassTextResources.MotorFailsInertia1 + ClassGlobal.sFctFormatSingle(dMaxInertiaFactor2) + " : 1";
+                    break;
+                case 8:
+                    sWarning = ClassTextResources.ResultInertia;
+                    break;
+                default:
+                    sWarning = ClassTextResources.MotorFailsInertia2 + ClassGlobal.sFctFormatSingle(dMinInertiaFactor) + " : 1";
+                    break;
+            }
+        }
+        if (bHtml && nResult != 0)
+            sWarning = "<span class=\"Warning\">" + sWarning + "</span>";
+        return nResult;
+    }
+
+    /// <summary>
+    /// Copies motor data entry nIndex (gCMotorData*) of the axis; false when the axis has no such
+    /// entry.
+    /// </summary>
+    public static bool bFctGetSpecifiedMotorData(ClassSessionFile.Axis pApp, int nIndex, ref ClassSessionFile.DataType pData)
+    {
+        if (nIndex < 0 || nIndex >= pApp.nMotorDataNumber) return false;
+        ClassDBControl.SubCopyData(pApp.pMotorData[nIndex], ref pData);
+        return true;
+    }
+
+    /// <summary>
+    /// A blank motor of type nMotorType: the 8 gCMotorData entries with their texts, unit types
+    /// and the current system's default units, values 0.
+    /// </summary>
+    public static void SubInitializeMotor(ref ClassSessionFile.MotorData pMotorData, int nMotorType)
+    {
+        int i;
+        int nIndex;
+        string sClass;
+        string[] sText = { ClassTextResources.ReportRatedSpeed, ClassTextResources.ReportRatedTorque, ClassTextResources.ReportMaxTorque,
+                           ClassTextResources.ReportRotorInertia, ClassTextResources.ReportKt, ClassTextResources.ReportWeight,
+                           ClassTextResources.ReportGearRatio, ClassTextResources.ReportGearInertia };
+        int[] nUnitType = { ClassVSConst.gCUnitIDRotaryVelocity, ClassVSConst.gCUnitIDTorque, ClassVSConst.gCUnitIDTorque,
+                            ClassVSConst.gCUnitIDInertia, ClassVSConst.gCUnitIDKt, ClassVSConst.gCUnitIDWeight,
+                            ClassVSConst.gCUnitIDRatio, ClassVSConst.gCUnitIDInertia };
+        int[] nStatus = { ClassVSConst.gCParamEssential, ClassVSConst.gCParamEssential, ClassVSConst.gCParamEssential,
+                          ClassVSConst.gCParamEssential, ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable,
+                          ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable };
+
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            sClass = "M";
+        else
+            sClass = "EE";
+
+        pMotorData.nIdentifier = nMotorType;
+        pMotorData.sManufacturer = "";
+        pMotorData.sProductFamily = "";
+        pMotorData.sProductKey = "";
+        pMotorData.sDrive = "";
+        pMotorData.nDataNumber = ClassVSConst.gCNumberOfMotorData;
+        // Same size as nFctGetMotorData allocates.
+        pMotorData.pData = new ClassSessionFile.DataType[ClassVSConst.gCNumberOfMotorData + 1];
+        for (i = 0; i < ClassVSConst.gCNumberOfMotorData; i++)
+        {
+            pMotorData.pData[i].dData = 0;
+            pMotorData.pData[i].nUnitID = nUnitType[i];
+            nIndex = ClassDBControl.nFctGetDefaultIndex(nUnitType[i]);
+            // Speed and ratio have no unit system.
+            if (i == ClassVSConst.gCMotorDataVelocity || i == ClassVSConst.gCMotorDataGearRatio)
+                pMotorData.pData[i].nUnit = ClassDBControl.nFctGetDefaultUnitID(nUnitType[i], ref nIndex, "NA");
+            else
+                pMotorData.pData[i].nUnit = ClassDBControl.nFctGetDefaultUnitID(nUnitType[i], ref nIndex, sClass);
+            pMotorData.pData[i].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(nUnitType[i], pMotorData.pData[i].nUnit);
+            pMotorData.pData[i].nStatus = nStatus[i];
+            pMotorData.pData[i].sText = sText[i];
+            pMotorData.pData[i].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[i].nUnit);
+        }
+    }
 }

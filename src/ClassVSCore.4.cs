@@ -1136,4 +1136,639 @@ public partial class ClassVSCore
         dInertiaDrive /= 1000; // conversion to kg.m.m^2
         return dInertiaDrive;
     }
+
+    // **********************   AXIS STRUCTURE  *********************** 
+    //
+    /// <summary>
+    /// Allocates every array of the axis and sets it to an empty axis: no motor, no mechanism, no
+    /// load, a cleared velocity profile of 20 segments and a cleared quick setup. The session
+    /// reader and SubCopyAxis rely on these sizes. Units must be loaded (ClassDBControl).
+    /// </summary>
+    public static void SubResetApplication(ref ClassSessionFile.Axis pApp)
+    {
+        pApp.nMotorIdentifier = ClassVSConst.gCMotorNone;
+        pApp.sMotorManufacturer = "";
+        pApp.sMotorProductFamily = "";
+        pApp.sMotorProductKey = "";
+        pApp.sDrive = "";
+        pApp.nMotorDataNumber = 0;
+        // Same size as the motor data of nFctGetMotorData and SubInitializeMotor.
+        pApp.pMotorData = new ClassSessionFile.DataType[ClassVSConst.gCNumberOfMotorData + 1];
+        pApp.pMotorRequirements = new ClassSessionFile.Result[ClassVSConst.gCNumberOfMotorReqData];
+
+        pApp.nNumberOfMechanisms = 0;
+        pApp.pMechData = new ClassSessionFile.MechData[ClassVSConst.gCNumberOfMechanisms];
+        for (int i = 0; i < ClassVSConst.gCNumberOfMechanisms; i++)
+            pApp.pMechData[i] = pFctCreateEmptyMechanism();
+
+        pApp.nLoadIdentifier = ClassVSConst.gCLoadNone;
+        pApp.nLoadDataNumber = 0;
+        pApp.pLoadData = new ClassSessionFile.DataType[ClassVSConst.gCNumberOfLoadData];
+        pApp.pLoadResultData = new ClassSessionFile.Result[ClassVSConst.gCNumberOfResultData];
+
+        pApp.bBrakeAppliedAtZeroSpeed = false;
+        pApp.bJerkLimitationActive = false;
+        pApp.dJerkLimitation = ClassVSConst.gCJerkDefault;
+        // Allocates the 20 segments and sets the rotary motion mode.
+        ClassDBControl.SubInitializeVelocityProfile(ref pApp);
+
+        pApp.nQuickSetupMode = ClassVSConst.gCQuickSetupModeTriangular;
+        // Allocates the six quick setup values (rotary).
+        ClassDBControl.SubInitializeQuickSetup(ref pApp.pQuickSetupData, false);
+
+        pApp.pMaxVelocity = new ClassSessionFile.Result();
+        pApp.pMaxAccel = new ClassSessionFile.Result();
+        pApp.pLoadWeight = new ClassSessionFile.Result();
+        pApp.pLoadInertia = new ClassSessionFile.Result();
+        pApp.pLoadTorque = new ClassSessionFile.Result();
+        pApp.pRMSTorque = new ClassSessionFile.Result();
+        pApp.pPeakTorque = new ClassSessionFile.Result();
+        pApp.pVelocityAtPeakTorque = new ClassSessionFile.Result();
+
+        pApp.nMessages = 0;
+        // SubRegisterWarning grows the list as warnings come.
+        pApp.pMessages = new ClassSessionFile.Message[0];
+    }
+
+    /// <summary>
+    /// Builds a template axis (nApp 1 belt/pulley, 2 conveyor, 3 disk, 4 leadscrew, 5 rotary
+    /// table, 6 rack and pinion) on an axis from SubResetApplication: motor, then the optional
+    /// gearbox and coupling, then the template's mechanism; a load (weight only for the linear
+    /// templates, a solid cylinder for the rotary ones) and a triangular quick setup copied into
+    /// the motion profile. All mechanism and load parameters start at 0 for the user to fill in.
+    /// </summary>
+    public static void SubCreateApplication(ref ClassSessionFile.Axis pApp, int nApp, bool bCoupling, bool bGear)
+    {
+        int nMechanism = ClassVSConst.gCNoMechanism;
+
+        switch (nApp)
+        {
+            case 1:
+                nMechanism = ClassVSConst.gCBeltPulley;
+                break;
+            case 2:
+                nMechanism = ClassVSConst.gCConveyor;
+                break;
+            case 3:
+                nMechanism = ClassVSConst.gCDisk;
+                break;
+            case 4:
+                nMechanism = ClassVSConst.gCLeadscrew;
+                break;
+            case 5:
+                nMechanism = ClassVSConst.gCRotaryTable;
+                break;
+            case 6:
+                nMechanism = ClassVSConst.gCRackPinion;
+                break;
+        }
+        if (nMechanism == ClassVSConst.gCNoMechanism)
+            return;
+
+        // The gearbox sits on the motor flange, the coupling joins its output to the mechanism.
+        if (bGear)
+            SubAppendMechanism(ref pApp, ClassVSConst.gCGearbox);
+        if (bCoupling)
+            SubAppendMechanism(ref pApp, ClassVSConst.gCCoupling);
+        SubAppendMechanism(ref pApp, nMechanism);
+
+        // A weight alone is only a load for a linear axis (formApplicationSetup refuses it
+        // otherwise). SubInitializeLoad sets the parameter count.
+        if (bFctIsAxisSetupLinear(pApp))
+            pApp.nLoadIdentifier = ClassVSConst.gCLoadWeightOnly;
+        else
+            pApp.nLoadIdentifier = ClassVSConst.gCLoadSolidCylinder;
+        ClassDBControl.SubInitializeLoad(ref pApp, pApp.nLoadIdentifier);
+
+        // Default move at the motor shaft: 10 rev in 1 s (triangular, so 20 rev/s peak), then
+        // 0.5 s dwell. Entered in basic units (rev, s) and stored in the display units.
+        pApp.nMotionMode = ClassVSConst.gCMotionModeRotary;
+        pApp.nQuickSetupMode = ClassVSConst.gCQuickSetupModeTriangular;
+        pApp.pQuickSetupData[ClassVSConst.gCQuickSetupVelocity].dData = 0;
+        pApp.pQuickSetupData[ClassVSConst.gCQuickSetupTotalTime].dData = 1.0 / pApp.pQuickSetupData[ClassVSConst.gCQuickSetupTotalTime].dFactor;
+        pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDistance].dData = 10.0 / pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDistance].dFactor;
+        pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime].dData = 0.5 / pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime].dFactor;
+        SubCopyQuickSetupToMotionProfile(ref pApp);
+    }
+
+    /// <summary>
+    /// Deep copy: pTarget gets its own arrays, so later edits of either axis leave the other one
+    /// alone (Cancel of the dialogs and the change detection of the report rely on it).
+    /// </summary>
+    public static void SubCopyAxis(ClassSessionFile.Axis pSource, ref ClassSessionFile.Axis pTarget)
+    {
+        pTarget = pSource;
+
+        pTarget.pMotorData = (ClassSessionFile.DataType[])pSource.pMotorData.Clone();
+        pTarget.pMotorRequirements = (ClassSessionFile.Result[])pSource.pMotorRequirements.Clone();
+
+        pTarget.pMechData = new ClassSessionFile.MechData[pSource.pMechData.Length];
+        for (int i = 0; i < pSource.pMechData.Length; i++)
+            pTarget.pMechData[i] = pFctCopyMechanism(pSource.pMechData[i]);
+
+        pTarget.pLoadData = (ClassSessionFile.DataType[])pSource.pLoadData.Clone();
+        pTarget.pLoadResultData = (ClassSessionFile.Result[])pSource.pLoadResultData.Clone();
+        pTarget.pMotionProfile = (ClassSessionFile.MotionSegment[])pSource.pMotionProfile.Clone();
+        pTarget.pQuickSetupData = (ClassSessionFile.DataType[])pSource.pQuickSetupData.Clone();
+        pTarget.pMessages = (ClassSessionFile.Message[])pSource.pMessages.Clone();
+    }
+
+    /// <summary>
+    /// True when both axes hold the same inputs: mechanisms, load, motion setup and motor. Each
+    /// value counts with its unit (dData and nUnit); results, warnings and unit texts are ignored.
+    /// </summary>
+    public static bool bFctCompareAxis(ClassSessionFile.Axis pApp1, ClassSessionFile.Axis pApp2)
+    {
+        if (pApp1.nNumberOfMechanisms != pApp2.nNumberOfMechanisms)
+            return false;
+        for (int i = 0; i < pApp1.nNumberOfMechanisms; i++)
+        {
+            if (pApp1.pMechData[i].nIdentifier != pApp2.pMechData[i].nIdentifier ||
+                pApp1.pMechData[i].sManufacturer != pApp2.pMechData[i].sManufacturer ||
+                pApp1.pMechData[i].sProductKey != pApp2.pMechData[i].sProductKey ||
+                pApp1.pMechData[i].nDataNumber != pApp2.pMechData[i].nDataNumber)
+                return false;
+            for (int j = 0; j < pApp1.pMechData[i].nDataNumber; j++)
+                if (!bFctCompareData(pApp1.pMechData[i].pData[j], pApp2.pMechData[i].pData[j]))
+                    return false;
+        }
+
+        if (pApp1.nLoadIdentifier != pApp2.nLoadIdentifier || pApp1.nLoadDataNumber != pApp2.nLoadDataNumber)
+            return false;
+        for (int i = 0; i < pApp1.nLoadDataNumber; i++)
+            if (!bFctCompareData(pApp1.pLoadData[i], pApp2.pLoadData[i]))
+                return false;
+
+        if (pApp1.nMotionMode != pApp2.nMotionMode ||
+            pApp1.bBrakeAppliedAtZeroSpeed != pApp2.bBrakeAppliedAtZeroSpeed ||
+            pApp1.nNumberOfMotionSegments != pApp2.nNumberOfMotionSegments ||
+            pApp1.bJerkLimitationActive != pApp2.bJerkLimitationActive ||
+            pApp1.dJerkLimitation != pApp2.dJerkLimitation)
+            return false;
+        for (int i = 0; i < pApp1.nNumberOfMotionSegments; i++)
+        {
+            ClassSessionFile.MotionSegment pSeg1 = pApp1.pMotionProfile[i];
+            ClassSessionFile.MotionSegment pSeg2 = pApp2.pMotionProfile[i];
+            if (!bFctCompareData(pSeg1.pInitialVelocity, pSeg2.pInitialVelocity) ||
+                !bFctCompareData(pSeg1.pFinalVelocity, pSeg2.pFinalVelocity) ||
+                !bFctCompareData(pSeg1.pAcceleration, pSeg2.pAcceleration) ||
+                !bFctCompareData(pSeg1.pDuration, pSeg2.pDuration) ||
+                !bFctCompareData(pSeg1.pDistance, pSeg2.pDistance) ||
+                !bFctCompareData(pSeg1.pLoadApplied, pSeg2.pLoadApplied) ||
+                !bFctCompareData(pSeg1.pThrustApplied, pSeg2.pThrustApplied))
+                return false;
+        }
+
+        if (pApp1.nQuickSetupMode != pApp2.nQuickSetupMode)
+            return false;
+        for (int i = 0; i < ClassVSConst.gCNumberOfQuickSetupData; i++)
+            if (!bFctCompareData(pApp1.pQuickSetupData[i], pApp2.pQuickSetupData[i]))
+                return false;
+
+        if (pApp1.nMotorIdentifier != pApp2.nMotorIdentifier ||
+            pApp1.sMotorManufacturer != pApp2.sMotorManufacturer ||
+            pApp1.sMotorProductFamily != pApp2.sMotorProductFamily ||
+            pApp1.sMotorProductKey != pApp2.sMotorProductKey ||
+            pApp1.sDrive != pApp2.sDrive ||
+            pApp1.nMotorDataNumber != pApp2.nMotorDataNumber)
+            return false;
+        for (int i = 0; i < pApp1.nMotorDataNumber; i++)
+            if (!bFctCompareData(pApp1.pMotorData[i], pApp2.pMotorData[i]))
+                return false;
+
+        return true;
+    }
+
+    private static bool bFctCompareData(ClassSessionFile.DataType pData1, ClassSessionFile.DataType pData2)
+    {
+        return pData1.dData == pData2.dData && pData1.nUnit == pData2.nUnit;
+    }
+
+    /// <summary>
+    /// Brings every value of the axis (mechanisms, load, quick setup, motion profile, motor) into
+    /// the current unit selection (ClassDBControl.pUnitSelections): the default unit of its unit
+    /// type, converted; factor and unit text follow. Values without a unit type stay as they are.
+    /// </summary>
+    public static void SubSwitchAxisToUnitClass(ref ClassSessionFile.Axis pApp)
+    {
+        for (int i = 0; i < pApp.nNumberOfMechanisms; i++)
+            for (int j = 0; j < pApp.pMechData[i].nDataNumber; j++)
+                SubSwitchDataToUnitClass(ref pApp.pMechData[i].pData[j]);
+
+        for (int i = 0; i < pApp.nLoadDataNumber; i++)
+            SubSwitchDataToUnitClass(ref pApp.pLoadData[i]);
+
+        for (int i = 0; i < ClassVSConst.gCNumberOfQuickSetupData; i++)
+            SubSwitchDataToUnitClass(ref pApp.pQuickSetupData[i]);
+
+        for (int i = 0; i < pApp.nNumberOfMotionSegments; i++)
+        {
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pInitialVelocity);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pFinalVelocity);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pAcceleration);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pDuration);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pDistance);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pLoadApplied);
+            SubSwitchDataToUnitClass(ref pApp.pMotionProfile[i].pThrustApplied);
+        }
+
+        for (int i = 0; i < pApp.nMotorDataNumber; i++)
+            SubSwitchDataToUnitClass(ref pApp.pMotorData[i]);
+    }
+
+    /// <summary>
+    /// Converts one value into the default unit of its type in the current selection. Pitch units
+    /// that have no plain factor (conversion factor 0) go through dFctSpecialConversion.
+    /// </summary>
+    private static void SubSwitchDataToUnitClass(ref ClassSessionFile.DataType pData)
+    {
+        int nUnitType = pData.nUnitID;
+        if (nUnitType <= 0)
+            return;
+
+        int nIndex = ClassDBControl.nFctGetDefaultIndex(nUnitType);
+        int nUnit = ClassDBControl.nFctGetDefaultUnitID(nUnitType, ref nIndex, sFctGetUnitClass());
+
+        if (nUnit != pData.nUnit)
+        {
+            double dConversion = ClassDBControl.dFctGetConversionFactor(pData.nUnit, nUnit);
+            if (dConversion == 0)
+                pData.dData = ClassDBControl.dFctSpecialConversion(pData.nUnit, nUnit, pData.dData);
+            else
+                pData.dData = pData.dData * dConversion;
+            pData.nUnit = nUnit;
+        }
+        pData.dFactor = ClassDBControl.dFctGetFactorToBasicUnit(nUnitType, nUnit);
+        pData.sUnitText = ClassDBControl.sFctGetUnitText(nUnit);
+    }
+
+    /// <summary>
+    /// The unit class of the selected system ("M" or "EE"), as ClassDBControl sets up new data:
+    /// its lists hold that system's units and the system-free ones.
+    /// </summary>
+    private static string sFctGetUnitClass()
+    {
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
+            return "M";
+        return "EE";
+    }
+
+    /// <summary>
+    /// The identifier of the mechanism at nMech, or gCNoMechanism (-1) when there is none there
+    /// (formApplicationSetup passes -1 for "nothing selected").
+    /// </summary>
+    public static int nFctGetMechanismID(ClassSessionFile.Axis pApp, int nMech)
+    {
+        if (nMech < 0 || nMech >= pApp.nNumberOfMechanisms)
+            return ClassVSConst.gCNoMechanism;
+        return pApp.pMechData[nMech].nIdentifier;
+    }
+
+    /// <summary>
+    /// Mechanisms that turn the rotation into a linear motion through a pitch or a pulley:
+    /// conveyor, leadscrew, rack and pinion and the linear actuators.
+    /// </summary>
+    public static bool bFctIsMechanismLinear(int nMechanismID)
+    {
+        switch (nMechanismID)
+        {
+            case ClassVSConst.gCConveyor:
+            case ClassVSConst.gCLeadscrew:
+            case ClassVSConst.gCRackPinion:
+            case ClassVSConst.gCLinearActuator:
+            case ClassVSConst.gCFESTOActuator:
+                return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// An axis is linear when its load end, the last mechanism, is linear (linear mechanisms may
+    /// only end the chain).
+    /// </summary>
+    public static bool bFctIsAxisSetupLinear(ClassSessionFile.Axis pApp)
+    {
+        if (pApp.nNumberOfMechanisms == 0)
+            return false;
+        return bFctIsMechanismLinear(pApp.pMechData[pApp.nNumberOfMechanisms - 1].nIdentifier);
+    }
+
+    /// <summary>
+    /// Parallel-shaft transmissions (belt/pulley, chain/sprocket, gears) move the shaft to the
+    /// other of the two drawing heights; every other mechanism keeps it in line.
+    /// </summary>
+    private static bool bFctIsShaftOffset(int nMechanismID)
+    {
+        return nMechanismID == ClassVSConst.gCBeltPulley ||
+               nMechanismID == ClassVSConst.gCChainSprocket ||
+               nMechanismID == ClassVSConst.gCGears;
+    }
+
+    /// <summary>
+    /// Height of the motor shaft in the axis drawing. It is chosen so that the shaft at the load
+    /// end is always at height "true": with an even number of offsetting mechanisms the motor is
+    /// at true, with an odd number at false.
+    /// </summary>
+    public static bool bFctGetMotorShaftPosition(ClassSessionFile.Axis pApp)
+    {
+        bool bPosition = true;
+        for (int i = 0; i < pApp.nNumberOfMechanisms; i++)
+            if (bFctIsShaftOffset(pApp.pMechData[i].nIdentifier))
+                bPosition = !bPosition;
+        return bPosition;
+    }
+
+    /// <summary>
+    /// Height of the output shaft of mechanism nMech (nMech -1: the motor shaft), which is the
+    /// input shaft of mechanism nMech + 1.
+    /// </summary>
+    public static bool bFctGetShaftPosition(ClassSessionFile.Axis pApp, int nMech)
+    {
+        bool bPosition = bFctGetMotorShaftPosition(pApp);
+        for (int i = 0; i <= nMech && i < pApp.nNumberOfMechanisms; i++)
+            if (bFctIsShaftOffset(pApp.pMechData[i].nIdentifier))
+                bPosition = !bPosition;
+        return bPosition;
+    }
+
+    /// <summary>
+    /// Removes the mechanism at nMech into pClipboard (a copy of its own); the mechanisms behind
+    /// it move up one place.
+    /// </summary>
+    public static void SubCutMechanism(ref ClassSessionFile.Axis pApp, int nMech, ref ClassSessionFile.MechData pClipboard)
+    {
+        pClipboard = pFctCopyMechanism(pApp.pMechData[nMech]);
+
+        for (int i = nMech; i < pApp.nNumberOfMechanisms - 1; i++)
+            pApp.pMechData[i] = pApp.pMechData[i + 1];
+
+        pApp.nNumberOfMechanisms--;
+        // The freed slot would still share its arrays with the one moved before it.
+        pApp.pMechData[pApp.nNumberOfMechanisms] = pFctCreateEmptyMechanism();
+    }
+
+    /// <summary>
+    /// Deep copy of one mechanism (own data and result arrays).
+    /// </summary>
+    public static ClassSessionFile.MechData pFctCopyMechanism(ClassSessionFile.MechData pMechData)
+    {
+        ClassSessionFile.MechData pCopy = pMechData;
+        pCopy.pData = (ClassSessionFile.DataType[])pMechData.pData.Clone();
+        pCopy.pResult = (ClassSessionFile.Result[])pMechData.pResult.Clone();
+        return pCopy;
+    }
+
+    /// <summary>
+    /// Adds a mechanism of kind nMechanismID with its default parameter list behind the last one.
+    /// </summary>
+    public static void SubAppendMechanism(ref ClassSessionFile.Axis pApp, int nMechanismID)
+    {
+        SubSetMechanism(ref pApp, nMechanismID, pApp.nNumberOfMechanisms);
+        pApp.nNumberOfMechanisms++;
+    }
+
+    /// <summary>
+    /// Inserts a mechanism of kind nMechanismID with its default parameter list at nPosition; the
+    /// mechanisms from there on move back one place.
+    /// </summary>
+    public static void SubInsertMechanism(ref ClassSessionFile.Axis pApp, int nMechanismID, int nPosition)
+    {
+        for (int i = pApp.nNumberOfMechanisms; i > nPosition; i--)
+            pApp.pMechData[i] = pApp.pMechData[i - 1];
+
+        pApp.nNumberOfMechanisms++;
+        SubSetMechanism(ref pApp, nMechanismID, nPosition);
+    }
+
+    /// <summary>
+    /// Puts a fresh mechanism of kind nMechanismID at nPosition: name, parameter texts, unit
+    /// types, default units of the current system, nStatus (gCParamEssential: must not be 0,
+    /// gCParamNeglectable: 0 allowed, gCParamAlternate: one of a group of alternatives, e.g.
+    /// weight or dimensions and density) and values 0 (counts of pulleys 1). Parameter layouts
+    /// follow the gC* index constants of ClassVSConst.
+    /// </summary>
+    public static void SubSetMechanism(ref ClassSessionFile.Axis pApp, int nMechanismID, int nPosition)
+    {
+        const int nL = ClassVSConst.gCUnitIDLinearLength;
+        const int nW = ClassVSConst.gCUnitIDWeight;
+        const int nD = ClassVSConst.gCUnitIDDensity;
+        const int nJ = ClassVSConst.gCUnitIDInertia;
+        const int nT = ClassVSConst.gCUnitIDTorque;
+        const int nE = ClassVSConst.gCUnitIDPercentage;
+        const int nR = ClassVSConst.gCUnitIDRatio;
+        const int nP = ClassVSConst.gCUnitIDPitch;
+        const int nA = ClassVSConst.gCUnitIDDegree;
+        const int nVL = ClassVSConst.gCUnitIDLinearVelocity;
+        const int nVR = ClassVSConst.gCUnitIDRotaryVelocity;
+        const int nN = ClassVSConst.gCUnitIDNone;     // counts and coefficients of friction
+
+        const int nEss = ClassVSConst.gCParamEssential;
+        const int nNeg = ClassVSConst.gCParamNeglectable;
+        const int nAlt = ClassVSConst.gCParamAlternate;
+
+        string sName = "";
+        string[] sTexts = new string[0];
+        int[] nTypes = new int[0];
+        int[] nStates = new int[0];
+
+        switch (nMechanismID)
+        {
+            case ClassVSConst.gCBeltPulley:
+                sName = "Belt/Pulley";
+                sTexts = new string[] { "Motor Pulley Diameter", "Motor Pulley Weight", "Motor Pulley Thickness", "Motor Pulley Density",
+                                        "Number of Load Pulleys", "Load Pulley Diameter", "Load Pulley Weight", "Load Pulley Thickness",
+                                        "Load Pulley Density", "Belt Weight", "Efficiency", "Friction Torque" };
+                nTypes = new int[] { nL, nW, nL, nD, nN, nL, nW, nL, nD, nW, nE, nT };
+                nStates = new int[] { nEss, nAlt, nAlt, nAlt, nNeg, nEss, nAlt, nAlt, nAlt, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCBrake:
+            case ClassVSConst.gCCoupling:
+                if (nMechanismID == ClassVSConst.gCBrake)
+                    sName = "Brake";
+                else
+                    sName = "Coupling";
+                sTexts = new string[] { "Inertia", "Outer Diameter", "Inner Diameter", "Length", "Weight", "Density" };
+                nTypes = new int[] { nJ, nL, nL, nL, nW, nD };
+                nStates = new int[] { nAlt, nAlt, nNeg, nAlt, nAlt, nAlt };
+                break;
+            case ClassVSConst.gCChainSprocket:
+                sName = "Chain/Sprocket";
+                sTexts = new string[] { "Input Sprocket Diameter", "Input Sprocket Thickness", "Input Sprocket Density", "Input Sprocket Number of Teeth",
+                                        "Output Sprocket Diameter", "Output Sprocket Thickness", "Output Sprocket Density", "Output Sprocket Number of Teeth",
+                                        "Chain Weight", "Coefficient of Friction", "Efficiency", "Friction Torque" };
+                nTypes = new int[] { nL, nL, nD, nN, nL, nL, nD, nN, nW, nN, nE, nT };
+                nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCConveyor:
+                sName = "Conveyor";
+                sTexts = new string[] { "Motor Pulley Diameter", "Motor Pulley Weight", "Number of Load Pulleys", "Load Pulley Diameter",
+                                        "Load Pulley Weight", "Belt Weight", "Coefficient of Friction", "Efficiency",
+                                        "Push/Pull Forces", "Angle", "Coupling Inertia" };
+                nTypes = new int[] { nL, nW, nN, nL, nW, nW, nN, nE, nW, nA, nJ };
+                nStates = new int[] { nEss, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCDisk:
+                sName = "Disk";
+                sTexts = new string[] { "Inertia", "Diameter", "Length", "Weight", "Density" };
+                nTypes = new int[] { nJ, nL, nL, nW, nD };
+                nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt };
+                break;
+            case ClassVSConst.gCDiskWithPart:
+                sName = "Disk with Part";
+                sTexts = new string[] { "Inertia", "Diameter", "Length", "Weight", "Density",
+                                        "Part Weight", "Part Radius", "Number of Parts" };
+                nTypes = new int[] { nJ, nL, nL, nW, nD, nW, nL, nN };
+                nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCGearbox:
+            case ClassVSConst.gCRightAngleGearbox:
+                if (nMechanismID == ClassVSConst.gCGearbox)
+                    sName = "Gearbox";
+                else
+                    sName = "Right Angle Gearbox";
+                sTexts = new string[] { "Efficiency", "Inertia", "Ratio", "Weight" };
+                nTypes = new int[] { nE, nJ, nR, nW };
+                nStates = new int[] { nNeg, nNeg, nEss, nNeg };
+                break;
+            case ClassVSConst.gCGears:
+                sName = "Gears";
+                sTexts = new string[] { "Driver Gear Diameter", "Driver Gear Thickness", "Driver Gear Density", "Driver Gear Weight", "Driver Gear Number of Teeth",
+                                        "Driven Gear Diameter", "Driven Gear Thickness", "Driven Gear Density", "Driven Gear Weight", "Driven Gear Number of Teeth",
+                                        "Gear Ratio", "Gear Efficiency", "Friction Torque at Shaft" };
+                nTypes = new int[] { nL, nL, nD, nW, nN, nL, nL, nD, nW, nN, nR, nE, nT };
+                nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCGenericMechanism:
+                sName = "Generic Mechanism";
+                sTexts = new string[] { "Inertia", "Friction Torque", "Ratio", "Efficiency" };
+                nTypes = new int[] { nJ, nT, nR, nE };
+                nStates = new int[] { nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCLeadscrew:
+                sName = "Leadscrew";
+                sTexts = new string[] { "Diameter", "Length", "Density", "Pitch", "Efficiency", "Coefficient of Friction",
+                                        "Preload Torque", "Push/Pull Forces", "Table Weight", "Angle", "Max. Velocity" };
+                nTypes = new int[] { nL, nL, nD, nP, nE, nN, nT, nW, nW, nA, nVL };
+                nStates = new int[] { nNeg, nNeg, nNeg, nEss, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCLinearActuator:
+            case ClassVSConst.gCFESTOActuator:
+                if (nMechanismID == ClassVSConst.gCLinearActuator)
+                    sName = "Linear Actuator";
+                else
+                    sName = "Actuator";
+                sTexts = new string[] { "Inertia", "Stroke", "Pitch", "Efficiency", "Coefficient of Friction", "Table Weight",
+                                        "Friction Torque", "Thrust Force", "Terminal Velocity", "Max. Input Torque", "Angle" };
+                nTypes = new int[] { nJ, nL, nP, nE, nN, nW, nT, nW, nVL, nT, nA };
+                nStates = new int[] { nNeg, nNeg, nEss, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCRackPinion:
+                sName = "Rack and Pinion";
+                sTexts = new string[] { "Pinion Diameter", "Pinion Length", "Pinion Density", "Rack Weight", "Rack Length", "Pitch",
+                                        "Efficiency", "Coefficient of Friction", "Push/Pull Forces", "Angle", "Coupling Inertia" };
+                nTypes = new int[] { nL, nL, nD, nW, nL, nP, nE, nN, nW, nA, nJ };
+                nStates = new int[] { nAlt, nAlt, nAlt, nNeg, nNeg, nEss, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCRotaryTable:
+                sName = "Rotary Table";
+                sTexts = new string[] { "Reducer Efficiency", "Reducer Inertia", "Reducer Ratio", "Coefficient of Friction",
+                                        "Disk Diameter", "Disk Thickness", "Disk Density", "Max. Velocity" };
+                nTypes = new int[] { nE, nJ, nR, nN, nL, nL, nD, nVR };
+                nStates = new int[] { nNeg, nNeg, nEss, nNeg, nAlt, nAlt, nAlt, nNeg };
+                break;
+            case ClassVSConst.gCNipRoll:
+                sName = "Nip Roll";
+                sTexts = new string[] { "Drive Roller Outer Diameter", "Drive Roller Inner Diameter", "Drive Roller Length", "Drive Roller Density",
+                                        "Number of Driven Rollers", "Driven Roller Outer Diameter", "Driven Roller Inner Diameter", "Driven Roller Length",
+                                        "Driven Roller Density", "Web Tension", "Friction Torque" };
+                nTypes = new int[] { nL, nL, nL, nD, nN, nL, nL, nL, nD, nW, nT };
+                nStates = new int[] { nEss, nNeg, nAlt, nAlt, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCCenterDrivenWinder:
+            case ClassVSConst.gCSurfaceDrivenWinder:
+                if (nMechanismID == ClassVSConst.gCCenterDrivenWinder)
+                    sName = "Center Driven Winder";
+                else
+                    sName = "Surface Driven Winder";
+                sTexts = new string[] { "Roller Outer Diameter", "Roller Inner Diameter", "Roller Width", "Roller Density",
+                                        "Number of Support Rollers", "Support Roller Outer Diameter", "Support Roller Inner Diameter", "Support Roller Length",
+                                        "Support Roller Density", "Web Tension", "Friction Torque" };
+                nTypes = new int[] { nL, nL, nL, nD, nN, nL, nL, nL, nD, nW, nT };
+                nStates = new int[] { nEss, nNeg, nAlt, nAlt, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+            case ClassVSConst.gCTurnTable:
+                sName = "Turn Table";
+                sTexts = new string[] { "Driver Gear Diameter", "Driver Gear Thickness", "Driver Gear Density", "Driver Gear Weight", "Driver Gear Number of Teeth",
+                                        "Driven Gear Diameter", "Driven Gear Hole Diameter", "Driven Gear Thickness", "Driven Gear Density", "Driven Gear Weight",
+                                        "Driven Gear Number of Teeth", "Gear Ratio", "Gear Efficiency", "Friction Torque at Shaft",
+                                        "Disk Diameter", "Disk Hole Diameter", "Disk Thickness", "Disk Density", "Disk Weight" };
+                nTypes = new int[] { nL, nL, nD, nW, nN, nL, nL, nL, nD, nW, nN, nR, nE, nT, nL, nL, nL, nD, nW };
+                nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nNeg, nAlt, nNeg, nAlt, nAlt, nAlt };
+                break;
+            case ClassVSConst.gCServoReducer:
+            case ClassVSConst.gCRightAngleServoReducer:
+                if (nMechanismID == ClassVSConst.gCServoReducer)
+                    sName = "Servo Reducer";
+                else
+                    sName = "Right Angle Servo Reducer";
+                sTexts = new string[] { "Reducer Ratio", "Moment of Inertia", "Internal Friction", "Reducer Efficiency", "Weight",
+                                        "Nominal Output Torque", "Maximum Output Torque", "Maximum Input Speed" };
+                nTypes = new int[] { nR, nJ, nT, nE, nW, nT, nT, nVR };
+                nStates = new int[] { nEss, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg, nNeg };
+                break;
+        }
+
+        ClassSessionFile.MechData pMech = pFctCreateEmptyMechanism();
+        pMech.nIdentifier = nMechanismID;
+        pMech.sTextID = sName;
+        pMech.nDataNumber = sTexts.Length;
+        for (int i = 0; i < sTexts.Length; i++)
+        {
+            pMech.pData[i].sText = sTexts[i];
+            pMech.pData[i].nUnitID = nTypes[i];
+            pMech.pData[i].nStatus = nStates[i];
+            pMech.pData[i].dData = 0;
+            // Counts and coefficients (gCUnitIDNone) get no unit: factor 1, empty text.
+            int nIndex = ClassDBControl.nFctGetDefaultIndex(nTypes[i]);
+            pMech.pData[i].nUnit = ClassDBControl.nFctGetDefaultUnitID(nTypes[i], ref nIndex, sFctGetUnitClass());
+            pMech.pData[i].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(nTypes[i], pMech.pData[i].nUnit);
+            pMech.pData[i].sUnitText = ClassDBControl.sFctGetUnitText(pMech.pData[i].nUnit);
+        }
+        // formApplicationSetup refuses fewer than one load pulley (belt/pulley index 4, conveyor
+        // index 2), so a new one starts with one.
+        if (nMechanismID == ClassVSConst.gCBeltPulley)
+            pMech.pData[ClassVSConst.gCBPLoadPulleyNumber].dData = 1;
+        else if (nMechanismID == ClassVSConst.gCConveyor)
+            pMech.pData[ClassVSConst.gCCVLoadPulleyNumber].dData = 1;
+
+        pApp.pMechData[nPosition] = pMech;
+    }
+
+    /// <summary>
+    /// An unused mechanism slot with its own arrays: 20 parameters (the clipboard of
+    /// formApplicationSetup has as many) and the calculation results.
+    /// </summary>
+    private static ClassSessionFile.MechData pFctCreateEmptyMechanism()
+    {
+        ClassSessionFile.MechData pMech = new ClassSessionFile.MechData();
+        pMech.nIdentifier = ClassVSConst.gCNoMechanism;
+        pMech.sTextID = "";
+        pMech.sManufacturer = "";
+        pMech.sProductKey = "";
+        pMech.nDataNumber = 0;
+        pMech.pData = new ClassSessionFile.DataType[20];
+        pMech.pResult = new ClassSessionFile.Result[ClassVSConst.gCNumberOfResultData];
+        return pMech;
+    }
+
+    /// <summary>
+    /// Load parameter nIndex of the axis; false (pData unchanged) past the load's parameters.
+    /// </summary>
+    public static bool bFctGetLoadData(ClassSessionFile.Axis pApp, int nIndex, ref ClassSessionFile.DataType pData)
+    {
+        if (nIndex < 0 || nIndex >= pApp.nLoadDataNumber)
+            return false;
+        pData = pApp.pLoadData[nIndex];
+        return true;
+    }
 }

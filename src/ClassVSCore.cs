@@ -5,6 +5,525 @@ using C1.Win.C1FlexGrid;
 public partial class ClassVSCore
 {
     /// <summary>
+    /// This reflects a belt drive from its load pulley shaft to the motor pulley. Both pulley
+    /// weights are checked against their dimensions (outside 1 % the computed weight wins), the
+    /// belt moves at the motor pulley radius, and the load pulleys with the load are reflected
+    /// through the diameter ratio squared and the efficiency. Speed and acceleration are
+    /// multiplied by the ratio.
+    /// </summary>
+    private static void SubCalculateBeltPulley(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rps
+        double dMaxAccel = 0;           //in rps/s
+
+        double dMotorPulleyRadius = 0;      //in mm, stored: diameter
+        double dMotorPulleyWeight = 0;      //in N
+        double dMotorPulleyThickness = 0;   //in mm
+        double dMotorPulleyDensity = 0;     //in N/mm^3
+        double dLoadPulleyNumber = 0;       //count
+        double dLoadPulleyRadius = 0;       //in mm, stored: diameter
+        double dLoadPulleyWeight = 0;       //in N
+        double dLoadPulleyThickness = 0;    //in mm
+        double dLoadPulleyDensity = 0;      //in N/mm^3
+        double dBeltWeight = 0;             //in N
+        double dEfficiency = 0;             //in decimals, stored: %
+        double dTorqueCalc = 0;             //in Nmm, stored: Nm
+
+        double dWeightCalc = 0;             //in N
+        double dRatio = 0;
+        double dMotorPulleyInertia = 0;     //in kgmm^2
+        double dLoadPulleyInertia = 0;      //in kgmm^2
+        double dBeltInertia = 0;            //in kgmm^2
+        double dInertiaCalcMotor = 0;       //in kgmm^2
+        double dInertiaNoLoad = 0;          //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: N, density: N/mm^3
+
+        dMotorPulleyRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dMotorPulleyWeight = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+        dMotorPulleyThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
+        dMotorPulleyDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor * 9.81e-06;
+        dLoadPulleyNumber = pApp.pMechData[nMech].pData[4].dData;
+        dLoadPulleyRadius = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor / 2;
+        dLoadPulleyWeight = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
+        dLoadPulleyThickness = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor;
+        dLoadPulleyDensity = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor * 9.81e-06;
+        dBeltWeight = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
+        dEfficiency = pApp.pMechData[nMech].pData[10].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dTorqueCalc = pApp.pMechData[nMech].pData[11].dData * pApp.pMechData[nMech].pData[11].dFactor * 1000;
+
+
+        dWeightCalc = dMotorPulleyThickness * dMotorPulleyDensity * dMotorPulleyRadius * dMotorPulleyRadius * Math.PI;
+        if (dMotorPulleyWeight != 0 && dWeightCalc != 0)
+        {
+            if (dWeightCalc > 1.01 * dMotorPulleyWeight || dWeightCalc < 0.99 * dMotorPulleyWeight)
+            {
+                dMotorPulleyWeight = dWeightCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The motor pulley weight as entered  is not consistent with the other parameters.");
+            }
+        }
+
+        if (dMotorPulleyWeight == 0)
+        {
+            dMotorPulleyWeight = dWeightCalc;
+        }
+
+        if (dMotorPulleyWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate motor pulley weight due to incomplete data.");
+        }
+
+
+        dWeightCalc = dLoadPulleyThickness * dLoadPulleyDensity * dLoadPulleyRadius * dLoadPulleyRadius * Math.PI;
+        if (dLoadPulleyWeight != 0 && dWeightCalc != 0)
+        {
+            if (dWeightCalc > 1.01 * dLoadPulleyWeight || dWeightCalc < 0.99 * dLoadPulleyWeight)
+            {
+                dLoadPulleyWeight = dWeightCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "The load pulley weight as entered is not consistent with the other parameters.");
+            }
+        }
+
+        if (dLoadPulleyWeight == 0)
+        {
+            dLoadPulleyWeight = dWeightCalc;
+        }
+
+        if (dLoadPulleyWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate load pulley weight due to incomplete data.");
+        }
+
+
+        // Both pulleys are solid disks, W*r^2/(2g). Every load pulley is taken to be alike.
+        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * 9806.7);
+        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * 9806.7) * dLoadPulleyNumber;
+        // The belt is a mass moving at the motor pulley radius, W*r^2/g.
+        dBeltInertia = dBeltWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
+
+        // ratio = motor pulley speed / load pulley speed. A missing diameter falls back to 1:1.
+        if (dMotorPulleyRadius > 0 && dLoadPulleyRadius > 0)
+            dRatio = dLoadPulleyRadius / dMotorPulleyRadius;
+        else
+            dRatio = 1;
+
+        // The load turns with a load pulley, so it is reflected together with the load pulleys.
+        dInertiaCalcMotor = dMotorPulleyInertia + (dBeltInertia + (dLoadPulleyInertia + dLoadInertia) / (dRatio * dRatio)) / dEfficiency;
+        dInertiaNoLoad = dMotorPulleyInertia + (dBeltInertia + dLoadPulleyInertia / (dRatio * dRatio)) / dEfficiency;
+
+        // The friction torque counts as already being on the motor side.
+        dResLoadTorque = dTorqueCalc + dLoadTorque / (dRatio * dEfficiency);
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
+
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dInertiaCalcMotor;
+        mdInLoadMaxVelocity = dMaxVelocity * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
+
+        //now convert from kgmm^2 to kgm^2
+        //and from Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dInertiaCalcMotor = dInertiaCalcMotor / 1000;
+        dInertiaNoLoad = dInertiaNoLoad / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertiaCalcMotor;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaNoLoad;
+        }
+    }
+
+    /// <summary>
+    /// This is a brake on the shaft, a hollow cylinder like the coupling. The entered weight and
+    /// inertia are checked against the dimensions with the same 1 % rules (weight: computed wins;
+    /// inertia: entered wins). Torque, speed and acceleration pass unchanged.
+    /// </summary>
+    private static void SubCalculateBrake(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rps
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInertia = 0;            //in kgmm^2, stored: kgm^2
+        double dRadiusOut = 0;          //in mm, stored: diameter
+        double dRadiusIn = 0;           //in mm, stored: diameter
+        double dLength = 0;             //in mm
+        double dWeight = 0;             //in N
+        double dDensity = 0;            //in N/mm^3
+        double dInertiaCalc = 0;        //in kgmm^2
+
+        double dResInertia = 0;         //in kgmm^2
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: N, density: N/mm^3
+
+        dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        dRadiusOut = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dRadiusIn = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2;
+        dLength = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
+        dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;
+        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-06;
+
+        // outer cylinder minus the bore
+        dInertiaCalc = dLength * dDensity * (dRadiusOut * dRadiusOut - dRadiusIn * dRadiusIn) * Math.PI;
+        if (dWeight != 0 && dInertiaCalc != 0)
+        {
+            if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
+            {
+                dWeight = dInertiaCalc;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Brake Weight as entered is not identical to the calculated weight.");
+            }
+        }
+
+        if (dWeight == 0)
+        {
+            dWeight = dInertiaCalc;
+        }
+
+        if (dWeight == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to determine Brake Weight.");
+        }
+
+
+        // hollow cylinder m(r1^2 + r2^2)/2
+        dInertiaCalc = dWeight / (2 * 9806.7) * (dRadiusOut * dRadiusOut + dRadiusIn * dRadiusIn);
+
+        if (dInertiaCalc != 0 && dInertia != 0)
+        {
+            if (dInertiaCalc > 1.01 * dInertia || dInertiaCalc < 0.99 * dInertia)
+            {
+                dInertiaCalc = dInertia;
+
+                if (bPostResult)
+                    SubRegisterWarning(ref pApp, nMech, "Brake Inertia as entered is not identical to calculated inertia.");
+            }
+        }
+
+        if (dInertiaCalc == 0)
+            dInertiaCalc = dInertia;
+
+        if (dInertiaCalc == 0)
+        {
+            //incomplete data
+            if (bPostResult)
+                SubRegisterWarning(ref pApp, nMech, "Unable to calculate brake inertia due to insufficient data.");
+        }
+
+
+        dResInertia = dInertiaCalc + dLoadInertia;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+
+        mdInLoadTorque = dLoadTorque;
+        mdInLoadInertia = dResInertia;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        //now convert from kgmm^2 to kgm^2
+        //and from Nmm to Nm
+
+        dLoadTorque = dLoadTorque / 1000;
+        dInertiaCalc = dInertiaCalc / 1000;
+        dResInertia = dResInertia / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dResInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
+        }
+    }
+
+    /// <summary>
+    /// This is a chain drive from the output sprocket shaft to the input sprocket. The sprocket
+    /// weights come from their dimensions, the chain moves at the input sprocket radius and its
+    /// friction (coefficient times chain weight) acts there; the output sprocket and the load are
+    /// reflected through the ratio squared and the efficiency. Speed and acceleration are
+    /// multiplied by the ratio.
+    /// </summary>
+    private static void SubCalculateChainSprocket(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
+    {
+        double dLoadTorque = 0;         //in Nmm
+        double dLoadInertia = 0;        //in kgmm^2
+        double dMaxVelocity = 0;        //in rps
+        double dMaxAccel = 0;           //in rps/s
+
+        double dInputRadius = 0;        //in mm, stored: diameter
+        double dInputThickness = 0;     //in mm
+        double dInputDensity = 0;       //in N/mm^3
+        double dInputTeeth = 0;
+        double dOutputRadius = 0;       //in mm, stored: diameter
+        double dOutputThickness = 0;    //in mm
+        double dOutputDensity = 0;      //in N/mm^3
+        double dOutputTeeth = 0;
+        double dChainWeight = 0;        //in N
+        double dFrictCoef = 0;          //in decimals
+        double dEfficiency = 0;         //in decimals, stored: %
+        double dTorqueCalc = 0;         //in Nmm, stored: Nm
+
+        double dRatio = 0;
+        double dInputWeight = 0;        //in N
+        double dOutputWeight = 0;       //in N
+        double dInputInertia = 0;       //in kgmm^2
+        double dOutputInertia = 0;      //in kgmm^2
+        double dChainInertia = 0;       //in kgmm^2
+        double dInertiaCalcMotor = 0;   //in kgmm^2
+        double dInertiaNoLoad = 0;      //in kgmm^2
+
+        double dResLoadTorque = 0;      //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        if (bLoadApplied)
+        {
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
+        }
+        else
+        {
+            dLoadTorque = 0;
+            dLoadInertia = 0;
+        }
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: N, density: N/mm^3
+
+        dInputRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dInputThickness = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+        dInputDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+        dInputTeeth = pApp.pMechData[nMech].pData[3].dData;
+        dOutputRadius = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor / 2;
+        dOutputThickness = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
+        dOutputDensity = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * 9.81e-06;
+        dOutputTeeth = pApp.pMechData[nMech].pData[7].dData;
+        dChainWeight = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
+        dFrictCoef = pApp.pMechData[nMech].pData[9].dData;
+        dEfficiency = pApp.pMechData[nMech].pData[10].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        dTorqueCalc = pApp.pMechData[nMech].pData[11].dData * pApp.pMechData[nMech].pData[11].dFactor * 1000;
+
+        // ratio = input speed / output speed: from the diameters, else from the teeth, else 1:1.
+        if (dInputRadius > 0 && dOutputRadius > 0)
+            dRatio = dOutputRadius / dInputRadius;
+        else if (dInputTeeth > 0 && dOutputTeeth > 0)
+            dRatio = dOutputTeeth / dInputTeeth;
+        else
+            dRatio = 1;
+
+        // Both sprockets are solid disks, W*r^2/(2g); the chain is a mass at the input radius.
+        dInputWeight = dInputThickness * dInputDensity * dInputRadius * dInputRadius * Math.PI;
+        dOutputWeight = dOutputThickness * dOutputDensity * dOutputRadius * dOutputRadius * Math.PI;
+        dInputInertia = dInputWeight * dInputRadius * dInputRadius / (2 * 9806.7);
+        dOutputInertia = dOutputWeight * dOutputRadius * dOutputRadius / (2 * 9806.7);
+        dChainInertia = dChainWeight / 9806.7 * dInputRadius * dInputRadius;
+
+        dInertiaCalcMotor = dInputInertia + (dChainInertia + (dOutputInertia + dLoadInertia) / (dRatio * dRatio)) / dEfficiency;
+        dInertiaNoLoad = dInputInertia + (dChainInertia + dOutputInertia / (dRatio * dRatio)) / dEfficiency;
+
+        // The chain friction force acts at the input sprocket radius; the friction torque counts
+        // as already being on the motor side.
+        dResLoadTorque = dTorqueCalc + dFrictCoef * dChainWeight * dInputRadius / dEfficiency + dLoadTorque / (dRatio * dEfficiency);
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
+
+
+        mdInLoadTorque = dResLoadTorque;
+        mdInLoadInertia = dInertiaCalcMotor;
+        mdInLoadMaxVelocity = dMaxVelocity * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
+
+        //now convert from kgmm^2 to kgm^2
+        //and from Nmm to Nm
+
+        dResLoadTorque = dResLoadTorque / 1000;
+        dInertiaCalcMotor = dInertiaCalcMotor / 1000;
+        dInertiaNoLoad = dInertiaNoLoad / 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity * dRatio;
+            pApp.pMechData[nMech].pResult[1].dData = dInertiaCalcMotor;
+            pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaNoLoad;
+        }
+    }
+
+    /// <summary>
+    /// This is a conveyor belt carrying the load weight, driven by the motor pulley. The load and
+    /// the belt move at the motor pulley radius, the load pulleys are reflected through the
+    /// diameter ratio squared, and friction, slope and push/pull forces become torque at the
+    /// motor pulley radius. Speed and acceleration pass unchanged.
+    /// </summary>
+    private static void SubCalculateConveyor(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
+    {
+        double dLoadWeight = 0;         //in N
+        double dMaxVelocity = 0;        //in rps
+        double dMaxAccel = 0;           //in rps/s
+
+        double dMotorPulleyRadius = 0;  //in mm, stored: diameter
+        double dMotorPulleyWeight = 0;  //in N
+        double dLoadPulleyNumber = 0;   //count
+        double dLoadPulleyRadius = 0;   //in mm, stored: diameter
+        double dLoadPulleyWeight = 0;   //in N
+        double dBeltWeight = 0;         //in N
+        double dFrictCoef = 0;          //in decimals
+        double dEfficiency = 0;         //in decimals, stored: %
+        double dConstForce = 0;         //in N
+        double dInclAngRad = 0;         //in rad
+        double dCouplingInertia = 0;    //in kgmm^2, stored: kgm^2
+
+        double dRatio = 0;
+        double dMotorPulleyInertia = 0; //in kgmm^2
+        double dLoadPulleyInertia = 0;  //in kgmm^2
+        double dBeltInertia = 0;        //in kgmm^2
+        double dLoadInertiaCalc = 0;    //in kgmm^2
+        double dInertiaCalcMotor = 0;   //in kgmm^2
+        double dInertiaNoLoad = 0;      //in kgmm^2
+        double dForceLoad = 0;          //in N
+
+        double dLoadTorque = 0;         //in Nmm, stored: Nm
+        double dResRMSTorque = 0;       //in Nmm
+        double dResPeakTorque = 0;      //in Nmm
+
+        dMaxVelocity = mdInLoadMaxVelocity;
+        dMaxAccel = mdInLoadMaxAccel;
+
+        if (bLoadApplied)
+            dLoadWeight = pApp.pLoadWeight.dData;
+        else
+            dLoadWeight = 0;
+
+
+        //internal data:        inertia: kgmm^2, dimensions: mm, weight: N
+
+        dMotorPulleyRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dMotorPulleyWeight = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
+        dLoadPulleyNumber = pApp.pMechData[nMech].pData[2].dData;
+        dLoadPulleyRadius = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor / 2;
+        dLoadPulleyWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;
+        dBeltWeight = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
+        dFrictCoef = pApp.pMechData[nMech].pData[6].dData;
+        dEfficiency = pApp.pMechData[nMech].pData[7].dData / 100;
+        if (dEfficiency == 0) dEfficiency = 1;
+        if (bThrustApplied)
+            dConstForce = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
+        else
+            dConstForce = 0;
+        dInclAngRad = pApp.pMechData[nMech].pData[9].dData * (Math.PI / 180);
+        dCouplingInertia = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor * 1000;
+
+        // ratio = motor pulley speed / load pulley speed. A missing diameter falls back to 1:1.
+        if (dMotorPulleyRadius > 0 && dLoadPulleyRadius > 0)
+            dRatio = dLoadPulleyRadius / dMotorPulleyRadius;
+        else
+            dRatio = 1;
+
+        // Pulleys are solid disks, W*r^2/(2g); belt and load are masses at the motor pulley
+        // radius, W*r^2/g.
+        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * 9806.7);
+        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * 9806.7) * dLoadPulleyNumber;
+        dBeltInertia = dBeltWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
+        dLoadInertiaCalc = dLoadWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
+
+        dInertiaCalcMotor = dCouplingInertia + dMotorPulleyInertia + (dBeltInertia + dLoadInertiaCalc + dLoadPulleyInertia / (dRatio * dRatio)) / dEfficiency;
+        dInertiaNoLoad = dCouplingInertia + dMotorPulleyInertia + (dBeltInertia + dLoadPulleyInertia / (dRatio * dRatio)) / dEfficiency;
+
+        // Friction acts on the normal component of load and belt; the slope acts on the load
+        // only, as the belt's upper and lower runs balance each other.
+        dForceLoad = dFrictCoef * (dLoadWeight + dBeltWeight) * Math.Cos(dInclAngRad);
+        double dTemp = dLoadWeight * Math.Sin(dInclAngRad);
+
+        dLoadTorque = (dConstForce + dTemp + dForceLoad) * dMotorPulleyRadius / dEfficiency;
+
+        if (bPostResult)
+            dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
+
+
+        mdInLoadTorque = dLoadTorque;
+        mdInLoadInertia = dInertiaCalcMotor;
+        mdInLoadMaxVelocity = dMaxVelocity;
+        mdInLoadMaxAccel = dMaxAccel;
+
+        dLoadTorque /= 1000;
+        dInertiaCalcMotor /= 1000;
+        dInertiaNoLoad /= 1000;
+
+        if (bPostResult)
+        {
+            pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
+            pApp.pMechData[nMech].pResult[1].dData = dInertiaCalcMotor;
+            pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
+            pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
+            pApp.pMechData[nMech].pResult[4].dData = dInertiaNoLoad;
+        }
+    }
+
+    /// <summary>
     /// This reflects a hollow coupling onto its shaft. The entered weight and inertia are checked
     /// against values worked out from the dimensions and are replaced when they differ by more than
     /// 1 %. The results are passed on through the mdInLoad fields.
@@ -1449,4 +1968,89 @@ public partial class ClassVSCore
         }
     }
 
+    /// <summary>
+    /// No-load twin of SubCalculateTurntable: the driver gear plus the disk and the driven gear
+    /// reflected through the ratio squared and the efficiency, with the same ratio and 1 % weight
+    /// rules and no warnings.
+    /// </summary>
+    private static double dFctCalculateTurntableInertia(ClassSessionFile.Axis pApp, int nMech)
+    {
+        double dDriverRadius = 0.0, dDriverWidth = 0.0, dDriverDensity = 0.0, dDriverWeight = 0.0, dDriverTeeth = 0.0;
+        double dDrivenRo = 0.0, dDrivenRi = 0.0, dDrivenWidth = 0.0, dDrivenDensity = 0.0, dDrivenWeight = 0.0, dDrivenTeeth = 0.0;
+        double dDiskRo = 0.0, dDiskRi = 0.0, dDiskThickness = 0.0, dDiskDensity = 0.0, dDiskWeight = 0.0;
+        double dRatio = 0.0, dEfficiency = 0.0, dCalcWeight = 0.0;
+        double dIDisk = 0.0, dIDriven = 0.0, dIDriver = 0.0, dInertia = 0.0;
+
+        ClassSessionFile.MechData MechData;
+        MechData = pApp.pMechData[nMech];
+        dDriverRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;            // driver diameter
+        dDriverWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;                 // driver thickness
+        dDriverDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006;   // driver density
+        dDriverWeight = MechData.pData[3].dData * MechData.pData[3].dFactor;                // driver weight
+        dDriverTeeth = MechData.pData[4].dData;                                              // driver teeth
+        dDrivenRo = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;                // driven diameter
+        dDrivenRi = MechData.pData[6].dData * MechData.pData[6].dFactor / 2;                // driven hole diameter
+        dDrivenWidth = MechData.pData[7].dData * MechData.pData[7].dFactor;                 // driven thickness
+        dDrivenDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006;   // driven density
+        dDrivenWeight = MechData.pData[9].dData * MechData.pData[9].dFactor;                // driven weight
+        dDrivenTeeth = MechData.pData[10].dData;                                             // driven teeth
+        dRatio = MechData.pData[11].dData;                                                   // gear ratio
+        dEfficiency = MechData.pData[12].dData / 100;                                        // gear efficiency
+        if (dEfficiency == 0.0)
+            dEfficiency = 1;
+        dDiskRo = MechData.pData[14].dData * MechData.pData[14].dFactor / 2;                // disk diameter
+        dDiskRi = MechData.pData[15].dData * MechData.pData[15].dFactor / 2;                // disk hole diameter
+        dDiskThickness = MechData.pData[16].dData * MechData.pData[16].dFactor;             // disk thickness
+        dDiskDensity = MechData.pData[17].dData * MechData.pData[17].dFactor * 9.81e-006;   // disk density
+        dDiskWeight = MechData.pData[18].dData * MechData.pData[18].dFactor;                // disk weight
+
+        // An entered ratio wins; else the teeth, else the diameters.
+        if (dRatio == 0.0)
+        {
+            if (dDrivenTeeth > 0.0 && dDriverTeeth > 0.0)
+                dRatio = dDrivenTeeth / dDriverTeeth;
+            else if (dDrivenRo > 0.0 && dDriverRadius > 0.0)
+                dRatio = dDrivenRo / dDriverRadius;
+        }
+
+        dCalcWeight = dDrivenWidth * dDrivenDensity * (System.Math.Pow(dDrivenRo, 2) - System.Math.Pow(dDrivenRi, 2)) * 3.14159265358979;
+        if (dDrivenWeight > 0.0 && dCalcWeight > 0.0)
+        {
+            if (dCalcWeight > 1.01 * dDrivenWeight || dCalcWeight < 0.99 * dDrivenWeight)
+                dDrivenWeight = dCalcWeight;
+        }
+        if (dDrivenWeight == 0.0)
+            dDrivenWeight = dCalcWeight;
+
+        dCalcWeight = dDriverWidth * dDriverDensity * System.Math.Pow(dDriverRadius, 2) * 3.14159265358979;
+        if (dDriverWeight > 0.0 && dCalcWeight > 0.0)
+        {
+            if (dCalcWeight > 1.01 * dDriverWeight || dCalcWeight < 0.99 * dDriverWeight)
+                dDriverWeight = dCalcWeight;
+        }
+        if (dDriverWeight == 0.0)
+            dDriverWeight = dCalcWeight;
+
+        dCalcWeight = dDiskThickness * dDiskDensity * (System.Math.Pow(dDiskRo, 2) - System.Math.Pow(dDiskRi, 2)) * 3.14159265358979;
+        if ((dDiskWeight != 0.0) && (dCalcWeight != 0.0))
+        {
+            if (dCalcWeight > 1.01 * dDiskWeight || dCalcWeight < 0.99 * dDiskWeight)
+                dDiskWeight = dCalcWeight;
+        }
+        if (dDiskWeight == 0.0)
+            dDiskWeight = dCalcWeight;
+
+        dIDisk = dDiskWeight / 19613.4 * (System.Math.Pow(dDiskRo, 2) + System.Math.Pow(dDiskRi, 2));
+        dIDriven = dDrivenWeight / 19613.4 * (System.Math.Pow(dDrivenRo, 2) + System.Math.Pow(dDrivenRi, 2));
+        dIDriver = dDriverWeight * System.Math.Pow(dDriverRadius, 2) / 19613.4;
+
+        if (dRatio > 0.0)
+            dInertia = 1 / System.Math.Pow(dRatio, 2) * (dIDisk + dIDriven);
+        else
+            dInertia = 0.0;
+
+        dInertia = dIDriver + dInertia / dEfficiency;
+        dInertia /= 1000; // conversion to kg.m.m^2
+        return dInertia;
+    }
 }

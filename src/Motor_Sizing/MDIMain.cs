@@ -1,4 +1,5 @@
 using System;
+using System.Data.OleDb;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -21,6 +22,8 @@ namespace Motor_Sizing
             public static string AppDocPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Motor Sizing") + Path.DirectorySeparatorChar;
             public static string HTMLPath = Path.Combine(AppPath, "Html") + Path.DirectorySeparatorChar;
             public static string ImagePath = Path.Combine(AppPath, "Images") + Path.DirectorySeparatorChar;
+            public static string sDatabaseFile = Path.Combine(AppPath, "MotorSizing.db");
+            public static OleDbConnection pDBConnection;
 
             public static string imgMechBeltPulley1 = ImagePath + "BeltPulley1.gif";
             public static string imgMechBeltPulley2 = ImagePath + "BeltPulley2.gif";
@@ -68,7 +71,8 @@ namespace Motor_Sizing
         }
 
         private MenuStrip menuStrip;
-        private ToolStripMenuItem menuFile;
+        private ToolStripMenuItem menuMetric, menuEnglish, menuBasic, menuAdvanced;
+        private int nDatabaseAccess = 0;
 
         public MDIMain()
         {
@@ -77,14 +81,74 @@ namespace Motor_Sizing
 
             InitializeComponent();
             pIcon = Icon;
+
+            try
+            {
+                Globals.pDBConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Globals.sDatabaseFile);
+                Globals.pDBConnection.Open();
+                if (!ClassDBControl.bFctLoadTables(Globals.pDBConnection))
+                    MessageBox.Show("The unit tables of the motor database could not be read.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("Unable to open the motor database " + Globals.sDatabaseFile + ".\n" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            ClassSessionFile.bFctReadIniFile(Globals.AppDocPath + ClassSessionFile.sIniFile, ref Globals.nUserLevel, ref nDatabaseAccess);
+            SubUpdateMenus();
         }
 
         private void InitializeComponent()
         {
             menuStrip = new MenuStrip();
-            menuFile = new ToolStripMenuItem("&File");
+
+            ToolStripMenuItem menuFile = new ToolStripMenuItem("&File");
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&New", null, (s, e) => SubNewReport(0, false, false), Keys.Control | Keys.N));
+            ToolStripMenuItem menuTemplate = new ToolStripMenuItem("New from &Template");
+            string[] sApplications = { "Belt / Pulley", "Conveyor", "Disk", "Leadscrew", "Rotary Table", "Rack and Pinion" };
+            for (int i = 0; i < sApplications.Length; i++)
+            {
+                int nApp = i + 1;
+                ToolStripMenuItem menuApp = new ToolStripMenuItem(sApplications[i]);
+                menuApp.DropDownItems.Add(new ToolStripMenuItem("Direct Drive", null, (s, e) => SubNewReport(nApp, false, false)));
+                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Coupling", null, (s, e) => SubNewReport(nApp, true, false)));
+                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Gearbox", null, (s, e) => SubNewReport(nApp, false, true)));
+                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Coupling and Gearbox", null, (s, e) => SubNewReport(nApp, true, true)));
+                menuTemplate.DropDownItems.Add(menuApp);
+            }
+            menuFile.DropDownItems.Add(menuTemplate);
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&Open...", null, menuOpen_Click, Keys.Control | Keys.O));
+            menuFile.DropDownItems.Add(new ToolStripSeparator());
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&Save", null, menuSave_Click, Keys.Control | Keys.S));
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("Save &As...", null, menuSaveAs_Click));
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("Save A&ll", null, menuSaveAll_Click));
+            menuFile.DropDownItems.Add(new ToolStripSeparator());
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&Print...", null, (s, e) => { if (ActiveMdiChild is formReport) ((formReport)ActiveMdiChild).SubPrintReport(); }, Keys.Control | Keys.P));
+            menuFile.DropDownItems.Add(new ToolStripSeparator());
             menuFile.DropDownItems.Add(new ToolStripMenuItem("E&xit", null, (s, e) => Close()));
-            menuStrip.Items.Add(menuFile);
+
+            ToolStripMenuItem menuUnits = new ToolStripMenuItem("&Units");
+            menuMetric = new ToolStripMenuItem(ClassTextResources.Metric, null, (s, e) => SubSelectUnitSystem(1));
+            menuEnglish = new ToolStripMenuItem(ClassTextResources.EnglishEngineering, null, (s, e) => SubSelectUnitSystem(0));
+            menuUnits.DropDownItems.Add(menuMetric);
+            menuUnits.DropDownItems.Add(menuEnglish);
+            menuUnits.DropDownItems.Add(new ToolStripSeparator());
+            menuUnits.DropDownItems.Add(new ToolStripMenuItem("Units &Setup...", null, (s, e) => { new formUnitsSetup().ShowDialog(this); SubUpdateFormSettings(); }));
+
+            ToolStripMenuItem menuLevel = new ToolStripMenuItem("Report &Level");
+            menuBasic = new ToolStripMenuItem("&Basic", null, (s, e) => SubUpdateAllOpenReportFormsLevel(0));
+            menuAdvanced = new ToolStripMenuItem("&Advanced", null, (s, e) => SubUpdateAllOpenReportFormsLevel(1));
+            menuLevel.DropDownItems.Add(menuBasic);
+            menuLevel.DropDownItems.Add(menuAdvanced);
+
+            ToolStripMenuItem menuOptions = new ToolStripMenuItem("&Options");
+            menuOptions.DropDownItems.Add(new ToolStripMenuItem("&Preferences...", null, (s, e) => new formPreferences(this, Globals.nUserLevel).ShowDialog(this)));
+            menuOptions.DropDownItems.Add(new ToolStripMenuItem("Motor &Database...", null, (s, e) => new formDatabaseEditor(Globals.pDBConnection).ShowDialog(this)));
+
+            ToolStripMenuItem menuWindow = new ToolStripMenuItem("&Window");
+
+            menuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuUnits, menuLevel, menuOptions, menuWindow });
+            menuStrip.MdiWindowListItem = menuWindow;
 
             MainMenuStrip = menuStrip;
             Controls.Add(menuStrip);
@@ -92,6 +156,119 @@ namespace Motor_Sizing
             Text = ClassTextResources.AppName;
             Size = new Size(1024, 768);
             StartPosition = FormStartPosition.CenterScreen;
+            FormClosed += MDIMain_FormClosed;
+        }
+
+        private void MDIMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ClassSessionFile.bFctWriteIniFile(Globals.AppDocPath + ClassSessionFile.sIniFile, Globals.nUserLevel, nDatabaseAccess);
+            if (Globals.pDBConnection != null)
+                Globals.pDBConnection.Close();
+        }
+
+        public formReport SubNewReport(int nApp, bool bCoupling, bool bGearbox)
+        {
+            formReport f = new formReport(nApp, bCoupling, bGearbox);
+            f.MdiParent = this;
+            f.Show();
+            return f;
+        }
+
+        public formReport SubOpenReport(string sFilename)
+        {
+            ClassSessionFile.Axis pApp = new ClassSessionFile.Axis();
+            ClassVSCore.SubResetApplication(ref pApp);
+            try
+            {
+                if (!ClassSessionFile.bFctReadSessionFile(sFilename, ref pApp))
+                    throw new FileNotFoundException(sFilename);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("Unable to open application file " + sFilename + ".\n" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+            formReport f = new formReport();
+            f.MdiParent = this;
+            f.SubSetAppAndFileName(sFilename, pApp);
+            f.Show();
+            return f;
+        }
+
+        private void menuOpen_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialogOpen = new OpenFileDialog();
+            dialogOpen.InitialDirectory = Globals.AppDocPath;
+            dialogOpen.Filter = "Application files (*.mdd)|*.mdd";
+            if (dialogOpen.ShowDialog(this) == DialogResult.OK)
+                SubOpenReport(dialogOpen.FileName);
+        }
+
+        private void menuSave_Click(object sender, EventArgs e)
+        {
+            formReport f = ActiveMdiChild as formReport;
+            if (f == null) return;
+            f.SubMDIMainRequestSaveAll();
+            if (f.sAppFilename.Length > 0)
+                f.SubUpdateApplication();
+        }
+
+        private void menuSaveAs_Click(object sender, EventArgs e)
+        {
+            formReport f = ActiveMdiChild as formReport;
+            if (f == null) return;
+            bool bCancel = false;
+            string sFilename = f.sFctReportFormSaveRequest("", f.pApp, ref bCancel);
+            if (!bCancel)
+            {
+                f.SubSetNewFilename(sFilename);
+                f.SubUpdateApplication();
+            }
+        }
+
+        private void menuSaveAll_Click(object sender, EventArgs e)
+        {
+            foreach (Form f in MdiChildren)
+            {
+                formReport r = f as formReport;
+                if (r == null) continue;
+                r.SubMDIMainRequestSaveAll();
+                if (r.sAppFilename.Length > 0)
+                    r.SubUpdateApplication();
+            }
+        }
+
+        private void SubSelectUnitSystem(int nSelectedUnit)
+        {
+            ClassDBControl.pUnitSelections.nSelectedUnit = nSelectedUnit;
+            SubUpdateFormSettings();
+        }
+
+        private void SubUpdateMenus()
+        {
+            menuMetric.Checked = ClassDBControl.pUnitSelections.nSelectedUnit == 1;
+            menuEnglish.Checked = ClassDBControl.pUnitSelections.nSelectedUnit == 0;
+            menuBasic.Checked = Globals.nUserLevel == 0;
+            menuAdvanced.Checked = Globals.nUserLevel == 1;
+        }
+
+        /// <summary>
+        /// Called after the unit selection changed: the menus follow it and every open report
+        /// converts its axis.
+        /// </summary>
+        public void SubUpdateFormSettings()
+        {
+            SubUpdateMenus();
+            foreach (Form f in MdiChildren)
+                if (f is formReport) ((formReport)f).SubChangeUnits();
+        }
+
+        public void SubUpdateAllOpenReportFormsLevel(int nLevel)
+        {
+            Globals.nUserLevel = nLevel;
+            SubUpdateMenus();
+            foreach (Form f in MdiChildren)
+                if (f is formReport) ((formReport)f).SubChangeLevel(nLevel);
         }
     }
 }

@@ -1,0 +1,77 @@
+using System;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Motor_Sizing
+{
+    /// <summary>
+    /// Lists the motors of the motor database and opens the CSV import, which calls SubUpdateScreen
+    /// when it has written its rows.
+    /// </summary>
+    public class formDatabaseEditor : Form
+    {
+        private OleDbConnection myAccessConnection;
+        private ListView listMotors;
+        private Button buttonImport;
+        private Button buttonClose;
+
+        public formDatabaseEditor(OleDbConnection connection)
+        {
+            myAccessConnection = connection;
+            InitializeComponent();
+            SubUpdateScreen();
+        }
+
+        private void InitializeComponent()
+        {
+            listMotors = new ListView();
+            buttonImport = new Button();
+            buttonClose = new Button();
+
+            listMotors.View = View.Details;
+            listMotors.FullRowSelect = true;
+            listMotors.Location = new Point(12, 12);
+            listMotors.Size = new Size(760, 380);
+            listMotors.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            foreach (string sColumn in new string[] { "Manufacturer", "Family", "Product Key", "Drive", "Speed [rpm]", "Rated Torque [N*m]", "Max Torque [N*m]" })
+                listMotors.Columns.Add(sColumn, 105);
+
+            buttonImport.Text = "Import...";
+            buttonImport.Location = new Point(12, 404);
+            buttonImport.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            buttonImport.Click += new EventHandler(buttonImport_Click);
+
+            buttonClose.Text = "Close";
+            buttonClose.Location = new Point(697, 404);
+            buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonClose.DialogResult = DialogResult.Cancel;
+
+            Controls.Add(listMotors);
+            Controls.Add(buttonImport);
+            Controls.Add(buttonClose);
+            CancelButton = buttonClose;
+            ClientSize = new Size(784, 439);
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Motor Database";
+        }
+
+        /// <summary>
+        /// Reloads the motor list from the database.
+        /// </summary>
+        public void SubUpdateScreen()
+        {
+            listMotors.Items.Clear();
+            foreach (ClassDBMotors.MotorResult pMotor in ClassDBMotors.pFctGetMotorList(myAccessConnection))
+            {
+                listMotors.Items.Add(new ListViewItem(new string[] { pMotor.sManufacturer, pMotor.sProductFamily, pMotor.sProductKey, pMotor.sDrive,
+                    ClassGlobal.sFctFormatSingle(pMotor.dSpeed * 60), ClassGlobal.sFctFormatSingle(pMotor.dRatedTorque), ClassGlobal.sFctFormatSingle(pMotor.dMaxTorque) }));
+            }
+        }
+
+        private void buttonImport_Click(object sender, EventArgs e)
+        {
+            new formImport(myAccessConnection, this).ShowDialog(this);
+        }
+    }
+}

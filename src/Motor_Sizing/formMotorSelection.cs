@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Motor_Sizing
+{
+    /// <summary>
+    /// Shows the motor requirements of the axis and the motors of the database, each with the
+    /// result of its comparison against those requirements. OK puts the chosen motor into the axis
+    /// and hands the axis back through formCalling.SubSubmitApp; Cancel discards everything.
+    /// </summary>
+    public class formMotorSelection : Form
+    {
+        /// <summary>
+        /// Working copy of the axis. It only reaches the report through SubSubmitApp on OK.
+        /// </summary>
+        private ClassSessionFile.Axis pApp;
+        private formReport formCalling = null;
+        private List<ClassDBMotors.MotorResult> pMotorList = new List<ClassDBMotors.MotorResult>();
+
+        private GroupBox groupRequirements;
+        private Label labelRequirements;
+        private ListView listMotors;
+        private Button buttonOkay;
+        private Button buttonCancel;
+
+        public formMotorSelection(formReport callingForm, ref ClassSessionFile.Axis pUserApp)
+        {
+            formCalling = callingForm;
+
+            ClassVSCore.SubResetApplication(ref pApp);
+            ClassVSCore.SubCopyAxis(pUserApp, ref pApp);
+
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            groupRequirements = new GroupBox();
+            labelRequirements = new Label();
+            listMotors = new ListView();
+            buttonOkay = new Button();
+            buttonCancel = new Button();
+
+            labelRequirements.Location = new Point(10, 18);
+            labelRequirements.Size = new Size(740, 70);
+
+            groupRequirements.Text = "Motor Requirements";
+            groupRequirements.Location = new Point(12, 8);
+            groupRequirements.Size = new Size(760, 96);
+            groupRequirements.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            groupRequirements.Controls.Add(labelRequirements);
+
+            listMotors.View = View.Details;
+            listMotors.FullRowSelect = true;
+            listMotors.MultiSelect = false;
+            listMotors.HideSelection = false;
+            listMotors.Location = new Point(12, 112);
+            listMotors.Size = new Size(760, 300);
+            listMotors.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            foreach (string sColumn in new string[] { "Manufacturer", "Family", "Product Key", "Drive", "Speed", "Rated Torque", "Max Torque", "Inertia" })
+                listMotors.Columns.Add(sColumn, 85);
+            listMotors.Columns.Add("Result", 300);
+            listMotors.SelectedIndexChanged += new EventHandler(listMotors_SelectedIndexChanged);
+            listMotors.DoubleClick += new EventHandler(buttonOkay_Click);
+
+            buttonOkay.Text = "OK";
+            buttonOkay.Enabled = false;
+            buttonOkay.Location = new Point(616, 424);
+            buttonOkay.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonOkay.Click += new EventHandler(buttonOkay_Click);
+
+            buttonCancel.Text = "Cancel";
+            buttonCancel.Location = new Point(697, 424);
+            buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonCancel.DialogResult = DialogResult.Cancel;
+
+            Controls.Add(groupRequirements);
+            Controls.Add(listMotors);
+            Controls.Add(buttonOkay);
+            Controls.Add(buttonCancel);
+            CancelButton = buttonCancel;
+            ClientSize = new Size(784, 459);
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Motor Selection";
+            Load += new EventHandler(formMotorSelection_Load);
+        }
+
+        private void formMotorSelection_Load(object sender, EventArgs e)
+        {
+            double[] dMotorReq = new double[5];
+            ClassSessionFile.MotorData pMotorData;
+            int nResult;
+
+            // Requirements at the motor shaft without a motor inertia, in basic units: speed,
+            // inertia, RMS torque, peak torque.
+            ClassVSCore.SubCalculateAxis(ref pApp);
+            ClassVSCore.SubCalculateRMSAndPeakTorque(ref pApp, false);
+            ClassVSCore.SubGetAllMotorRequirements(pApp, ref dMotorReq, false);
+
+            labelRequirements.Text = "Max. Velocity: " + sFctGetRequirementText(dMotorReq[0], ClassVSConst.gCUnitIDRotaryVelocity, "NA") + "\n"
+                + "RMS Torque: " + sFctGetRequirementText(dMotorReq[2], ClassVSConst.gCUnitIDTorque, sFctGetUnitClass()) + "\n"
+                + "Peak Torque: " + sFctGetRequirementText(dMotorReq[3], ClassVSConst.gCUnitIDTorque, sFctGetUnitClass()) + "\n"
+                + "Load Inertia: " + sFctGetRequirementText(dMotorReq[1], ClassVSConst.gCUnitIDInertia, sFctGetUnitClass());
+
+            pMotorList = ClassDBMotors.pFctGetMotorList(MDIMain.Globals.pDBConnection);
+
+            listMotors.BeginUpdate();
+
+            for (int i = 0; i < pMotorList.Count; i++)
+            {
+                pMotorData = pFctGetMotorData(pMotorList[i]);
+
+                // All checks (torque band, speed, inertia ratio) against the requirements without
+                // motor inertia.
+                nResult = ClassVSCore.nFctCompareMotorData(pApp, pMotorData, 0, false);
+
+                ListViewItem pItem = new ListViewItem(new string[] { pMotorList[i].sManufacturer, pMotorList[i].sProductFamily, pMotorList[i].sProductKey, pMotorList[i].sDrive,
+                    sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataVelocity]),
+                    sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataNominalTorque]),
+                    sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataPeakTorque]),
+                    sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataInertia]),
+                    sFctGetResultText(nResult) });
+
+                pItem.Tag = i;
+
+                if (nResult == 0)
+                    pItem.ForeColor = Color.DarkGreen;
+
+                listMotors.Items.Add(pItem);
+            }
+
+            listMotors.EndUpdate();
+        }
+
+        private void listMotors_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            buttonOkay.Enabled = (listMotors.SelectedItems.Count > 0);
+        }
+
+        private void buttonOkay_Click(object sender, EventArgs e)
+        {
+            if (listMotors.SelectedItems.Count == 0)
+                return;
+
+            ClassDBMotors.MotorResult pResult = pMotorList[(int)listMotors.SelectedItems[0].Tag];
+
+            ClassVSCore.SubUpdateMotorDataToMemory(ref pApp, pResult);
+            formCalling.SubSubmitApp(pApp, pResult.nMotorType, pResult.dSupplyVoltage);
+
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// The motor data of a database row in the display units, built as SubUpdateMotorDataToMemory
+        /// builds it: the default unit of each entry (speed and gear ratio without a system) and the
+        /// basic value divided by that unit's factor to basic.
+        /// </summary>
+        private ClassSessionFile.MotorData pFctGetMotorData(ClassDBMotors.MotorResult pMotorResult)
+        {
+            ClassSessionFile.MotorData pMotorData = new ClassSessionFile.MotorData();
+            double[] dValues;
+            string sClass;
+            int nIndex;
+
+            ClassVSCore.SubInitializeMotor(ref pMotorData, pMotorResult.nMotorType);
+
+            pMotorData.sManufacturer = pMotorResult.sManufacturer;
+            pMotorData.sProductFamily = pMotorResult.sProductFamily;
+            pMotorData.sProductKey = pMotorResult.sProductKey;
+            pMotorData.sDrive = pMotorResult.sDrive;
+            pMotorData.nIdentifier = pMotorResult.nMotorType;
+
+            // In gCMotorData* order.
+            dValues = new double[] { pMotorResult.dSpeed, pMotorResult.dRatedTorque, pMotorResult.dMaxTorque, pMotorResult.dInertia,
+                                     pMotorResult.dKt, pMotorResult.dWeight, pMotorResult.dGearRatio, pMotorResult.dGearInertia };
+
+            for (int i = 0; i < dValues.Length; i++)
+            {
+                if ((i == ClassVSConst.gCMotorDataVelocity) || (i == ClassVSConst.gCMotorDataGearRatio))
+                    sClass = "NA";
+                else
+                    sClass = sFctGetUnitClass();
+
+                nIndex = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[i].nUnitID);
+                pMotorData.pData[i].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[i].nUnitID, ref nIndex, sClass);
+                pMotorData.pData[i].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[i].nUnitID, pMotorData.pData[i].nUnit);
+                pMotorData.pData[i].dData = dValues[i] / pMotorData.pData[i].dFactor;
+                pMotorData.pData[i].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[i].nUnit);
+            }
+
+            return pMotorData;
+        }
+
+        private string sFctGetUnitClass()
+        {
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+                return "M";
+
+            return "EE";
+        }
+
+        /// <summary>
+        /// A basic-unit value in the current default unit of its type, with the unit text.
+        /// </summary>
+        private string sFctGetRequirementText(double dValue, int nUnitType, string sClass)
+        {
+            int nIndex, nUnit;
+
+            nIndex = ClassDBControl.nFctGetDefaultIndex(nUnitType);
+            nUnit = ClassDBControl.nFctGetDefaultUnitID(nUnitType, ref nIndex, sClass);
+
+            return ClassGlobal.sFctFormatSingle(dValue / ClassDBControl.dFctGetFactorToBasicUnit(nUnitType, nUnit)) + " " + ClassDBControl.sFctGetUnitText(nUnit);
+        }
+
+        private string sFctGetDataText(ClassSessionFile.DataType pData)
+        {
+            return ClassGlobal.sFctFormatSingle(pData.dData) + " " + pData.sUnitText;
+        }
+
+        /// <summary>
+        /// The text of a nFctCompareMotorData code (0 passes; 1 speed, 2-5 torque band, 6-9
+        /// inertia).
+        /// </summary>
+        private string sFctGetResultText(int nResult)
+        {
+            switch (nResult)
+            {
+                case 0:
+                    return ClassTextResources.ResultOkay;
+                case 1:
+                    return ClassTextResources.MotorFailsSpeed;
+                case 2:
+                    return ClassTextResources.MotorFailsTorque;
+                case 3:
+                    return ClassTextResources.MotorFailsTorque1;
+                case 4:
+                    return ClassTextResources.MotorFailsMaxTorque;
+                case 5:
+                    return ClassTextResources.MotorFailsMaxTorque1;
+                case 6:
+                    return ClassTextResources.MissingMotorInertia;
+                case 7:
+                    return ClassTextResources.MotorFailsInertia1 + ClassGlobal.sFctFormatSingle(ClassVSCore.dMaxInertiaFactor2) + " : 1";
+                case 8:
+                    return ClassTextResources.ResultInertia;
+                default:
+                    return ClassTextResources.MotorFailsInertia2 + ClassGlobal.sFctFormatSingle(ClassVSCore.dMinInertiaFactor) + " : 1";
+            }
+        }
+    }
+}
