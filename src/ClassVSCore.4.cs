@@ -623,8 +623,7 @@ public partial class ClassVSCore
     }
 
     /// <summary>
-    /// Disk inertia as in the solid disk case, plus a part term added after the ÷1000 step, so that
-    /// term is not rescaled.
+    /// Disk inertia as in the solid disk case, plus the part term, both scaled by the ÷1000 step.
     /// </summary>
     private static double dFctCalculateDiskWithPartInertia(ClassSessionFile.Axis pApp, int nMech)
     {
@@ -670,7 +669,7 @@ public partial class ClassVSCore
         // The part term uses weight² × the index-5 entry ÷ g; the radius read from index 7 does
         // not enter it.
         dPartRatio = dWeightPart * dWeightPart * dInertiaPart / 9806.7;
-        dInertiaGlobal += dPartRatio;
+        dInertiaGlobal += dPartRatio / 1000;
         return dInertiaGlobal;
     }
 

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+/// <summary>
+/// Shared test set-up: a fresh motor database with the program's units, access to a form's private
+/// controls and handlers, and the closing of the message boxes and dialogs an action opens.
+/// </summary>
+public static class TestSupport
+{
+    /// <summary>
+    /// Builds a new database file from Database/MotorSizing.sql, loads its tables into ClassDBControl
+    /// and selects the unit system with every unit at its default. Returns the open connection.
+    /// </summary>
+    public static OleDbConnection pFctFreshDatabase(int nSelectedUnit)
+    {
+        string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
+        string sFile = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N") + ".db");
+        OleDbConnection pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile);
+        pConn.Open();
+        new OleDbCommand(sSql, pConn).ExecuteNonQuery();
+        if (!ClassDBControl.bFctLoadTables(pConn)) throw new InvalidOperationException("unit tables not loaded");
+
+        ClassDBControl.UnitSelection pSel = new ClassDBControl.UnitSelection();
+        foreach (FieldInfo f in typeof(ClassDBControl.UnitSelection).GetFields())
+            if (f.Name.StartsWith("nIndex")) f.SetValueDirect(__makeref(pSel), -1);
+        pSel.nSelectedUnit = nSelectedUnit;
+        ClassDBControl.pUnitSelections = pSel;
+        return pConn;
+    }
+
+    public static T Get<T>(object o, string sField)
+    {
+        return (T)o.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+    }
+
+    public static object Call(object o, string sMethod, params object[] pArgs)
+    {
+        return o.GetType().GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, pArgs);
+    }
+
+    public static void Click(object o, string sHandler)
+    {
+        Call(o, sHandler, o, EventArgs.Empty);
+    }
+
+    /// <summary>
+    /// Runs the action; each modal window it opens (message box or dialog) is closed, after
+    /// onDialog has had it when given. Returns the texts of the closed windows (title and message).
+    /// </summary>
+    public static List<string> pFctCloseModals(Action action, Action<Form> onDialog = null)
+    {
+        List<string> pTexts = new List<string>();
+        HashSet<Form> pBefore = new HashSet<Form>();
+        foreach (Form f in Application.OpenForms) pBefore.Add(f);
+
+        Timer timer = new Timer();
+        timer.Interval = 50;
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in new List<Form>(EnumerateForms()))
+            {
+                if (pBefore.Contains(f) || !f.Visible || !f.Modal) continue;
+                string sText = f.Text;
+                foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    if (fi.FieldType == typeof(string)) sText += "\n" + fi.GetValue(f);
+                pTexts.Add(sText);
+                if (onDialog != null) onDialog(f);
+                pBefore.Add(f);
+                f.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Stop(); timer.Dispose(); }
+        return pTexts;
+    }
+
+    private static IEnumerable<Form> EnumerateForms()
+    {
+        foreach (Form f in Application.OpenForms) yield return f;
+    }
+}
