@@ -9,25 +9,11 @@ using Xunit;
 /// </summary>
 public class AxisTests : IDisposable
 {
-    private readonly string sDbPath;
-    private readonly OleDbConnection pConn;
-
-    public AxisTests()
-    {
-        string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-
-        sDbPath = Path.Combine(Path.GetTempPath(), "AxisTests_" + Guid.NewGuid().ToString("N") + ".db");
-        pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sDbPath);
-        pConn.Open();
-        new OleDbCommand(sSql, pConn).ExecuteNonQuery();
-        Assert.True(ClassDBControl.bFctLoadTables(pConn));
-    }
+    private readonly OleDbConnection pConn = TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard);
 
     public void Dispose()
     {
-        pConn.Close();
         pConn.Dispose();
-        File.Delete(sDbPath);
     }
 
     private static ClassSessionFile.Axis pFctTemplate(int nApp, bool bCoupling, bool bGear)

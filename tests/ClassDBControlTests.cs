@@ -13,22 +13,7 @@ public class ClassDBControlTests
 {
     private static void SubLoadFreshDatabase(int nSelectedUnit)
     {
-        string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-        string sFile = Path.Combine(Path.GetTempPath(), "units-" + Guid.NewGuid().ToString("N") + ".db");
-
-        using (OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile))
-        {
-            conn.Open();
-            new OleDbCommand(sSql, conn).ExecuteNonQuery();
-            Assert.True(ClassDBControl.bFctLoadTables(conn));
-        }
-        File.Delete(sFile);
-
-        ClassDBControl.pUnitSelections = new ClassDBControl.UnitSelection();
-        ClassDBControl.pUnitSelections.nSelectedUnit = nSelectedUnit;
-        ClassDBControl.pUnitSelections.nIndexMTorque = -1;
-        ClassDBControl.pUnitSelections.nIndexMPitchLead = -1;
-        ClassDBControl.pUnitSelections.nIndexRotaryVelocity = -1;
+        TestSupport.pFctFreshDatabase(nSelectedUnit).Dispose();
     }
 
     [Fact]

@@ -3,38 +3,11 @@ using System.Data.OleDb;
 using System.IO;
 using Xunit;
 
-/// <summary>
-/// A fresh database (Database/MotorSizing.sql of the test output folder) with its units and help
-/// tables loaded, metric units selected.
-/// </summary>
-public class EngineDbFixture : IDisposable
+public class EngineTests
 {
-    private readonly string msDbFile;
-
-    public EngineDbFixture()
+    public EngineTests()
     {
-        msDbFile = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N") + ".db");
-        string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-        using (OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + msDbFile))
-        {
-            conn.Open();
-            new OleDbCommand(sSql, conn).ExecuteNonQuery();
-            Assert.True(ClassDBControl.bFctLoadTables(conn));
-        }
-        ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
-    }
-
-    public void Dispose()
-    {
-        File.Delete(msDbFile);
-    }
-}
-
-public class EngineTests : IClassFixture<EngineDbFixture>
-{
-    public EngineTests(EngineDbFixture db)
-    {
-        ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
+        TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitMetric).Dispose();
     }
 
     /// <summary>Stores a value given in the basic unit into an entry shown in its own unit.</summary>

@@ -9,29 +9,18 @@ using Xunit;
 /// </summary>
 public class ProfileTests : IDisposable
 {
-    private readonly string sDbPath;
-    private readonly OleDbConnection pConn;
+    private readonly OleDbConnection pConn = TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard);
     private ClassSessionFile.Axis pApp;
 
     public ProfileTests()
     {
-        string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-
-        sDbPath = Path.Combine(Path.GetTempPath(), "ProfileTests_" + Guid.NewGuid().ToString("N") + ".db");
-        pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sDbPath);
-        pConn.Open();
-        new OleDbCommand(sSql, pConn).ExecuteNonQuery();
-        Assert.True(ClassDBControl.bFctLoadTables(pConn));
-
         ClassVSCore.SubResetApplication(ref pApp);
         ClassVSCore.SubCreateApplication(ref pApp, 5, false, false);     // rotary table
     }
 
     public void Dispose()
     {
-        pConn.Close();
         pConn.Dispose();
-        File.Delete(sDbPath);
     }
 
     private void SetQuickSetup(int nMode, double dV, double dT, double dD, double dTa, double dTd, double dDwell)

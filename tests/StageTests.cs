@@ -12,25 +12,9 @@ using Xunit;
 /// </summary>
 public class StageTests
 {
-    private static readonly object mpLock = new object();
-    private static bool mbLoaded = false;
-
     public StageTests()
     {
-        lock (mpLock)
-        {
-            if (mbLoaded) return;
-            string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-            string sFile = Path.Combine(Path.GetTempPath(), "StageTests" + Guid.NewGuid().ToString("N") + ".db");
-            using (OleDbConnection conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile))
-            {
-                conn.Open();
-                new OleDbCommand(sSql, conn).ExecuteNonQuery();
-                Assert.True(ClassDBControl.bFctLoadTables(conn));
-                conn.Close();
-            }
-            mbLoaded = true;
-        }
+        TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard).Dispose();
     }
 
     private static ClassSessionFile.Axis pFctAxis(int nMechanismID, int nLoadID, double dLoad)
