@@ -2315,7 +2315,11 @@ namespace Motor_Sizing
                     sUnitArray[nParameter] = "";
                     nParameter++;
 
-                    dTorque = dTorqueArray[i] * dUnitFactorTrq;
+                    // An axis that fails the analysis gets a one-element torque profile (no
+                    // segments, as SubCalculateRMSAndPeakTorque reads it), so its torque shows 0.
+                    dTorque = 0;
+                    if (i < dTorqueArray.GetUpperBound(0))
+                        dTorque = dTorqueArray[i] * dUnitFactorTrq;
                     sDescriptionArray[nParameter] = "System (Total) Torque";
                     sDataArray[nParameter] = ClassGlobal.sFctFormatSingle(dTorque);
                     sUnitArray[nParameter] = sUnit;
@@ -2850,7 +2854,17 @@ namespace Motor_Sizing
 
         public void SubPrintReport()
         {
-            webBrowser.ShowPrintDialog();
+            // Mono's WebBrowser has no print dialog and throws; the written report can still be
+            // printed from a browser.
+            try
+            {
+                webBrowser.ShowPrintDialog();
+            }
+            catch (NotImplementedException)
+            {
+                MessageBox.Show("Printing is not available. The report is written to " + MDIMain.Globals.AppDocPath + Constants.HTML_AppReportProcessed + ".",
+                                "Print", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void toolHelp_Click(object sender, EventArgs e)

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Motor_Sizing;
+using Xunit;
+
+/// <summary>
+/// The report windows as the main window makes them: a template axis gets its report, save and
+/// open give the same axis and report, the unit and level menus rebuild the open reports, and a
+/// malformed application file is reported without a window.
+/// </summary>
+public class ReportJobTests : IDisposable
+{
+    private readonly MDIMain pMain;
+    private readonly string sDir;
+
+    public ReportJobTests()
+    {
+        sDir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(sDir);
+        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
+        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard).ConnectionString.Split('=')[2];
+        MDIMain.Globals.nUserLevel = 0;
+        pMain = new MDIMain();
+        pMain.Show();
+    }
+
+    public void Dispose()
+    {
+        // A changed report asks to save on closing: answered No.
+        TestSupport.pFctCloseModals(() => pMain.Close(), d => d.DialogResult = DialogResult.No);
+        pMain.Dispose();
+    }
+
+    private string sFctReport()
+    {
+        return File.ReadAllText(MDIMain.Globals.AppDocPath + "AppReportProcessed.html");
+    }
+
+    private formReport pFctNewReport(int nApp, bool bCoupling, bool bGearbox)
+    {
+        formReport f = null;
+        Assert.Empty(TestSupport.pFctCloseModals(() => f = pMain.SubNewReport(nApp, bCoupling, bGearbox)));
+        return f;
+    }
+
+    [Fact]
+    public void NewFromTemplateWritesTheReportWithItsMechanisms()
+    {
+        formReport f = pFctNewReport(4, true, true);
+
+        Assert.Same(pMain, f.MdiParent);
+        Assert.Equal(3, f.pApp.nNumberOfMechanisms);
+        string sReport = sFctReport();
+        Assert.DoesNotContain("__", sReport);
+        foreach (string sMech in new[] { ">Gearbox<", ">Coupling<", ">Leadscrew<", "Leadscrew2.gif", "Load Type: Weight Only", "Quick Setup: Triangular", "Segment No. 2" })
+            Assert.Contains(sMech, sReport);
+        Assert.True(File.Exists(MDIMain.Globals.AppDocPath + "VelocityGraph.jpg"));
+    }
+
+    [Fact]
+    public void SaveThenOpenGivesTheSameAxisAndReport()
+    {
+        string sFile = Path.Combine(sDir, "Axis1.mdd");
+        formReport f = pFctNewReport(1, true, false);
+        f.SubSetNewFilename(sFile);
+        Assert.Empty(TestSupport.pFctCloseModals(() => TestSupport.Click(pMain, "menuSaveAll_Click")));
+        string sSaved = sFctReport();
+
+        formReport g = null;
+        Assert.Empty(TestSupport.pFctCloseModals(() => g = pMain.SubOpenReport(sFile)));
+
+        Assert.Equal("Axis1", g.Text);
+        Assert.Equal(sFile, g.sAppFilename);
+        Assert.True(ClassVSCore.bFctCompareAxis(f.pApp, g.pApp));
+        Assert.Equal(sSaved, sFctReport());
+    }
+
+    [Fact]
+    public void UnitMenuConvertsTheReportedValues()
+    {
+        formReport f = pFctNewReport(4, false, false);
+        ClassSessionFile.Axis pApp = f.pApp;
+        int j = 0;
+        while (pApp.pMechData[0].pData[j].sUnitText != "in")
+            j++;
+        pApp.pMechData[0].pData[j].dData = 10;
+        f.SubSubmitApp(pApp);
+        Assert.Contains("<td>10<br />", sFctReport());
+
+        ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
+        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateFormSettings()));
+
+        Assert.Equal(254, f.pApp.pMechData[0].pData[j].dData, 6);
+        Assert.Contains("<td>254<br />", sFctReport());
+        Assert.Contains("<td>mm<br />", sFctReport());
+    }
+
+    [Fact]
+    public void LevelMenuAddsTheAdvancedData()
+    {
+        formReport f = pFctNewReport(6, false, true);
+        Assert.DoesNotContain("GraphTorque.jpg", sFctReport());
+
+        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateAllOpenReportFormsLevel(1)));
+
+        Assert.Equal(1, f.mnReportLevel);
+        string sReport = sFctReport();
+        Assert.Contains("GraphTorque.jpg", sReport);
+        Assert.Contains("System (Total) Torque", sReport);
+        Assert.True(File.Exists(MDIMain.Globals.AppDocPath + "GraphTorque.jpg"));
+    }
+
+    [Fact]
+    public void MalformedFileIsReportedAndOpensNoWindow()
+    {
+        string sFile = Path.Combine(sDir, "Bad.mdd");
+        File.WriteAllText(sFile, "[AxisData]\nNumberOfMechanisms=abc\n");
+        formReport f = null;
+
+        List<string> pMessages = TestSupport.pFctCloseModals(() => f = pMain.SubOpenReport(sFile));
+
+        Assert.Null(f);
+        Assert.Single(pMessages);
+        Assert.Contains("Unable to open application file", pMessages[0]);
+        Assert.Empty(pMain.MdiChildren);
+    }
+}
