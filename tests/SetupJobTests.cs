@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using C1.Win.C1FlexGrid.Classic;
+using Motor_Sizing;
+using Xunit;
+
+/// <summary>
+/// The application setup and the motion profile as the report's toolbar opens them: Apply hands the
+/// edited axis to the report; the refused actions show their messages and leave the axis as it was.
+/// </summary>
+public class SetupJobTests : IDisposable
+{
+    private readonly MDIMain pMain;
+
+    public SetupJobTests()
+    {
+        string sDir = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(sDir);
+        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
+        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(1).ConnectionString.Split('=')[2];
+        MDIMain.Globals.nUserLevel = 1;
+        pMain = new MDIMain();
+        pMain.Show();
+    }
+
+    public void Dispose()
+    {
+        TestSupport.pFctCloseModals(() => pMain.Close());
+        MDIMain.Globals.nUserLevel = 0;
+    }
+
+    private static string sFctReport()
+    {
+        return File.ReadAllText(MDIMain.Globals.AppDocPath + "AppReportProcessed.html");
+    }
+
+    // The dialogs as formReport opens them, shown without blocking.
+    private static formApplicationSetup pFctOpenSetup(formReport pReport)
+    {
+        ClassSessionFile.Axis pApp = TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp");
+        formApplicationSetup f = new formApplicationSetup(pReport, ref pApp);
+        f.Show();
+        return f;
+    }
+
+    private static formMotionProfile pFctOpenProfile(formReport pReport)
+    {
+        ClassSessionFile.Axis pApp = TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp");
+        formMotionProfile f = new formMotionProfile(pReport, ref pApp);
+        f.Show();
+        return f;
+    }
+
+    // A value typed into the grid's value column, committed as the grid commits an edit.
+    private static void SubEnter(object f, string sGrid, int nRow, int nCol, string sValue)
+    {
+        C1FlexGridClassic pGrid = TestSupport.Get<C1FlexGridClassic>(f, sGrid);
+        pGrid.Row = nRow;
+        pGrid.set_TextMatrix(nRow, nCol, sValue);
+        TestSupport.Call(f, sGrid + "_AfterEdit", pGrid, new RowColEventArgs(nRow, nCol));
+    }
+
+    [Fact]
+    public void ApplyWithAnAppendedMechanismShowsItInTheReport()
+    {
+        formReport pReport = pMain.SubNewReport(0, false, false);
+        Assert.DoesNotContain("Gearbox", sFctReport());
+
+        formApplicationSetup f = pFctOpenSetup(pReport);
+        TestSupport.Click(f, "toolGearbox_Click");
+        TestSupport.Click(f, "cmdAppend_Click");
+        C1FlexGridClassic pGrid = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMechanismData");
+        Assert.True(pGrid.Rows > 2);
+        string sParameter = pGrid.get_TextMatrix(2, 1);
+        SubEnter(f, "c1flexgridMechanismData", 2, 2, "7.5");
+        TestSupport.Click(f, "buttonClose_Click");
+
+        ClassSessionFile.Axis pApp = TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp");
+        Assert.Equal(1, pApp.nNumberOfMechanisms);
+        Assert.Equal(4, pApp.pMechData[0].nIdentifier);
+        Assert.Equal(7.5, pApp.pMechData[0].pData[1].dData);
+        string sReport = sFctReport();
+        Assert.Contains("Gearbox", sReport);
+        Assert.Contains(sParameter + "<br />", sReport);
+        Assert.Contains("7.5<br />", sReport);
+    }
+
+    [Fact]
+    public void AppendWithoutAKindAndAnEighthMechanismAreRefused()
+    {
+        formReport pReport = pMain.SubNewReport(0, false, false);
+        formApplicationSetup f = pFctOpenSetup(pReport);
+
+        List<string> pMessages = TestSupport.pFctCloseModals(() => TestSupport.Click(f, "cmdAppend_Click"));
+        Assert.Single(pMessages);
+        Assert.Contains("Please select a mechanism from the list", pMessages[0]);
+
+        TestSupport.Click(f, "toolGearbox_Click");
+        for (int i = 0; i < 7; i++)
+            TestSupport.Click(f, "cmdAppend_Click");
+        pMessages = TestSupport.pFctCloseModals(() => TestSupport.Click(f, "cmdAppend_Click"));
+        Assert.Single(pMessages);
+        Assert.Contains("The number of maximum mechanisms", pMessages[0]);
+        Assert.Equal(7, TestSupport.Get<ClassSessionFile.Axis>(f, "pApp").nNumberOfMechanisms);
+        f.Close();
+    }
+
+    [Fact]
+    public void ApplyWithATrapezoidalQuickSetupShowsTheProfileAndWritesTheGraphs()
+    {
+        formReport pReport = pMain.SubNewReport(4, false, false);
+        string sVelocityGraph = MDIMain.Globals.AppDocPath + "VelocityGraph.jpg";
+        string sTorqueGraph = MDIMain.Globals.AppDocPath + "GraphTorque.jpg";
+        File.Delete(sVelocityGraph);
+        File.Delete(sTorqueGraph);
+        Assert.Contains("Quick Setup: Triangular", sFctReport());
+        Assert.DoesNotContain("Segment No. 4", sFctReport());
+
+        formMotionProfile f = pFctOpenProfile(pReport);
+        TestSupport.Get<ToolStripComboBox>(f, "toolStripComboBoxQuickSetup").SelectedIndex = 1;
+        // velocity 600, total time 1, distance left to the calculation: a third each for accel,
+        // constant and decel gives 600 * 2/3 of a second
+        SubEnter(f, "c1flexgridQuickSetup", 1, 1, "600");
+        SubEnter(f, "c1flexgridQuickSetup", 3, 1, "0");
+        C1FlexGridClassic pProfile = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMotionProfile");
+        Assert.Equal("600", pProfile.get_TextMatrix(9, 3));
+        TestSupport.Click(f, "buttonClose_Click");
+
+        string sReport = sFctReport();
+        Assert.Contains("Quick Setup: Trapezoidal", sReport);
+        Assert.Contains("Segment No. 4", sReport);
+        Assert.Contains("600<br />600<br />0<br />", sReport);
+        Assert.Equal(1, TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp").nQuickSetupMode);
+        Assert.True(File.Exists(sVelocityGraph));
+        Assert.True(File.Exists(sTorqueGraph));
+    }
+
+    [Fact]
+    public void AnInconsistentQuickSetupIsRefusedAndLeavesTheProfile()
+    {
+        formReport pReport = pMain.SubNewReport(4, false, false);
+        formMotionProfile f = pFctOpenProfile(pReport);
+        C1FlexGridClassic pProfile = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMotionProfile");
+        string sFinalVelocity = pProfile.get_TextMatrix(2, 2);
+
+        // velocity, time and distance all entered and disagreeing
+        SubEnter(f, "c1flexgridQuickSetup", 1, 1, "12345");
+        List<string> pMessages = TestSupport.pFctCloseModals(() => TestSupport.Click(f, "cmdAnalyze_Click"));
+        Assert.Single(pMessages);
+        Assert.Contains("Entered distance is inconsistent with calculation.", pMessages[0]);
+        Assert.Equal(sFinalVelocity, pProfile.get_TextMatrix(2, 2));
+        f.Close();
+    }
+}
