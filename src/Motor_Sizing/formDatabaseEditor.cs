@@ -47,11 +47,12 @@ namespace Motor_Sizing
             buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             buttonClose.DialogResult = DialogResult.Cancel;
 
+            // Set before the anchored controls are added, so they keep their places.
+            ClientSize = new Size(784, 439);
             Controls.Add(listMotors);
             Controls.Add(buttonImport);
             Controls.Add(buttonClose);
             CancelButton = buttonClose;
-            ClientSize = new Size(784, 439);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Motor Database";
         }

@@ -76,12 +76,13 @@ namespace Motor_Sizing
             buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             buttonCancel.DialogResult = DialogResult.Cancel;
 
+            // Set before the anchored controls are added, so they keep their places.
+            ClientSize = new Size(784, 459);
             Controls.Add(groupRequirements);
             Controls.Add(listMotors);
             Controls.Add(buttonOkay);
             Controls.Add(buttonCancel);
             CancelButton = buttonCancel;
-            ClientSize = new Size(784, 459);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
