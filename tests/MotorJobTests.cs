@@ -23,19 +23,13 @@ public class MotorJobTests : IDisposable
 
     public MotorJobTests()
     {
-        sDir = Path.Combine(Path.GetTempPath(), "motor-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(sDir);
-        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
-        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(1).ConnectionString.Split('=')[2];
-        MDIMain.Globals.nUserLevel = 0;
-        pMain = new MDIMain();
-        pMain.Show();
+        pMain = TestSupport.pFctStartMain(1, 0);
+        sDir = MDIMain.Globals.AppDocPath;
     }
 
     public void Dispose()
     {
-        TestSupport.pFctCloseModals(() => pMain.Close(), d => d.DialogResult = DialogResult.No);
-        pMain.Dispose();
+        TestSupport.SubCloseMain(pMain);
     }
 
     private string sFctWrite(string sName, string sText)

@@ -16,19 +16,13 @@ public class PreferencesJobTests : IDisposable
 
     public PreferencesJobTests()
     {
-        string sDir = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(sDir);
-        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
-        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(1).ConnectionString.Split('=')[2];
-        MDIMain.Globals.nUserLevel = 0;
-        pMain = new MDIMain();
-        pMain.Show();
+        pMain = TestSupport.pFctStartMain(1, 0);
         TestSupport.pFctCloseModals(() => pReport = pMain.SubNewReport(5, false, false));
     }
 
     public void Dispose()
     {
-        TestSupport.pFctCloseModals(() => pMain.Close());
+        TestSupport.SubCloseMain(pMain);
         ClassVSCore.dMinTorqueFactor = 1;
         ClassVSCore.dMaxTorqueFactor = 20;
         ClassVSCore.dTerminalVelocityWarning = 98;

@@ -17,20 +17,14 @@ public class ReportJobTests : IDisposable
 
     public ReportJobTests()
     {
-        sDir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(sDir);
-        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
-        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard).ConnectionString.Split('=')[2];
-        MDIMain.Globals.nUserLevel = 0;
-        pMain = new MDIMain();
-        pMain.Show();
+        pMain = TestSupport.pFctStartMain(ClassVSConst.gCUnitUSStandard, 0);
+        sDir = MDIMain.Globals.AppDocPath;
     }
 
     public void Dispose()
     {
         // A changed report asks to save on closing: answered No.
-        TestSupport.pFctCloseModals(() => pMain.Close(), d => d.DialogResult = DialogResult.No);
-        pMain.Dispose();
+        TestSupport.SubCloseMain(pMain);
     }
 
     private string sFctReport()

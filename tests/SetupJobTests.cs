@@ -17,18 +17,12 @@ public class SetupJobTests : IDisposable
 
     public SetupJobTests()
     {
-        string sDir = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(sDir);
-        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
-        MDIMain.Globals.sDatabaseFile = TestSupport.pFctFreshDatabase(1).ConnectionString.Split('=')[2];
-        MDIMain.Globals.nUserLevel = 1;
-        pMain = new MDIMain();
-        pMain.Show();
+        pMain = TestSupport.pFctStartMain(1, 1);
     }
 
     public void Dispose()
     {
-        TestSupport.pFctCloseModals(() => pMain.Close());
+        TestSupport.SubCloseMain(pMain);
         MDIMain.Globals.nUserLevel = 0;
     }
 

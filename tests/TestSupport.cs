@@ -4,6 +4,7 @@ using System.Data.OleDb;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Motor_Sizing;
 
 /// <summary>
 /// Shared test set-up: a fresh motor database with the program's units, access to a form's private
@@ -19,6 +20,7 @@ public static class TestSupport
     {
         string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
         string sFile = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N") + ".db");
+        msDatabaseFile = sFile;
         OleDbConnection pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile);
         pConn.Open();
         new OleDbCommand(sSql, pConn).ExecuteNonQuery();
@@ -30,6 +32,34 @@ public static class TestSupport
         pSel.nSelectedUnit = nSelectedUnit;
         ClassDBControl.pUnitSelections = pSel;
         return pConn;
+    }
+
+    private static string msDatabaseFile;
+
+    /// <summary>
+    /// The main window as the program starts it, with its documents in a new temp folder and a
+    /// fresh database.
+    /// </summary>
+    public static MDIMain pFctStartMain(int nSelectedUnit, int nUserLevel)
+    {
+        string sDir = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(sDir);
+        MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
+        pFctFreshDatabase(nSelectedUnit).Dispose();
+        MDIMain.Globals.sDatabaseFile = msDatabaseFile;
+        MDIMain.Globals.nUserLevel = nUserLevel;
+        MDIMain pMain = new MDIMain();
+        pMain.Show();
+        return pMain;
+    }
+
+    /// <summary>
+    /// Closes the main window; a changed report's question to save is answered No.
+    /// </summary>
+    public static void SubCloseMain(MDIMain pMain)
+    {
+        pFctCloseModals(() => pMain.Close(), d => d.DialogResult = DialogResult.No);
+        pMain.Dispose();
     }
 
     public static T Get<T>(object o, string sField)

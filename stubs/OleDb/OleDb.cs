@@ -21,11 +21,6 @@ namespace System.Data.OleDb
         {
             msConnectionString = sConnectionString;
         }
-        public string ConnectionString
-        {
-            get { return msConnectionString; }
-            set { msConnectionString = value; }
-        }
         /// <summary>
         /// Opens the SQLite file that the Data Source part of the OLE DB connection string names.
         /// </summary>
@@ -79,8 +74,8 @@ namespace System.Data.OleDb
             Connection = pConnection;
             Parameters = new OleDbParameterCollection();
         }
-        public string CommandText { get; set; }
-        public OleDbConnection Connection { get; set; }
+        private string CommandText;
+        private OleDbConnection Connection;
         public OleDbParameterCollection Parameters { get; private set; }
 
         /// <summary>
@@ -142,18 +137,6 @@ namespace System.Data.OleDb
         {
             return mpSqlite.Read();
         }
-        public int FieldCount
-        {
-            get { return mpSqlite.FieldCount; }
-        }
-        public object this[int nIndex]
-        {
-            get { return GetValue(nIndex); }
-        }
-        public object this[string sName]
-        {
-            get { return GetValue(GetOrdinal(sName)); }
-        }
         public object GetValue(int nIndex)
         {
             object pValue = mpSqlite.GetValue(nIndex);
@@ -175,14 +158,6 @@ namespace System.Data.OleDb
         public bool IsDBNull(int nIndex)
         {
             return mpSqlite.IsDBNull(nIndex);
-        }
-        public int GetOrdinal(string sName)
-        {
-            return mpSqlite.GetOrdinal(sName);
-        }
-        public void Close()
-        {
-            mpSqlite.Close();
         }
         public void Dispose()
         {
