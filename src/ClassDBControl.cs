@@ -57,7 +57,6 @@ public class ClassDBControl {
         eUATTorqueAndForce = 12,
         eUATInertia = 13,
         eUAIInchLb = 56,
-        eUAIGCM2 = 61,
         eUAIArms = 66
     }
 

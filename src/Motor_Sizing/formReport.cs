@@ -1209,12 +1209,10 @@ namespace Motor_Sizing
             double dRotorInertia, dTotalInertia;
 
             dRotorInertia = pApp.pMotorData[(int)ModusMessage.eMotorDataIndex.MInertia].dData * pApp.pMotorData[(int)ModusMessage.eMotorDataIndex.MInertia].dFactor;
-            // Example: rotor 2 plus load 10 gives a total of 12, shown from a gcm² source unit.
+            // Example: rotor 2 plus load 10 gives a total of 12, in the unit of the requirement.
             dTotalInertia = dRotorInertia + dValue;
 
-            // The total is passed with gcm² as its source unit instead of the identifier returned
-            // by the requirement call.
-            sDataValue = sFctGetValueAndUnit(dTotalInertia, (int)ClassDBControl.eUnitAttributes.eUATInertia, (int)ClassDBControl.eUnitAttributes.eUAIGCM2, ref sUnit, sClass);
+            sDataValue = sFctGetValueAndUnit(dTotalInertia, (int)ClassDBControl.eUnitAttributes.eUATInertia, nUnitIdentifierIs, ref sUnit, sClass);
             sDescriptionArray[nPos] = "Total Inertia";
             sDataArray[nPos] = sDataValue;
             sUnitArray[nPos] = sUnit;
