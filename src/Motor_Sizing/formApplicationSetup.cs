@@ -298,6 +298,7 @@ namespace Motor_Sizing
                 picMechanismArray[i] = new PictureBox();
                 picMechanismArray[i].Top = picMotor.Top;
                 picMechanismArray[i].Height = picMotor.Height;
+                picMechanismArray[i].WaitOnLoad = true;
                 picMechanismArray[i].Tag = i;
                 picMechanismArray[i].Click += new EventHandler(picMechanism_Click);
                 panelAxisSetup.Controls.Add(picMechanismArray[i]);
