@@ -10,12 +10,6 @@ public class EngineTests
         TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitMetric).Dispose();
     }
 
-    /// <summary>Stores a value given in the basic unit into an entry shown in its own unit.</summary>
-    private static void SubSetBasic(ref ClassSessionFile.DataType pData, double dBasic)
-    {
-        pData.dData = dBasic / ClassDBControl.dFctGetFactorToBasicUnit(-1, pData.nUnit);
-    }
-
     /// <summary>
     /// Rotary table template (nApp 5, no coupling, no gearbox), filled in:
     /// rotary table: reducer ratio 10, reducer inertia 0.001 kg*m^2, efficiency 0 (read as 100 %),
@@ -31,20 +25,20 @@ public class EngineTests
         Assert.Equal(ClassVSConst.gCRotaryTable, pApp.pMechData[0].nIdentifier);
         Assert.Equal(ClassVSConst.gCLoadSolidCylinder, pApp.nLoadIdentifier);
 
-        SubSetBasic(ref pApp.pMechData[0].pData[ClassVSConst.gCRTReducerRatio], 10);
-        SubSetBasic(ref pApp.pMechData[0].pData[ClassVSConst.gCRTReducerInertia], 0.001);
+        TestSupport.SubSetBasic(ref pApp.pMechData[0].pData[ClassVSConst.gCRTReducerRatio], 10);
+        TestSupport.SubSetBasic(ref pApp.pMechData[0].pData[ClassVSConst.gCRTReducerInertia], 0.001);
 
-        SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderLength], 100);
-        SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDiameter], 200);
-        SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDensity], 7.85);
+        TestSupport.SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderLength], 100);
+        TestSupport.SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDiameter], 200);
+        TestSupport.SubSetBasic(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDensity], 7.85);
 
         pApp.nQuickSetupMode = ClassVSConst.gCQuickSetupModeTrapezoidal;
         ClassDBControl.SubInitializeQuickSetup(ref pApp.pQuickSetupData, false);
-        SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupVelocity], 2);
-        SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupTotalTime], 1.5);
-        SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupAccelTime], 0.5);
-        SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDecelTime], 0.5);
-        SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime], 0.5);
+        TestSupport.SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupVelocity], 2);
+        TestSupport.SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupTotalTime], 1.5);
+        TestSupport.SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupAccelTime], 0.5);
+        TestSupport.SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupDecelTime], 0.5);
+        TestSupport.SubSetBasic(ref pApp.pQuickSetupData[ClassVSConst.gCQuickSetupHoldTime], 0.5);
         ClassVSCore.SubCopyQuickSetupToMotionProfile(ref pApp);
         Assert.Equal(4, ClassVSCore.nFctGetNumberOfActiveMotionSegments(pApp));
         return pApp;
@@ -126,10 +120,10 @@ public class EngineTests
         ClassVSCore.SubInitializeMotor(ref pMotor, ClassVSConst.gCMotorACServoSyn);
         Assert.Equal(ClassVSConst.gCNumberOfMotorData, pMotor.nDataNumber);
         Assert.Equal(ClassTextResources.ReportRotorInertia, pMotor.pData[ClassVSConst.gCMotorDataInertia].sText);
-        SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataVelocity], 50);
-        SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataNominalTorque], 1);
-        SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataPeakTorque], 3);
-        SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataInertia], 0.0005);
+        TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataVelocity], 50);
+        TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataNominalTorque], 1);
+        TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataPeakTorque], 3);
+        TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataInertia], 0.0005);
         ClassVSCore.SubUpdateMotorData(ref pApp, pMotor);
         string sWarning = "";
 
@@ -138,7 +132,7 @@ public class EngineTests
         Assert.Equal(ClassTextResources.MotorOkay, sWarning);
 
         // rated 0.3 N*m < 0.48578 N*m RMS
-        SubSetBasic(ref pApp.pMotorData[ClassVSConst.gCMotorDataNominalTorque], 0.3);
+        TestSupport.SubSetBasic(ref pApp.pMotorData[ClassVSConst.gCMotorDataNominalTorque], 0.3);
         Assert.Equal(2, ClassVSCore.nFctCompareSelectedMotor(pApp, -1, ref sWarning, true, 1, true));
         Assert.Equal("<span class=\"Warning\">" + ClassTextResources.MotorFailsTorque + "</span>", sWarning);
     }

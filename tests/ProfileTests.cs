@@ -32,11 +32,6 @@ public class ProfileTests : IDisposable
             pApp.pQuickSetupData[i].dData = dValues[i] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pQuickSetupData[i].nUnit);
     }
 
-    private static void SetBasic(ref ClassSessionFile.DataType pData, double dValue)
-    {
-        pData.dData = dValue / ClassDBControl.dFctGetFactorToBasicUnit(-1, pData.nUnit);
-    }
-
     [Theory]
     [InlineData(0, 10, 1, 5, 0, 0, 0)]          // triangular: D = V * T / 2
     [InlineData(1, 10, 1, 8, 0.2, 0.2, 0)]      // trapezoidal: D = V * (T - (ta + td) / 2)
@@ -89,10 +84,10 @@ public class ProfileTests : IDisposable
 
         ClassVSCore.SubResetApplication(ref pApp);
         // segment 1: to 5 rev/s over 2.5 rev -> 1 s at 5 rev/s^2; segment 2: 2 s alone -> constant
-        SetBasic(ref pApp.pMotionProfile[0].pFinalVelocity, 5);
-        SetBasic(ref pApp.pMotionProfile[0].pDistance, 2.5);
-        SetBasic(ref pApp.pMotionProfile[1].pInitialVelocity, 5);
-        SetBasic(ref pApp.pMotionProfile[1].pDuration, 2);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[0].pFinalVelocity, 5);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[0].pDistance, 2.5);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[1].pInitialVelocity, 5);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[1].pDuration, 2);
 
         ClassVSCore.SubCreateVelocityProfile(pApp, 0, ref dProfile, true, false);
         Assert.Equal(new[] { 0.0, 5, 1, 5, 2.5 }, dProfile);
@@ -109,8 +104,8 @@ public class ProfileTests : IDisposable
         double[] dProfile = null;
 
         ClassVSCore.SubResetApplication(ref pApp);
-        SetBasic(ref pApp.pMotionProfile[0].pFinalVelocity, 10);
-        SetBasic(ref pApp.pMotionProfile[0].pDuration, 1);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[0].pFinalVelocity, 10);
+        TestSupport.SubSetBasic(ref pApp.pMotionProfile[0].pDuration, 1);
         pApp.bJerkLimitationActive = true;
         pApp.dJerkLimitation = 100;
 

@@ -62,6 +62,14 @@ public static class TestSupport
         pMain.Dispose();
     }
 
+    /// <summary>
+    /// Stores a value given in the basic unit into an entry shown in its own unit.
+    /// </summary>
+    public static void SubSetBasic(ref ClassSessionFile.DataType pData, double dBasic)
+    {
+        pData.dData = dBasic / ClassDBControl.dFctGetFactorToBasicUnit(-1, pData.nUnit);
+    }
+
     public static T Get<T>(object o, string sField)
     {
         return (T)o.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);

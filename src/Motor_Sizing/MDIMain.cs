@@ -208,8 +208,16 @@ namespace Motor_Sizing
 
         private void menuSave_Click(object sender, EventArgs e)
         {
-            formReport f = ActiveMdiChild as formReport;
-            if (f == null) return;
+            if (ActiveMdiChild is formReport)
+                SubSaveReport((formReport)ActiveMdiChild);
+        }
+
+        /// <summary>
+        /// Saves under the report's name (asking for one when it has none); a saved axis becomes
+        /// the report's baseline.
+        /// </summary>
+        private void SubSaveReport(formReport f)
+        {
             f.SubMDIMainRequestSaveAll();
             if (f.sAppFilename.Length > 0)
                 f.SubUpdateApplication();
@@ -231,13 +239,7 @@ namespace Motor_Sizing
         private void menuSaveAll_Click(object sender, EventArgs e)
         {
             foreach (Form f in MdiChildren)
-            {
-                formReport r = f as formReport;
-                if (r == null) continue;
-                r.SubMDIMainRequestSaveAll();
-                if (r.sAppFilename.Length > 0)
-                    r.SubUpdateApplication();
-            }
+                if (f is formReport) SubSaveReport((formReport)f);
         }
 
         private void SubSelectUnitSystem(int nSelectedUnit)
