@@ -1768,8 +1768,8 @@ public partial class ClassVSCore
             SubCreateVelocityProfile(pApp, -1, ref pdProfile, true, true);
             SubGetVelocityCurve(pApp, pdProfile, ref pdTime, ref pdVelocity);
             for (int i = 0; i < pdVelocity.Length; i++)
-                pdVelocity[i] *= ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitVelocity, 11);
-            sVelocityUnit = ClassDBControl.sFctGetUnitText(11);
+                pdVelocity[i] *= ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitVelocity, (int)ClassDBControl.eUnitAttributes.eUALRpm);
+            sVelocityUnit = ClassDBControl.sFctGetUnitText((int)ClassDBControl.eUnitAttributes.eUALRpm);
             sTimeUnit = ClassDBControl.sFctGetUnitText(ClassVSConst.gCBasicUnitTime);
         }
         else
@@ -1780,14 +1780,17 @@ public partial class ClassVSCore
             sTimeUnit = pApp.pMotionProfile[0].pDuration.sUnitText;
         }
 
-        pChart.ClearSeries();
+        pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.Clear();
         if (bAtMotorShaft)
-            pChart.Title = ClassTextResources.Velocity + " (Motor Shaft)";
+            pChart.Header.Text = ClassTextResources.Velocity + " (Motor Shaft)";
         else
-            pChart.Title = ClassTextResources.Velocity;
-        pChart.AxisXTitle = ClassTextResources.Time + " [" + sTimeUnit + "]";
-        pChart.AxisYTitle = ClassTextResources.Velocity + " [" + sVelocityUnit + "]";
-        pChart.AddSeries(ClassTextResources.Velocity, System.Drawing.Color.Blue, pdTime, pdVelocity);
+            pChart.Header.Text = ClassTextResources.Velocity;
+        pChart.ChartArea.AxisX.Text = ClassTextResources.Time + " [" + sTimeUnit + "]";
+        pChart.ChartArea.AxisY.Text = ClassTextResources.Velocity + " [" + sVelocityUnit + "]";
+        C1.Win.C1Chart.ChartDataSeries pSeries = pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.AddNewSeries();
+        pSeries.Label = ClassTextResources.Velocity;
+        pSeries.X.CopyDataIn(pdTime);
+        pSeries.Y.CopyDataIn(pdVelocity);
     }
 
     /// <summary>
@@ -1827,13 +1830,16 @@ public partial class ClassVSCore
         pdTime[nCount * 2] = dStart;
         pdValue[nCount * 2] = 0;
 
-        pChart.ClearSeries();
+        pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.Clear();
         if (bIncludeMotorInertia)
-            pChart.Title = ClassTextResources.Torque;
+            pChart.Header.Text = ClassTextResources.Torque;
         else
-            pChart.Title = ClassTextResources.Torque + " (without motor inertia)";
-        pChart.AxisXTitle = ClassTextResources.Time + " [" + ClassDBControl.sFctGetUnitText(ClassVSConst.gCBasicUnitTime) + "]";
-        pChart.AxisYTitle = ClassTextResources.Torque + " [" + ClassDBControl.sFctGetUnitText(nTorqueUnit) + "]";
-        pChart.AddSeries(ClassTextResources.Torque, System.Drawing.Color.Red, pdTime, pdValue);
+            pChart.Header.Text = ClassTextResources.Torque + " (without motor inertia)";
+        pChart.ChartArea.AxisX.Text = ClassTextResources.Time + " [" + ClassDBControl.sFctGetUnitText(ClassVSConst.gCBasicUnitTime) + "]";
+        pChart.ChartArea.AxisY.Text = ClassTextResources.Torque + " [" + ClassDBControl.sFctGetUnitText(nTorqueUnit) + "]";
+        C1.Win.C1Chart.ChartDataSeries pSeries = pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.AddNewSeries();
+        pSeries.Label = ClassTextResources.Torque;
+        pSeries.X.CopyDataIn(pdTime);
+        pSeries.Y.CopyDataIn(pdValue);
     }
 }

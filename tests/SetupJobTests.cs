@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using Motor_Sizing;
@@ -103,13 +104,9 @@ public class SetupJobTests : IDisposable
     }
 
     [Fact]
-    public void ApplyWithATrapezoidalQuickSetupShowsTheProfileAndWritesTheGraphs()
+    public void ApplyWithATrapezoidalQuickSetupShowsTheProfileAndItsVelocityGraph()
     {
         formReport pReport = pMain.SubNewReport(4, false, false);
-        string sVelocityGraph = MDIMain.Globals.AppDocPath + "VelocityGraph.jpg";
-        string sTorqueGraph = MDIMain.Globals.AppDocPath + "GraphTorque.jpg";
-        File.Delete(sVelocityGraph);
-        File.Delete(sTorqueGraph);
         Assert.Contains("Quick Setup: Triangular", sFctReport());
         Assert.DoesNotContain("Segment No. 4", sFctReport());
 
@@ -121,6 +118,17 @@ public class SetupJobTests : IDisposable
         SubEnter(f, "c1flexgridQuickSetup", 3, 1, "0");
         C1FlexGridClassic pProfile = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMotionProfile");
         Assert.Equal("600", pProfile.get_TextMatrix(9, 3));
+        // the velocity graph's points: each segment's start and end, the trapezoid's corners, then
+        // the last segment at rest to 1.5
+        ChartDataSeries pSeries = TestSupport.Get<C1Chart>(f, "c1Chart1").ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList[0];
+        double[] pdTime = { 0, 0, 1 / 3.0, 1 / 3.0, 2 / 3.0, 2 / 3.0, 1, 1, 1.5 };
+        double[] pdVelocity = { 0, 0, 600, 600, 600, 600, 0, 0, 0 };
+        Assert.Equal(pdTime.Length, pSeries.X.Length);
+        for (int i = 0; i < pdTime.Length; i++)
+        {
+            Assert.Equal(pdTime[i], (double)pSeries.X[i], 9);
+            Assert.Equal(pdVelocity[i], (double)pSeries.Y[i], 9);
+        }
         TestSupport.Click(f, "buttonClose_Click");
 
         string sReport = sFctReport();
@@ -128,8 +136,6 @@ public class SetupJobTests : IDisposable
         Assert.Contains("Segment No. 4", sReport);
         Assert.Contains("600<br />600<br />0<br />", sReport);
         Assert.Equal(1, TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp").nQuickSetupMode);
-        Assert.True(File.Exists(sVelocityGraph));
-        Assert.True(File.Exists(sTorqueGraph));
     }
 
     [Fact]

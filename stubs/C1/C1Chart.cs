@@ -1,6 +1,7 @@
 // Stand-in for the vendor's chart control (C1.Win.C1Chart.C1Chart), which cannot be had here.
-// Written from this project's callers only: line series with a legend, axes, titles, drawn on
-// screen and into an image file (SaveImage) whether or not the chart has a parent.
+// Written from this project's callers only: a header, two axis titles and line series (label, X and
+// Y data) in the first chart group, drawn with a legend on screen and into an image file
+// (SaveImage) whether or not the chart has a parent.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,46 +12,106 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Chart
 {
-    public class C1Chart : Control, ISupportInitialize
+    public class Title
     {
-        private class Series
+        public string Text { get; set; } = "";
+    }
+
+    // Text is the axis title.
+    public class Axis
+    {
+        public string Text { get; set; } = "";
+    }
+
+    public class Area
+    {
+        public Axis AxisX { get; } = new Axis();
+        public Axis AxisY { get; } = new Axis();
+    }
+
+    public class ChartDataArray
+    {
+        internal double[] pdData = new double[0];
+
+        public object this[int nIndex] { get { return pdData[nIndex]; } }
+        public int Length { get { return pdData.Length; } }
+
+        // The callers hand in double[]; a copy is kept.
+        public bool CopyDataIn(object pArray)
         {
-            public string sName;
-            public Color color;
-            public double[] pX;
-            public double[] pY;
+            pdData = (double[])((double[])pArray).Clone();
+            return true;
+        }
+    }
+
+    public class ChartDataSeries
+    {
+        public string Label { get; set; } = "";
+        public ChartDataArray X { get; } = new ChartDataArray();
+        public ChartDataArray Y { get; } = new ChartDataArray();
+    }
+
+    public class ChartDataSeriesCollection
+    {
+        internal Control pOwner;
+        internal ChartDataSeries[] pSeries = new ChartDataSeries[0];
+
+        public ChartDataSeries this[int nIndex] { get { return pSeries[nIndex]; } }
+
+        // The callers clear the series before they set the titles and data, so the repaint is
+        // asked for here.
+        public void Clear()
+        {
+            pSeries = new ChartDataSeries[0];
+            pOwner.Invalidate();
         }
 
-        private readonly List<Series> pSeries = new List<Series>();
-        private string sTitle = "";
-        private string sAxisXTitle = "";
-        private string sAxisYTitle = "";
+        public ChartDataSeries AddNewSeries()
+        {
+            Array.Resize(ref pSeries, pSeries.Length + 1);
+            pSeries[pSeries.Length - 1] = new ChartDataSeries();
+            return pSeries[pSeries.Length - 1];
+        }
+    }
 
+    public class ChartData
+    {
+        public ChartDataSeriesCollection SeriesList { get; } = new ChartDataSeriesCollection();
+    }
+
+    public class ChartGroup
+    {
+        public ChartData ChartData { get; } = new ChartData();
+    }
+
+    // Only the first group is ever used.
+    public class ChartGroupsCollection
+    {
+        private readonly ChartGroup[] pGroups = new ChartGroup[] { new ChartGroup() };
+
+        public ChartGroup this[int nIndex] { get { return pGroups[nIndex]; } }
+    }
+
+    public class ChartGroups
+    {
+        public ChartGroupsCollection ChartGroupsCollection { get; } = new ChartGroupsCollection();
+    }
+
+    public class C1Chart : Control, ISupportInitialize
+    {
         public C1Chart()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = Color.White;
+            ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.pOwner = this;
         }
 
         // Designer data of the original control; only stored.
         public string PropBag { get; set; }
 
-        public string Title { get { return sTitle; } set { sTitle = value ?? ""; Invalidate(); } }
-        public string AxisXTitle { get { return sAxisXTitle; } set { sAxisXTitle = value ?? ""; Invalidate(); } }
-        public string AxisYTitle { get { return sAxisYTitle; } set { sAxisYTitle = value ?? ""; Invalidate(); } }
-
-        public void ClearSeries()
-        {
-            pSeries.Clear();
-            Invalidate();
-        }
-
-        // One polyline through the points (x[i], y[i]), with a legend entry.
-        public void AddSeries(string sName, Color color, double[] x, double[] y)
-        {
-            pSeries.Add(new Series { sName = sName ?? "", color = color, pX = (double[])x.Clone(), pY = (double[])y.Clone() });
-            Invalidate();
-        }
+        public Title Header { get; } = new Title();
+        public Area ChartArea { get; } = new Area();
+        public ChartGroups ChartGroups { get; } = new ChartGroups();
 
         public void SaveImage(string sPath, ImageFormat format)
         {
@@ -92,6 +153,10 @@ namespace C1.Win.C1Chart
 
         private void SubRender(Graphics g, Rectangle rc)
         {
+            string sTitle = Header.Text;
+            string sAxisXTitle = ChartArea.AxisX.Text;
+            string sAxisYTitle = ChartArea.AxisY.Text;
+            ChartDataSeries[] pSeries = ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.pSeries;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.Clear(BackColor);
             Font font = Font;
@@ -109,13 +174,15 @@ namespace C1.Win.C1Chart
 
                 double dXMin = double.PositiveInfinity, dXMax = double.NegativeInfinity;
                 double dYMin = double.PositiveInfinity, dYMax = double.NegativeInfinity;
-                foreach (Series s in pSeries)
+                foreach (ChartDataSeries s in pSeries)
                 {
-                    for (int i = 0; i < Math.Min(s.pX.Length, s.pY.Length); i++)
+                    double[] pX = s.X.pdData;
+                    double[] pY = s.Y.pdData;
+                    for (int i = 0; i < Math.Min(pX.Length, pY.Length); i++)
                     {
-                        if (double.IsNaN(s.pX[i]) || double.IsNaN(s.pY[i]) || double.IsInfinity(s.pX[i]) || double.IsInfinity(s.pY[i])) continue;
-                        dXMin = Math.Min(dXMin, s.pX[i]); dXMax = Math.Max(dXMax, s.pX[i]);
-                        dYMin = Math.Min(dYMin, s.pY[i]); dYMax = Math.Max(dYMax, s.pY[i]);
+                        if (double.IsNaN(pX[i]) || double.IsNaN(pY[i]) || double.IsInfinity(pX[i]) || double.IsInfinity(pY[i])) continue;
+                        dXMin = Math.Min(dXMin, pX[i]); dXMax = Math.Max(dXMax, pX[i]);
+                        dYMin = Math.Min(dYMin, pY[i]); dYMax = Math.Max(dYMax, pY[i]);
                     }
                 }
                 double dXLow, dXHigh, dXStep, dYLow, dYHigh, dYStep;
@@ -127,8 +194,8 @@ namespace C1.Win.C1Chart
                 for (double d = dYLow; d <= dYHigh + dYStep / 2; d += dYStep)
                     fLabelW = Math.Max(fLabelW, g.MeasureString(sFctFormat(d, dYStep), font).Width);
                 int nLegendW = 0;
-                foreach (Series s in pSeries)
-                    nLegendW = Math.Max(nLegendW, (int)g.MeasureString(s.sName, font).Width + 30);
+                foreach (ChartDataSeries s in pSeries)
+                    nLegendW = Math.Max(nLegendW, (int)g.MeasureString(s.Label, font).Width + 30);
 
                 Rectangle rcPlot = Rectangle.FromLTRB(
                     rc.Left + (sAxisYTitle.Length > 0 ? nTextH + 4 : 4) + (int)fLabelW + 6,
@@ -174,19 +241,22 @@ namespace C1.Win.C1Chart
                 }
 
                 int nLegendY = rcPlot.Top;
-                foreach (Series s in pSeries)
+                foreach (ChartDataSeries s in pSeries)
                 {
+                    double[] pX = s.X.pdData;
+                    double[] pY = s.Y.pdData;
                     List<PointF> pPoints = new List<PointF>();
-                    for (int i = 0; i < Math.Min(s.pX.Length, s.pY.Length); i++)
-                        if (!double.IsNaN(s.pX[i]) && !double.IsNaN(s.pY[i]) && !double.IsInfinity(s.pX[i]) && !double.IsInfinity(s.pY[i]))
-                            pPoints.Add(new PointF(fnX(s.pX[i]), fnY(s.pY[i])));
-                    using (Pen pen = new Pen(s.color, 2))
+                    for (int i = 0; i < Math.Min(pX.Length, pY.Length); i++)
+                        if (!double.IsNaN(pX[i]) && !double.IsNaN(pY[i]) && !double.IsInfinity(pX[i]) && !double.IsInfinity(pY[i]))
+                            pPoints.Add(new PointF(fnX(pX[i]), fnY(pY[i])));
+                    // The callers set no colour (one series a chart): every series is blue.
+                    using (Pen pen = new Pen(Color.Blue, 2))
                     {
                         g.SetClip(Rectangle.Inflate(rcPlot, 1, 1));
                         if (pPoints.Count > 1) g.DrawLines(pen, pPoints.ToArray());
                         g.ResetClip();
                         g.DrawLine(pen, rcPlot.Right + 8, nLegendY + nTextH / 2, rcPlot.Right + 26, nLegendY + nTextH / 2);
-                        g.DrawString(s.sName, font, Brushes.Black, rcPlot.Right + 28, nLegendY);
+                        g.DrawString(s.Label, font, Brushes.Black, rcPlot.Right + 28, nLegendY);
                     }
                     nLegendY += nTextH + 2;
                 }
