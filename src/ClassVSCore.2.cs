@@ -1789,6 +1789,7 @@ public partial class ClassVSCore
         pChart.ChartArea.AxisY.Text = ClassTextResources.Velocity + " [" + sVelocityUnit + "]";
         C1.Win.C1Chart.ChartDataSeries pSeries = pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.AddNewSeries();
         pSeries.Label = ClassTextResources.Velocity;
+        pSeries.LineStyle.Color = System.Drawing.Color.Blue;
         pSeries.X.CopyDataIn(pdTime);
         pSeries.Y.CopyDataIn(pdVelocity);
     }
@@ -1839,6 +1840,7 @@ public partial class ClassVSCore
         pChart.ChartArea.AxisY.Text = ClassTextResources.Torque + " [" + ClassDBControl.sFctGetUnitText(nTorqueUnit) + "]";
         C1.Win.C1Chart.ChartDataSeries pSeries = pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList.AddNewSeries();
         pSeries.Label = ClassTextResources.Torque;
+        pSeries.LineStyle.Color = System.Drawing.Color.Red;
         pSeries.X.CopyDataIn(pdTime);
         pSeries.Y.CopyDataIn(pdValue);
     }

@@ -1,7 +1,7 @@
 // Stand-in for the vendor's chart control (C1.Win.C1Chart.C1Chart), which cannot be had here.
-// Written from this project's callers only: a header, two axis titles and line series (label, X and
-// Y data) in the first chart group, drawn with a legend on screen and into an image file
-// (SaveImage) whether or not the chart has a parent.
+// Written from this project's callers only: a header, two axis titles and line series (label,
+// colour, X and Y data) in the first chart group, drawn with a legend on screen and into an image
+// file (SaveImage) whether or not the chart has a parent.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -44,9 +44,15 @@ namespace C1.Win.C1Chart
         }
     }
 
+    public class LineStyle
+    {
+        public Color Color { get; set; } = Color.Blue;
+    }
+
     public class ChartDataSeries
     {
         public string Label { get; set; } = "";
+        public LineStyle LineStyle { get; } = new LineStyle();
         public ChartDataArray X { get; } = new ChartDataArray();
         public ChartDataArray Y { get; } = new ChartDataArray();
     }
@@ -249,8 +255,7 @@ namespace C1.Win.C1Chart
                     for (int i = 0; i < Math.Min(pX.Length, pY.Length); i++)
                         if (!double.IsNaN(pX[i]) && !double.IsNaN(pY[i]) && !double.IsInfinity(pX[i]) && !double.IsInfinity(pY[i]))
                             pPoints.Add(new PointF(fnX(pX[i]), fnY(pY[i])));
-                    // The callers set no colour (one series a chart): every series is blue.
-                    using (Pen pen = new Pen(Color.Blue, 2))
+                    using (Pen pen = new Pen(s.LineStyle.Color, 2))
                     {
                         g.SetClip(Rectangle.Inflate(rcPlot, 1, 1));
                         if (pPoints.Count > 1) g.DrawLines(pen, pPoints.ToArray());
