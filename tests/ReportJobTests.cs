@@ -7,8 +7,8 @@ using Xunit;
 
 /// <summary>
 /// The report windows as the main window makes them: a template axis gets its report, save and
-/// open give the same axis and report, the unit and level menus rebuild the open reports, and a
-/// malformed application file is reported without a window.
+/// open give the same axis and report, the setup's unit menu and the report's level combo rebuild
+/// the report, and a malformed application file is reported without a window.
 /// </summary>
 public class ReportJobTests : IDisposable
 {
@@ -72,7 +72,7 @@ public class ReportJobTests : IDisposable
     }
 
     [Fact]
-    public void UnitMenuConvertsTheReportedValues()
+    public void SetupUnitMenuConvertsTheReportedValues()
     {
         formReport f = pFctNewReport(4, false, false);
         ClassSessionFile.Axis pApp = f.pApp;
@@ -83,8 +83,10 @@ public class ReportJobTests : IDisposable
         f.SubSubmitApp(pApp);
         Assert.Contains("<td>10<br />", sFctReport());
 
-        ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
-        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateFormSettings()));
+        formApplicationSetup pSetup = new formApplicationSetup(f, ref pApp);
+        pSetup.Show();
+        Assert.Empty(TestSupport.pFctCloseModals(() => TestSupport.Click(pSetup, "metricToolStripMenuItem_Click")));
+        TestSupport.Click(pSetup, "buttonCancel_Click");
 
         Assert.Equal(254, f.pApp.pMechData[0].pData[j].dData, 6);
         Assert.Contains("<td>254<br />", sFctReport());
@@ -92,12 +94,13 @@ public class ReportJobTests : IDisposable
     }
 
     [Fact]
-    public void LevelMenuAddsTheAdvancedData()
+    public void LevelComboAddsTheAdvancedData()
     {
         formReport f = pFctNewReport(6, false, true);
         Assert.DoesNotContain("GraphTorque.jpg", sFctReport());
 
-        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateAllOpenReportFormsLevel(1)));
+        ToolStripComboBox pLevel = TestSupport.Get<ToolStripComboBox>(f, "comboBoxReportLevel");
+        Assert.Empty(TestSupport.pFctCloseModals(() => pLevel.SelectedIndex = 1));
 
         Assert.Equal(1, f.mnReportLevel);
         string sReport = sFctReport();

@@ -71,7 +71,6 @@ namespace Motor_Sizing
         }
 
         private MenuStrip menuStrip;
-        private ToolStripMenuItem menuMetric, menuEnglish, menuBasic, menuAdvanced;
         private int nDatabaseAccess = 0;
 
         public MDIMain()
@@ -97,7 +96,6 @@ namespace Motor_Sizing
             }
 
             ClassSessionFile.bFctReadIniFile(Globals.AppDocPath + ClassSessionFile.sIniFile, ref Globals.nUserLevel, ref nDatabaseAccess);
-            SubUpdateMenus();
         }
 
         private void InitializeComponent()
@@ -129,27 +127,13 @@ namespace Motor_Sizing
             menuFile.DropDownItems.Add(new ToolStripSeparator());
             menuFile.DropDownItems.Add(new ToolStripMenuItem("E&xit", null, (s, e) => Close()));
 
-            ToolStripMenuItem menuUnits = new ToolStripMenuItem("&Units");
-            menuMetric = new ToolStripMenuItem(ClassTextResources.Metric, null, (s, e) => SubSelectUnitSystem(1));
-            menuEnglish = new ToolStripMenuItem(ClassTextResources.EnglishEngineering, null, (s, e) => SubSelectUnitSystem(0));
-            menuUnits.DropDownItems.Add(menuMetric);
-            menuUnits.DropDownItems.Add(menuEnglish);
-            menuUnits.DropDownItems.Add(new ToolStripSeparator());
-            menuUnits.DropDownItems.Add(new ToolStripMenuItem("Units &Setup...", null, (s, e) => { new formUnitsSetup().ShowDialog(this); SubUpdateFormSettings(); }));
-
-            ToolStripMenuItem menuLevel = new ToolStripMenuItem("Report &Level");
-            menuBasic = new ToolStripMenuItem("&Basic", null, (s, e) => SubUpdateAllOpenReportFormsLevel(0));
-            menuAdvanced = new ToolStripMenuItem("&Advanced", null, (s, e) => SubUpdateAllOpenReportFormsLevel(1));
-            menuLevel.DropDownItems.Add(menuBasic);
-            menuLevel.DropDownItems.Add(menuAdvanced);
-
             ToolStripMenuItem menuOptions = new ToolStripMenuItem("&Options");
             menuOptions.DropDownItems.Add(new ToolStripMenuItem("&Preferences...", null, (s, e) => new formPreferences(this, Globals.nUserLevel).ShowDialog(this)));
             menuOptions.DropDownItems.Add(new ToolStripMenuItem("Motor &Database...", null, (s, e) => new formDatabaseEditor(Globals.pDBConnection).ShowDialog(this)));
 
             ToolStripMenuItem menuWindow = new ToolStripMenuItem("&Window");
 
-            menuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuUnits, menuLevel, menuOptions, menuWindow });
+            menuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuOptions, menuWindow });
             menuStrip.MdiWindowListItem = menuWindow;
 
             MainMenuStrip = menuStrip;
@@ -242,27 +226,11 @@ namespace Motor_Sizing
                 if (f is formReport) SubSaveReport((formReport)f);
         }
 
-        private void SubSelectUnitSystem(int nSelectedUnit)
-        {
-            ClassDBControl.pUnitSelections.nSelectedUnit = nSelectedUnit;
-            SubUpdateFormSettings();
-        }
-
-        private void SubUpdateMenus()
-        {
-            menuMetric.Checked = ClassDBControl.pUnitSelections.nSelectedUnit == 1;
-            menuEnglish.Checked = ClassDBControl.pUnitSelections.nSelectedUnit == 0;
-            menuBasic.Checked = Globals.nUserLevel == 0;
-            menuAdvanced.Checked = Globals.nUserLevel == 1;
-        }
-
         /// <summary>
-        /// Called after the unit selection changed: the menus follow it and every open report
-        /// converts its axis.
+        /// Called after the unit selection changed: every open report converts its axis.
         /// </summary>
         public void SubUpdateFormSettings()
         {
-            SubUpdateMenus();
             foreach (Form f in MdiChildren)
                 if (f is formReport) ((formReport)f).SubChangeUnits();
         }
@@ -270,7 +238,6 @@ namespace Motor_Sizing
         public void SubUpdateAllOpenReportFormsLevel(int nLevel)
         {
             Globals.nUserLevel = nLevel;
-            SubUpdateMenus();
             foreach (Form f in MdiChildren)
                 if (f is formReport) ((formReport)f).SubChangeLevel(nLevel);
         }
