@@ -103,17 +103,16 @@ namespace Motor_Sizing
             menuStrip = new MenuStrip();
 
             ToolStripMenuItem menuFile = new ToolStripMenuItem("&File");
-            menuFile.DropDownItems.Add(new ToolStripMenuItem("&New", null, (s, e) => SubNewReport(0, false, false), Keys.Control | Keys.N));
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&New", null, menuNew_Click, Keys.Control | Keys.N));
             ToolStripMenuItem menuTemplate = new ToolStripMenuItem("New from &Template");
             string[] sApplications = { "Belt / Pulley", "Conveyor", "Disk", "Leadscrew", "Rotary Table", "Rack and Pinion" };
+            string[] sVariants = { "Direct Drive", "With Coupling", "With Gearbox", "With Coupling and Gearbox" };
             for (int i = 0; i < sApplications.Length; i++)
             {
-                int nApp = i + 1;
                 ToolStripMenuItem menuApp = new ToolStripMenuItem(sApplications[i]);
-                menuApp.DropDownItems.Add(new ToolStripMenuItem("Direct Drive", null, (s, e) => SubNewReport(nApp, false, false)));
-                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Coupling", null, (s, e) => SubNewReport(nApp, true, false)));
-                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Gearbox", null, (s, e) => SubNewReport(nApp, false, true)));
-                menuApp.DropDownItems.Add(new ToolStripMenuItem("With Coupling and Gearbox", null, (s, e) => SubNewReport(nApp, true, true)));
+                // The tag numbers the template: application i + 1, variant j.
+                for (int j = 0; j < sVariants.Length; j++)
+                    menuApp.DropDownItems.Add(sVariants[j], null, menuTemplate_Click).Tag = i * 4 + j;
                 menuTemplate.DropDownItems.Add(menuApp);
             }
             menuFile.DropDownItems.Add(menuTemplate);
@@ -123,13 +122,13 @@ namespace Motor_Sizing
             menuFile.DropDownItems.Add(new ToolStripMenuItem("Save &As...", null, menuSaveAs_Click));
             menuFile.DropDownItems.Add(new ToolStripMenuItem("Save A&ll", null, menuSaveAll_Click));
             menuFile.DropDownItems.Add(new ToolStripSeparator());
-            menuFile.DropDownItems.Add(new ToolStripMenuItem("&Print...", null, (s, e) => { if (ActiveMdiChild is formReport) ((formReport)ActiveMdiChild).SubPrintReport(); }, Keys.Control | Keys.P));
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("&Print...", null, menuPrint_Click, Keys.Control | Keys.P));
             menuFile.DropDownItems.Add(new ToolStripSeparator());
-            menuFile.DropDownItems.Add(new ToolStripMenuItem("E&xit", null, (s, e) => Close()));
+            menuFile.DropDownItems.Add(new ToolStripMenuItem("E&xit", null, menuExit_Click));
 
             ToolStripMenuItem menuOptions = new ToolStripMenuItem("&Options");
-            menuOptions.DropDownItems.Add(new ToolStripMenuItem("&Preferences...", null, (s, e) => new formPreferences(this, Globals.nUserLevel).ShowDialog(this)));
-            menuOptions.DropDownItems.Add(new ToolStripMenuItem("Motor &Database...", null, (s, e) => new formDatabaseEditor(Globals.pDBConnection).ShowDialog(this)));
+            menuOptions.DropDownItems.Add(new ToolStripMenuItem("&Preferences...", null, menuPreferences_Click));
+            menuOptions.DropDownItems.Add(new ToolStripMenuItem("Motor &Database...", null, menuDatabase_Click));
 
             ToolStripMenuItem menuWindow = new ToolStripMenuItem("&Window");
 
@@ -152,12 +151,44 @@ namespace Motor_Sizing
                 Globals.pDBConnection.Close();
         }
 
+        private void menuNew_Click(object sender, EventArgs e)
+        {
+            SubNewReport(0, false, false);
+        }
+
+        private void menuTemplate_Click(object sender, EventArgs e)
+        {
+            int nTemplate = (int)((ToolStripItem)sender).Tag;
+            SubNewReport(nTemplate / 4 + 1, nTemplate % 2 == 1, nTemplate % 4 >= 2);
+        }
+
+        private void menuPrint_Click(object sender, EventArgs e)
+        {
+            if (ActiveMdiChild is formReport)
+                ((formReport)ActiveMdiChild).SubPrintReport();
+        }
+
+        private void menuExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void menuPreferences_Click(object sender, EventArgs e)
+        {
+            new formPreferences(this, Globals.nUserLevel).ShowDialog(this);
+        }
+
+        private void menuDatabase_Click(object sender, EventArgs e)
+        {
+            new formDatabaseEditor(Globals.pDBConnection).ShowDialog(this);
+        }
+
         public formReport SubNewReport(int nApp, bool bCoupling, bool bGearbox)
         {
-            formReport f = new formReport(nApp, bCoupling, bGearbox);
-            f.MdiParent = this;
-            f.Show();
-            return f;
+            formReport pReport = new formReport(nApp, bCoupling, bGearbox);
+            pReport.MdiParent = this;
+            pReport.Show();
+            return pReport;
         }
 
         public formReport SubOpenReport(string sFilename)
@@ -174,11 +205,11 @@ namespace Motor_Sizing
                 MessageBox.Show("Unable to open application file " + sFilename + ".\n" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
-            formReport f = new formReport();
-            f.MdiParent = this;
-            f.SubSetAppAndFileName(sFilename, pApp);
-            f.Show();
-            return f;
+            formReport pReport = new formReport();
+            pReport.MdiParent = this;
+            pReport.SubSetAppAndFileName(sFilename, pApp);
+            pReport.Show();
+            return pReport;
         }
 
         private void menuOpen_Click(object sender, EventArgs e)
@@ -200,30 +231,30 @@ namespace Motor_Sizing
         /// Saves under the report's name (asking for one when it has none); a saved axis becomes
         /// the report's baseline.
         /// </summary>
-        private void SubSaveReport(formReport f)
+        private void SubSaveReport(formReport pReport)
         {
-            f.SubMDIMainRequestSaveAll();
-            if (f.sAppFilename.Length > 0)
-                f.SubUpdateApplication();
+            pReport.SubMDIMainRequestSaveAll();
+            if (pReport.sAppFilename.Length > 0)
+                pReport.SubUpdateApplication();
         }
 
         private void menuSaveAs_Click(object sender, EventArgs e)
         {
-            formReport f = ActiveMdiChild as formReport;
-            if (f == null) return;
+            formReport pReport = ActiveMdiChild as formReport;
+            if (pReport == null) return;
             bool bCancel = false;
-            string sFilename = f.sFctReportFormSaveRequest("", f.pApp, ref bCancel);
+            string sFilename = pReport.sFctReportFormSaveRequest("", pReport.pApp, ref bCancel);
             if (!bCancel)
             {
-                f.SubSetNewFilename(sFilename);
-                f.SubUpdateApplication();
+                pReport.SubSetNewFilename(sFilename);
+                pReport.SubUpdateApplication();
             }
         }
 
         private void menuSaveAll_Click(object sender, EventArgs e)
         {
-            foreach (Form f in MdiChildren)
-                if (f is formReport) SubSaveReport((formReport)f);
+            foreach (Form pForm in MdiChildren)
+                if (pForm is formReport) SubSaveReport((formReport)pForm);
         }
 
         /// <summary>
@@ -231,15 +262,15 @@ namespace Motor_Sizing
         /// </summary>
         public void SubUpdateFormSettings()
         {
-            foreach (Form f in MdiChildren)
-                if (f is formReport) ((formReport)f).SubChangeUnits();
+            foreach (Form pForm in MdiChildren)
+                if (pForm is formReport) ((formReport)pForm).SubChangeUnits();
         }
 
         public void SubUpdateAllOpenReportFormsLevel(int nLevel)
         {
             Globals.nUserLevel = nLevel;
-            foreach (Form f in MdiChildren)
-                if (f is formReport) ((formReport)f).SubChangeLevel(nLevel);
+            foreach (Form pForm in MdiChildren)
+                if (pForm is formReport) ((formReport)pForm).SubChangeLevel(nLevel);
         }
     }
 }
