@@ -1403,43 +1403,42 @@ public partial class ClassVSCore {
         {
             if (nMotorType != ClassVSConst.gCMotorNone) pMotorData.nIdentifier = nMotorType;
             nResult = nFctCompareMotorData(pApp, pMotorData, nMethod, bUseSystemData);
-            switch (nResult)
-            {
-                case 0:
-                    sWarning = ClassTextResources.MotorOkay;
-                    break;
-                case 1:
-                    sWarning = ClassTextResources.MotorFailsSpeed;
-                    break;
-                case 2:
-                    sWarning = ClassTextResources.MotorFailsTorque;
-                    break;
-                case 3:
-                    sWarning = ClassTextResources.MotorFailsTorque1;
-                    break;
-                case 4:
-                    sWarning = ClassTextResources.MotorFailsMaxTorque;
-                    break;
-                case 5:
-                    sWarning = ClassTextResources.MotorFailsMaxTorque1;
-                    break;
-                case 6:
-                    sWarning = ClassTextResources.MissingMotorInertia;
-                    break;
-                case 7:
-                    sWarning = ClassTextResources.MotorFailsInertia1 + ClassGlobal.sFctFormatSingle(dMaxInertiaFactor2) + " : 1";
-                    break;
-                case 8:
-                    sWarning = ClassTextResources.ResultInertia;
-                    break;
-                default:
-                    sWarning = ClassTextResources.MotorFailsInertia2 + ClassGlobal.sFctFormatSingle(dMinInertiaFactor) + " : 1";
-                    break;
-            }
+            sWarning = sFctGetResultText(nResult, ClassTextResources.MotorOkay);
         }
         if (bHtml && nResult != 0)
             sWarning = "<span class=\"Warning\">" + sWarning + "</span>";
         return nResult;
+    }
+
+    /// <summary>
+    /// The text of a nFctCompareMotorData code: sOkay for 0 (passes), else the failed check (1
+    /// speed, 2-5 torque band, 6-9 inertia).
+    /// </summary>
+    public static string sFctGetResultText(int nResult, string sOkay)
+    {
+        switch (nResult)
+        {
+            case 0:
+                return sOkay;
+            case 1:
+                return ClassTextResources.MotorFailsSpeed;
+            case 2:
+                return ClassTextResources.MotorFailsTorque;
+            case 3:
+                return ClassTextResources.MotorFailsTorque1;
+            case 4:
+                return ClassTextResources.MotorFailsMaxTorque;
+            case 5:
+                return ClassTextResources.MotorFailsMaxTorque1;
+            case 6:
+                return ClassTextResources.MissingMotorInertia;
+            case 7:
+                return ClassTextResources.MotorFailsInertia1 + ClassGlobal.sFctFormatSingle(dMaxInertiaFactor2) + " : 1";
+            case 8:
+                return ClassTextResources.ResultInertia;
+            default:
+                return ClassTextResources.MotorFailsInertia2 + ClassGlobal.sFctFormatSingle(dMinInertiaFactor) + " : 1";
+        }
     }
 
     /// <summary>

@@ -124,7 +124,7 @@ namespace Motor_Sizing
                     sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataNominalTorque]),
                     sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataPeakTorque]),
                     sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataInertia]),
-                    sFctGetResultText(nResult) });
+                    ClassVSCore.sFctGetResultText(nResult, ClassTextResources.ResultOkay) });
 
                 pItem.Tag = i;
 
@@ -221,37 +221,6 @@ namespace Motor_Sizing
         private string sFctGetDataText(ClassSessionFile.DataType pData)
         {
             return ClassGlobal.sFctFormatSingle(pData.dData) + " " + pData.sUnitText;
-        }
-
-        /// <summary>
-        /// The text of a nFctCompareMotorData code (0 passes; 1 speed, 2-5 torque band, 6-9
-        /// inertia).
-        /// </summary>
-        private string sFctGetResultText(int nResult)
-        {
-            switch (nResult)
-            {
-                case 0:
-                    return ClassTextResources.ResultOkay;
-                case 1:
-                    return ClassTextResources.MotorFailsSpeed;
-                case 2:
-                    return ClassTextResources.MotorFailsTorque;
-                case 3:
-                    return ClassTextResources.MotorFailsTorque1;
-                case 4:
-                    return ClassTextResources.MotorFailsMaxTorque;
-                case 5:
-                    return ClassTextResources.MotorFailsMaxTorque1;
-                case 6:
-                    return ClassTextResources.MissingMotorInertia;
-                case 7:
-                    return ClassTextResources.MotorFailsInertia1 + ClassGlobal.sFctFormatSingle(ClassVSCore.dMaxInertiaFactor2) + " : 1";
-                case 8:
-                    return ClassTextResources.ResultInertia;
-                default:
-                    return ClassTextResources.MotorFailsInertia2 + ClassGlobal.sFctFormatSingle(ClassVSCore.dMinInertiaFactor) + " : 1";
-            }
         }
     }
 }
