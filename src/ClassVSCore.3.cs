@@ -1471,10 +1471,7 @@ public partial class ClassVSCore {
                           ClassVSConst.gCParamEssential, ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable,
                           ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable };
 
-        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
-            sClass = "M";
-        else
-            sClass = "EE";
+        sClass = sFctGetUnitClass();
 
         pMotorData.nIdentifier = nMotorType;
         pMotorData.sManufacturer = "";

@@ -1405,7 +1405,7 @@ public partial class ClassVSCore
     /// The unit class of the selected system ("M" or "EE"), as ClassDBControl sets up new data:
     /// its lists hold that system's units and the system-free ones.
     /// </summary>
-    private static string sFctGetUnitClass()
+    public static string sFctGetUnitClass()
     {
         if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             return "M";

@@ -103,9 +103,9 @@ namespace Motor_Sizing
             ClassVSCore.SubGetAllMotorRequirements(pApp, ref dMotorReq, false);
 
             labelRequirements.Text = "Max. Velocity: " + sFctGetRequirementText(dMotorReq[0], ClassVSConst.gCUnitIDRotaryVelocity, "NA") + "\n"
-                + "RMS Torque: " + sFctGetRequirementText(dMotorReq[2], ClassVSConst.gCUnitIDTorque, sFctGetUnitClass()) + "\n"
-                + "Peak Torque: " + sFctGetRequirementText(dMotorReq[3], ClassVSConst.gCUnitIDTorque, sFctGetUnitClass()) + "\n"
-                + "Load Inertia: " + sFctGetRequirementText(dMotorReq[1], ClassVSConst.gCUnitIDInertia, sFctGetUnitClass());
+                + "RMS Torque: " + sFctGetRequirementText(dMotorReq[2], ClassVSConst.gCUnitIDTorque, ClassVSCore.sFctGetUnitClass()) + "\n"
+                + "Peak Torque: " + sFctGetRequirementText(dMotorReq[3], ClassVSConst.gCUnitIDTorque, ClassVSCore.sFctGetUnitClass()) + "\n"
+                + "Load Inertia: " + sFctGetRequirementText(dMotorReq[1], ClassVSConst.gCUnitIDInertia, ClassVSCore.sFctGetUnitClass());
 
             pMotorList = ClassDBMotors.pFctGetMotorList(MDIMain.Globals.pDBConnection);
 
@@ -158,15 +158,13 @@ namespace Motor_Sizing
 
         /// <summary>
         /// The motor data of a database row in the display units, built as SubUpdateMotorDataToMemory
-        /// builds it: the default unit of each entry (speed and gear ratio without a system) and the
-        /// basic value divided by that unit's factor to basic.
+        /// builds it: the default units SubInitializeMotor sets up, each value the basic value
+        /// divided by its unit's factor to basic.
         /// </summary>
         private ClassSessionFile.MotorData pFctGetMotorData(ClassDBMotors.MotorResult pMotorResult)
         {
             ClassSessionFile.MotorData pMotorData = new ClassSessionFile.MotorData();
             double[] dValues;
-            string sClass;
-            int nIndex;
 
             ClassVSCore.SubInitializeMotor(ref pMotorData, pMotorResult.nMotorType);
 
@@ -174,35 +172,15 @@ namespace Motor_Sizing
             pMotorData.sProductFamily = pMotorResult.sProductFamily;
             pMotorData.sProductKey = pMotorResult.sProductKey;
             pMotorData.sDrive = pMotorResult.sDrive;
-            pMotorData.nIdentifier = pMotorResult.nMotorType;
 
             // In gCMotorData* order.
             dValues = new double[] { pMotorResult.dSpeed, pMotorResult.dRatedTorque, pMotorResult.dMaxTorque, pMotorResult.dInertia,
                                      pMotorResult.dKt, pMotorResult.dWeight, pMotorResult.dGearRatio, pMotorResult.dGearInertia };
 
             for (int i = 0; i < dValues.Length; i++)
-            {
-                if ((i == ClassVSConst.gCMotorDataVelocity) || (i == ClassVSConst.gCMotorDataGearRatio))
-                    sClass = "NA";
-                else
-                    sClass = sFctGetUnitClass();
-
-                nIndex = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[i].nUnitID);
-                pMotorData.pData[i].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[i].nUnitID, ref nIndex, sClass);
-                pMotorData.pData[i].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[i].nUnitID, pMotorData.pData[i].nUnit);
                 pMotorData.pData[i].dData = dValues[i] / pMotorData.pData[i].dFactor;
-                pMotorData.pData[i].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[i].nUnit);
-            }
 
             return pMotorData;
-        }
-
-        private string sFctGetUnitClass()
-        {
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
-                return "M";
-
-            return "EE";
         }
 
         /// <summary>
