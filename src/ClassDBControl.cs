@@ -224,46 +224,59 @@ public class ClassDBControl {
 
     /// <summary>
     /// The stored list position for the unit type in the current unit system, or -1 for a type
-    /// without a selection. The generic types 1, 4 and 7 use the rotary selection, since their
-    /// lists start with the rotary units.
+    /// without a selection.
     /// </summary>
     public static int nFctGetDefaultIndex(int nUnitType)
     {
-        bool bMetric = (pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric);
+        return nFctGetIndexField(ref pUnitSelections, nUnitType);
+    }
+
+    /// <summary>
+    /// The field of pUnits that holds the list position for the unit type in pUnits' unit system
+    /// (read or written through the returned reference); for a type without a selection, a spare
+    /// field holding -1. The generic types 1, 4 and 7 use the rotary selection, since their lists
+    /// start with the rotary units.
+    /// </summary>
+    public static ref int nFctGetIndexField(ref UnitSelection pUnits, int nUnitType)
+    {
+        bool bMetric = (pUnits.nSelectedUnit == ClassVSConst.gCUnitMetric);
 
         switch (nUnitType)
         {
             case ClassVSConst.gCUnitIDLength:
             case ClassVSConst.gCUnitIDRotaryLength:
-                return pUnitSelections.nIndexRotaryLength;
+                return ref pUnits.nIndexRotaryLength;
             case ClassVSConst.gCUnitIDVelocity:
             case ClassVSConst.gCUnitIDRotaryVelocity:
-                return pUnitSelections.nIndexRotaryVelocity;
+                return ref pUnits.nIndexRotaryVelocity;
             case ClassVSConst.gCUnitIDAcceleration:
             case ClassVSConst.gCUnitIDRotaryAccel:
-                return pUnitSelections.nIndexRotaryAccel;
+                return ref pUnits.nIndexRotaryAccel;
             case ClassVSConst.gCUnitIDLinearLength:
-                return bMetric ? pUnitSelections.nIndexMLinearLength : pUnitSelections.nIndexEELinearLength;
+                return ref bMetric ? ref pUnits.nIndexMLinearLength : ref pUnits.nIndexEELinearLength;
             case ClassVSConst.gCUnitIDLinearVelocity:
-                return bMetric ? pUnitSelections.nIndexMLinearVelocity : pUnitSelections.nIndexEELinearVelocity;
+                return ref bMetric ? ref pUnits.nIndexMLinearVelocity : ref pUnits.nIndexEELinearVelocity;
             case ClassVSConst.gCUnitIDLinearAccel:
-                return bMetric ? pUnitSelections.nIndexMLinearAccel : pUnitSelections.nIndexEELinearAccel;
+                return ref bMetric ? ref pUnits.nIndexMLinearAccel : ref pUnits.nIndexEELinearAccel;
             case ClassVSConst.gCUnitIDPitch:
-                return bMetric ? pUnitSelections.nIndexMPitchLead : pUnitSelections.nIndexEEPitchLead;
+                return ref bMetric ? ref pUnits.nIndexMPitchLead : ref pUnits.nIndexEEPitchLead;
             case ClassVSConst.gCUnitIDWeight:
-                return bMetric ? pUnitSelections.nIndexMWeight : pUnitSelections.nIndexEEWeight;
+                return ref bMetric ? ref pUnits.nIndexMWeight : ref pUnits.nIndexEEWeight;
             case ClassVSConst.gCUnitIDTorque:
-                return bMetric ? pUnitSelections.nIndexMTorque : pUnitSelections.nIndexEETorque;
+                return ref bMetric ? ref pUnits.nIndexMTorque : ref pUnits.nIndexEETorque;
             case ClassVSConst.gCUnitIDInertia:
-                return bMetric ? pUnitSelections.nIndexMInertia : pUnitSelections.nIndexEEInertia;
+                return ref bMetric ? ref pUnits.nIndexMInertia : ref pUnits.nIndexEEInertia;
             case ClassVSConst.gCUnitIDKt:
-                return bMetric ? pUnitSelections.nIndexMKt : pUnitSelections.nIndexEEKt;
+                return ref bMetric ? ref pUnits.nIndexMKt : ref pUnits.nIndexEEKt;
             case ClassVSConst.gCUnitIDTime:
-                return pUnitSelections.nIndexTime;
+                return ref pUnits.nIndexTime;
         }
 
-        return -1;
+        mnNoIndex = -1;
+        return ref mnNoIndex;
     }
+
+    private static int mnNoIndex;
 
     /// <summary>
     /// The unit ID at position nIndex of the type's list in the class. An index of -1 or out of

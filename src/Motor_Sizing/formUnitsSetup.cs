@@ -13,18 +13,6 @@ namespace Motor_Sizing
     {
         // Rows of the dialog. The first eight depend on the system (an index field per system),
         // the last four have one index field for both systems.
-        private const int nRowLinearLength = 0;
-        private const int nRowLinearVelocity = 1;
-        private const int nRowLinearAccel = 2;
-        private const int nRowPitchLead = 3;
-        private const int nRowWeight = 4;
-        private const int nRowTorque = 5;
-        private const int nRowInertia = 6;
-        private const int nRowKt = 7;
-        private const int nRowTime = 8;
-        private const int nRowRotaryLength = 9;
-        private const int nRowRotaryVelocity = 10;
-        private const int nRowRotaryAccel = 11;
         private const int nRows = 12;
         private const int nSystemRows = 8;
 
@@ -252,7 +240,7 @@ namespace Motor_Sizing
 
             // The resolved index goes into a local, so the working copy keeps -1 until the user
             // picks a unit.
-            nIndex = nFctGetRowIndex(nRow);
+            nIndex = ClassDBControl.nFctGetIndexField(ref pUnitsWork, nRowUnitTypes[nRow]);
             ClassDBControl.nFctGetDefaultUnitID(nRowUnitTypes[nRow], ref nIndex, sClass);
 
             if ((nIndex >= 0) && (nIndex < comboUnits[nRow].Items.Count))
@@ -281,7 +269,7 @@ namespace Motor_Sizing
             if (mbFilling)
                 return;
 
-            SubSetRowIndex((int)comboUnit.Tag, comboUnit.SelectedIndex);
+            ClassDBControl.nFctGetIndexField(ref pUnitsWork, nRowUnitTypes[(int)comboUnit.Tag]) = comboUnit.SelectedIndex;
         }
 
         private void buttonOkay_Click(object sender, EventArgs e)
@@ -290,87 +278,6 @@ namespace Motor_Sizing
 
             this.DialogResult = DialogResult.OK;
             this.Close();
-        }
-
-        /// <summary>
-        /// The stored index of a row: for the system rows, that of the system in the working copy.
-        /// </summary>
-        private int nFctGetRowIndex(int nRow)
-        {
-            bool bMetric = (pUnitsWork.nSelectedUnit == ClassVSConst.gCUnitMetric);
-
-            switch (nRow)
-            {
-                case nRowLinearLength:
-                    return bMetric ? pUnitsWork.nIndexMLinearLength : pUnitsWork.nIndexEELinearLength;
-                case nRowLinearVelocity:
-                    return bMetric ? pUnitsWork.nIndexMLinearVelocity : pUnitsWork.nIndexEELinearVelocity;
-                case nRowLinearAccel:
-                    return bMetric ? pUnitsWork.nIndexMLinearAccel : pUnitsWork.nIndexEELinearAccel;
-                case nRowPitchLead:
-                    return bMetric ? pUnitsWork.nIndexMPitchLead : pUnitsWork.nIndexEEPitchLead;
-                case nRowWeight:
-                    return bMetric ? pUnitsWork.nIndexMWeight : pUnitsWork.nIndexEEWeight;
-                case nRowTorque:
-                    return bMetric ? pUnitsWork.nIndexMTorque : pUnitsWork.nIndexEETorque;
-                case nRowInertia:
-                    return bMetric ? pUnitsWork.nIndexMInertia : pUnitsWork.nIndexEEInertia;
-                case nRowKt:
-                    return bMetric ? pUnitsWork.nIndexMKt : pUnitsWork.nIndexEEKt;
-                case nRowTime:
-                    return pUnitsWork.nIndexTime;
-                case nRowRotaryLength:
-                    return pUnitsWork.nIndexRotaryLength;
-                case nRowRotaryVelocity:
-                    return pUnitsWork.nIndexRotaryVelocity;
-                default:
-                    return pUnitsWork.nIndexRotaryAccel;
-            }
-        }
-
-        private void SubSetRowIndex(int nRow, int nIndex)
-        {
-            bool bMetric = (pUnitsWork.nSelectedUnit == ClassVSConst.gCUnitMetric);
-
-            switch (nRow)
-            {
-                case nRowLinearLength:
-                    if (bMetric) pUnitsWork.nIndexMLinearLength = nIndex; else pUnitsWork.nIndexEELinearLength = nIndex;
-                    break;
-                case nRowLinearVelocity:
-                    if (bMetric) pUnitsWork.nIndexMLinearVelocity = nIndex; else pUnitsWork.nIndexEELinearVelocity = nIndex;
-                    break;
-                case nRowLinearAccel:
-                    if (bMetric) pUnitsWork.nIndexMLinearAccel = nIndex; else pUnitsWork.nIndexEELinearAccel = nIndex;
-                    break;
-                case nRowPitchLead:
-                    if (bMetric) pUnitsWork.nIndexMPitchLead = nIndex; else pUnitsWork.nIndexEEPitchLead = nIndex;
-                    break;
-                case nRowWeight:
-                    if (bMetric) pUnitsWork.nIndexMWeight = nIndex; else pUnitsWork.nIndexEEWeight = nIndex;
-                    break;
-                case nRowTorque:
-                    if (bMetric) pUnitsWork.nIndexMTorque = nIndex; else pUnitsWork.nIndexEETorque = nIndex;
-                    break;
-                case nRowInertia:
-                    if (bMetric) pUnitsWork.nIndexMInertia = nIndex; else pUnitsWork.nIndexEEInertia = nIndex;
-                    break;
-                case nRowKt:
-                    if (bMetric) pUnitsWork.nIndexMKt = nIndex; else pUnitsWork.nIndexEEKt = nIndex;
-                    break;
-                case nRowTime:
-                    pUnitsWork.nIndexTime = nIndex;
-                    break;
-                case nRowRotaryLength:
-                    pUnitsWork.nIndexRotaryLength = nIndex;
-                    break;
-                case nRowRotaryVelocity:
-                    pUnitsWork.nIndexRotaryVelocity = nIndex;
-                    break;
-                case nRowRotaryAccel:
-                    pUnitsWork.nIndexRotaryAccel = nIndex;
-                    break;
-            }
         }
     }
 }
