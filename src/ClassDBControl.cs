@@ -107,80 +107,76 @@ public class ClassDBControl {
     /// Reads the unit rows and the three help tables from the open connection into memory.
     /// Returns false when a table cannot be read or no unit row exists.
     /// </summary>
-    public static bool bFctLoadTables(OleDbConnection conn)
+    public static bool bFctLoadTables(OleDbConnection pConnection)
     {
-        List<TableUnits> pUnitList = new List<TableUnits>();
-        List<TableDensities> pDensityList = new List<TableDensities>();
-        List<TableCoefficients> pCoefficientList = new List<TableCoefficients>();
-        List<TableEfficiencies> pEfficiencyList = new List<TableEfficiencies>();
+        TableUnits[] pNewUnits = new TableUnits[0];
+        TableDensities[] pNewDensities = new TableDensities[0];
+        TableCoefficients[] pNewCoefficients = new TableCoefficients[0];
+        TableEfficiencies[] pNewEfficiencies = new TableEfficiencies[0];
 
         try
         {
-            using (OleDbCommand pCommand = new OleDbCommand("SELECT ID, UnitType, UnitClass, UnitText, Factor, DistanceUnitID FROM Units ORDER BY UnitType, ListOrder", conn))
-            using (OleDbDataReader pReader = pCommand.ExecuteReader())
+            OleDbCommand pCommand = new OleDbCommand("SELECT ID, UnitType, UnitClass, UnitText, Factor, DistanceUnitID FROM Units ORDER BY UnitType, ListOrder", pConnection);
+            OleDbDataReader pReader = pCommand.ExecuteReader();
+            while (pReader.Read())
             {
-                while (pReader.Read())
-                {
-                    TableUnits pUnit = new TableUnits();
-                    pUnit.nID = pReader.GetInt32(0);
-                    pUnit.nType = pReader.GetInt32(1);
-                    pUnit.sClass = pReader.GetString(2);
-                    pUnit.sText = pReader.GetString(3);
-                    pUnit.dFactor = pReader.GetDouble(4);
-                    pUnit.nDistanceUnitID = pReader.GetInt32(5);
-                    pUnitList.Add(pUnit);
-                }
+                Array.Resize(ref pNewUnits, pNewUnits.Length + 1);
+                pNewUnits[pNewUnits.Length - 1].nID = pReader.GetInt32(0);
+                pNewUnits[pNewUnits.Length - 1].nType = pReader.GetInt32(1);
+                pNewUnits[pNewUnits.Length - 1].sClass = pReader.GetString(2);
+                pNewUnits[pNewUnits.Length - 1].sText = pReader.GetString(3);
+                pNewUnits[pNewUnits.Length - 1].dFactor = pReader.GetDouble(4);
+                pNewUnits[pNewUnits.Length - 1].nDistanceUnitID = pReader.GetInt32(5);
             }
+            pReader.Close();
+            pCommand.Dispose();
 
-            using (OleDbCommand pCommand = new OleDbCommand("SELECT Material, Metric, EE FROM Densities ORDER BY ID", conn))
-            using (OleDbDataReader pReader = pCommand.ExecuteReader())
+            pCommand = new OleDbCommand("SELECT Material, Metric, EE FROM Densities ORDER BY ID", pConnection);
+            pReader = pCommand.ExecuteReader();
+            while (pReader.Read())
             {
-                while (pReader.Read())
-                {
-                    TableDensities pDensity = new TableDensities();
-                    pDensity.sMaterial = pReader.GetString(0);
-                    pDensity.dMetric = pReader.GetDouble(1);
-                    pDensity.dEE = pReader.GetDouble(2);
-                    pDensityList.Add(pDensity);
-                }
+                Array.Resize(ref pNewDensities, pNewDensities.Length + 1);
+                pNewDensities[pNewDensities.Length - 1].sMaterial = pReader.GetString(0);
+                pNewDensities[pNewDensities.Length - 1].dMetric = pReader.GetDouble(1);
+                pNewDensities[pNewDensities.Length - 1].dEE = pReader.GetDouble(2);
             }
+            pReader.Close();
+            pCommand.Dispose();
 
-            using (OleDbCommand pCommand = new OleDbCommand("SELECT Materials, Coefficient FROM FrictionCoefficients ORDER BY ID", conn))
-            using (OleDbDataReader pReader = pCommand.ExecuteReader())
+            pCommand = new OleDbCommand("SELECT Materials, Coefficient FROM FrictionCoefficients ORDER BY ID", pConnection);
+            pReader = pCommand.ExecuteReader();
+            while (pReader.Read())
             {
-                while (pReader.Read())
-                {
-                    TableCoefficients pCoefficient = new TableCoefficients();
-                    pCoefficient.sMaterials = pReader.GetString(0);
-                    pCoefficient.sCoefficient = pReader.GetString(1);
-                    pCoefficientList.Add(pCoefficient);
-                }
+                Array.Resize(ref pNewCoefficients, pNewCoefficients.Length + 1);
+                pNewCoefficients[pNewCoefficients.Length - 1].sMaterials = pReader.GetString(0);
+                pNewCoefficients[pNewCoefficients.Length - 1].sCoefficient = pReader.GetString(1);
             }
+            pReader.Close();
+            pCommand.Dispose();
 
-            using (OleDbCommand pCommand = new OleDbCommand("SELECT Mechanism, Efficiency FROM Efficiencies ORDER BY ID", conn))
-            using (OleDbDataReader pReader = pCommand.ExecuteReader())
+            pCommand = new OleDbCommand("SELECT Mechanism, Efficiency FROM Efficiencies ORDER BY ID", pConnection);
+            pReader = pCommand.ExecuteReader();
+            while (pReader.Read())
             {
-                while (pReader.Read())
-                {
-                    TableEfficiencies pEfficiency = new TableEfficiencies();
-                    pEfficiency.sMechanism = pReader.GetString(0);
-                    pEfficiency.sEfficiency = pReader.GetString(1);
-                    pEfficiencyList.Add(pEfficiency);
-                }
+                Array.Resize(ref pNewEfficiencies, pNewEfficiencies.Length + 1);
+                pNewEfficiencies[pNewEfficiencies.Length - 1].sMechanism = pReader.GetString(0);
+                pNewEfficiencies[pNewEfficiencies.Length - 1].sEfficiency = pReader.GetString(1);
             }
+            pReader.Close();
+            pCommand.Dispose();
         }
         catch (Exception)
         {
             return false;
         }
 
-        mpUnits = pUnitList.ToArray();
+        mpUnits = pNewUnits;
         mnUnitsCounter = mpUnits.Length;
-        pDensities = pDensityList.ToArray();
+        pDensities = pNewDensities;
         nDensitiesCounter = pDensities.Length;
-        pCoefficients = pCoefficientList.ToArray();
+        pCoefficients = pNewCoefficients;
         nCoefficientsCounter = pCoefficients.Length;
-        pEfficiencies = pEfficiencyList.ToArray();
+        pEfficiencies = pNewEfficiencies;
         nEfficienciesCounter = pEfficiencies.Length;
 
         return (mnUnitsCounter > 0);

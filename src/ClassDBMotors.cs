@@ -1,13 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Data.OleDb;
 
 /// <summary>
 /// The motor tables of the database (Database/MotorSizing.sql): manufacturers, motor families,
-/// motors, drives and performance points. Every member takes the caller's connection first. The
-/// trailing bool of the lookups and inserts tells the function to open the connection itself and
-/// close it afterwards; the callers pass false with a connection they already opened. Lookups
-/// return 0 when no row matches. Database errors are not caught: the callers report them.
+/// motors, drives and performance points. Every member takes the caller's connection, already
+/// open, first. The trailing bool of the lookups and inserts is not used (the callers pass false).
+/// Lookups return 0 when no row matches. Database errors are not caught: the callers report them.
 /// </summary>
 public class ClassDBMotors
 {
@@ -66,53 +64,36 @@ public class ClassDBMotors
     private static readonly string[] psMotorDataColumns = { "Speed", "RatedTorque", "PeakTorque", "Inertia",
                                                             "Kt", "Weight", "GearRatio", "GearInertia" };
 
-    private static int nFctGetID(OleDbConnection pConnection, string sSql, object[] pValues, bool bOpenConnection)
+    private static int nFctGetID(OleDbConnection pConnection, string sSql, object[] pValues)
     {
-        if (bOpenConnection) pConnection.Open();
-        try
-        {
-            using (OleDbCommand pCommand = new OleDbCommand(sSql, pConnection))
-            {
-                foreach (object pValue in pValues) pCommand.Parameters.AddWithValue("?", pValue);
-                object pResult = pCommand.ExecuteScalar();
-                if (pResult == null || pResult is DBNull) return 0;
-                return Convert.ToInt32(pResult);
-            }
-        }
-        finally
-        {
-            if (bOpenConnection) pConnection.Close();
-        }
+        OleDbCommand pCommand = new OleDbCommand(sSql, pConnection);
+        for (int i = 0; i < pValues.Length; i++) pCommand.Parameters.AddWithValue("?", pValues[i]);
+        object pResult = pCommand.ExecuteScalar();
+        pCommand.Dispose();
+        if (pResult == null || pResult is DBNull) return 0;
+        return Convert.ToInt32(pResult);
     }
 
     /// <summary>
     /// Runs one INSERT or UPDATE; true when it wrote exactly one row.
     /// </summary>
-    private static bool bFctExecute(OleDbConnection pConnection, string sSql, List<object> pValues, bool bOpenConnection)
+    private static bool bFctExecute(OleDbConnection pConnection, string sSql, object[] pValues)
     {
-        if (bOpenConnection) pConnection.Open();
-        try
-        {
-            using (OleDbCommand pCommand = new OleDbCommand(sSql, pConnection))
-            {
-                foreach (object pValue in pValues) pCommand.Parameters.AddWithValue("?", pValue);
-                return pCommand.ExecuteNonQuery() == 1;
-            }
-        }
-        finally
-        {
-            if (bOpenConnection) pConnection.Close();
-        }
+        OleDbCommand pCommand = new OleDbCommand(sSql, pConnection);
+        for (int i = 0; i < pValues.Length; i++) pCommand.Parameters.AddWithValue("?", pValues[i]);
+        int nRows = pCommand.ExecuteNonQuery();
+        pCommand.Dispose();
+        return nRows == 1;
     }
 
     public static int nFctGetManufacturerID(OleDbConnection pConnection, string sName, bool bOpenConnection)
     {
-        return nFctGetID(pConnection, "SELECT ID FROM Manufacturers WHERE Name = ?", new object[] { sName }, bOpenConnection);
+        return nFctGetID(pConnection, "SELECT ID FROM Manufacturers WHERE Name = ?", new object[] { sName });
     }
 
     public static bool bFctAddManufacturer(OleDbConnection pConnection, string sName)
     {
-        return bFctExecute(pConnection, "INSERT INTO Manufacturers (Name) VALUES (?)", new List<object> { sName }, false);
+        return bFctExecute(pConnection, "INSERT INTO Manufacturers (Name) VALUES (?)", new object[] { sName });
     }
 
     /// <summary>
@@ -120,13 +101,13 @@ public class ClassDBMotors
     /// </summary>
     public static int nFctGetMotorFamilyID(OleDbConnection pConnection, string sLabel, bool bOpenConnection)
     {
-        return nFctGetID(pConnection, "SELECT ID FROM MotorFamilies WHERE Label = ?", new object[] { sLabel }, bOpenConnection);
+        return nFctGetID(pConnection, "SELECT ID FROM MotorFamilies WHERE Label = ?", new object[] { sLabel });
     }
 
     public static bool bFctAddMotorFamily(OleDbConnection pConnection, string sLabel, int nManufacturerID, int nMotorType)
     {
         return bFctExecute(pConnection, "INSERT INTO MotorFamilies (Label, ManufacturerID, MotorType) VALUES (?, ?, ?)",
-            new List<object> { sLabel, nManufacturerID, nMotorType }, false);
+            new object[] { sLabel, nManufacturerID, nMotorType });
     }
 
     /// <summary>
@@ -134,22 +115,23 @@ public class ClassDBMotors
     /// </summary>
     public static int nFctGetMotorID(OleDbConnection pConnection, string sProductLabel, bool bOpenConnection)
     {
-        return nFctGetID(pConnection, "SELECT ID FROM Motors WHERE ProductKey = ?", new object[] { sProductLabel }, bOpenConnection);
+        return nFctGetID(pConnection, "SELECT ID FROM Motors WHERE ProductKey = ?", new object[] { sProductLabel });
     }
 
     /// <summary>
-    /// The values of a motor row after its key columns: family, manufacturer, motor type (the
-    /// MotorData's nIdentifier), standard drive, then value, unit ID and factor to the basic unit
-    /// of each motor data entry.
+    /// The values of a motor row: product key, family, manufacturer, motor type (the MotorData's
+    /// nIdentifier), standard drive, then value, unit ID and factor to the basic unit of each
+    /// motor data entry.
     /// </summary>
-    private static List<object> pFctGetMotorValues(ClassSessionFile.MotorData pMotor, int nFamilyID, int nManufacturerID)
+    private static object[] pFctGetMotorValues(ClassSessionFile.MotorData pMotor, int nFamilyID, int nManufacturerID)
     {
-        List<object> pValues = new List<object> { nFamilyID, nManufacturerID, pMotor.nIdentifier, pMotor.sDrive };
+        object[] pValues = { pMotor.sProductKey, nFamilyID, nManufacturerID, pMotor.nIdentifier, pMotor.sDrive };
+        Array.Resize(ref pValues, 5 + 3 * ClassVSConst.gCNumberOfMotorData);
         for (int i = 0; i < ClassVSConst.gCNumberOfMotorData; i++)
         {
-            pValues.Add(pMotor.pData[i].dData);
-            pValues.Add(pMotor.pData[i].nUnit);
-            pValues.Add(pMotor.pData[i].dFactor);
+            pValues[5 + 3 * i] = pMotor.pData[i].dData;
+            pValues[6 + 3 * i] = pMotor.pData[i].nUnit;
+            pValues[7 + 3 * i] = pMotor.pData[i].dFactor;
         }
         return pValues;
     }
@@ -159,15 +141,14 @@ public class ClassDBMotors
     {
         string sColumns = "ProductKey, FamilyID, ManufacturerID, MotorType, StandardDrive";
         string sValues = "?, ?, ?, ?, ?";
-        foreach (string sColumn in psMotorDataColumns)
+        for (int i = 0; i < psMotorDataColumns.Length; i++)
         {
-            sColumns += ", " + sColumn + ", " + sColumn + "UnitID, " + sColumn + "Factor";
+            sColumns += ", " + psMotorDataColumns[i] + ", " + psMotorDataColumns[i] + "UnitID, " + psMotorDataColumns[i] + "Factor";
             sValues += ", ?, ?, ?";
         }
-        List<object> pValues = pFctGetMotorValues(pMotor, nFamilyID, nManufacturerID);
-        pValues.Insert(0, pMotor.sProductKey);
 
-        return bFctExecute(pConnection, "INSERT INTO Motors (" + sColumns + ") VALUES (" + sValues + ")", pValues, bOpenConnection);
+        return bFctExecute(pConnection, "INSERT INTO Motors (" + sColumns + ") VALUES (" + sValues + ")",
+            pFctGetMotorValues(pMotor, nFamilyID, nManufacturerID));
     }
 
     /// <summary>
@@ -176,16 +157,16 @@ public class ClassDBMotors
     public static bool bFctUpdateMotorData(OleDbConnection pConnection, ClassSessionFile.MotorData pMotor, int nMotorID,
                                            int nFamilyID, int nManufacturerID, bool bOpenConnection)
     {
-        string sSet = "FamilyID = ?, ManufacturerID = ?, MotorType = ?, StandardDrive = ?";
-        foreach (string sColumn in psMotorDataColumns)
+        string sSet = "ProductKey = ?, FamilyID = ?, ManufacturerID = ?, MotorType = ?, StandardDrive = ?";
+        for (int i = 0; i < psMotorDataColumns.Length; i++)
         {
-            sSet += ", " + sColumn + " = ?, " + sColumn + "UnitID = ?, " + sColumn + "Factor = ?";
+            sSet += ", " + psMotorDataColumns[i] + " = ?, " + psMotorDataColumns[i] + "UnitID = ?, " + psMotorDataColumns[i] + "Factor = ?";
         }
-        List<object> pValues = pFctGetMotorValues(pMotor, nFamilyID, nManufacturerID);
-        pValues.Add(pMotor.sProductKey);
-        pValues.Add(nMotorID);
+        object[] pValues = pFctGetMotorValues(pMotor, nFamilyID, nManufacturerID);
+        Array.Resize(ref pValues, pValues.Length + 1);
+        pValues[pValues.Length - 1] = nMotorID;
 
-        return bFctExecute(pConnection, "UPDATE Motors SET " + sSet + ", ProductKey = ? WHERE ID = ?", pValues, bOpenConnection);
+        return bFctExecute(pConnection, "UPDATE Motors SET " + sSet + " WHERE ID = ?", pValues);
     }
 
     /// <summary>
@@ -194,7 +175,7 @@ public class ClassDBMotors
     public static int nFctGetDriveID(OleDbConnection pConnection, string sName, int nMotorID, double dSupplyVoltage, bool bOpenConnection)
     {
         return nFctGetID(pConnection, "SELECT ID FROM Drives WHERE Name = ? AND MotorID = ? AND SupplyVoltage = ?",
-            new object[] { sName, nMotorID, dSupplyVoltage }, bOpenConnection);
+            new object[] { sName, nMotorID, dSupplyVoltage });
     }
 
     /// <summary>
@@ -203,8 +184,7 @@ public class ClassDBMotors
     public static bool bFctInsertDriveData(OleDbConnection pConnection, TableDrives pDrive, bool bOpenConnection)
     {
         return bFctExecute(pConnection, "INSERT INTO Drives (Name, MotorID, RatedTorque, MaxTorque, TorqueUnitID, SupplyVoltage) VALUES (?, ?, ?, ?, ?, ?)",
-            new List<object> { pDrive.sName, pDrive.nMotorID, pDrive.dRatedTorque, pDrive.dMaxTorque, pDrive.nTorqueUnitID, pDrive.dSupplyVoltage },
-            bOpenConnection);
+            new object[] { pDrive.sName, pDrive.nMotorID, pDrive.dRatedTorque, pDrive.dMaxTorque, pDrive.nTorqueUnitID, pDrive.dSupplyVoltage });
     }
 
     /// <summary>
@@ -213,8 +193,7 @@ public class ClassDBMotors
     public static bool bFctUpdateDriveData(OleDbConnection pConnection, string sName, TableDrives pDrive, bool bOpenConnection)
     {
         return bFctExecute(pConnection, "UPDATE Drives SET Name = ?, MotorID = ?, RatedTorque = ?, MaxTorque = ?, TorqueUnitID = ?, SupplyVoltage = ? WHERE ID = ?",
-            new List<object> { sName, pDrive.nMotorID, pDrive.dRatedTorque, pDrive.dMaxTorque, pDrive.nTorqueUnitID, pDrive.dSupplyVoltage, pDrive.nID },
-            bOpenConnection);
+            new object[] { sName, pDrive.nMotorID, pDrive.dRatedTorque, pDrive.dMaxTorque, pDrive.nTorqueUnitID, pDrive.dSupplyVoltage, pDrive.nID });
     }
 
     /// <summary>
@@ -224,8 +203,7 @@ public class ClassDBMotors
                                                                 int nMotorID, int nDriveID, bool bOpenConnection)
     {
         return bFctExecute(pConnection, "INSERT INTO PerformancePoints (MotorID, DriveID, Peak, Speed, SpeedUnitID, Torque, TorqueUnitID) VALUES (?, ?, ?, ?, ?, ?, ?)",
-            new List<object> { nMotorID, nDriveID, bPeak ? 1 : 0, pPerformance.dSpeed, pPerformance.nSpeedUnitID, pPerformance.dTorque, pPerformance.nTorqueUnitID },
-            bOpenConnection);
+            new object[] { nMotorID, nDriveID, bPeak ? 1 : 0, pPerformance.dSpeed, pPerformance.nSpeedUnitID, pPerformance.dTorque, pPerformance.nTorqueUnitID });
     }
 
     /// <summary>
@@ -234,13 +212,13 @@ public class ClassDBMotors
     /// their stored factor; with a drive, the rated and max torque are the drive's, converted from
     /// the drive's torque unit.
     /// </summary>
-    public static List<MotorResult> pFctGetMotorList(OleDbConnection pConnection)
+    public static MotorResult[] pFctGetMotorList(OleDbConnection pConnection)
     {
-        List<MotorResult> pList = new List<MotorResult>();
+        MotorResult[] pList = new MotorResult[0];
         string sValues = "";
-        foreach (string sColumn in psMotorDataColumns)
+        for (int i = 0; i < psMotorDataColumns.Length; i++)
         {
-            sValues += ", M." + sColumn + " * M." + sColumn + "Factor";
+            sValues += ", M." + psMotorDataColumns[i] + " * M." + psMotorDataColumns[i] + "Factor";
         }
         string sSql = "SELECT F.Label, MF.Name, M.ProductKey, M.MotorType" + sValues +
                       ", D.Name, D.RatedTorque, D.MaxTorque, D.TorqueUnitID, D.SupplyVoltage" +
@@ -249,37 +227,38 @@ public class ClassDBMotors
                       " LEFT JOIN Drives AS D ON D.MotorID = M.ID" +
                       " ORDER BY MF.Name, F.Label, M.ProductKey, D.Name, D.SupplyVoltage";
 
-        using (OleDbCommand pCommand = new OleDbCommand(sSql, pConnection))
-        using (OleDbDataReader pReader = pCommand.ExecuteReader())
+        OleDbCommand pCommand = new OleDbCommand(sSql, pConnection);
+        OleDbDataReader pReader = pCommand.ExecuteReader();
+        while (pReader.Read())
         {
-            while (pReader.Read())
+            MotorResult pMotor = new MotorResult();
+            pMotor.sProductFamily = pReader.GetString(0);
+            pMotor.sManufacturer = pReader.GetString(1);
+            pMotor.sProductKey = pReader.GetString(2);
+            pMotor.nMotorType = pReader.GetInt32(3);
+            pMotor.dSpeed = pReader.GetDouble(4);
+            pMotor.dRatedTorque = pReader.GetDouble(5);
+            pMotor.dMaxTorque = pReader.GetDouble(6);
+            pMotor.dInertia = pReader.GetDouble(7);
+            pMotor.dKt = pReader.GetDouble(8);
+            pMotor.dWeight = pReader.GetDouble(9);
+            pMotor.dGearRatio = pReader.GetDouble(10);
+            pMotor.dGearInertia = pReader.GetDouble(11);
+            pMotor.sDrive = "";
+            pMotor.dSupplyVoltage = 0;
+            if (!pReader.IsDBNull(12))
             {
-                MotorResult pMotor = new MotorResult();
-                pMotor.sProductFamily = pReader.GetString(0);
-                pMotor.sManufacturer = pReader.GetString(1);
-                pMotor.sProductKey = pReader.GetString(2);
-                pMotor.nMotorType = pReader.GetInt32(3);
-                pMotor.dSpeed = pReader.GetDouble(4);
-                pMotor.dRatedTorque = pReader.GetDouble(5);
-                pMotor.dMaxTorque = pReader.GetDouble(6);
-                pMotor.dInertia = pReader.GetDouble(7);
-                pMotor.dKt = pReader.GetDouble(8);
-                pMotor.dWeight = pReader.GetDouble(9);
-                pMotor.dGearRatio = pReader.GetDouble(10);
-                pMotor.dGearInertia = pReader.GetDouble(11);
-                pMotor.sDrive = "";
-                pMotor.dSupplyVoltage = 0;
-                if (!pReader.IsDBNull(12))
-                {
-                    double dFactor = ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pReader.GetInt32(15));
-                    pMotor.sDrive = pReader.GetString(12);
-                    pMotor.dRatedTorque = pReader.GetDouble(13) * dFactor;
-                    pMotor.dMaxTorque = pReader.GetDouble(14) * dFactor;
-                    pMotor.dSupplyVoltage = pReader.GetDouble(16);
-                }
-                pList.Add(pMotor);
+                double dFactor = ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pReader.GetInt32(15));
+                pMotor.sDrive = pReader.GetString(12);
+                pMotor.dRatedTorque = pReader.GetDouble(13) * dFactor;
+                pMotor.dMaxTorque = pReader.GetDouble(14) * dFactor;
+                pMotor.dSupplyVoltage = pReader.GetDouble(16);
             }
+            Array.Resize(ref pList, pList.Length + 1);
+            pList[pList.Length - 1] = pMotor;
         }
+        pReader.Close();
+        pCommand.Dispose();
         return pList;
     }
 }

@@ -87,9 +87,9 @@ public class MotorJobTests : IDisposable
         Assert.Empty(pFctImport(f));
 
         Assert.True(f.IsDisposed);
-        List<ClassDBMotors.MotorResult> pList = ClassDBMotors.pFctGetMotorList(MDIMain.Globals.pDBConnection);
+        ClassDBMotors.MotorResult[] pList = ClassDBMotors.pFctGetMotorList(MDIMain.Globals.pDBConnection);
         Assert.Equal(new[] { "AM-100 AD-10 230", "AM-100 AD-10 400", "AM-300 AD-30 230" },
-            pList.ConvertAll(p => p.sProductKey + " " + p.sDrive + " " + p.dSupplyVoltage).ToArray());
+            Array.ConvertAll(pList, p => p.sProductKey + " " + p.sDrive + " " + p.dSupplyVoltage));
         Assert.Equal("Acme Motion", pList[0].sManufacturer);
         Assert.Equal("AM Series", pList[0].sProductFamily);
         Assert.Equal(11, pList[0].nMotorType);
@@ -108,7 +108,7 @@ public class MotorJobTests : IDisposable
         Assert.Empty(pFctImport(f));
 
         pList = ClassDBMotors.pFctGetMotorList(MDIMain.Globals.pDBConnection);
-        Assert.Equal(3, pList.Count);
+        Assert.Equal(3, pList.Length);
         Assert.Equal(2, nFctCount("Motors"));
         Assert.Equal(4000.0 / 60, pList[0].dSpeed, 9);
         Assert.Equal(1.5, pList[0].dRatedTorque, 9);

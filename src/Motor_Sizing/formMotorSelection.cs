@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -17,7 +16,7 @@ namespace Motor_Sizing
         /// </summary>
         private ClassSessionFile.Axis pApp;
         private formReport formCalling = null;
-        private List<ClassDBMotors.MotorResult> pMotorList = new List<ClassDBMotors.MotorResult>();
+        private ClassDBMotors.MotorResult[] pMotorList = new ClassDBMotors.MotorResult[0];
 
         private GroupBox groupRequirements;
         private Label labelRequirements;
@@ -111,7 +110,7 @@ namespace Motor_Sizing
 
             listMotors.BeginUpdate();
 
-            for (int i = 0; i < pMotorList.Count; i++)
+            for (int i = 0; i < pMotorList.Length; i++)
             {
                 pMotorData = pFctGetMotorData(pMotorList[i]);
 

@@ -70,12 +70,12 @@ namespace System.Data.OleDb
 
         public OleDbCommand(string sCommandText, OleDbConnection pConnection)
         {
-            CommandText = sCommandText;
-            Connection = pConnection;
+            msCommandText = sCommandText;
+            mpConnection = pConnection;
             Parameters = new OleDbParameterCollection();
         }
-        private string CommandText;
-        private OleDbConnection Connection;
+        private string msCommandText;
+        private OleDbConnection mpConnection;
         public OleDbParameterCollection Parameters { get; private set; }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace System.Data.OleDb
         private SqliteCommand pFctPrepare()
         {
             if (mpSqlite != null) mpSqlite.Dispose();
-            mpSqlite = new SqliteCommand(CommandText, Connection.mpSqlite);
+            mpSqlite = new SqliteCommand(msCommandText, mpConnection.mpSqlite);
             foreach (object pValue in Parameters.mpValues)
             {
                 SqliteParameter pParam = new SqliteParameter();
@@ -113,7 +113,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbDataReader : IDisposable
+    public sealed class OleDbDataReader
     {
         private SqliteDataReader mpSqlite;
 
@@ -159,7 +159,7 @@ namespace System.Data.OleDb
         {
             return mpSqlite.IsDBNull(nIndex);
         }
-        public void Dispose()
+        public void Close()
         {
             mpSqlite.Dispose();
         }
