@@ -656,7 +656,7 @@ public class ClassDBControl {
     }
 
     /// <summary>
-    /// One label per motor data index (gCMotorData* order); the ninth entry is the brake inertia.
+    /// One label per motor data index (gCMotorData* order).
     /// </summary>
     public static void SubGetMotorParameterList(ref string[] sList)
     {
@@ -668,7 +668,6 @@ public class ClassDBControl {
         sList[ClassVSConst.gCMotorDataWeight] = ClassTextResources.ReportWeight;
         sList[ClassVSConst.gCMotorDataGearRatio] = ClassTextResources.ReportGearRatio;
         sList[ClassVSConst.gCMotorDataGearInertia] = ClassTextResources.ReportGearInertia;
-        sList[8] = ClassTextResources.ReportBrakeInertia;
     }
 
     /// <summary>
