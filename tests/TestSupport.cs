@@ -21,6 +21,7 @@ public static class TestSupport
         string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
         string sFile = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N") + ".db");
         msDatabaseFile = sFile;
+        File.WriteAllText(sFile, "");
         OleDbConnection pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile);
         pConn.Open();
         new OleDbCommand(sSql, pConn).ExecuteNonQuery();

@@ -1,6 +1,6 @@
 -- Motor Sizing database: schema and seed rows as SQLite SQL text. The build makes MotorSizing.db
 -- from this file with sqlite3 when the db file is absent; tests run the whole text through one
--- OleDbCommand.ExecuteNonQuery on a new file. The program reaches the tables through the
+-- OleDbCommand.ExecuteNonQuery on a new empty file. The program reaches the tables through the
 -- System.Data.OleDb stand-in (stubs/OleDb), so its SQL also reads as Access SQL.
 
 -- Motor tables
@@ -106,7 +106,7 @@ CREATE TABLE Units (
     UnitType        INTEGER NOT NULL,
     UnitClass       TEXT NOT NULL,
     UnitText        TEXT NOT NULL,
-    Factor          REAL NOT NULL,
+    Factor          DOUBLE NOT NULL,
     ListOrder       INTEGER NOT NULL,
     DistanceUnitID  INTEGER NOT NULL DEFAULT 0
 );
@@ -214,8 +214,8 @@ INSERT INTO Units (ID, UnitType, UnitClass, UnitText, Factor, ListOrder, Distanc
 CREATE TABLE Densities (
     ID              INTEGER PRIMARY KEY,
     Material        TEXT NOT NULL,
-    Metric          REAL NOT NULL,
-    EE              REAL NOT NULL
+    Metric          DOUBLE NOT NULL,
+    EE              DOUBLE NOT NULL
 );
 
 INSERT INTO Densities (ID, Material, Metric, EE) VALUES

@@ -84,8 +84,6 @@ namespace Motor_Sizing
 
             try
             {
-                if (!File.Exists(Globals.sDatabaseFile))
-                    throw new FileNotFoundException("The file does not exist.");
                 Globals.pDBConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Globals.sDatabaseFile);
                 Globals.pDBConnection.Open();
                 if (!ClassDBControl.bFctLoadTables(Globals.pDBConnection))

@@ -2,11 +2,9 @@
 // System.Data.OleDb throws in its constructor). Same namespace and type names as the framework's
 // System.Data.OleDb, but only the members the program's code calls. The SQL goes on to SQLite
 // through Mono.Data.Sqlite; the connection string keeps its OLE DB form
-// ("Provider=...;Data Source=<file>") and the file named by Data Source is opened (created when
-// absent). Parameters are positional '?' in the SQL, bound in the order they were added; their
-// names are not used. Integer values read back as Int32 where they fit, as Access "Long Integer"
-// and AutoNumber columns do (SQLite hands every integer over as Int64). Numbers in a column declared
-// REAL, which Mono.Data.Sqlite hands over as Single, read back as the Double that SQLite stores.
+// ("Provider=...;Data Source=<file>") and the file named by Data Source is opened; a missing file
+// is refused, as the Access engine refuses it. Parameters are positional '?' in the SQL, bound in
+// the order they were added; their names are not used.
 using System;
 using Mono.Data.Sqlite;
 
@@ -22,7 +20,8 @@ namespace System.Data.OleDb
             msConnectionString = sConnectionString;
         }
         /// <summary>
-        /// Opens the SQLite file that the Data Source part of the OLE DB connection string names.
+        /// Opens the SQLite file that the Data Source part of the OLE DB connection string names;
+        /// throws when the file does not exist.
         /// </summary>
         public void Open()
         {
@@ -33,7 +32,7 @@ namespace System.Data.OleDb
                 if (nPos > 0 && string.Equals(sPart.Substring(0, nPos).Trim(), "Data Source", StringComparison.OrdinalIgnoreCase))
                     sFile = sPart.Substring(nPos + 1).Trim();
             }
-            mpSqlite = new SqliteConnection("Data Source=" + sFile + ";Version=3");
+            mpSqlite = new SqliteConnection("Data Source=" + sFile + ";Version=3;FailIfMissing=True");
             mpSqlite.Open();
         }
         public void Close()
@@ -100,7 +99,7 @@ namespace System.Data.OleDb
         }
         public object ExecuteScalar()
         {
-            return OleDbDataReader.pFctAccessValue(pFctPrepare().ExecuteScalar());
+            return pFctPrepare().ExecuteScalar();
         }
         public OleDbDataReader ExecuteReader()
         {
@@ -121,27 +120,9 @@ namespace System.Data.OleDb
         {
             mpSqlite = pReader;
         }
-        /// <summary>
-        /// Int64 values that fit become Int32, as Access integer columns read.
-        /// </summary>
-        internal static object pFctAccessValue(object pValue)
-        {
-            if (pValue is long)
-            {
-                long lValue = (long)pValue;
-                if (lValue >= int.MinValue && lValue <= int.MaxValue) return (int)lValue;
-            }
-            return pValue;
-        }
         public bool Read()
         {
             return mpSqlite.Read();
-        }
-        public object GetValue(int nIndex)
-        {
-            object pValue = mpSqlite.GetValue(nIndex);
-            if (pValue is float) return mpSqlite.GetDouble(nIndex);
-            return pFctAccessValue(pValue);
         }
         public string GetString(int nIndex)
         {
@@ -149,11 +130,11 @@ namespace System.Data.OleDb
         }
         public int GetInt32(int nIndex)
         {
-            return Convert.ToInt32(GetValue(nIndex));
+            return Convert.ToInt32(mpSqlite.GetValue(nIndex));
         }
         public double GetDouble(int nIndex)
         {
-            return Convert.ToDouble(GetValue(nIndex));
+            return Convert.ToDouble(mpSqlite.GetValue(nIndex));
         }
         public bool IsDBNull(int nIndex)
         {
