@@ -18,14 +18,23 @@ public static class TestSupport
     /// </summary>
     public static OleDbConnection pFctFreshDatabase(int nSelectedUnit)
     {
+        OleDbConnection pConn = pFctNewDatabase(nSelectedUnit);
+        if (!ClassDBControl.bFctLoadTables(pConn)) throw new InvalidOperationException("unit tables not loaded");
+        return pConn;
+    }
+
+    /// <summary>
+    /// A new database file (an empty file that Database/MotorSizing.sql fills), open, with the
+    /// unit system selected and every unit at its default.
+    /// </summary>
+    private static OleDbConnection pFctNewDatabase(int nSelectedUnit)
+    {
         string sSql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "MotorSizing.sql"));
-        string sFile = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N") + ".db");
-        msDatabaseFile = sFile;
-        File.WriteAllText(sFile, "");
-        OleDbConnection pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile);
+        msDatabaseFile = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N") + ".db");
+        File.WriteAllText(msDatabaseFile, "");
+        OleDbConnection pConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + msDatabaseFile);
         pConn.Open();
         new OleDbCommand(sSql, pConn).ExecuteNonQuery();
-        if (!ClassDBControl.bFctLoadTables(pConn)) throw new InvalidOperationException("unit tables not loaded");
 
         ClassDBControl.UnitSelection pSel = new ClassDBControl.UnitSelection();
         foreach (FieldInfo f in typeof(ClassDBControl.UnitSelection).GetFields())
@@ -39,14 +48,16 @@ public static class TestSupport
 
     /// <summary>
     /// The main window as the program starts it, with its documents in a new temp folder and a
-    /// fresh database.
+    /// new database file. The unit tables of an earlier test are dropped, as a new process has
+    /// none: the window loads them itself.
     /// </summary>
     public static MDIMain pFctStartMain(int nSelectedUnit, int nUserLevel)
     {
         string sDir = Path.Combine(Path.GetTempPath(), "motorsizing-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(sDir);
         MDIMain.Globals.AppDocPath = sDir + Path.DirectorySeparatorChar;
-        pFctFreshDatabase(nSelectedUnit).Dispose();
+        pFctNewDatabase(nSelectedUnit).Dispose();
+        typeof(ClassDBControl).GetField("mnUnitsCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         MDIMain.Globals.sDatabaseFile = msDatabaseFile;
         MDIMain.Globals.nUserLevel = nUserLevel;
         MDIMain pMain = new MDIMain();
