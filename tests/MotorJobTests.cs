@@ -49,13 +49,15 @@ public class MotorJobTests : IDisposable
         TestSupport.Get<TextBox>(f, "txtPath" + sKind).Text = sFile;
     }
 
-    // The editor as the Options menu opens it and its import dialog, both shown without blocking.
-    private formImport pFctOpenImport(out formDatabaseEditor pEditor)
+    // The editor as the Options menu opens it and its import dialog, both shown without blocking,
+    // with a motor data file of the given rows picked.
+    private formImport pFctOpenImport(out formDatabaseEditor pEditor, string sMotorRows)
     {
         pEditor = new formDatabaseEditor(MDIMain.Globals.pDBConnection);
         pEditor.Show();
         formImport f = new formImport(MDIMain.Globals.pDBConnection, pEditor);
         f.Show();
+        SubPick(f, "MotorData", sFctWrite("motors.csv", sMotorHeader + sMotorRows));
         return f;
     }
 
@@ -73,10 +75,9 @@ public class MotorJobTests : IDisposable
     public void ImportPutsMotorsDrivesAndPointsIntoTheDatabase()
     {
         formDatabaseEditor pEditor;
-        formImport f = pFctOpenImport(out pEditor);
-        SubPick(f, "MotorData", sFctWrite("motors.csv", sMotorHeader +
+        formImport f = pFctOpenImport(out pEditor,
             "Acme Motion,11,AM-100,AM Series,3000,1.2,3.6,55,0.5,60,AD-10,230\r\n" +
-            "Acme Motion,11,AM-300,AM Series,3000,250,750,80,5,60,AD-30,230\r\n"));
+            "Acme Motion,11,AM-300,AM Series,3000,250,750,80,5,60,AD-30,230\r\n");
         SubPick(f, "AddDrive", sFctWrite("drives.csv", "Manufacturer,Product Label,Drive Label,Drive Supply Voltage [V],Rated Speed [rpm],Rated Torque,Peak Torque,Torque Unit ID\r\n" +
             "Acme Motion,AM-100,AD-10,400,3000,1.3,3.9,55\r\n"));
         SubPick(f, "Performance", sFctWrite("perf.csv", "Manufacturer,Product Label,Drive Label,Drive Supply Voltage [V],Peak,Speed [rpm],Torque,Torque Unit ID\r\n" +
@@ -121,9 +122,8 @@ public class MotorJobTests : IDisposable
     public void ImportRefusesAFileWithoutRecordsAndAFileWithABadField()
     {
         formDatabaseEditor pEditor;
-        formImport f = pFctOpenImport(out pEditor);
+        formImport f = pFctOpenImport(out pEditor, "");
 
-        SubPick(f, "MotorData", sFctWrite("empty.csv", sMotorHeader));
         List<string> pMessages = pFctImport(f);
         Assert.Single(pMessages);
         Assert.Contains("Motor Data Import - No Records Found in File", pMessages[0]);
@@ -144,10 +144,9 @@ public class MotorJobTests : IDisposable
     public void ChoosingAMotorPutsItAndItsComparisonIntoTheReport()
     {
         formDatabaseEditor pEditor;
-        formImport f = pFctOpenImport(out pEditor);
-        SubPick(f, "MotorData", sFctWrite("motors.csv", sMotorHeader +
+        formImport f = pFctOpenImport(out pEditor,
             "Acme Motion,11,AM-050,AM Series,6000,0.1,0.3,55,0.02,60,AD-05,230\r\n" +
-            "Acme Motion,11,AM-300,AM Series,3000,2.5,7.5,55,5,60,AD-30,230\r\n"));
+            "Acme Motion,11,AM-300,AM Series,3000,2.5,7.5,55,5,60,AD-30,230\r\n");
         Assert.Empty(pFctImport(f));
         pEditor.Close();
 
