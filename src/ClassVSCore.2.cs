@@ -1301,30 +1301,7 @@ public partial class ClassVSCore
     /// </summary>
     public static void SubGetMotionSegmentData(ClassSessionFile.Axis pApp, int nSegment, int nParameter, ref ClassSessionFile.DataType pData)
     {
-        switch (nParameter)
-        {
-            case ClassVSConst.gCMGInitialVelocity:
-                pData = pApp.pMotionProfile[nSegment].pInitialVelocity;
-                break;
-            case ClassVSConst.gCMGFinalVelocity:
-                pData = pApp.pMotionProfile[nSegment].pFinalVelocity;
-                break;
-            case ClassVSConst.gCMGDuration:
-                pData = pApp.pMotionProfile[nSegment].pDuration;
-                break;
-            case ClassVSConst.gCMGAcceleration:
-                pData = pApp.pMotionProfile[nSegment].pAcceleration;
-                break;
-            case ClassVSConst.gCMGDistance:
-                pData = pApp.pMotionProfile[nSegment].pDistance;
-                break;
-            case ClassVSConst.gCMGLoadApplied:
-                pData = pApp.pMotionProfile[nSegment].pLoadApplied;
-                break;
-            case ClassVSConst.gCMGThrustApplied:
-                pData = pApp.pMotionProfile[nSegment].pThrustApplied;
-                break;
-        }
+        pData = pFctMotionSegmentData(pApp, nSegment, nParameter);
     }
 
     /// <summary>
@@ -1332,29 +1309,30 @@ public partial class ClassVSCore
     /// </summary>
     public static void SubUpdateSpecifiedVelProfileData(ref ClassSessionFile.Axis pApp, int nSegment, int nParameter, double dValue)
     {
+        pFctMotionSegmentData(pApp, nSegment, nParameter).dData = dValue;
+    }
+
+    /// <summary>
+    /// The entry itself (not a copy) of a motion segment; nParameter in gCMG order, 0 to 6.
+    /// </summary>
+    private static ref ClassSessionFile.DataType pFctMotionSegmentData(ClassSessionFile.Axis pApp, int nSegment, int nParameter)
+    {
         switch (nParameter)
         {
             case ClassVSConst.gCMGInitialVelocity:
-                pApp.pMotionProfile[nSegment].pInitialVelocity.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pInitialVelocity;
             case ClassVSConst.gCMGFinalVelocity:
-                pApp.pMotionProfile[nSegment].pFinalVelocity.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pFinalVelocity;
             case ClassVSConst.gCMGDuration:
-                pApp.pMotionProfile[nSegment].pDuration.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pDuration;
             case ClassVSConst.gCMGAcceleration:
-                pApp.pMotionProfile[nSegment].pAcceleration.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pAcceleration;
             case ClassVSConst.gCMGDistance:
-                pApp.pMotionProfile[nSegment].pDistance.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pDistance;
             case ClassVSConst.gCMGLoadApplied:
-                pApp.pMotionProfile[nSegment].pLoadApplied.dData = dValue;
-                break;
-            case ClassVSConst.gCMGThrustApplied:
-                pApp.pMotionProfile[nSegment].pThrustApplied.dData = dValue;
-                break;
+                return ref pApp.pMotionProfile[nSegment].pLoadApplied;
+            default:
+                return ref pApp.pMotionProfile[nSegment].pThrustApplied;
         }
     }
 
