@@ -1453,38 +1453,24 @@ public partial class ClassVSCore
     }
 
     /// <summary>
-    /// Writes the quick setup into the motion profile (when it checks out; else the profile is
-    /// left as it is).
+    /// Writes the quick setup into the motion profile when it checks out (nFctCheckQuickSetup;
+    /// else the profile is left as it is): accel 0 to V, constant V, decel V to 0, dwell;
+    /// segments of zero length are left out and the segments after the last are cleared. Each
+    /// segment keeps only the two values a user would enter (final velocity and duration; decel:
+    /// duration and acceleration; constant and dwell: duration), as the motion profile table
+    /// stores them. A segment that had no entries before gets load and thrust applied; segments
+    /// in use keep their flags.
     /// </summary>
     public static void SubCopyQuickSetupToMotionProfile(ref ClassSessionFile.Axis pApp)
     {
-        double[] dCalc = new double[1];
-
-        if (nFctCheckQuickSetup(pApp, ref dCalc) == 0)
-            SubCreateVelocityProfileFromQuickSetup(ref pApp, dCalc, true, true, true);
-    }
-
-    /// <summary>
-    /// Builds the motion profile from a completed quick setup (pdCalc as filled by
-    /// nFctCheckQuickSetup): accel 0 to V, constant V, decel V to 0, dwell; segments of zero
-    /// length are left out and the segments after the last are cleared.
-    /// bEnteredValuesOnly: each segment keeps only the two values a user would enter (final
-    /// velocity and duration; decel: duration and acceleration; constant and dwell: duration), as
-    /// the motion profile table stores them; otherwise all five values are written (the report
-    /// shows them). A segment that had no entries before gets the load/thrust flags bLoadApplied /
-    /// bThrustApplied; segments in use keep theirs. A pdCalc without velocity or total time (a
-    /// quick setup with errors) leaves the profile unchanged.
-    /// </summary>
-    public static void SubCreateVelocityProfileFromQuickSetup(ref ClassSessionFile.Axis pApp, double[] pdCalc, bool bEnteredValuesOnly,
-                                bool bLoadApplied, bool bThrustApplied)
-    {
+        double[] pdCalc = new double[1];
         double[] dFactor = new double[ClassVSConst.gCNumberOfQuickSetupData];
         double[,] dSegments = new double[4, 5];
         int nSegments = 0;
         int nActiveBefore = 0;
         double dV, dT, dTa, dTd, dTc, dDwell;
 
-        if (pdCalc.Length < ClassVSConst.gCNumberOfQuickSetupData || pdCalc[ClassVSConst.gCQuickSetupVelocity] == 0 ||
+        if (nFctCheckQuickSetup(pApp, ref pdCalc) != 0 || pdCalc[ClassVSConst.gCQuickSetupVelocity] == 0 ||
             pdCalc[ClassVSConst.gCQuickSetupTotalTime] <= 0)
             return;
 
@@ -1536,27 +1522,24 @@ public partial class ClassVSCore
             {
                 for (int k = 0; k < 5; k++)
                     dValues[k] = dSegments[i, k];
-                if (bEnteredValuesOnly)
+                if (dValues[1] == dValues[0])
                 {
-                    if (dValues[1] == dValues[0])
-                    {
-                        // constant velocity or dwell: the duration alone
-                        dValues[1] = 0;
-                        dValues[3] = 0;
-                        dValues[4] = 0;
-                    }
-                    else if (dValues[1] == 0)
-                        dValues[4] = 0;     // decel: duration and acceleration
-                    else
-                    {
-                        dValues[3] = 0;     // accel: final velocity and duration
-                        dValues[4] = 0;
-                    }
+                    // constant velocity or dwell: the duration alone
+                    dValues[1] = 0;
+                    dValues[3] = 0;
+                    dValues[4] = 0;
+                }
+                else if (dValues[1] == 0)
+                    dValues[4] = 0;     // decel: duration and acceleration
+                else
+                {
+                    dValues[3] = 0;     // accel: final velocity and duration
+                    dValues[4] = 0;
                 }
                 if (i >= nActiveBefore)
                 {
-                    pApp.pMotionProfile[i].pLoadApplied.dData = bLoadApplied ? 1.0 : 0.0;
-                    pApp.pMotionProfile[i].pThrustApplied.dData = bThrustApplied ? 1.0 : 0.0;
+                    pApp.pMotionProfile[i].pLoadApplied.dData = 1.0;
+                    pApp.pMotionProfile[i].pThrustApplied.dData = 1.0;
                 }
             }
 
@@ -1566,6 +1549,34 @@ public partial class ClassVSCore
             pApp.pMotionProfile[i].pAcceleration.dData = dValues[3] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pAcceleration.nUnit);
             pApp.pMotionProfile[i].pDistance.dData = dValues[4] / ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotionProfile[i].pDistance.nUnit);
         }
+    }
+
+    private static ClassSessionFile.MotionSegment[] pSavedMotionProfile;
+
+    /// <summary>
+    /// The report's motion profile tables (formReport) call this around their filling. bRestore
+    /// false saves a copy of the motion profile, then writes into every active segment all five
+    /// values of the profile the axis has (v0, v1, t, a, s as SubCreateVelocityProfile solves
+    /// them, shown in the motion profile form's calculated column). bRestore true puts the saved
+    /// profile back. pdCalc, bLoadApplied and bThrustApplied are not used; the quick setup is
+    /// written into the profile by SubCopyQuickSetupToMotionProfile.
+    /// </summary>
+    public static void SubCreateVelocityProfileFromQuickSetup(ref ClassSessionFile.Axis pApp, double[] pdCalc, bool bRestore,
+                                bool bLoadApplied, bool bThrustApplied)
+    {
+        double[] dCalc = null;
+        int nActive = nFctGetNumberOfActiveMotionSegments(pApp);
+
+        if (bRestore)
+        {
+            pSavedMotionProfile.CopyTo(pApp.pMotionProfile, 0);
+            return;
+        }
+        pSavedMotionProfile = (ClassSessionFile.MotionSegment[])pApp.pMotionProfile.Clone();
+        SubCreateVelocityProfile(pApp, -1, ref dCalc, false, false);
+        for (int i = 0; i < nActive; i++)
+            for (int k = 0; k < 5; k++)
+                SubUpdateSpecifiedVelProfileData(ref pApp, i, k, dCalc[i * 5 + k]);
     }
 
     /// <summary>

@@ -107,6 +107,26 @@ public class ReportJobTests : IDisposable
     }
 
     [Fact]
+    public void HandEnteredProfileSurvivesTheReportAndShowsItsCalculatedValues()
+    {
+        // v0, v1, t, a, s (gCMG order) in rpm, s, rpm/s, rev: 0 to 600 rpm in 0.5 s, 600 rpm for
+        // 1 s, -2400 rpm/s for 0.25 s, 0.5 s dwell; the template's quick setup stays valid.
+        double[,] dHand = { { 0, 600, 0.5, 0, 0 }, { 600, 600, 1, 0, 0 }, { 600, 0, 0.25, -2400, 0 }, { 0, 0, 0.5, 0, 0 } };
+        formReport f = pFctNewReport(4, false, false);
+        ClassSessionFile.Axis pApp = f.pApp;
+        for (int i = 0; i < pApp.nNumberOfMotionSegments; i++)
+            for (int k = 0; k < 5; k++)
+                ClassVSCore.SubUpdateSpecifiedVelProfileData(ref pApp, i, k, i < 4 ? dHand[i, k] : 0);
+
+        f.SubSubmitApp(pApp);
+        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateAllOpenReportFormsLevel(1)));
+
+        Assert.True(ClassVSCore.bFctCompareAxis(pApp, f.pApp));
+        Assert.Contains("<td>0<br />600<br />1200<br />0.5<br />2.5<br /></td>", sFctReport());
+        Assert.Contains("<td>rpm<br />rpm<br />rpm/s<br />s<br />rev<br /></td>", sFctReport());
+    }
+
+    [Fact]
     public void MalformedFileIsReportedAndOpensNoWindow()
     {
         string sFile = Path.Combine(sDir, "Bad.mdd");
