@@ -2032,7 +2032,7 @@ namespace Motor_Sizing
             string sReportTmp;
             double[] dVelocity;
 
-            // The segment count is taken before the profile is rebuilt from the quick setup below.
+            // The segment count is taken before the segments are filled below.
             nSegmentNumber = ClassVSCore.nFctGetNumberOfActiveMotionSegments(pApp);
 
             sReportTmp = sReport;
