@@ -1152,8 +1152,7 @@ public partial class ClassVSCore {
     /// <summary>
     /// Checks that the axis can be calculated. Errors: no mechanism and no load, a load whose data
     /// give neither weight nor inertia, no motion profile, essential mechanism parameters at 0.
-    /// Warnings: the load's, and with bWarnings also the mechanisms' (from a calculation of a
-    /// copy). sMessage gets the counts and the list; false when there is an error.
+    /// Warnings: the load's. sMessage gets the counts and the list; false when there is an error.
     /// </summary>
     public static bool bFctAnalyzeAxis(ClassSessionFile.Axis pApp, ref string sMessage, bool bWarnings = false)
     {
@@ -1206,21 +1205,7 @@ public partial class ClassVSCore {
             }
         }
 
-        if (bWarnings && nErrors == 0)
-        {
-            ClassSessionFile.Axis pTmp = new ClassSessionFile.Axis();
-            SubResetApplication(ref pTmp);
-            SubCopyAxis(pApp, ref pTmp);
-            SubCalculateAxis(ref pTmp);
-            for (i = 0; i < pTmp.nMessages; i++)
-            {
-                nWarnings++;
-                if (pTmp.pMessages[i].nMechNo >= 0)
-                    sWarnings += ClassTextResources.MechanismNo + " " + (pTmp.pMessages[i].nMechNo + 1).ToString() + ": ";
-                sWarnings += pTmp.pMessages[i].sMsgID + "\n";
-            }
-        }
-        else if (sLoadWarning.Length > 0)
+        if (sLoadWarning.Length > 0)
         {
             foreach (string s in sLoadWarning.Split('\n'))
             {
