@@ -607,8 +607,8 @@ public class ClassSessionFile
         nIndex = sPart.IndexOf(sSection) + 1;
         if (nIndex > 0)
         {
-            // This drops everything up to and including the header and the newline
-            // that follows it. For example, "[LoadData]" is 10 characters, so 10 plus the newline's length are
+            // This drops everything up to and including the header and the newline that follows
+            // it. For example, "[LoadData]" is 10 characters, so 10 plus the newline's length are
             // skipped from its start. The entry search then runs to the end of the file, not just
             // to the end of this section.
             sPart = SimulateRight.Right(sPart, sPart.Length - (nIndex - 1) - (sSection.Length + Environment.NewLine.Length));

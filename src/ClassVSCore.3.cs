@@ -978,7 +978,9 @@ public partial class ClassVSCore {
     public static void SubResetCalculationResults(ref ClassSessionFile.Axis pApp)
     {
         int i, j;
-        int[] nResultUnit = { 10, 59, 55, 55, 59, 55, 55 };
+        int[] nResultUnit = { ClassVSConst.gCBasicUnitVelocity, ClassVSConst.gCBasicUnitInertia,
+            ClassVSConst.gCBasicUnitTorque, ClassVSConst.gCBasicUnitTorque, ClassVSConst.gCBasicUnitInertia,
+            ClassVSConst.gCBasicUnitTorque, ClassVSConst.gCBasicUnitTorque };
 
         pApp.nMessages = 0;
         for (i = 0; i < pApp.nNumberOfMechanisms; i++)

@@ -4,7 +4,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Axis structure (ClassVSCore, GAPS 6 F): templates, copy and compare, session file round trip,
+/// Axis structure (ClassVSCore): templates, copy and compare, session file round trip,
 /// insert and cut of mechanisms.
 /// </summary>
 public class AxisTests : IDisposable

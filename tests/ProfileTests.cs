@@ -4,7 +4,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Velocity profile, quick setup and jerk (ClassVSCore, GAPS 6 C). Values are set and read in
+/// Velocity profile, quick setup and jerk (ClassVSCore). Values are set and read in
 /// basic units (rev/s, rev, s) through each row's factor, so they hold in any unit selection.
 /// </summary>
 public class ProfileTests : IDisposable

@@ -143,7 +143,7 @@ namespace Motor_Sizing
             this.picMotor.Name = "picMotor";
             this.picMotor.Size = new System.Drawing.Size(99, 167);
             this.picMotor.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            // Mono loads an ImageLocation at once, in the background, showing a small loading picture
+            // Mono loads an ImageLocation at once, in the background, showing a loading picture
             // meanwhile; waiting for the file keeps the motor at its picture's height, which the
             // mechanism boxes take (they wait too: a box still loading refuses a new location).
             this.picMotor.WaitOnLoad = true;
