@@ -86,6 +86,14 @@ public class EngineTests
         Assert.Equal(dMotorInertia, dReq[1], 1e-8);
         Assert.Equal(dRMS, dReq[2], 1e-6);
         Assert.Equal(dPeak, dReq[3], 1e-6);
+
+        // a turntable in the table's place (ratio 10, no gears, no disk) carries the load alone,
+        // 1.23349 at the motor: its peak at its input shaft is 1.23349 * 40 * 2 * pi N*mm
+        ClassVSCore.SubSetMechanism(ref pApp, ClassVSConst.gCTurnTable, 0);
+        pApp.pMechData[0].pData[ClassVSConst.gCTTGearRatio].dData = 10;
+        ClassVSCore.SubCalculateAxis(ref pApp);
+        dMechPeak = ClassVSCore.dFctGetCalculationResult(pApp, 0, (int)eEvaluationResult.eRaTorquePeak, ref nUnit);
+        Assert.Equal(1.23349 * 40 * 2 * Math.PI / 1000, dMechPeak * ClassDBControl.dFctGetFactorToBasicUnit(-1, nUnit), 1e-6);
     }
 
     [Fact]

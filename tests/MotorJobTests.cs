@@ -188,5 +188,11 @@ public class MotorJobTests : IDisposable
         Assert.Contains("AD-05 @230V", sReport);
         // The report compares without the inertia check: the 0.3 Nm peak is short of the need.
         Assert.Contains("<span class=\"Warning\">Selected motor does not meet the max. (intermittend) torque requirements.</span>", sReport);
+
+        // The advanced report's system data: total inertia 19.151 kg-cm^2 of the load plus the
+        // 0.02 of the rotor.
+        Assert.Empty(TestSupport.pFctCloseModals(() => pMain.SubUpdateAllOpenReportFormsLevel(1)));
+        sReport = File.ReadAllText(MDIMain.Globals.AppDocPath + "AppReportProcessed.html");
+        Assert.Contains("<br />19.171<br /></td><td>Nm<br />Nm<br />kg-cm^2<br />", sReport);
     }
 }

@@ -61,23 +61,27 @@ public class SetupJobTests : IDisposable
     public void ApplyWithAnAppendedMechanismShowsItInTheReport()
     {
         formReport pReport = pMain.SubNewReport(0, false, false);
-        Assert.DoesNotContain("Gearbox", sFctReport());
+        Assert.DoesNotContain("Disk with Part", sFctReport());
 
         formApplicationSetup f = pFctOpenSetup(pReport);
-        TestSupport.Click(f, "toolGearbox_Click");
+        TestSupport.Click(f, "toolDiskWithPart_Click");
         TestSupport.Click(f, "cmdAppend_Click");
         C1FlexGridClassic pGrid = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMechanismData");
         Assert.True(pGrid.Rows > 2);
         string sParameter = pGrid.get_TextMatrix(2, 1);
         SubEnter(f, "c1flexgridMechanismData", 2, 2, "7.5");
+        // a part of 10 kg at 100 mm adds 10 kg * (0.1 m)^2 = 0.1 kg*m^2 to the shown inertia
+        SubEnter(f, "c1flexgridMechanismData", 6, 2, "10");
+        SubEnter(f, "c1flexgridMechanismData", 7, 2, "100");
+        Assert.Equal("1000 kg-cm^2", TestSupport.Get<ToolStripLabel>(f, "toolStripMechanismInertia").Text);
         TestSupport.Click(f, "buttonClose_Click");
 
         ClassSessionFile.Axis pApp = TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp");
         Assert.Equal(1, pApp.nNumberOfMechanisms);
-        Assert.Equal(4, pApp.pMechData[0].nIdentifier);
+        Assert.Equal(ClassVSConst.gCDiskWithPart, pApp.pMechData[0].nIdentifier);
         Assert.Equal(7.5, pApp.pMechData[0].pData[1].dData);
         string sReport = sFctReport();
-        Assert.Contains("Gearbox", sReport);
+        Assert.Contains("Disk with Part", sReport);
         Assert.Contains(sParameter + "<br />", sReport);
         Assert.Contains("7.5<br />", sReport);
     }
@@ -114,6 +118,10 @@ public class SetupJobTests : IDisposable
         Assert.DoesNotContain("Segment No. 4", sFctReport());
 
         formMotionProfile f = pFctOpenProfile(pReport);
+        // the brake at zero speed switched on, then off again as applied
+        TestSupport.Click(f, "toolBrakeApplied_Click");
+        Assert.True(TestSupport.Get<ClassSessionFile.Axis>(f, "pApp").bBrakeAppliedAtZeroSpeed);
+        TestSupport.Click(f, "toolBrakeApplied_Click");
         TestSupport.Get<ToolStripComboBox>(f, "toolStripComboBoxQuickSetup").SelectedIndex = 1;
         // velocity 600, total time 1, distance left to the calculation: a third each for accel,
         // constant and decel gives 600 * 2/3 of a second
@@ -125,6 +133,7 @@ public class SetupJobTests : IDisposable
 
         string sReport = sFctReport();
         Assert.Contains("Quick Setup: Trapezoidal", sReport);
+        Assert.False(TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp").bBrakeAppliedAtZeroSpeed);
         Assert.Contains("Segment No. 4", sReport);
         Assert.Contains("600<br />600<br />0<br />", sReport);
         Assert.Equal(1, TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp").nQuickSetupMode);
