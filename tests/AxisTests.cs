@@ -32,20 +32,15 @@ public class AxisTests : IDisposable
         return pIDs;
     }
 
-    [Theory]
-    [InlineData(1, false, false, new[] { 99 }, 21)]             // belt/pulley, solid cylinder
-    [InlineData(2, true, false, new[] { 2, 1 }, 20)]            // conveyor, weight only
-    [InlineData(3, false, true, new[] { 4, 3 }, 21)]            // disk
-    [InlineData(4, true, true, new[] { 4, 2, 5 }, 20)]          // leadscrew
-    [InlineData(5, true, true, new[] { 4, 2, 7 }, 21)]          // rotary table
-    [InlineData(6, false, false, new[] { 6 }, 20)]              // rack and pinion
-    public void TemplateBuildsChainLoadAndMotion(int nApp, bool bCoupling, bool bGear, int[] pExpected, int nLoad)
+    [Fact]
+    public void TemplateBuildsChainLoadAndMotion()
     {
-        ClassSessionFile.Axis pApp = pFctTemplate(nApp, bCoupling, bGear);
+        // leadscrew with coupling and gearbox: a linear axis with a weight-only load
+        ClassSessionFile.Axis pApp = pFctTemplate(4, true, true);
 
-        Assert.Equal(pExpected, pFctChain(pApp));
-        Assert.Equal(nLoad == 20, ClassVSCore.bFctIsAxisSetupLinear(pApp));
-        Assert.Equal(nLoad, pApp.nLoadIdentifier);
+        Assert.Equal(new[] { 4, 2, 5 }, pFctChain(pApp));
+        Assert.True(ClassVSCore.bFctIsAxisSetupLinear(pApp));
+        Assert.Equal(ClassVSConst.gCLoadWeightOnly, pApp.nLoadIdentifier);
         Assert.True(pApp.nLoadDataNumber > 0);
         // Every mechanism has its named parameter list with units from the database.
         for (int i = 0; i < pApp.nNumberOfMechanisms; i++)

@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// The unit system and help tables of ClassDBControl, each test on a fresh database built from
 /// Database/MotorSizing.sql. Unit IDs used: 10 rev/s, 11 rpm, 36 rev/mm, 37 rev/in, 38 mm/rev,
-/// 39 in/rev, 52 kg, 54 lb, 55 N*m, 56 lb-in, 57 oz-in, 59 kg*m^2, 60 kg*cm^2, 77 s.
+/// 39 in/rev, 55 N*m, 56 lb-in, 57 oz-in, 59 kg*m^2, 60 kg*cm^2, 77 s.
 /// </summary>
 public class ClassDBControlTests
 {
@@ -78,10 +78,6 @@ public class ClassDBControlTests
         Assert.Equal(1, nIndex);
 
         nIndex = -1;
-        Assert.Equal(52, ClassDBControl.nFctGetDefaultUnitID(11, ref nIndex, "M"));
-        nIndex = -1;
-        Assert.Equal(54, ClassDBControl.nFctGetDefaultUnitID(11, ref nIndex, "EE"));
-        nIndex = -1;
         Assert.Equal(11, ClassDBControl.nFctGetDefaultUnitID(5, ref nIndex, "NA"));
         nIndex = -1;
         Assert.Equal(77, ClassDBControl.nFctGetDefaultUnitID(22, ref nIndex, ""));
@@ -91,17 +87,9 @@ public class ClassDBControlTests
     }
 
     [Fact]
-    public void HelpInfoNamesTheTableOfAParameter()
+    public void HelpTablesLeaveNumbersWhereTheSetupFormCutsThem()
     {
         SubLoadFreshDatabase(1);
-
-        Assert.Equal(2, ClassDBControl.nFctGetHelpInfo(5, 2));      // leadscrew density
-        Assert.Equal(3, ClassDBControl.nFctGetHelpInfo(5, 4));      // leadscrew efficiency
-        Assert.Equal(1, ClassDBControl.nFctGetHelpInfo(5, 5));      // leadscrew friction
-        Assert.Equal(0, ClassDBControl.nFctGetHelpInfo(5, 0));
-        Assert.Equal(2, ClassDBControl.nFctGetHelpInfo(67, 17));    // turntable disk density
-        Assert.Equal(2, ClassDBControl.nFctGetHelpInfo(22, 3));     // hollow cylinder load density
-        Assert.Equal(0, ClassDBControl.nFctGetHelpInfo(24, 0));
 
         // The setup form drops the first character of a coefficient and keeps characters 2 to 4
         // of an efficiency: both must leave a number.

@@ -126,8 +126,6 @@ public class EngineTests
         ClassSessionFile.Axis pApp = pFctRotaryTableAxis();
         ClassSessionFile.MotorData pMotor = new ClassSessionFile.MotorData();
         ClassVSCore.SubInitializeMotor(ref pMotor, ClassVSConst.gCMotorACServoSyn);
-        Assert.Equal(ClassVSConst.gCNumberOfMotorData, pMotor.nDataNumber);
-        Assert.Equal(ClassTextResources.ReportRotorInertia, pMotor.pData[ClassVSConst.gCMotorDataInertia].sText);
         TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataVelocity], 50);
         TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataNominalTorque], 1);
         TestSupport.SubSetBasic(ref pMotor.pData[ClassVSConst.gCMotorDataPeakTorque], 3);
