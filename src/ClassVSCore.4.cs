@@ -1615,8 +1615,8 @@ public partial class ClassVSCore
             case ClassVSConst.gCDiskWithPart:
                 sName = "Disk with Part";
                 sTexts = new string[] { "Inertia", "Diameter", "Length", "Weight", "Density",
-                                        "Part Weight", "Part Radius", "Number of Parts" };
-                nTypes = new int[] { nJ, nL, nL, nW, nD, nW, nL, nN };
+                                        "Part Weight", "Part Radius", "Part Inertia" };
+                nTypes = new int[] { nJ, nL, nL, nW, nD, nW, nL, nJ };
                 nStates = new int[] { nAlt, nAlt, nAlt, nAlt, nAlt, nNeg, nNeg, nNeg };
                 break;
             case ClassVSConst.gCGearbox:
