@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.OleDb;
 
 /// <summary>
@@ -190,7 +189,8 @@ public class ClassDBControl {
     /// </summary>
     public static int[] pFctGetUnitList(int nUnitType, string sClass)
     {
-        List<int> pList = new List<int>();
+        int[] pList = new int[mnUnitsCounter];
+        int nCount = 0;
         string sUseClass = sClass;
 
         if (sUseClass != "M" && sUseClass != "EE")
@@ -198,10 +198,13 @@ public class ClassDBControl {
             for (int i = 0; i < mnUnitsCounter; i++)
             {
                 if (bFctIsUnitOfType(mpUnits[i].nType, nUnitType) && mpUnits[i].sClass == "NA")
-                    pList.Add(mpUnits[i].nID);
+                    pList[nCount++] = mpUnits[i].nID;
             }
-            if (pList.Count > 0)
-                return pList.ToArray();
+            if (nCount > 0)
+            {
+                Array.Resize(ref pList, nCount);
+                return pList;
+            }
 
             if (pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sUseClass = "M";
@@ -212,10 +215,11 @@ public class ClassDBControl {
         for (int i = 0; i < mnUnitsCounter; i++)
         {
             if (bFctIsUnitOfType(mpUnits[i].nType, nUnitType) && (mpUnits[i].sClass == "NA" || mpUnits[i].sClass == sUseClass))
-                pList.Add(mpUnits[i].nID);
+                pList[nCount++] = mpUnits[i].nID;
         }
 
-        return pList.ToArray();
+        Array.Resize(ref pList, nCount);
+        return pList;
     }
 
     /// <summary>

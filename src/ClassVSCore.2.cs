@@ -1712,30 +1712,30 @@ public partial class ClassVSCore
     {
         int nCount = nFctGetNumberOfActiveMotionSegments(pApp);
         double[] pdJerk = pFctGetJerkArray(pApp, pdProfile, nCount);
-        System.Collections.Generic.List<double> pTime = new System.Collections.Generic.List<double>();
-        System.Collections.Generic.List<double> pVelocity = new System.Collections.Generic.List<double>();
         double dStart = 0;
 
-        pTime.Add(0);
-        pVelocity.Add(nCount > 0 ? pdProfile[0] : 0);
+        pdTime = new double[] { 0 };
+        pdVelocity = new double[] { nCount > 0 ? pdProfile[0] : 0 };
         for (int i = 0; i < nCount; i++)
         {
             double[] pdPoints = new double[1];
             int j = i * 5;
+            int nPos;
 
             if (!pApp.bJerkLimitationActive)
                 pdJerk[i] = 0;
             dFctGetJerkLimitedSegment(pdProfile[j], pdProfile[j + 1], pdProfile[j + 2], pdProfile[j + 3], pdProfile[j + 4],
                 pdJerk[i], ref pdPoints, true);
+            nPos = pdTime.Length;
+            Array.Resize(ref pdTime, nPos + pdPoints.Length / 2);
+            Array.Resize(ref pdVelocity, nPos + pdPoints.Length / 2);
             for (int k = 0; k < pdPoints.Length; k += 2)
             {
-                pTime.Add(dStart + pdPoints[k]);
-                pVelocity.Add(pdPoints[k + 1]);
+                pdTime[nPos + k / 2] = dStart + pdPoints[k];
+                pdVelocity[nPos + k / 2] = pdPoints[k + 1];
             }
             dStart += pdProfile[j + 2];
         }
-        pdTime = pTime.ToArray();
-        pdVelocity = pVelocity.ToArray();
     }
 
     /// <summary>

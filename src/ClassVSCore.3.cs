@@ -1095,8 +1095,9 @@ public partial class ClassVSCore {
         sResult = sWarning.TrimEnd('\n');
         if (bPostResult && sResult.Length > 0)
         {
-            foreach (string s in sResult.Split('\n'))
-                SubRegisterWarning(ref pApp, -1, s);
+            string[] sLines = sResult.Split('\n');
+            for (int i = 0; i < sLines.Length; i++)
+                SubRegisterWarning(ref pApp, -1, sLines[i]);
         }
         return sResult;
     }
@@ -1209,11 +1210,8 @@ public partial class ClassVSCore {
 
         if (sLoadWarning.Length > 0)
         {
-            foreach (string s in sLoadWarning.Split('\n'))
-            {
-                nWarnings++;
-                sWarnings += s + "\n";
-            }
+            nWarnings += sLoadWarning.Split('\n').Length;
+            sWarnings += sLoadWarning + "\n";
         }
 
         if (nErrors > 0)

@@ -251,8 +251,9 @@ namespace Motor_Sizing
 
         private void menuSaveAll_Click(object sender, EventArgs e)
         {
-            foreach (Form pForm in MdiChildren)
-                if (pForm is formReport) SubSaveReport((formReport)pForm);
+            Form[] pForms = MdiChildren;
+            for (int i = 0; i < pForms.Length; i++)
+                if (pForms[i] is formReport) SubSaveReport((formReport)pForms[i]);
         }
 
         /// <summary>
@@ -260,15 +261,17 @@ namespace Motor_Sizing
         /// </summary>
         public void SubUpdateFormSettings()
         {
-            foreach (Form pForm in MdiChildren)
-                if (pForm is formReport) ((formReport)pForm).SubChangeUnits();
+            Form[] pForms = MdiChildren;
+            for (int i = 0; i < pForms.Length; i++)
+                if (pForms[i] is formReport) ((formReport)pForms[i]).SubChangeUnits();
         }
 
         public void SubUpdateAllOpenReportFormsLevel(int nLevel)
         {
             Globals.nUserLevel = nLevel;
-            foreach (Form pForm in MdiChildren)
-                if (pForm is formReport) ((formReport)pForm).SubChangeLevel(nLevel);
+            Form[] pForms = MdiChildren;
+            for (int i = 0; i < pForms.Length; i++)
+                if (pForms[i] is formReport) ((formReport)pForms[i]).SubChangeLevel(nLevel);
         }
     }
 }

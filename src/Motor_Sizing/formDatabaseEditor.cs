@@ -34,8 +34,9 @@ namespace Motor_Sizing
             listMotors.Location = new Point(12, 12);
             listMotors.Size = new Size(760, 380);
             listMotors.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            foreach (string sColumn in new string[] { "Manufacturer", "Family", "Product Key", "Drive", "Speed [rpm]", "Rated Torque [N*m]", "Max Torque [N*m]" })
-                listMotors.Columns.Add(sColumn, 105);
+            string[] sColumns = { "Manufacturer", "Family", "Product Key", "Drive", "Speed [rpm]", "Rated Torque [N*m]", "Max Torque [N*m]" };
+            for (int i = 0; i < sColumns.Length; i++)
+                listMotors.Columns.Add(sColumns[i], 105);
 
             buttonImport.Text = "Import...";
             buttonImport.Location = new Point(12, 404);
@@ -63,8 +64,10 @@ namespace Motor_Sizing
         public void SubUpdateScreen()
         {
             listMotors.Items.Clear();
-            foreach (ClassDBMotors.MotorResult pMotor in ClassDBMotors.pFctGetMotorList(myAccessConnection))
+            ClassDBMotors.MotorResult[] pMotors = ClassDBMotors.pFctGetMotorList(myAccessConnection);
+            for (int i = 0; i < pMotors.Length; i++)
             {
+                ClassDBMotors.MotorResult pMotor = pMotors[i];
                 listMotors.Items.Add(new ListViewItem(new string[] { pMotor.sManufacturer, pMotor.sProductFamily, pMotor.sProductKey, pMotor.sDrive,
                     ClassGlobal.sFctFormatSingle(pMotor.dSpeed * 60), ClassGlobal.sFctFormatSingle(pMotor.dRatedTorque), ClassGlobal.sFctFormatSingle(pMotor.dMaxTorque) }));
             }

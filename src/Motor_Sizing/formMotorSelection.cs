@@ -58,8 +58,9 @@ namespace Motor_Sizing
             listMotors.Location = new Point(12, 112);
             listMotors.Size = new Size(760, 300);
             listMotors.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            foreach (string sColumn in new string[] { "Manufacturer", "Family", "Product Key", "Drive", "Speed", "Rated Torque", "Max Torque", "Inertia" })
-                listMotors.Columns.Add(sColumn, 85);
+            string[] sColumns = { "Manufacturer", "Family", "Product Key", "Drive", "Speed", "Rated Torque", "Max Torque", "Inertia" };
+            for (int i = 0; i < sColumns.Length; i++)
+                listMotors.Columns.Add(sColumns[i], 85);
             listMotors.Columns.Add("Result", 300);
             listMotors.SelectedIndexChanged += new EventHandler(listMotors_SelectedIndexChanged);
             listMotors.DoubleClick += new EventHandler(buttonOkay_Click);
