@@ -1,6 +1,6 @@
 // Stand-in for the vendor's grid control (C1.Win.C1FlexGrid.Classic.C1FlexGridClassic and the types
-// the code casts it to: C1.Win.C1FlexGrid.C1FlexGridBase, C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl),
-// which cannot be had here. Written from this project's callers only: a grid of text cells drawn in
+// the code casts it to: C1.Win.C1FlexGrid.C1FlexGridBase,
+// C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl), which cannot be had here. Written from this project's callers only: a grid of text cells drawn in
 // OnPaint, with a TextBox or ComboBox editor over the current cell, check-box cells and a vertical
 // scrollbar. Members set only by designer code for looks are stored.
 using System;
