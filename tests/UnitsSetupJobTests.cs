@@ -1,10 +1,11 @@
+using System.IO;
 using System.Windows.Forms;
 using Motor_Sizing;
 using Xunit;
 
 /// <summary>
-/// The units setup dialog: OK hands the chosen system and units to ClassDBControl, Cancel leaves
-/// the selection as it was.
+/// The units setup dialog: OK hands the chosen system and units to ClassDBControl and converts
+/// the open reports, Cancel leaves the selection as it was.
 /// </summary>
 public class UnitsSetupJobTests
 {
@@ -19,18 +20,34 @@ public class UnitsSetupJobTests
     }
 
     [Fact]
-    public void OkSetsTheSystemAndTheChosenUnit()
+    public void OkSetsTheSystemAndTheChosenUnitAndConvertsTheOpenReports()
     {
-        using (TestSupport.pFctFreshDatabase(ClassVSConst.gCUnitUSStandard))
+        MDIMain pMain = TestSupport.pFctStartMain(ClassVSConst.gCUnitUSStandard, 0);
+        try
         {
+            formReport pReport = null;
+            Assert.Empty(TestSupport.pFctCloseModals(() => pReport = pMain.SubNewReport(4, false, false)));
+            ClassSessionFile.Axis pApp = pReport.pApp;
+            int j = 0;
+            while (pApp.pMechData[0].pData[j].sUnitText != "in")
+                j++;
+            pApp.pMechData[0].pData[j].dData = 10;
+            pReport.SubSubmitApp(pApp);
+
             ComboBox pTorque;
             formUnitsSetup f = pFctOpenAndPickMetricTorque(out pTorque);
-            TestSupport.Click(f, "buttonOkay_Click");
+            Assert.Empty(TestSupport.pFctCloseModals(() => TestSupport.Click(f, "buttonOkay_Click")));
 
             Assert.Equal(ClassVSConst.gCUnitMetric, ClassDBControl.pUnitSelections.nSelectedUnit);
             Assert.Equal(1, ClassDBControl.pUnitSelections.nIndexMTorque);
             int nIndex = ClassDBControl.nFctGetDefaultIndex(12);
             Assert.Equal(pTorque.Text, ClassDBControl.sFctGetUnitText(ClassDBControl.nFctGetDefaultUnitID(12, ref nIndex, "M")));
+            Assert.Equal(254, pReport.pApp.pMechData[0].pData[j].dData, 6);
+            Assert.Contains("<td>254<br />", File.ReadAllText(MDIMain.Globals.AppDocPath + "AppReportProcessed.html"));
+        }
+        finally
+        {
+            TestSupport.SubCloseMain(pMain);
         }
     }
 

@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace Motor_Sizing
 {
     /// <summary>
-    /// Modal dialog that picks the unit system and the display unit of each quantity. Its only
-    /// output is ClassDBControl.pUnitSelections, written on OK; Cancel leaves it unchanged. The
-    /// callers convert their axis afterwards, whatever the dialog result.
+    /// Modal dialog that picks the unit system and the display unit of each quantity. Its
+    /// output is ClassDBControl.pUnitSelections, written on OK, after which every open report
+    /// converts; Cancel leaves it unchanged. The callers convert their own axis afterwards, whatever
+    /// the dialog result.
     /// </summary>
     public class formUnitsSetup : Form
     {
@@ -275,6 +276,7 @@ namespace Motor_Sizing
         private void buttonOkay_Click(object sender, EventArgs e)
         {
             ClassDBControl.pUnitSelections = pUnitsWork;
+            MDIMain.Globals.pMDIMain.SubUpdateFormSettings();
 
             this.DialogResult = DialogResult.OK;
             this.Close();
