@@ -75,12 +75,8 @@ public class ReportJobTests : IDisposable
     public void SetupUnitMenuConvertsTheReportedValues()
     {
         formReport f = pFctNewReport(4, false, false);
+        int j = TestSupport.nFctSetTenInches(f);
         ClassSessionFile.Axis pApp = f.pApp;
-        int j = 0;
-        while (pApp.pMechData[0].pData[j].sUnitText != "in")
-            j++;
-        pApp.pMechData[0].pData[j].dData = 10;
-        f.SubSubmitApp(pApp);
         Assert.Contains("<td>10<br />", sFctReport());
 
         formApplicationSetup pSetup = new formApplicationSetup(f, ref pApp);

@@ -75,6 +75,21 @@ public static class TestSupport
     }
 
     /// <summary>
+    /// Sets the first entry in inches of the report's first mechanism to 10 and submits the
+    /// axis. Returns the entry's index.
+    /// </summary>
+    public static int nFctSetTenInches(formReport f)
+    {
+        ClassSessionFile.Axis pApp = f.pApp;
+        int j = 0;
+        while (pApp.pMechData[0].pData[j].sUnitText != "in")
+            j++;
+        pApp.pMechData[0].pData[j].dData = 10;
+        f.SubSubmitApp(pApp);
+        return j;
+    }
+
+    /// <summary>
     /// Stores a value given in the basic unit into an entry shown in its own unit.
     /// </summary>
     public static void SubSetBasic(ref ClassSessionFile.DataType pData, double dBasic)

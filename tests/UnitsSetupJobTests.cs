@@ -27,12 +27,7 @@ public class UnitsSetupJobTests
         {
             formReport pReport = null;
             Assert.Empty(TestSupport.pFctCloseModals(() => pReport = pMain.SubNewReport(4, false, false)));
-            ClassSessionFile.Axis pApp = pReport.pApp;
-            int j = 0;
-            while (pApp.pMechData[0].pData[j].sUnitText != "in")
-                j++;
-            pApp.pMechData[0].pData[j].dData = 10;
-            pReport.SubSubmitApp(pApp);
+            int j = TestSupport.nFctSetTenInches(pReport);
 
             ComboBox pTorque;
             formUnitsSetup f = pFctOpenAndPickMetricTorque(out pTorque);
