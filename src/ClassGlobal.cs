@@ -144,7 +144,7 @@ public class ClassGlobal
             if (nItems == -1 || nItems == 0)
             {
                 nMax = 0;
-                nMax = System.Convert.ToInt32(Math.Round((double)sArray.GetUpperBound(0), 0));
+                nMax = System.Convert.ToInt32(Math.Round((double)sArray.GetUpperBound(0), 0)) + 1;
             }
             else 
             {
@@ -155,9 +155,8 @@ public class ClassGlobal
             {
                 bFlip = false;
 
-                // Compares only the first nItems entries, so nItems of 0 or 1 leaves the array
-                // untouched.
-                for (nC = 0; nC <= nItems -2; nC++)
+                // Compares the first nMax entries: nItems, or the whole array for 0 or -1.
+                for (nC = 0; nC <= nMax -2; nC++)
                 {
                     if (Convert.ToBoolean(bSortNumeric))
                     {

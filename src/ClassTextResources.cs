@@ -144,7 +144,7 @@ public class ClassTextResources {
 	/// Ends with two line breaks so the names of the listed settings start on a new line below a
 	/// blank line.
 	/// </summary>
-	public const string WarningPreferences = "The following setting(s) need to be reviewed:\n\r\n\r";
+	public const string WarningPreferences = "The following setting(s) need to be reviewed:\r\n\r\n";
 
 // Report File ReportTextResources...
 // Common

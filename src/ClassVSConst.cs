@@ -264,7 +264,7 @@ public class ClassVSConst
     public const int gCDKDensity = 4;
 
     // Disk With Part Parameters
-    public const int gCDPParameters = 5;
+    public const int gCDPParameters = 8;
     public const int gCDPInertia = 0;
     public const int gCDPDiameter = 1;
     public const int gCDPLength = 2;
@@ -352,7 +352,7 @@ public class ClassVSConst
     public const int gCRTMaxVelocity = 7;
 
     // Turn Table Parameters
-    public const int gCTTParameters = 17;
+    public const int gCTTParameters = 19;
     public const int gCTTDriverGearDiameter = 0;
     public const int gCTTDriverGearThickness = 1;
     public const int gCTTDriverGearDensity = 2;

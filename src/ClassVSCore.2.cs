@@ -663,9 +663,9 @@ public partial class ClassVSCore
             dIReflected = 0;
 
         dInertia = dGearInertia + dIReflected / dEfficiency;
-        // The torque is divided by the ratio and the efficiency. A ratio of 0 is guarded for the
-        // inertia only, not here.
-        dTorque = dA / (dRatio * dEfficiency);
+        // The torque is divided by the ratio and the efficiency. A ratio of 0 passes no torque on,
+        // as it passes no inertia.
+        if (dRatio > 0) dTorque = dA / (dRatio * dEfficiency); else dTorque = 0;
         dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
         dMaxTorque = dAccelTorque + dTorque;
 
@@ -888,8 +888,9 @@ public partial class ClassVSCore
         dInertia = dIDriver + dIReflected / dEfficiency;
         dINoLoad = dIDriver + dINoLoad / dEfficiency;
 
-        // The extra torque acts on the driver side and is not reflected.
-        dTorque = dAddTorque + dA / (dRatio * dEfficiency);
+        // The extra torque acts on the driver side and is not reflected. Without a ratio it is all
+        // that remains.
+        if (dRatio > 0) dTorque = dAddTorque + dA / (dRatio * dEfficiency); else dTorque = dAddTorque;
 
         dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
         dMaxTorque = dAccelTorque + dTorque;
@@ -970,7 +971,7 @@ public partial class ClassVSCore
 
         dInertia = dReducerInertia + dIReflected / dEfficiency;
 
-        dTorque = dA / (dRatio * dEfficiency) + dMaNm;
+        if (dRatio > 0) dTorque = dA / (dRatio * dEfficiency) + dMaNm; else dTorque = dMaNm;
         dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
         dMaxTorque = dAccelTorque + dTorque;
         if (bPostResult)

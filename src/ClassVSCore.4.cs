@@ -666,8 +666,8 @@ public partial class ClassVSCore
 
         dInertiaGlobal /= 1000; // conversion to kg.m.m^2
 
-        // The part term uses weight² × the index-5 entry ÷ g; the radius read from index 7 does
-        // not enter it.
+        // The part is a point mass: the index-5 weight × the index-6 radius² ÷ g, as in
+        // SubCalculateDiskWithPart (the names above are one entry off).
         dPartRatio = dWeightPart * dWeightPart * dInertiaPart / 9806.7;
         dInertiaGlobal += dPartRatio / 1000;
         return dInertiaGlobal;

@@ -1051,9 +1051,11 @@ public partial class ClassVSCore
             dInertiaCalc = 0;
 
         dInertiaCalcMotor = dInertia + (dInertiaCalc / dEfficiency);               //so dInertiaCalc = inertia at motor side
-        // This line is not guarded for dRatio <= 0. A ratio of zero gives an infinite or NaN load
-        // torque here.
-        dResLoadTorque = dLoadTorque / (dRatio * dEfficiency);
+        // A ratio of 0 or below passes no load torque on, as it passes no inertia.
+        if (dRatio > 0)
+            dResLoadTorque = dLoadTorque / (dRatio * dEfficiency);
+        else
+            dResLoadTorque = 0;
 
         //Zie hoofdstuk 4.10, bladzijde 30 File_ServoSelector_UserManualNL_V1_20.pdf
         //dInertiaCalc * acceleration * number of revolutions = inertia calculated at motor side * number of revolutions
@@ -1316,8 +1318,11 @@ public partial class ClassVSCore
 
 
         // Load torque is reflected through ratio and efficiency, and the stage's own torque is
-        // added on the motor side.
-        dResLoadTorque = dTorqueCalc + dLoadTorque / (dRatio * dEfficiency);                       //bereken de torque
+        // added on the motor side. Without a ratio only the stage's own torque remains.
+        if (dRatio > 0)
+            dResLoadTorque = dTorqueCalc + dLoadTorque / (dRatio * dEfficiency);                   //bereken de torque
+        else
+            dResLoadTorque = dTorqueCalc;
 
         dResLoadInertia = dGearInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;     //bereken de gewenste maximum acceleratie
         dResMotorTorque = dResLoadInertia + dResLoadTorque;

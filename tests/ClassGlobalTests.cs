@@ -36,6 +36,11 @@ public class ClassGlobalTests
         string[] sTexts = { "steel", "Aluminum", "brass" };
         ClassGlobal.gSubSortStringList(ref sTexts, 3, false);
         Assert.Equal(new[] { "Aluminum", "brass", "steel" }, sTexts);
+
+        // an item count of 0 sorts the whole array
+        string[] sAll = { "3", "1", "2" };
+        ClassGlobal.gSubSortStringList(ref sAll, 0, true);
+        Assert.Equal(new[] { "1", "2", "3" }, sAll);
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// The belt/pulley, brake, chain/sprocket and conveyor stages, each on a one-mechanism axis
-/// checked against a hand calculation. Values are set in basic units (mm, N, g/cm^3, kg*m^2,
+/// checked against a hand calculation, and the stages that divide by a ratio when it is left at 0. Values are set in basic units (mm, N, g/cm^3, kg*m^2,
 /// N*m) by dividing by the dFactor that SubSetMechanism left, so the hand figures hold in any
 /// unit system. Profile: one segment 0 -> 10 rev/s in 1 s (max velocity 10 rev/s).
 /// Internal scale: J = W*r^2/(2*9806.7) in 1e-3 kg*m^2; density * 9.81e-6 gives N/mm^3.
@@ -44,6 +44,20 @@ public class StageTests
     {
         Assert.True(Math.Abs(dExpected - dActual) <= 1e-4 * Math.Abs(dExpected) + 1e-12,
                     "expected " + dExpected + ", got " + dActual);
+    }
+
+    [Fact]
+    public void RatioStagesWithTheRatioLeftAtZeroPassNoTorqueOn()
+    {
+        // Every entry left at 0, as a template starts: no NaN or infinite torque is passed on.
+        int[] nIDs = { ClassVSConst.gCGearbox, ClassVSConst.gCGears, ClassVSConst.gCRightAngleGearbox,
+                       ClassVSConst.gCTurnTable, ClassVSConst.gCServoReducer };
+        for (int i = 0; i < nIDs.Length; i++)
+        {
+            ClassSessionFile.Axis a = pFctAxis(nIDs[i], ClassVSConst.gCLoadEnterInertia, 0.002);
+            ClassVSCore.SubCalculateAxis(ref a);
+            Assert.True(a.pMechData[0].pResult[2].dData == 0, "stage " + nIDs[i] + ": " + a.pMechData[0].pResult[2].dData);
+        }
     }
 
     [Fact]
