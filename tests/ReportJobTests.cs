@@ -72,6 +72,21 @@ public class ReportJobTests : IDisposable
     }
 
     [Fact]
+    public void ClosingWithASaveThatFailsKeepsTheWindowOpen()
+    {
+        formReport f = pFctNewReport(4, false, false);
+        f.SubSetNewFilename(Path.Combine(sDir, "missing", "Axis1.mdd"));
+        TestSupport.nFctSetTenInches(f);
+
+        // Yes to saving the changed axis; its folder does not exist
+        List<string> pMessages = TestSupport.pFctCloseModals(() => f.Close(), d => d.DialogResult = DialogResult.Yes);
+
+        Assert.Equal(2, pMessages.Count);
+        Assert.Contains("Unable to save application file.", pMessages[1]);
+        Assert.Contains(f, pMain.MdiChildren);
+    }
+
+    [Fact]
     public void SetupUnitMenuConvertsTheReportedValues()
     {
         formReport f = pFctNewReport(4, false, false);

@@ -108,6 +108,40 @@ public class SetupJobTests : IDisposable
     }
 
     [Fact]
+    public void CutMechanismDisablesItsHelpAndAppendsFromTheClipboardWithItsValues()
+    {
+        formReport pReport = pMain.SubNewReport(0, false, false);
+        formApplicationSetup f = pFctOpenSetup(pReport);
+        C1FlexGridClassic pGrid = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMechanismData");
+        PictureBox[] pPictures = TestSupport.Get<PictureBox[]>(f, "picMechanismArray");
+        TestSupport.Click(f, "toolDiskWithPart_Click");
+        TestSupport.Click(f, "cmdAppend_Click");
+        SubEnter(f, "c1flexgridMechanismData", 2, 2, "7.5");
+
+        // the only mechanism selected by a click and cut: nothing is left to help on
+        TestSupport.Call(f, "picMechanism_Click", pPictures[0], EventArgs.Empty);
+        TestSupport.Call(f, "picMechanism_Click", pPictures[0], EventArgs.Empty);
+        Assert.True(TestSupport.Get<ToolStripButton>(f, "toolMechHelp").Enabled);
+        TestSupport.Click(f, "cmdCut_Click");
+        Assert.Equal(0, TestSupport.Get<ClassSessionFile.Axis>(f, "pApp").nNumberOfMechanisms);
+        Assert.False(TestSupport.Get<ToolStripButton>(f, "toolMechHelp").Enabled);
+
+        TestSupport.Click(f, "toolClipboardMech_Click");
+        TestSupport.Click(f, "cmdAppend_Click");
+        Assert.Equal("7.5", pGrid.get_TextMatrix(2, 2));
+
+        // with the mechanism unselected, an edit of its manufacturer is refused
+        TestSupport.Call(f, "picMechanism_Click", pPictures[0], EventArgs.Empty);
+        C1FlexGridClassic pInfo = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridManufacturerInfo");
+        pInfo.Row = 0;
+        pInfo.Col = 1;
+        List<string> pMessages = TestSupport.pFctCloseModals(() => TestSupport.Call(pInfo, "OnKeyPress", new KeyPressEventArgs('x')));
+        Assert.Contains("Please select a mechansim", pMessages[0]);
+        pInfo.FinishEditing();
+        f.Close();
+    }
+
+    [Fact]
     public void ApplyWithATrapezoidalQuickSetupShowsTheProfileAndItsVelocityGraph()
     {
         formReport pReport = pMain.SubNewReport(4, false, false);
@@ -145,6 +179,26 @@ public class SetupJobTests : IDisposable
         Assert.Contains("Segment No. 4", sReport);
         Assert.Contains("600<br />600<br />0<br />", sReport);
         Assert.Equal(1, TestSupport.Get<ClassSessionFile.Axis>(pReport, "pApp").nQuickSetupMode);
+    }
+
+    [Fact]
+    public void BrakeAtZeroSpeedRedrawsTheHoldingTorqueOfAVerticalAxis()
+    {
+        formReport pReport = pMain.SubNewReport(4, false, false);
+        ClassSessionFile.Axis pApp = pReport.pApp;
+        pApp.pMechData[0].pData[ClassVSConst.gCLSPitch].dData = 10;
+        pApp.pMechData[0].pData[ClassVSConst.gCLSAngle].dData = 90;
+        pApp.pLoadData[0].dData = 100;
+        pReport.SubSubmitApp(pApp);
+
+        // the last segment, from 1 s to 1.5 s, holds the load at rest
+        formMotionProfile f = pFctOpenProfile(pReport);
+        C1Chart pChart = TestSupport.Get<C1Chart>(f, "c1Chart2");
+        Assert.Equal(1.0, (double)pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList[0].X[4]);
+        Assert.NotEqual(0.0, (double)pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList[0].Y[4]);
+        TestSupport.Click(f, "toolBrakeApplied_Click");
+        Assert.Equal(0.0, (double)pChart.ChartGroups.ChartGroupsCollection[0].ChartData.SeriesList[0].Y[4]);
+        f.Close();
     }
 
     [Fact]

@@ -907,6 +907,8 @@ namespace Motor_Sizing
                     mnSelectedMechanism = nFormerSelectedMechanism - 1;
                     SubMarkMechanism(mnSelectedMechanism, true);
                 }
+                // The help button follows the selection, as in picMechanism_Click.
+                toolMechHelp.Enabled = (mnSelectedMechanism != -1);
 
                 SubUpdateGraphicalSetup();
             }
@@ -1021,11 +1023,11 @@ namespace Motor_Sizing
                     ClassVSCore.SubAppendMechanism(ref pApp, pMechClipboard.nIdentifier);
                     // The appended mechanism is always the new last index.
                     mnSelectedMechanism = pApp.nNumberOfMechanisms - 1;
+                    // The clipboard entry's parameters replace the defaults that
+                    // SubAppendMechanism set, before they are shown.
+                    pApp.pMechData[mnSelectedMechanism] = ClassVSCore.pFctCopyMechanism(pMechClipboard);
                     SubUpdateGraphicalSetup();
                     SubMarkMechanism(mnSelectedMechanism, true);
-                    // The clipboard entry's parameters replace the defaults that
-                    // SubAppendMechanism set.
-                    pApp.pMechData[mnSelectedMechanism] = ClassVSCore.pFctCopyMechanism(pMechClipboard);
                     cmdCopy.Enabled = true;
                     cmdCut.Enabled = true;
                 }
@@ -1583,6 +1585,7 @@ namespace Motor_Sizing
             if (mnSelectedMechanism == -1)
             {
                 MessageBox.Show("Please select a mechansim before continuing.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                e.Cancel = true;
                 c1flexgridManufacturerInfo.FinishEditing();
             }
         }
@@ -1621,6 +1624,7 @@ namespace Motor_Sizing
             {
                 MessageBox.Show("Please select a mechansim before continuing.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 c1flexgridMechanismData.BackColorSel = colUnselect;
+                e.Cancel = true;
                 c1flexgridMechanismData.FinishEditing();
                 return;
             }
@@ -2096,6 +2100,7 @@ namespace Motor_Sizing
         {
             formUnitsSetup frmU = new formUnitsSetup();
             frmU.ShowDialog();
+            frmU.Dispose();
 
             // The dialog may have changed nSelectedUnit, so the menu state is read again
             // afterwards.

@@ -168,6 +168,8 @@ namespace Motor_Sizing
                 toolBrakeAppliedUnchecked.Visible = false;
                 pApp.bBrakeAppliedAtZeroSpeed = true;
             }
+            // The holding torque of a vertical axis at rest depends on the brake.
+            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
         }
 
         private void toolMotionMode_Click(object sender, EventArgs e)
@@ -376,7 +378,8 @@ namespace Motor_Sizing
             if (pApp.dJerkLimitation < 0 || pApp.dJerkLimitation > 100)
                 pApp.dJerkLimitation = 100;
 
-            if (toolSCurveData.Text.Length > 0)
+            // Only a clamped value is written back, so a decimal point can be typed.
+            if (toolSCurveData.Text.Length > 0 && pApp.dJerkLimitation != SimulateVal.Val(toolSCurveData.Text))
                 toolSCurveData.Text = pApp.dJerkLimitation.ToString();
         }
 
@@ -866,6 +869,7 @@ namespace Motor_Sizing
 
             formSetupUnits = new formUnitsSetup();
             formSetupUnits.ShowDialog();
+            formSetupUnits.Dispose();
 
             if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
             {

@@ -139,7 +139,7 @@ namespace Motor_Sizing
 
                         sAppFilenameTmp = sFctReportFormSaveRequest(sAppFilename, pApp, ref bCancel);
 
-                        // Closing the save dialog without a name also keeps the window open.
+                        // Closing the save dialog without a name, or a failed write, also keeps the window open.
                         if (bCancel == true)
                             e.Cancel = true;
 
@@ -158,7 +158,8 @@ namespace Motor_Sizing
         }
 
         /// <summary>
-        /// Saves without a change check. Only a dismissed dialog leaves the file name unchanged.
+        /// Saves without a change check. Only a dismissed dialog or a failed write leaves the file name
+        /// unchanged.
         /// </summary>
         public void SubMDIMainRequestSaveAll()
         {
@@ -207,10 +208,13 @@ namespace Motor_Sizing
                 {
                     sAppFilename = dialogSave.FileName;
 
-                    // A failed write only shows a message. bCancel stays false and the chosen name
-                    // is still returned.
+                    // A failed write shows a message and counts as cancelled, so the caller keeps
+                    // the window and its old name.
                     if (!ClassSessionFile.bFctWriteSessionFile(dialogSave.FileName, pApp))
+                    {
                         MessageBox.Show("Unable to save application file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        bCancel = true;
+                    }
                 }
 
                 else
@@ -219,12 +223,19 @@ namespace Motor_Sizing
 
             else
             {
-                // An existing file is deleted before it is written again.
-                if (File.Exists(sAppFilename))
-                    File.Delete(sAppFilename);
-
-                if (!ClassSessionFile.bFctWriteSessionFile(sAppFilename, pApp))
+                // The data is written beside the existing file, which is replaced only once the
+                // write has succeeded.
+                if (!ClassSessionFile.bFctWriteSessionFile(sAppFilename + ".tmp", pApp))
+                {
                     MessageBox.Show("Unable to save application file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    bCancel = true;
+                }
+                else
+                {
+                    if (File.Exists(sAppFilename))
+                        File.Delete(sAppFilename);
+                    File.Move(sAppFilename + ".tmp", sAppFilename);
+                }
             }
 
             // Returns the name chosen in the dialog, or the name passed in if the dialog was
@@ -383,7 +394,7 @@ namespace Motor_Sizing
             }
 
             catch (Exception ex)
-            { MessageBox.Show("Error formReport.bFctCreateReport - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            { MessageBox.Show("Error formReport.bFctCreateReport - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); bProcceed = false; }
 
             return (bProcceed);
         }

@@ -52,6 +52,8 @@ namespace C1.Win.C1FlexGrid
         public RowColEventArgs(int nRow, int nCol) { Row = nRow; Col = nCol; }
         public int Row { get; private set; }
         public int Col { get; private set; }
+        // Set by a StartEdit handler, it refuses the edit about to open.
+        public bool Cancel { get; set; }
     }
     public delegate void RowColEventHandler(object sender, RowColEventArgs e);
 
@@ -85,7 +87,7 @@ namespace C1.Win.C1FlexGrid
         private readonly Timer tmrClickEdit = new Timer();
         private Control ctlEditor;           // the open editor, null when not editing
         private int nEditRow, nEditCol;
-        private bool bInStartEdit, bStartRefused, bCommitting, bSettingScroll;
+        private bool bCommitting, bSettingScroll;
         private bool bLeaving;               // focus is going elsewhere: closing the editor keeps it there
 
         protected bool bEditable;
@@ -229,10 +231,8 @@ namespace C1.Win.C1FlexGrid
         }
 
         // Commits the open edit: ValidateEdit, the cell is written, the editor closes, AfterEdit.
-        // Called from a StartEdit handler it refuses the edit about to open.
         public void FinishEditing()
         {
-            if (bInStartEdit) { bStartRefused = true; return; }
             if (ctlEditor == null || bCommitting) return;
             bCommitting = true;
             try
@@ -462,11 +462,9 @@ namespace C1.Win.C1FlexGrid
         {
             if (ctlEditor != null || !bEditable || nRow < nFixedRows || nCol < nFixedCols || !bFctIsCell(nRow, nCol)
                 || pCheck[nRow, nCol] != 0) return;
-            bInStartEdit = true;
-            bStartRefused = false;
-            try { StartEdit?.Invoke(this, new RowColEventArgs(nRow, nCol)); }
-            finally { bInStartEdit = false; }
-            if (bStartRefused) return;
+            RowColEventArgs pArgs = new RowColEventArgs(nRow, nCol);
+            StartEdit?.Invoke(this, pArgs);
+            if (pArgs.Cancel) return;
 
             nEditRow = nRow;
             nEditCol = nCol;
