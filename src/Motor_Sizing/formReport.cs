@@ -139,7 +139,8 @@ namespace Motor_Sizing
 
                         sAppFilenameTmp = sFctReportFormSaveRequest(sAppFilename, pApp, ref bCancel);
 
-                        // Closing the save dialog without a name, or a failed write, also keeps the window open.
+                        // Closing the save dialog without a name, or a failed write, also keeps the
+                        // window open.
                         if (bCancel == true)
                             e.Cancel = true;
 
@@ -158,8 +159,8 @@ namespace Motor_Sizing
         }
 
         /// <summary>
-        /// Saves without a change check. Only a dismissed dialog or a failed write leaves the file name
-        /// unchanged.
+        /// Saves without a change check. Only a dismissed dialog or a failed write leaves the file
+        /// name unchanged.
         /// </summary>
         public void SubMDIMainRequestSaveAll()
         {
