@@ -5,9 +5,9 @@ using Xunit;
 
 /// <summary>
 /// The belt/pulley, brake, chain/sprocket and conveyor stages, each on a one-mechanism axis
-/// checked against a hand calculation, and the stages that divide by a ratio when it is left at 0. Values are set in basic units (mm, N, g/cm^3, kg*m^2,
-/// N*m) by dividing by the dFactor that SubSetMechanism left, so the hand figures hold in any
-/// unit system. Profile: one segment 0 -> 10 rev/s in 1 s (max velocity 10 rev/s).
+/// checked against a hand calculation, and the stages that divide by a ratio when it is left at
+/// 0. Values are set in basic units (mm, N, g/cm^3, kg*m^2, N*m) by dividing by the dFactor that
+/// SubSetMechanism left, so the hand figures hold in any unit system. Profile: one segment 0 -> 10 rev/s in 1 s (max velocity 10 rev/s).
 /// Internal scale: J = W*r^2/(2*9806.7) in 1e-3 kg*m^2; density * 9.81e-6 gives N/mm^3.
 /// </summary>
 public class StageTests
