@@ -1,957 +1,697 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 using System.Windows.Forms;
 
 namespace Motor_Sizing
 {
     public partial class formMotionProfile : Form
     {
-        private ClassSessionFile.Axis pApp;
-        private Form formCalling = null;
-        System.Drawing.Color colSelect = System.Drawing.Color.White;
-        System.Drawing.Color colUnselect = System.Drawing.Color.White;
-
-        public formMotionProfile()
+        #region TEXT RESOURCES
+        private class TextResources
         {
-            InitializeComponent();
+            public const string WarningQuickSetupOkay =
+                "The Quick Setup is correct.";
+            public const string WarningDataInput =
+                "Inconsistencies with data input:\n\r\n\r";
+            public const string WarningCode1_AccelDecelTime =
+                "Accel./Decel. times must both be zero or both greater than zero.";
+            public const string WarningCode2_InsufficientParameters =
+                "Insufficient Parameters.";
+            public const string WarningCode3_Distance =
+                "Distance traveled during Accel/Decel is greater than entered Distance.";
+            public const string WarningCode4_TotalTime =
+                "Accel plus Decel times are greater than entered Total Time.";
+            public const string WarningCode5_EnteredDistance =
+                "Entered distance is inconsistent with calculation.";
+            public const string WarningAdd1 =
+                "\n\r\n\rTo use the auto-calculate feature, set either Max. Velocity, Total Time, or Distance to zero.";
+            public const string WarningAdd2 =
+                "\n\r\n\rPlease enter any combination of two parameters: Max. Velocity, Total Time, Distance.";
+            public const string WarningAdd3 =
+                "\n\r\n\rPlease reduce Accel/Decel times or increase Total Time.";
+            public const string WarningAdd4 =
+                "\n\r\n\rPlease reduce Accel/Decel times or increase Distance.";
+        }
+        #endregion TEXT RESOURCES
 
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
-        public formMotionProfile(formReport callingForm, ref ClassSessionFile.Axis pUserApp)
+        private void InitializeComponent()
         {
-            formCalling = callingForm;
-            try
-            {
-                ClassVSCore.SubResetApplication(ref pApp);
-                ClassVSCore.SubCopyAxis(pUserApp, ref pApp);
-            }
-            catch
-            {
-                MessageBox.Show("Error in formSimpleMotionProfile.formSimpleMotionProfile", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-            }
-
-            InitializeComponent();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(formMotionProfile));
+            this.toolStripTop = new System.Windows.Forms.ToolStrip();
+            this.toolUnits = new System.Windows.Forms.ToolStripDropDownButton();
+            this.englishEngineeringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.metricToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolClearProfile = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripLabel5 = new System.Windows.Forms.ToolStripLabel();
+            this.cboMotionMode = new System.Windows.Forms.ToolStripComboBox();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolSCurveUnchecked = new System.Windows.Forms.ToolStripButton();
+            this.toolSCurveChecked = new System.Windows.Forms.ToolStripButton();
+            this.toolSCurveData = new System.Windows.Forms.ToolStripTextBox();
+            this.toolStripLabel3 = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolBrakeAppliedChecked = new System.Windows.Forms.ToolStripButton();
+            this.toolBrakeAppliedUnchecked = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolHelp = new System.Windows.Forms.ToolStripButton();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.buttonClose = new System.Windows.Forms.Button();
+            this.panelQuickSetup = new System.Windows.Forms.Panel();
+            this.cmdAnalyze = new System.Windows.Forms.Button();
+            this.toolStripQuickSetup = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabelQuickSetup = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripComboBoxQuickSetup = new System.Windows.Forms.ToolStripComboBox();
+            this.c1flexgridQuickSetup = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.c1Chart1 = new C1.Win.C1Chart.C1Chart();
+            this.toolStripVelocityGraph = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabel2 = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolVelAtMotorShaftChecked = new System.Windows.Forms.ToolStripButton();
+            this.toolVelAtMotorShaftUnchecked = new System.Windows.Forms.ToolStripButton();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.c1Chart2 = new C1.Win.C1Chart.C1Chart();
+            this.toolStripTorqueGraph = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolIncludeMotorInertiaChecked = new System.Windows.Forms.ToolStripButton();
+            this.toolIncludeMotorInertiaUnchecked = new System.Windows.Forms.ToolStripButton();
+            this.panelMotionProfile = new System.Windows.Forms.Panel();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.lblMotionProfile = new System.Windows.Forms.ToolStripLabel();
+            this.c1flexgridMotionProfile = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic();
+            this.toolStripTop.SuspendLayout();
+            this.panelQuickSetup.SuspendLayout();
+            this.toolStripQuickSetup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1flexgridQuickSetup)).BeginInit();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1Chart1)).BeginInit();
+            this.toolStripVelocityGraph.SuspendLayout();
+            this.panel3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1Chart2)).BeginInit();
+            this.toolStripTorqueGraph.SuspendLayout();
+            this.panelMotionProfile.SuspendLayout();
+            this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1flexgridMotionProfile)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // toolStripTop
+            // 
+            this.toolStripTop.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripTop.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripTop.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolUnits,
+            this.toolStripSeparator7,
+            this.toolClearProfile,
+            this.toolStripSeparator1,
+            this.toolStripLabel5,
+            this.cboMotionMode,
+            this.toolStripSeparator2,
+            this.toolSCurveUnchecked,
+            this.toolSCurveChecked,
+            this.toolSCurveData,
+            this.toolStripLabel3,
+            this.toolStripSeparator3,
+            this.toolBrakeAppliedChecked,
+            this.toolBrakeAppliedUnchecked,
+            this.toolStripSeparator4,
+            this.toolHelp});
+            this.toolStripTop.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            this.toolStripTop.Location = new System.Drawing.Point(0, 0);
+            this.toolStripTop.Name = "toolStripTop";
+            this.toolStripTop.Size = new System.Drawing.Size(901, 25);
+            this.toolStripTop.TabIndex = 0;
+            this.toolStripTop.Text = "toolStrip1";
+            // 
+            // toolUnits
+            // 
+            this.toolUnits.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.englishEngineeringToolStripMenuItem,
+            this.metricToolStripMenuItem,
+            this.setupToolStripMenuItem});
+            this.toolUnits.Image = ((System.Drawing.Image)(resources.GetObject("toolUnits.Image")));
+            this.toolUnits.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolUnits.Name = "toolUnits";
+            this.toolUnits.Size = new System.Drawing.Size(64, 22);
+            this.toolUnits.Text = "&Units";
+            // 
+            // englishEngineeringToolStripMenuItem
+            // 
+            this.englishEngineeringToolStripMenuItem.Name = "englishEngineeringToolStripMenuItem";
+            this.englishEngineeringToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.englishEngineeringToolStripMenuItem.Text = "&English Engineering";
+            this.englishEngineeringToolStripMenuItem.Click += new System.EventHandler(this.englishEngineeringToolStripMenuItem_Click);
+            // 
+            // metricToolStripMenuItem
+            // 
+            this.metricToolStripMenuItem.Name = "metricToolStripMenuItem";
+            this.metricToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.metricToolStripMenuItem.Text = "&Metric";
+            this.metricToolStripMenuItem.Click += new System.EventHandler(this.metricToolStripMenuItem_Click);
+            // 
+            // setupToolStripMenuItem
+            // 
+            this.setupToolStripMenuItem.Name = "setupToolStripMenuItem";
+            this.setupToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
+            this.setupToolStripMenuItem.Text = "&Setup...";
+            this.setupToolStripMenuItem.Click += new System.EventHandler(this.setupToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolClearProfile
+            // 
+            this.toolClearProfile.Image = ((System.Drawing.Image)(resources.GetObject("toolClearProfile.Image")));
+            this.toolClearProfile.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolClearProfile.Name = "toolClearProfile";
+            this.toolClearProfile.Size = new System.Drawing.Size(94, 22);
+            this.toolClearProfile.Text = "Clear Profile";
+            this.toolClearProfile.Click += new System.EventHandler(this.toolClearProfile_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolStripLabel5
+            // 
+            this.toolStripLabel5.Name = "toolStripLabel5";
+            this.toolStripLabel5.Size = new System.Drawing.Size(86, 22);
+            this.toolStripLabel5.Text = "Motion Mode: ";
+            // 
+            // cboMotionMode
+            // 
+            this.cboMotionMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboMotionMode.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+            this.cboMotionMode.Items.AddRange(new object[] {
+            "Rotary",
+            "Linear"});
+            this.cboMotionMode.Name = "cboMotionMode";
+            this.cboMotionMode.Size = new System.Drawing.Size(121, 25);
+            this.cboMotionMode.SelectedIndexChanged += new System.EventHandler(this.toolMotionMode_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolSCurveUnchecked
+            // 
+            this.toolSCurveUnchecked.Image = ((System.Drawing.Image)(resources.GetObject("toolSCurveUnchecked.Image")));
+            this.toolSCurveUnchecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolSCurveUnchecked.Name = "toolSCurveUnchecked";
+            this.toolSCurveUnchecked.Size = new System.Drawing.Size(70, 22);
+            this.toolSCurveUnchecked.Text = "S-Curve";
+            this.toolSCurveUnchecked.Click += new System.EventHandler(this.toolSCurve_Click);
+            // 
+            // toolSCurveChecked
+            // 
+            this.toolSCurveChecked.Image = ((System.Drawing.Image)(resources.GetObject("toolSCurveChecked.Image")));
+            this.toolSCurveChecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolSCurveChecked.Name = "toolSCurveChecked";
+            this.toolSCurveChecked.Size = new System.Drawing.Size(70, 22);
+            this.toolSCurveChecked.Text = "S-Curve";
+            this.toolSCurveChecked.Visible = false;
+            this.toolSCurveChecked.Click += new System.EventHandler(this.toolSCurve_Click);
+            // 
+            // toolSCurveData
+            // 
+            this.toolSCurveData.AutoSize = false;
+            this.toolSCurveData.Enabled = false;
+            this.toolSCurveData.Name = "toolSCurveData";
+            this.toolSCurveData.Size = new System.Drawing.Size(50, 25);
+            this.toolSCurveData.Text = "100";
+            this.toolSCurveData.Leave += new System.EventHandler(this.toolSCurveData_Leave);
+            this.toolSCurveData.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolSCurveData_KeyPress);
+            this.toolSCurveData.TextChanged += new System.EventHandler(this.toolSCurveData_TextChanged);
+            // 
+            // toolStripLabel3
+            // 
+            this.toolStripLabel3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripLabel3.Name = "toolStripLabel3";
+            this.toolStripLabel3.Size = new System.Drawing.Size(18, 22);
+            this.toolStripLabel3.Text = "%";
+            this.toolStripLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolBrakeAppliedChecked
+            // 
+            this.toolBrakeAppliedChecked.Image = ((System.Drawing.Image)(resources.GetObject("toolBrakeAppliedChecked.Image")));
+            this.toolBrakeAppliedChecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolBrakeAppliedChecked.Name = "toolBrakeAppliedChecked";
+            this.toolBrakeAppliedChecked.Size = new System.Drawing.Size(165, 22);
+            this.toolBrakeAppliedChecked.Text = "Brake Applied at 0 Speed";
+            this.toolBrakeAppliedChecked.Click += new System.EventHandler(this.toolBrakeApplied_Click);
+            // 
+            // toolBrakeAppliedUnchecked
+            // 
+            this.toolBrakeAppliedUnchecked.Image = ((System.Drawing.Image)(resources.GetObject("toolBrakeAppliedUnchecked.Image")));
+            this.toolBrakeAppliedUnchecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolBrakeAppliedUnchecked.Name = "toolBrakeAppliedUnchecked";
+            this.toolBrakeAppliedUnchecked.Size = new System.Drawing.Size(165, 22);
+            this.toolBrakeAppliedUnchecked.Text = "Brake Applied at 0 Speed";
+            this.toolBrakeAppliedUnchecked.Visible = false;
+            this.toolBrakeAppliedUnchecked.Click += new System.EventHandler(this.toolBrakeApplied_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolHelp
+            // 
+            this.toolHelp.Image = ((System.Drawing.Image)(resources.GetObject("toolHelp.Image")));
+            this.toolHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolHelp.Name = "toolHelp";
+            this.toolHelp.Size = new System.Drawing.Size(53, 22);
+            this.toolHelp.Text = "Help";
+            this.toolHelp.Click += new System.EventHandler(this.toolHelp_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(784, 564);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(105, 35);
+            this.buttonCancel.TabIndex = 14;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // buttonClose
+            // 
+            this.buttonClose.Location = new System.Drawing.Point(673, 565);
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Size = new System.Drawing.Size(105, 35);
+            this.buttonClose.TabIndex = 13;
+            this.buttonClose.Text = "Apply";
+            this.buttonClose.UseVisualStyleBackColor = true;
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
+            // 
+            // panelQuickSetup
+            // 
+            this.panelQuickSetup.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panelQuickSetup.Controls.Add(this.cmdAnalyze);
+            this.panelQuickSetup.Controls.Add(this.toolStripQuickSetup);
+            this.panelQuickSetup.Controls.Add(this.c1flexgridQuickSetup);
+            this.panelQuickSetup.Location = new System.Drawing.Point(545, 33);
+            this.panelQuickSetup.Name = "panelQuickSetup";
+            this.panelQuickSetup.Size = new System.Drawing.Size(345, 167);
+            this.panelQuickSetup.TabIndex = 12;
+            // 
+            // cmdAnalyze
+            // 
+            this.cmdAnalyze.Location = new System.Drawing.Point(237, 1);
+            this.cmdAnalyze.Name = "cmdAnalyze";
+            this.cmdAnalyze.Size = new System.Drawing.Size(99, 23);
+            this.cmdAnalyze.TabIndex = 4;
+            this.cmdAnalyze.Text = "Analyze Setup";
+            this.cmdAnalyze.UseVisualStyleBackColor = true;
+            this.cmdAnalyze.Click += new System.EventHandler(this.cmdAnalyze_Click);
+            // 
+            // toolStripQuickSetup
+            // 
+            this.toolStripQuickSetup.AutoSize = false;
+            this.toolStripQuickSetup.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripQuickSetup.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStripQuickSetup.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabelQuickSetup,
+            this.toolStripComboBoxQuickSetup});
+            this.toolStripQuickSetup.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+            this.toolStripQuickSetup.Location = new System.Drawing.Point(0, 0);
+            this.toolStripQuickSetup.Name = "toolStripQuickSetup";
+            this.toolStripQuickSetup.Size = new System.Drawing.Size(341, 25);
+            this.toolStripQuickSetup.TabIndex = 2;
+            this.toolStripQuickSetup.Text = "toolStrip4";
+            // 
+            // toolStripLabelQuickSetup
+            // 
+            this.toolStripLabelQuickSetup.AutoSize = false;
+            this.toolStripLabelQuickSetup.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripLabelQuickSetup.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripLabelQuickSetup.Name = "toolStripLabelQuickSetup";
+            this.toolStripLabelQuickSetup.Size = new System.Drawing.Size(125, 22);
+            this.toolStripLabelQuickSetup.Text = "Quick Setup";
+            // 
+            // toolStripComboBoxQuickSetup
+            // 
+            this.toolStripComboBoxQuickSetup.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.toolStripComboBoxQuickSetup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.toolStripComboBoxQuickSetup.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+            this.toolStripComboBoxQuickSetup.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripComboBoxQuickSetup.Items.AddRange(new object[] {
+            "Triangular",
+            "Trapezoidal"});
+            this.toolStripComboBoxQuickSetup.Name = "toolStripComboBoxQuickSetup";
+            this.toolStripComboBoxQuickSetup.Size = new System.Drawing.Size(110, 23);
+            this.toolStripComboBoxQuickSetup.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBoxQuickSetup_SelectedIndexChanged);
+            // 
+            // c1flexgridQuickSetup
+            // 
+            this.c1flexgridQuickSetup.AllowUserResizing = C1.Win.C1FlexGrid.Classic.AllowUserResizeSettings.flexResizeNone;
+            this.c1flexgridQuickSetup.AutoResize = true;
+            this.c1flexgridQuickSetup.AutoSearchDelay = 2D;
+            this.c1flexgridQuickSetup.AutoSizeMode = C1.Win.C1FlexGrid.Classic.AutoSizeSettings.flexAutoSizeRowHeight;
+            this.c1flexgridQuickSetup.BackColorBkg = System.Drawing.Color.White;
+            this.c1flexgridQuickSetup.BackColorSel = System.Drawing.SystemColors.GradientActiveCaption;
+            this.c1flexgridQuickSetup.Cols = 4;
+            this.c1flexgridQuickSetup.ColumnInfo = resources.GetString("c1flexgridQuickSetup.ColumnInfo");
+            this.c1flexgridQuickSetup.Editable = C1.Win.C1FlexGrid.Classic.EditableSettings.flexEDKbdMouse;
+            this.c1flexgridQuickSetup.ExplorerBar = C1.Win.C1FlexGrid.Classic.ExplorerBarSettings.flexExNone;
+            this.c1flexgridQuickSetup.ExtendLastCol = true;
+            this.c1flexgridQuickSetup.FixedCols = 0;
+            this.c1flexgridQuickSetup.ForeColorSel = System.Drawing.SystemColors.ControlText;
+            this.c1flexgridQuickSetup.GridColorFixed = System.Drawing.SystemColors.ControlDark;
+            this.c1flexgridQuickSetup.Location = new System.Drawing.Point(3, 25);
+            this.c1flexgridQuickSetup.Name = "c1flexgridQuickSetup";
+            this.c1flexgridQuickSetup.NodeClosedPicture = null;
+            this.c1flexgridQuickSetup.NodeOpenPicture = null;
+            this.c1flexgridQuickSetup.OutlineBar = C1.Win.C1FlexGrid.Classic.OutlineBarSettings.flexOutlineBarComplete;
+            this.c1flexgridQuickSetup.OutlineCol = 0;
+            this.c1flexgridQuickSetup.Rows = 7;
+            ((C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl)(this.c1flexgridQuickSetup)).ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.c1flexgridQuickSetup.SelectionMode = C1.Win.C1FlexGrid.Classic.SelModeSettings.flexSelectionByRow;
+            this.c1flexgridQuickSetup.SheetBorder = System.Drawing.Color.White;
+            this.c1flexgridQuickSetup.Size = new System.Drawing.Size(334, 137);
+            this.c1flexgridQuickSetup.StyleInfo = resources.GetString("c1flexgridQuickSetup.StyleInfo");
+            this.c1flexgridQuickSetup.TabIndex = 3;
+            this.c1flexgridQuickSetup.Tree.Column = 0;
+            this.c1flexgridQuickSetup.Tree.Style = C1.Win.C1FlexGrid.TreeStyleFlags.Complete;
+            this.c1flexgridQuickSetup.TreeColor = System.Drawing.Color.DarkGray;
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridQuickSetup)).RowColChange += new System.EventHandler(this.c1flexgridQuickSetup_RowColChange);
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridQuickSetup)).AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1flexgridQuickSetup_AfterEdit);
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridQuickSetup)).KeyDownEdit += new C1.Win.C1FlexGrid.KeyEditEventHandler(this.c1flexgridQuickSetup_KeyDownEdit);
+            this.c1flexgridQuickSetup.Enter += new System.EventHandler(this.c1flexgridQuickSetup_Enter);
+            this.c1flexgridQuickSetup.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.c1flexgridQuickSetup_KeyPress);
+            this.c1flexgridQuickSetup.Leave += new System.EventHandler(this.c1flexgridQuickSetup_Leave);
+            // 
+            // panel1
+            // 
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panel1.Controls.Add(this.c1Chart1);
+            this.panel1.Controls.Add(this.toolStripVelocityGraph);
+            this.panel1.Location = new System.Drawing.Point(10, 33);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(529, 279);
+            this.panel1.TabIndex = 15;
+            // 
+            // c1Chart1
+            // 
+            this.c1Chart1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.c1Chart1.Location = new System.Drawing.Point(0, 25);
+            this.c1Chart1.Name = "c1Chart1";
+            this.c1Chart1.PropBag = resources.GetString("c1Chart1.PropBag");
+            this.c1Chart1.Size = new System.Drawing.Size(525, 250);
+            this.c1Chart1.TabIndex = 4;
+            // 
+            // toolStripVelocityGraph
+            // 
+            this.toolStripVelocityGraph.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripVelocityGraph.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripVelocityGraph.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabel2,
+            this.toolStripSeparator6,
+            this.toolVelAtMotorShaftChecked,
+            this.toolVelAtMotorShaftUnchecked});
+            this.toolStripVelocityGraph.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            this.toolStripVelocityGraph.Location = new System.Drawing.Point(0, 0);
+            this.toolStripVelocityGraph.Name = "toolStripVelocityGraph";
+            this.toolStripVelocityGraph.Size = new System.Drawing.Size(525, 25);
+            this.toolStripVelocityGraph.TabIndex = 3;
+            this.toolStripVelocityGraph.Text = "Velocity at Motor Shaft";
+            // 
+            // toolStripLabel2
+            // 
+            this.toolStripLabel2.Name = "toolStripLabel2";
+            this.toolStripLabel2.Size = new System.Drawing.Size(85, 22);
+            this.toolStripLabel2.Text = "Velocity Graph";
+            // 
+            // toolStripSeparator6
+            // 
+            this.toolStripSeparator6.Name = "toolStripSeparator6";
+            this.toolStripSeparator6.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolVelAtMotorShaftChecked
+            // 
+            this.toolVelAtMotorShaftChecked.Image = ((System.Drawing.Image)(resources.GetObject("toolVelAtMotorShaftChecked.Image")));
+            this.toolVelAtMotorShaftChecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolVelAtMotorShaftChecked.Name = "toolVelAtMotorShaftChecked";
+            this.toolVelAtMotorShaftChecked.Size = new System.Drawing.Size(147, 22);
+            this.toolVelAtMotorShaftChecked.Text = "Velocity at Motor Shaft";
+            this.toolVelAtMotorShaftChecked.Visible = false;
+            this.toolVelAtMotorShaftChecked.Click += new System.EventHandler(this.toolVelAtMotorShaft_Click);
+            // 
+            // toolVelAtMotorShaftUnchecked
+            // 
+            this.toolVelAtMotorShaftUnchecked.Image = ((System.Drawing.Image)(resources.GetObject("toolVelAtMotorShaftUnchecked.Image")));
+            this.toolVelAtMotorShaftUnchecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolVelAtMotorShaftUnchecked.Name = "toolVelAtMotorShaftUnchecked";
+            this.toolVelAtMotorShaftUnchecked.Size = new System.Drawing.Size(147, 22);
+            this.toolVelAtMotorShaftUnchecked.Text = "Velocity at Motor Shaft";
+            this.toolVelAtMotorShaftUnchecked.Click += new System.EventHandler(this.toolVelAtMotorShaft_Click);
+            // 
+            // panel3
+            // 
+            this.panel3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panel3.Controls.Add(this.c1Chart2);
+            this.panel3.Controls.Add(this.toolStripTorqueGraph);
+            this.panel3.Location = new System.Drawing.Point(12, 321);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(529, 279);
+            this.panel3.TabIndex = 16;
+            // 
+            // c1Chart2
+            // 
+            this.c1Chart2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.c1Chart2.Location = new System.Drawing.Point(0, 25);
+            this.c1Chart2.Name = "c1Chart2";
+            this.c1Chart2.PropBag = resources.GetString("c1Chart2.PropBag");
+            this.c1Chart2.Size = new System.Drawing.Size(525, 250);
+            this.c1Chart2.TabIndex = 5;
+            // 
+            // toolStripTorqueGraph
+            // 
+            this.toolStripTorqueGraph.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripTorqueGraph.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripTorqueGraph.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabel1,
+            this.toolStripSeparator5,
+            this.toolIncludeMotorInertiaChecked,
+            this.toolIncludeMotorInertiaUnchecked});
+            this.toolStripTorqueGraph.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            this.toolStripTorqueGraph.Location = new System.Drawing.Point(0, 0);
+            this.toolStripTorqueGraph.Name = "toolStripTorqueGraph";
+            this.toolStripTorqueGraph.Size = new System.Drawing.Size(525, 25);
+            this.toolStripTorqueGraph.TabIndex = 4;
+            this.toolStripTorqueGraph.Text = "toolStrip3";
+            // 
+            // toolStripLabel1
+            // 
+            this.toolStripLabel1.Name = "toolStripLabel1";
+            this.toolStripLabel1.Size = new System.Drawing.Size(83, 22);
+            this.toolStripLabel1.Text = "Torque Graph";
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(6, 25);
+            // 
+            // toolIncludeMotorInertiaChecked
+            // 
+            this.toolIncludeMotorInertiaChecked.Image = ((System.Drawing.Image)(resources.GetObject("toolIncludeMotorInertiaChecked.Image")));
+            this.toolIncludeMotorInertiaChecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolIncludeMotorInertiaChecked.Name = "toolIncludeMotorInertiaChecked";
+            this.toolIncludeMotorInertiaChecked.Size = new System.Drawing.Size(139, 22);
+            this.toolIncludeMotorInertiaChecked.Text = "Include Motor Inertia";
+            this.toolIncludeMotorInertiaChecked.Click += new System.EventHandler(this.toolIncludeMotorInertia_Click);
+            // 
+            // toolIncludeMotorInertiaUnchecked
+            // 
+            this.toolIncludeMotorInertiaUnchecked.Image = ((System.Drawing.Image)(resources.GetObject("toolIncludeMotorInertiaUnchecked.Image")));
+            this.toolIncludeMotorInertiaUnchecked.ImageTransparentColor = System.Drawing.Color.Red;
+            this.toolIncludeMotorInertiaUnchecked.Name = "toolIncludeMotorInertiaUnchecked";
+            this.toolIncludeMotorInertiaUnchecked.Size = new System.Drawing.Size(139, 22);
+            this.toolIncludeMotorInertiaUnchecked.Text = "Include Motor Inertia";
+            this.toolIncludeMotorInertiaUnchecked.Visible = false;
+            this.toolIncludeMotorInertiaUnchecked.Click += new System.EventHandler(this.toolIncludeMotorInertia_Click);
+            // 
+            // panelMotionProfile
+            // 
+            this.panelMotionProfile.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panelMotionProfile.Controls.Add(this.toolStrip1);
+            this.panelMotionProfile.Controls.Add(this.c1flexgridMotionProfile);
+            this.panelMotionProfile.Location = new System.Drawing.Point(545, 206);
+            this.panelMotionProfile.Name = "panelMotionProfile";
+            this.panelMotionProfile.Size = new System.Drawing.Size(345, 352);
+            this.panelMotionProfile.TabIndex = 17;
+            this.panelMotionProfile.Visible = false;
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.BackColor = System.Drawing.Color.Transparent;
+            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.lblMotionProfile});
+            this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(345, 25);
+            this.toolStrip1.TabIndex = 2;
+            this.toolStrip1.Text = "toolStrip4";
+            // 
+            // lblMotionProfile
+            // 
+            this.lblMotionProfile.AutoSize = false;
+            this.lblMotionProfile.BackColor = System.Drawing.Color.Transparent;
+            this.lblMotionProfile.Name = "lblMotionProfile";
+            this.lblMotionProfile.Size = new System.Drawing.Size(344, 22);
+            this.lblMotionProfile.Text = "Motion Profile";
+            // 
+            // c1flexgridMotionProfile
+            // 
+            this.c1flexgridMotionProfile.AllowUserResizing = C1.Win.C1FlexGrid.Classic.AllowUserResizeSettings.flexResizeNone;
+            this.c1flexgridMotionProfile.AutoResize = true;
+            this.c1flexgridMotionProfile.AutoSearchDelay = 2D;
+            this.c1flexgridMotionProfile.AutoSizeMode = C1.Win.C1FlexGrid.Classic.AutoSizeSettings.flexAutoSizeRowHeight;
+            this.c1flexgridMotionProfile.BackColorSel = System.Drawing.SystemColors.GradientActiveCaption;
+            this.c1flexgridMotionProfile.Cols = 5;
+            this.c1flexgridMotionProfile.ColumnInfo = resources.GetString("c1flexgridMotionProfile.ColumnInfo");
+            this.c1flexgridMotionProfile.Editable = C1.Win.C1FlexGrid.Classic.EditableSettings.flexEDKbdMouse;
+            this.c1flexgridMotionProfile.ExplorerBar = C1.Win.C1FlexGrid.Classic.ExplorerBarSettings.flexExNone;
+            this.c1flexgridMotionProfile.ExtendLastCol = true;
+            this.c1flexgridMotionProfile.FixedCols = 0;
+            this.c1flexgridMotionProfile.ForeColorSel = System.Drawing.SystemColors.ControlText;
+            this.c1flexgridMotionProfile.GridColorFixed = System.Drawing.SystemColors.ControlDark;
+            this.c1flexgridMotionProfile.Location = new System.Drawing.Point(3, 25);
+            this.c1flexgridMotionProfile.Name = "c1flexgridMotionProfile";
+            this.c1flexgridMotionProfile.NodeClosedPicture = null;
+            this.c1flexgridMotionProfile.NodeOpenPicture = null;
+            this.c1flexgridMotionProfile.OutlineBar = C1.Win.C1FlexGrid.Classic.OutlineBarSettings.flexOutlineBarComplete;
+            this.c1flexgridMotionProfile.OutlineCol = 0;
+            this.c1flexgridMotionProfile.Rows = 140;
+            ((C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl)(this.c1flexgridMotionProfile)).ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.c1flexgridMotionProfile.SelectionMode = C1.Win.C1FlexGrid.Classic.SelModeSettings.flexSelectionByRow;
+            this.c1flexgridMotionProfile.Size = new System.Drawing.Size(334, 320);
+            this.c1flexgridMotionProfile.StyleInfo = resources.GetString("c1flexgridMotionProfile.StyleInfo");
+            this.c1flexgridMotionProfile.TabIndex = 3;
+            this.c1flexgridMotionProfile.Tree.Column = 0;
+            this.c1flexgridMotionProfile.Tree.Style = C1.Win.C1FlexGrid.TreeStyleFlags.Complete;
+            this.c1flexgridMotionProfile.TreeColor = System.Drawing.Color.DarkGray;
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridMotionProfile)).RowColChange += new System.EventHandler(this.c1flexgridMotionProfile_RowColChange);
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridMotionProfile)).AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1flexgridMotionProfile_AfterEdit);
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)(this.c1flexgridMotionProfile)).KeyDownEdit += new C1.Win.C1FlexGrid.KeyEditEventHandler(this.c1flexgridMotionProfile_KeyDownEdit);
+            this.c1flexgridMotionProfile.Enter += new System.EventHandler(this.c1flexgridMotionProfile_Enter);
+            this.c1flexgridMotionProfile.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.c1flexgridMotionProfile_KeyPress);
+            this.c1flexgridMotionProfile.Leave += new System.EventHandler(this.c1flexgridMotionProfile_Leave);
+            // 
+            // formMotionProfile
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.Control;
+            this.ClientSize = new System.Drawing.Size(901, 611);
+            this.Controls.Add(this.panelMotionProfile);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonClose);
+            this.Controls.Add(this.panelQuickSetup);
+            this.Controls.Add(this.toolStripTop);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "formMotionProfile";
+            this.Text = "Motion Profile";
+            this.Load += new System.EventHandler(this.formSimpleMotionProfile_Load);
+            this.toolStripTop.ResumeLayout(false);
+            this.toolStripTop.PerformLayout();
+            this.panelQuickSetup.ResumeLayout(false);
+            this.toolStripQuickSetup.ResumeLayout(false);
+            this.toolStripQuickSetup.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1flexgridQuickSetup)).EndInit();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1Chart1)).EndInit();
+            this.toolStripVelocityGraph.ResumeLayout(false);
+            this.toolStripVelocityGraph.PerformLayout();
+            this.panel3.ResumeLayout(false);
+            this.panel3.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1Chart2)).EndInit();
+            this.toolStripTorqueGraph.ResumeLayout(false);
+            this.toolStripTorqueGraph.PerformLayout();
+            this.panelMotionProfile.ResumeLayout(false);
+            this.panelMotionProfile.PerformLayout();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.c1flexgridMotionProfile)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
-        private void formSimpleMotionProfile_Load(object sender, EventArgs e)
-        {
-            // Motion Mode
-            cboMotionMode.Tag = "x";
-            if (pApp.nMotionMode == 0)
-                cboMotionMode.SelectedIndex = 0;
-            else
-                cboMotionMode.SelectedIndex = 1;
-
-
-            // S-Curve
-            if (pApp.bJerkLimitationActive == true)
-            {
-                toolSCurveChecked.Visible = true;
-                toolSCurveUnchecked.Visible = false;
-                toolSCurveData.Enabled = true;
-                toolSCurveData.Text = pApp.dJerkLimitation.ToString();
-            }
-            else
-            {
-                toolSCurveChecked.Visible = false;
-                toolSCurveUnchecked.Visible = true;
-                toolSCurveData.Enabled = false;
-            }
-
-            // Brake Applied
-            if (pApp.bBrakeAppliedAtZeroSpeed == true)
-            {
-                toolBrakeAppliedChecked.Visible = true;
-                toolBrakeAppliedUnchecked.Visible = false;
-            }
-            else
-            {
-                toolBrakeAppliedChecked.Visible = false;
-                toolBrakeAppliedUnchecked.Visible = true;
-            }
-
-            toolStripComboBoxQuickSetup.Tag = "x";
-            if (pApp.nQuickSetupMode == 0)
-            {
-                toolStripComboBoxQuickSetup.SelectedIndex = 0;
-                c1flexgridQuickSetup.Rows = 4 + 1;
-            }
-            else
-            {
-                toolStripComboBoxQuickSetup.SelectedIndex = 1;
-                c1flexgridQuickSetup.Rows = 6 + 1;
-            }
-            SubSetQuickSetupTable();
-
-            ClassVSCore.SubCalculateAxis(ref pApp);
-            
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, true, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, true, pApp, toolIncludeMotorInertiaChecked.Visible);
-
-            // Store default selection and de-selection background colors.
-            colSelect = c1flexgridQuickSetup.BackColorSel;
-            c1flexgridQuickSetup.BackColorSel = colUnselect;
-            c1flexgridMotionProfile.BackColorSel = colUnselect;
-
-            // Set current cell on second column for quick setup and third column for motion profile.
-            c1flexgridQuickSetup.Col = 1;
-            c1flexgridMotionProfile.Col = 2;
-
-            if (MDIMain.Globals.nUserLevel == 1)
-            {
-                SubSetVelocityProfileTable(true);
-                panelMotionProfile.Visible = true;
-            }
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
-            {
-                metricToolStripMenuItem.Enabled = false;
-                englishEngineeringToolStripMenuItem.Enabled = true;
-            }
-            else
-            {
-                metricToolStripMenuItem.Enabled = true;
-                englishEngineeringToolStripMenuItem.Enabled = false;
-            }
-
-        }
-
-        private void buttonCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void buttonClose_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                ((formReport)formCalling).SubSubmitApp(pApp);
-            }
-            catch
-            {
-                MessageBox.Show("Error formSimpleMotionProfile.buttonCloseClick","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            Close();
-        }
-
-        private void toolSCurve_Click(object sender, EventArgs e)
-        {
-            if (toolSCurveChecked.Visible == true)
-            {
-                toolSCurveChecked.Visible = false;
-                toolSCurveUnchecked.Visible = true;
-                toolSCurveData.Enabled = false;
-                pApp.bJerkLimitationActive = false;
-                pApp.dJerkLimitation = 100;
-            }
-            else
-            {
-                toolSCurveChecked.Visible = true;
-                toolSCurveUnchecked.Visible = false;
-                toolSCurveData.Enabled = true;
-                pApp.bJerkLimitationActive = true;
-                pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
-            }
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void toolBrakeApplied_Click(object sender, EventArgs e)
-        {
-            if (toolBrakeAppliedChecked.Visible == true)
-            {
-                toolBrakeAppliedChecked.Visible = false;
-                toolBrakeAppliedUnchecked.Visible = true;
-                pApp.bBrakeAppliedAtZeroSpeed = false;
-            }
-            else
-            {
-                toolBrakeAppliedChecked.Visible = true;
-                toolBrakeAppliedUnchecked.Visible = false;
-                pApp.bBrakeAppliedAtZeroSpeed = true;
-            }
-            // The holding torque of a vertical axis at rest depends on the brake.
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void toolMotionMode_Click(object sender, EventArgs e)
-        {
-            int   nSnappedTo = -1;
-            double dPitch = 0.0;
-
-            if (((string)cboMotionMode.Tag) == "x")
-            {
-                cboMotionMode.Tag = "";
-                return;
-            }
-
-            if (cboMotionMode.SelectedIndex == 0 && pApp.nMotionMode == 0)
-                return;
-            if (cboMotionMode.SelectedIndex == 1 && pApp.nMotionMode == 1)
-                return;
-
-            if (!ClassVSCore.bFctGetAxisPitch(pApp, ref dPitch, ref nSnappedTo, true) || dPitch == 0)
-            {
-                cboMotionMode.Tag = "x";
-                cboMotionMode.SelectedIndex = pApp.nMotionMode;
-                MessageBox.Show("Unable to switch motion mode due to missing lead/pitch in the Application Setup.",
-                    "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-
-            ClassVSCore.SubConvertQuickSetup(ref pApp);
-            ClassVSCore.SubConvertMotionProfile(ref pApp);
-
-            if (pApp.nMotionMode == 1)
-                pApp.nMotionMode = 0;
-            else
-            {
-                pApp.nMotionMode = 1;
-                // make sure the velocity graph is in motor shaft mode
-                toolVelAtMotorShaftChecked.Visible = false;
-                toolVelAtMotorShaftUnchecked.Visible = true;
-            }
-            SubSetQuickSetupTable();
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-
-
-            // note: no need to update the torque graph before moving to the report
-            // troque has not changed by converting from one motion mode to the other
-
-        }
-
-        private void toolVelAtMotorShaft_Click(object sender, EventArgs e)
-        {
-            if (toolVelAtMotorShaftChecked.Visible == true)
-            {
-                toolVelAtMotorShaftChecked.Visible = false;
-                toolVelAtMotorShaftUnchecked.Visible = true;
-            }
-            else
-            {
-                toolVelAtMotorShaftChecked.Visible = true;
-                toolVelAtMotorShaftUnchecked.Visible = false;
-            }
-
-            ClassVSCore.SubCalculateAxis(ref pApp);
-
-            // converting to linear axis, move to Motion Mode Motor speed
-            if (pApp.nMotionMode == 1)
-                cboMotionMode.SelectedIndex = 0;
-            else
-            {
-                // note: no need to update the torque graph.  Velocity at motor is independant of motion mode
-                ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            }
-        }
-
-        private void toolIncludeMotorInertia_Click(object sender, EventArgs e)
-        {
-            if (toolIncludeMotorInertiaChecked.Visible == true)
-            {
-                toolIncludeMotorInertiaChecked.Visible = false;
-                toolIncludeMotorInertiaUnchecked.Visible = true;
-            }
-            else
-            {
-                toolIncludeMotorInertiaChecked.Visible = true;
-                toolIncludeMotorInertiaUnchecked.Visible = false;
-            }
-
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        public void SubSetQuickSetupTable()
-        {
-            int nParameter = 0;
-            ClassSessionFile.DataType pTemp = new ClassSessionFile.DataType();
-
-            switch (pApp.nQuickSetupMode)
-            {
-                case 0:
-                    nParameter = 4;
-                    c1flexgridQuickSetup.Rows = 4 + 1;
-                    break;
-                case 1:
-                    nParameter = 6;
-                    c1flexgridQuickSetup.Rows = 6 + 1;
-                    break;
-                default:
-                    nParameter = 0;
-                    c1flexgridQuickSetup.Rows = 1;
-                    break;
-            }
-
-            for (int i = 0; i < nParameter; i++)
-            {
-                ClassVSCore.SubGetQuickSetupData(pApp, i, ref pTemp);
-
-                for (int j = 0; j <= 3; j++)
-                {
-                    switch (j)
-                    {
-                        case 0:
-                            c1flexgridQuickSetup.set_TextMatrix(i + 1, j, pTemp.sText);
-                            break;
-                        case 1:
-                            c1flexgridQuickSetup.set_TextMatrix(i + 1, j, ClassGlobal.sFctFormatSingle(pTemp.dData));
-                            break;
-                        case 2:
-                            c1flexgridQuickSetup.set_TextMatrix(i + 1, j, "");
-                            break;
-                        case 3:
-                            c1flexgridQuickSetup.set_TextMatrix(i + 1, j, pTemp.sUnitText);
-                            break;
-                    }
-                }
-            }
-
-            // Calculated Column
-            bFctUpdateQuickSetupCalculatedColumns();
-
-        }
-
-        private bool bFctUpdateQuickSetupCalculatedColumns()
-        {
-            bool bValidProfile = false;
-            int i = 0;
-            double[] dCalculated = new double[6];
-
-            // just update the caclulation column
-            if (ClassVSCore.nFctCheckQuickSetup(pApp, ref dCalculated)==0)
-                bValidProfile = true;
-            else
-                bValidProfile = false;
-
-            if (pApp.nQuickSetupMode == 0)
-            {
-                for (i = 0; i <= 2; i++)
-                    c1flexgridQuickSetup.set_TextMatrix(i + 1, 2, ClassGlobal.sFctFormatSingle(dCalculated[i]));
-            }
-            else
-            {
-                for (i = 0; i <= 4; i++)
-                    c1flexgridQuickSetup.set_TextMatrix(i + 1, 2, ClassGlobal.sFctFormatSingle(dCalculated[i]));
-            }
-            c1flexgridQuickSetup.set_TextMatrix(i + 1, 2, c1flexgridQuickSetup.get_TextMatrix(i + 1, 1));
-
-            return bValidProfile;
-        }
-
-        private void toolStripComboBoxQuickSetup_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (((string)toolStripComboBoxQuickSetup.Tag) == "x")
-            {
-                toolStripComboBoxQuickSetup.Tag = "";
-                return;
-            }
-
-            switch (toolStripComboBoxQuickSetup.SelectedIndex)
-            {
-                case 0:
-                    if (pApp.nQuickSetupMode != 0)
-                    {
-                        pApp.nQuickSetupMode = 0;
-                        SubSetQuickSetupTable();
-                        c1flexgridQuickSetup.Rows = 4 + 1;
-                    }
-                    break;
-                case 1:
-                    if (pApp.nQuickSetupMode != 1)
-                    {
-                        pApp.nQuickSetupMode = 1;
-                        SubSetQuickSetupTable();
-                        c1flexgridQuickSetup.Rows = 6 + 1;
-                    }
-                    break;
-            }
-
-            ClassVSCore.SubCopyQuickSetupToMotionProfile(ref pApp);
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-
-        }
-
-        private void toolSCurveData_TextChanged(object sender, EventArgs e)
-        {
-            pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
-            if (pApp.dJerkLimitation < 0 || pApp.dJerkLimitation > 100)
-                pApp.dJerkLimitation = 100;
-
-            // Only a clamped value is written back, so a decimal point can be typed.
-            if (toolSCurveData.Text.Length > 0 && pApp.dJerkLimitation != SimulateVal.Val(toolSCurveData.Text))
-                toolSCurveData.Text = pApp.dJerkLimitation.ToString();
-        }
-
-
-        private void toolSCurveData_Leave(object sender, EventArgs e)
-        {
-            pApp.dJerkLimitation = SimulateVal.Val(toolSCurveData.Text);
-            if (pApp.dJerkLimitation < 0 || pApp.dJerkLimitation > 100)
-                pApp.dJerkLimitation = 100;
-
-            if (toolSCurveData.Text.Length == 0)
-                pApp.dJerkLimitation = 0;
-            toolSCurveData.Text = pApp.dJerkLimitation.ToString();
-
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-
-        }
-
-        private void toolSCurveData_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == (char)13)
-            {
-                toolSCurveData_Leave(sender, e);
-                e.Handled = true;
-            }
-        }
-
-        private void SubSetVelocityProfileTable(bool bUpdateCalcColumn)
-        {
-            int nParameter = 20;
-            c1flexgridMotionProfile.Rows = nParameter * 7 + 1;
-
-            for (int i = 0; i < nParameter; i++)
-            {
-                for (int j = 0; j < 7; j++)
-                {
-                    int nRow = 0;
-                    int nIndex = 0;
-
-                    nRow = i * 7 + j;
-                    nIndex = ClassGlobal.nFctModulo( nRow, 7 );
-                    nRow++;
-
-                    ClassSessionFile.DataType pTemp;
-                    pTemp = new ClassSessionFile.DataType();
-                    ClassVSCore.SubGetMotionSegmentData(pApp, i, j, ref pTemp);
-
-                    for (int k = 0; k <= 3; k++)
-                    {
-                        switch (k)
-                        {
-                            case 0:
-                                c1flexgridMotionProfile.set_TextMatrix(nRow, k + 1, pTemp.sText);
-                                break;
-                            case 1:
-                                if (nIndex == 5 || nIndex == 6)
-                                {
-                                    c1flexgridMotionProfile.Col = 2;
-                                    c1flexgridMotionProfile.Row = nRow;
-                                    if (pTemp.dData == 1)
-                                        c1flexgridMotionProfile.CellChecked = C1.Win.C1FlexGrid.Classic.CellCheckedSettings.flexChecked;
-                                    else
-                                        c1flexgridMotionProfile.CellChecked = C1.Win.C1FlexGrid.Classic.CellCheckedSettings.flexUnchecked;
-                                }
-                                else
-                                {
-                                    c1flexgridMotionProfile.set_TextMatrix(nRow, k + 1, ClassGlobal.sFctFormatSingle(pTemp.dData));
-                                    if (bUpdateCalcColumn == false)
-                                        c1flexgridMotionProfile.set_TextMatrix(nRow, k + 2, "0");
-                                }
-                                break;
-                            case 2:
-                                break;
-                            case 3:
-                                c1flexgridMotionProfile.set_TextMatrix(nRow, k + 1, pTemp.sUnitText);
-                                break;
-                        }
-                    }
-                }
-            }
-            for (int i = 0; i < nParameter; i++)
-            {
-                int nRow = 0;
-                nRow = i * 7 + 1;
-                c1flexgridMotionProfile.set_TextMatrix(nRow, 0, (i + 1).ToString());
-            }
-            if (bUpdateCalcColumn == true)
-                SubUpdateVelProfileCalculatedColumns();
-            c1flexgridMotionProfile.Row = 1;
-        }
-
-        private void SubUpdateVelProfileCalculatedColumns()
-        {
-            double[] dCalcColumn = null;
-            int nParameter = 0;
-
-            ClassVSCore.SubCreateVelocityProfile(pApp, -1, ref dCalcColumn, false, false);
-            
-
-            nParameter = pApp.nNumberOfMotionSegments;
-
-            for (int i = 0, j = 0; i < nParameter; i++)
-            {
-                int nRow = i * 7;
-
-                // interate through 5 times for calc. column
-                for (int k = 0; k < 5; k++)
-                {
-                    c1flexgridMotionProfile.set_TextMatrix(nRow + k + 1, 3, ClassGlobal.sFctFormatSingle(dCalcColumn[j]));
-                    j++;
-                }
-            }
-        }
-
-        private void c1flexgridQuickSetup_KeyDownEdit(object sender, C1.Win.C1FlexGrid.KeyEditEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                if (c1flexgridQuickSetup.Row < c1flexgridQuickSetup.Rows - 1)
-                    c1flexgridQuickSetup.Row = c1flexgridQuickSetup.Row + 1;
-                else
-                    c1flexgridQuickSetup.Row = 1;
-            }
-        }
-
-        private void c1flexgridQuickSetup_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == (char)13)
-            {
-                if (c1flexgridQuickSetup.Row < c1flexgridQuickSetup.Rows - 1)
-                    c1flexgridQuickSetup.Row = c1flexgridQuickSetup.Row + 1;
-                else
-                    c1flexgridQuickSetup.Row = 1;
-
-                e.KeyChar = (char)0;
-            }
-        }
-
-
-        private void c1flexgridQuickSetup_Enter(object sender, EventArgs e)
-        {
-            c1flexgridQuickSetup.BackColorSel = colSelect;
-        }
-
-        private void c1flexgridQuickSetup_Leave(object sender, EventArgs e)
-        {
-            c1flexgridQuickSetup.BackColorSel = colUnselect;
-            c1flexgridQuickSetup.FinishEditing();
-        }
-
-        private void c1flexgridQuickSetup_RowColChange(object sender, EventArgs e)
-        {
-            if(c1flexgridQuickSetup.Col != 1)
-                c1flexgridQuickSetup.Col = 1;
-        }
-
-        private void c1flexgridQuickSetup_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
-        {
-            double dEnteredValue = c1flexgridQuickSetup.get_ValueMatrix(c1flexgridQuickSetup.Row, 1);
-
-            if (c1flexgridQuickSetup.Row == 4 && pApp.nQuickSetupMode == 0)
-                pApp.pQuickSetupData[5].dData = dEnteredValue;
-            else
-                pApp.pQuickSetupData[c1flexgridQuickSetup.Row - 1].dData = dEnteredValue;
-
-            double[] dCalc = new double[1];
-            int nRetValue = ClassVSCore.nFctCheckQuickSetup(pApp, ref dCalc);
-            c1flexgridQuickSetup.set_TextMatrix(c1flexgridQuickSetup.Row, 1,ClassGlobal.sFctFormatSingle(dEnteredValue));
-            SubSetQuickSetupTable();
-            ClassVSCore.SubCopyQuickSetupToMotionProfile(ref pApp);
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void cmdAnalyze_Click(object sender, EventArgs e)
-        {
-            string sMessage = TextResources.WarningDataInput;
-            double[] dCalc = new double[1];
-            int nRetValue = ClassVSCore.nFctCheckQuickSetup(pApp, ref dCalc);
-
-            if (pApp.nQuickSetupMode == 0)
-            {
-                switch (nRetValue)
-                {
-                    case 0:
-                        break;
-                    case 2:
-                        MessageBox.Show(sMessage + TextResources.WarningCode2_InsufficientParameters + TextResources.WarningAdd2,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case 5:
-                        MessageBox.Show(sMessage + TextResources.WarningCode5_EnteredDistance + TextResources.WarningAdd1,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                }
-            }
-            else
-            {
-                switch (nRetValue)
-                {
-                    case 0:
-                        break;
-                    case 1:
-                        MessageBox.Show(sMessage + TextResources.WarningCode1_AccelDecelTime,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case 2:
-                        MessageBox.Show(sMessage + TextResources.WarningCode2_InsufficientParameters + TextResources.WarningAdd2,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case 3:
-                        MessageBox.Show(sMessage + TextResources.WarningCode3_Distance + TextResources.WarningAdd4,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case 4:
-                        MessageBox.Show(sMessage + TextResources.WarningCode4_TotalTime + TextResources.WarningAdd3,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case 5:
-                        MessageBox.Show(sMessage + TextResources.WarningCode5_EnteredDistance + TextResources.WarningAdd1,
-                            "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                }
-            }
-
-            if (nRetValue == 0)
-            {
-                MessageBox.Show(TextResources.WarningQuickSetupOkay, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-        }
-
-        private void c1flexgridMotionProfile_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
-        {
-            int i = 0;
-            int j = 0;
-            double dEnteredValue = 0;
-            double[] dCalcColumn = null;
-
-            if (e.Col == 2)
-            {
-                int k = e.Row - 1;
-                i = ClassGlobal.nFctDivide(k, 7); //parameter number
-                j = ClassGlobal.nFctModulo(k, 7); //motion type
-                if (j == 5 || j == 6)
-                {
-                    //increment row because of header
-                    c1flexgridMotionProfile.Col = 2;
-                    c1flexgridMotionProfile.Row = k+1;
-
-                    if (c1flexgridMotionProfile.CellChecked == C1.Win.C1FlexGrid.Classic.CellCheckedSettings.flexChecked)
-                        dEnteredValue = 1.0;
-                    else
-                        dEnteredValue = 0.0;
-
-                    ClassVSCore.SubUpdateSpecifiedVelProfileData(ref pApp, i, j, dEnteredValue);
-                }
-                else
-                {
-                    double dInitialVelocity = 0;
-                    double dFinalVelocity = 0;
-
-                    dEnteredValue = c1flexgridMotionProfile.get_ValueMatrix(e.Row, e.Col);
-
-                    // If you are in the initial velocity field, you need to check the previous final velocity
-                    // If you are in the final velocity field, you need to check the next initial velocity
-                    if (j == 1 || j == 0)
-                    {
-                        if (j == 0)
-                        {
-                            dInitialVelocity = dEnteredValue;
-                            dFinalVelocity = c1flexgridMotionProfile.get_ValueMatrix(e.Row + 1, e.Col);
-                        }
-                        else if (j == 1)
-                        {
-                            dInitialVelocity = c1flexgridMotionProfile.get_ValueMatrix(e.Row - 1, e.Col);
-                            dFinalVelocity = dEnteredValue;
-                        }
-
-                        // Check the velocities; one must be negative and one must be positive 
-                        if ((dInitialVelocity < 0 && dFinalVelocity > 0) || (dInitialVelocity > 0 && dFinalVelocity < 0))
-                        {
-                            MessageBox.Show("Unable to process acceleration and deceleration in one segment.\r\n\r\nPlease divide the entry into two segments where either the initial or final velocity is zero.", "Input Error",
-                                MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                            dEnteredValue = 0;
-                        }
-                    }
-
-
-                    // Current segment
-                    c1flexgridMotionProfile.set_TextMatrix(k + 1, 2, ClassGlobal.sFctFormatSingle(dEnteredValue));
-
-                    // Next segment
-                    if (j == 1 && i < pApp.nNumberOfMotionSegments - 1)
-                    {
-                        c1flexgridMotionProfile.set_TextMatrix(k + 7, 2, ClassGlobal.sFctFormatSingle(dEnteredValue));
-                        ClassVSCore.SubUpdateSpecifiedVelProfileData(ref pApp, i + 1, j - 1, dEnteredValue);
-                    }
-
-                    // Update changed data
-                    ClassVSCore.SubUpdateSpecifiedVelProfileData(ref pApp, i, j, dEnteredValue);
-
-                    ClassVSCore.SubCreateVelocityProfile(pApp, i, ref dCalcColumn, false, false);
-
-                    // Update motion initial velocity if not last motion segment
-                    if (dCalcColumn[1] != 0 && i < pApp.nNumberOfMotionSegments - 1)
-                    {
-                        c1flexgridMotionProfile.set_TextMatrix((i + 1) * 7 + 1, 2, ClassGlobal.sFctFormatSingle(dCalcColumn[1]));
-                        c1flexgridMotionProfile.set_TextMatrix((i + 1) * 7 + 1, 3, ClassGlobal.sFctFormatSingle(dCalcColumn[1]));
-                        ClassVSCore.SubUpdateSpecifiedVelProfileData(ref pApp, i + 1, 0, dCalcColumn[1]);
-                    }
-
-
-                    int nRow1 = 0;
-                    int k1 = 0;
-
-                    nRow1 = i * 7;
-                    for (k1 = 0; k1 < 5; k1++)
-                        c1flexgridMotionProfile.set_TextMatrix(nRow1 + k1 + 1, 3, ClassGlobal.sFctFormatSingle(dCalcColumn[k1]));
-                    c1flexgridMotionProfile.set_TextMatrix(nRow1 + k1 + 1, 3, c1flexgridMotionProfile.get_TextMatrix(nRow1 + k1 + 1, 2));
-                }
-
-                ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-                ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-
-            }
-        }
-
-        private void c1flexgridMotionProfile_Enter(object sender, EventArgs e)
-        {
-            c1flexgridMotionProfile.BackColorSel = colSelect;
-        }
-
-        private void c1flexgridMotionProfile_Leave(object sender, EventArgs e)
-        {
-            c1flexgridMotionProfile.BackColorSel = colUnselect;
-            c1flexgridMotionProfile.FinishEditing();
-        }
-
-        private void c1flexgridMotionProfile_RowColChange(object sender, EventArgs e)
-        {
-            if(c1flexgridMotionProfile.Col != 2)
-                c1flexgridMotionProfile.Col = 2;
-        }
-
-        #region Check valid keystrokes
-        private void c1flexgridMotionProfile_KeyDownEdit(object sender, C1.Win.C1FlexGrid.KeyEditEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                if (c1flexgridMotionProfile.Row < c1flexgridMotionProfile.Rows - 1)
-                    c1flexgridMotionProfile.Row = c1flexgridMotionProfile.Row + 1;
-            }
-            else
-            {
-                if (c1flexgridMotionProfile.Row == 1)
-                {
-                    MessageBox.Show("Unable to accept the current entry.\n\r\n\rThe motion profile must always start at zero velocity."
-                        , "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    c1flexgridMotionProfile.EditText = c1flexgridMotionProfile.get_TextMatrix(e.Row, e.Col);
-                    c1flexgridMotionProfile.FinishEditing();
-                    return;
-                }
-
-                if (ClassGlobal.nFctModulo( c1flexgridMotionProfile.Row - 1, 7) == 0)
-                {
-                    MessageBox.Show("Unable to accept the current entry.\n\r\n\rThe Initial Velocity must stay identical to the Final Velocity of the previous motion segment."
-                        , "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    c1flexgridMotionProfile.EditText = c1flexgridMotionProfile.get_TextMatrix(e.Row, e.Col);
-                    c1flexgridMotionProfile.FinishEditing();
-                    return;
-                }
-
-                int k = 0;
-                int i = 0;
-                int j = 0;
-
-                k = c1flexgridMotionProfile.Row - 1;
-                i = ClassGlobal.nFctDivide(k, 7); //parameter number
-                j = ClassGlobal.nFctModulo(k, 7); //motion type
-
-                if (j == 5 || j == 6 || j == 0)
-                    return;
-
-                // Count Non-Zero Parameter Columns
-                int nColumnCount = 0;
-                if ((j != 1) && (pApp.pMotionProfile[i].pFinalVelocity.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 3) && (pApp.pMotionProfile[i].pAcceleration.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 2) && (pApp.pMotionProfile[i].pDuration.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 4) && (pApp.pMotionProfile[i].pDistance.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-
-                if (nColumnCount >= 2)
-                {
-                    string sMsg;
-                    sMsg = "Unable to accept the current entry.\n\r";
-                    sMsg = sMsg + "\n\rPlease enter only two parameters out of:";
-                    sMsg = sMsg + "\n\r- Final Velocity";
-                    sMsg = sMsg + "\n\r- Duration";
-                    sMsg = sMsg + "\n\r- Acceleration";
-                    sMsg = sMsg + "\n\r- Distance";
-                    sMsg = sMsg + "\n\r\n\rYou may have to reset one of the edited parameters to zero.";
-                    sMsg = sMsg + "\n\r\n\rThe program will calculate the remaining parameters for you.";
-                    MessageBox.Show(sMsg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
-                    c1flexgridMotionProfile.EditText = c1flexgridMotionProfile.get_TextMatrix(e.Row, e.Col);
-                    c1flexgridMotionProfile.FinishEditing();
-                }
-            }
-        }
-
-        private void c1flexgridMotionProfile_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == (char)13)
-            {
-                if (c1flexgridMotionProfile.Row < c1flexgridMotionProfile.Rows - 1)
-                    c1flexgridMotionProfile.Row = c1flexgridMotionProfile.Row + 1;
-
-                e.KeyChar = (char)0;
-            }
-            else
-            {
-                if (c1flexgridMotionProfile.Row == 1)
-                {
-                    MessageBox.Show("Unable to accept the current entry.\n\r\n\rThe motion profile must always start at zero velocity."
-                        , "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    e.KeyChar = (char)0;
-                    return;
-                }
-
-                if (ClassGlobal.nFctModulo( c1flexgridMotionProfile.Row - 1, 7) == 0)
-                {
-                    MessageBox.Show("Unable to accept the current entry.\n\r\n\rThe Initial Velocity must stay identical to the Final Velocity of the previous motion segment."
-                        , "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    e.KeyChar = (char)0;
-                    return;
-                }
-
-                int k = 0;
-                int i = 0;
-                int j = 0;
-
-                k = c1flexgridMotionProfile.Row - 1;
-                i = ClassGlobal.nFctDivide(k, 7); //parameter number
-                j = ClassGlobal.nFctModulo(k, 7); //motion type
-
-                if (j == 5 || j == 6 || j == 0)
-                    return;
-
-                // Count Non-Zero Parameter Columns
-                int nColumnCount = 0;
-                if ((j != 1) && (pApp.pMotionProfile[i].pFinalVelocity.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 3) && (pApp.pMotionProfile[i].pAcceleration.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 2) && (pApp.pMotionProfile[i].pDuration.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-                if ((j != 4) && (pApp.pMotionProfile[i].pDistance.dData != 0))
-                    nColumnCount = nColumnCount + 1;
-
-                if (nColumnCount >= 2)
-                {
-                    string sMsg;
-                    sMsg = "Unable to accept the current entry.\n\r";
-                    sMsg = sMsg + "\n\rPlease enter only two parameters out of:";
-                    sMsg = sMsg + "\n\r- Final Velocity";
-                    sMsg = sMsg + "\n\r- Duration";
-                    sMsg = sMsg + "\n\r- Acceleration";
-                    sMsg = sMsg + "\n\r- Distance";
-                    sMsg = sMsg + "\n\r\n\rYou may have to reset one of the edited parameters to zero.";
-                    sMsg = sMsg + "\n\r\n\rThe program will calculate the remaining parameters for you.";
-                    MessageBox.Show(sMsg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
-                    e.KeyChar = (char)0;
-                }
-            }
-        }
-        #endregion
-
-        private void setupToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            formUnitsSetup formSetupUnits;
-
-            formSetupUnits = new formUnitsSetup();
-            formSetupUnits.ShowDialog();
-            formSetupUnits.Dispose();
-
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
-            {
-                metricToolStripMenuItem.Enabled = false;
-                englishEngineeringToolStripMenuItem.Enabled = true;
-            }
-            else
-            {
-                metricToolStripMenuItem.Enabled = true;
-                englishEngineeringToolStripMenuItem.Enabled = false;
-            }
-
-            ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
-            SubSetQuickSetupTable();
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void englishEngineeringToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            englishEngineeringToolStripMenuItem.Enabled = false;
-            metricToolStripMenuItem.Enabled = true;
-            ClassDBControl.pUnitSelections.nSelectedUnit = 0;            
-            MDIMain.Globals.pMDIMain.SubUpdateFormSettings();
-
-            ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
-            SubSetQuickSetupTable();
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void metricToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            englishEngineeringToolStripMenuItem.Enabled = true;
-            metricToolStripMenuItem.Enabled = false;
-            ClassDBControl.pUnitSelections.nSelectedUnit = 1;
-            MDIMain.Globals.pMDIMain.SubUpdateFormSettings();
-
-            ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
-            SubSetQuickSetupTable();
-            SubSetVelocityProfileTable(true);
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, false, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void toolClearProfile_Click(object sender, EventArgs e)
-        {
-            SubClearVelocityProfile(ref pApp);
-        }
-
-        private void SubClearVelocityProfile(ref ClassSessionFile.Axis pApp)
-        {
-            int nOldMotionMode = 0;// save the user's selection of pApp.nMotionMode
-
-            nOldMotionMode = pApp.nMotionMode;
-            ClassDBControl.SubInitializeVelocityProfile(ref pApp);
-            ClassDBControl.SubInitializeQuickSetup(ref pApp.pQuickSetupData, false);
-
-            if (nOldMotionMode == pApp.nMotionMode)//user's selection of pApp.nMotionMode of Motion or Motor Shaft
-            {
-                SubSetVelocityProfileTable(true);
-                SubSetQuickSetupTable();
-            }
-            else//user selected toggle from Motor Shaft to Motion or vice versa
-            {
-                ClassVSCore.SubConvertQuickSetup(ref pApp);
-                SubSetQuickSetupTable();
-                ClassVSCore.SubConvertMotionProfile(ref pApp);
-                SubSetVelocityProfileTable(true);
-                SubUpdateVelProfileCalculatedColumns();
-                pApp.nMotionMode = nOldMotionMode;
-            }
-
-            ClassVSCore.SubUpdateVelocityGraph(c1Chart1, true, pApp, toolVelAtMotorShaftChecked.Visible);
-            ClassVSCore.SubUpdateTorqueGraph(c1Chart2, true, pApp, toolIncludeMotorInertiaChecked.Visible);
-        }
-
-        private void toolHelp_Click(object sender, EventArgs e)
-        {
-            System.Windows.Forms.Help.ShowHelp(this, System.Windows.Forms.Application.StartupPath + "\\MotorSizing.chm", System.Windows.Forms.HelpNavigator.TopicId, (60).ToString());
-        }
+        private System.Windows.Forms.ToolStrip toolStripTop;
+        private System.Windows.Forms.ToolStripButton toolClearProfile;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton toolSCurveChecked;
+        private System.Windows.Forms.ToolStripTextBox toolSCurveData;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripButton toolBrakeAppliedUnchecked;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripButton toolHelp;
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Button buttonClose;
+        private System.Windows.Forms.Panel panelQuickSetup;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.ToolStrip toolStripVelocityGraph;
+        private System.Windows.Forms.ToolStripButton toolVelAtMotorShaftUnchecked;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.ToolStrip toolStripTorqueGraph;
+        private System.Windows.Forms.ToolStripButton toolIncludeMotorInertiaUnchecked;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel2;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStrip toolStripQuickSetup;
+        private System.Windows.Forms.ToolStripLabel toolStripLabelQuickSetup;
+        private System.Windows.Forms.ToolStripComboBox toolStripComboBoxQuickSetup;
+        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic c1flexgridQuickSetup;
+        private System.Windows.Forms.ToolStripButton toolSCurveUnchecked;
+        private System.Windows.Forms.ToolStripButton toolBrakeAppliedChecked;
+        private System.Windows.Forms.ToolStripButton toolVelAtMotorShaftChecked;
+        private System.Windows.Forms.ToolStripButton toolIncludeMotorInertiaChecked;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel3;
+        private C1.Win.C1Chart.C1Chart c1Chart1;
+        private C1.Win.C1Chart.C1Chart c1Chart2;
+        private System.Windows.Forms.Panel panelMotionProfile;
+        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic c1flexgridMotionProfile;
+        private System.Windows.Forms.ToolStripDropDownButton toolUnits;
+        private System.Windows.Forms.ToolStripMenuItem englishEngineeringToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem metricToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setupToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel5;
+        private System.Windows.Forms.ToolStripComboBox cboMotionMode;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripLabel lblMotionProfile;
+        private System.Windows.Forms.Button cmdAnalyze;
     }
 }
