@@ -30,11 +30,11 @@ public partial class ClassVSCore
         double dIL = 0;
         double dIR = 0;
         double dILoad = 0;
-        double dIRms = 0;
+        double dInertia = 0;
         double dPeakTorque = 0;
         double dRmsTorque = 0;
-        double dTrq = 0;
-        double dTorq = 0;
+        double dTorque = 0;
+        double dMaxTorque = 0;
         //===================================================
         //Reassignments---------------------------
 
@@ -47,7 +47,7 @@ public partial class ClassVSCore
         dWidth = (pApp.pMechData[nMech].pData[2].dData) * pApp.pMechData[nMech].pData[2].dFactor;
         // The density is scaled by the same constant used for every density input in this file, so
         // the weights below are in the same unit as the other stage types.
-        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981;
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * ClassVSConst.gCDensityFactor;
         // The roller count is a plain count with no unit factor. A count of 0 removes the roller
         // inertia entirely.
         dRollerCount = pApp.pMechData[nMech].pData[4].dData;
@@ -55,7 +55,7 @@ public partial class ClassVSCore
         dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
         dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
         dRollerWidth = (pApp.pMechData[nMech].pData[7].dData) * pApp.pMechData[nMech].pData[7].dFactor;
-        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * ClassVSConst.gCDensityFactor;
         dTension = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
         dAddTorque = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor;
         //==========================================================
@@ -67,18 +67,18 @@ public partial class ClassVSCore
         // Weight of a hollow cylinder: the full disc of outer radius minus the core disc of inner
         // radius, times width and scaled density. With width 100, radius 50 and core 10, the area
         // term is π·(2500 − 100) = π·2400.
-        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * 3.14159265358979;
-        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * 3.14159265358979;
+        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * ClassVSConst.vbPI;
+        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * ClassVSConst.vbPI;
         dRollWeight = dRollWeight - dCoreWeight;
 
-        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * 3.14159265358979;
-        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * 3.14159265358979;
+        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * ClassVSConst.vbPI;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * ClassVSConst.vbPI;
         dRollerWeight = dRollerWeight - dRollerCoreWeight;
 
         // 19613.4 is twice 9806.7, so weight divided by it gives half the mass. This matches the
         // hollow-cylinder formula m(Ro² + Ri²)/2.
-        dIL = (dRollWeight / 19613.4d) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
-        dIR = (dRollerWeight / 19613.4d) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+        dIL = (dRollWeight / (2 * ClassVSConst.vbGravity)) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = (dRollerWeight / (2 * ClassVSConst.vbGravity)) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
 
         // Every roller is taken to have identical dimensions.
         dIR = dIR * dRollerCount;
@@ -87,15 +87,15 @@ public partial class ClassVSCore
         // radius gives a ratio of 2, so its inertia counts for a quarter.
         dILoad = 1 / dGearRatio * (1 / dGearRatio) * dIR;
 
-        dIRms = dIL + dILoad;
+        dInertia = dIL + dILoad;
 
         // The static torque is the extra torque plus web tension acting at the outer roll radius.
         // Tension 100 at radius 50 gives 5000 before scaling.
-        dTrq = dAddTorque + dTension * dRro;
+        dTorque = dAddTorque + dTension * dRro;
 
         // The 2π factor turns the acceleration into angular acceleration. This assumes the
         // acceleration is in revolutions per unit time.
-        dTorq = dTrq + dIRms * dA * 2 * 3.14159265358979;
+        dMaxTorque = dTorque + dInertia * dA * 2 * ClassVSConst.vbPI;
 
         // The RMS and peak torque are read for the previous stage index, so this call must stay in
         // step with how stages are numbered.
@@ -104,26 +104,26 @@ public partial class ClassVSCore
 
         // These fields carry this stage's output into the next stage. They are written in working
         // units before the division by 1000, and later stages rely on that scale.
-        mdInLoadTorque = dTrq;
-        mdInLoadInertia = dIRms;
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV;
         mdInLoadMaxAccel = dA;
 
         // Only the values stored in pResult are scaled down by 1000. The figures passed on through
         // the mdInLoad fields are not.
-        dTrq = dTrq / 1000;
-        dTorq = dTorq / 1000;
-        dIRms = dIRms / 1000;
+        dTorque = dTorque / 1000;
+        dMaxTorque = dMaxTorque / 1000;
+        dInertia = dInertia / 1000;
 
         if (bPostResult)
         {
             // The result slots follow a fixed layout: 0 speed, 1 inertia, 2 torque, 3 peak torque,
             // 4 no-load inertia. For this stage, slot 4 repeats the total inertia.
             pApp.pMechData[nMech].pResult[0].dData = dV;
-            pApp.pMechData[nMech].pResult[1].dData = dIRms;
-            pApp.pMechData[nMech].pResult[2].dData = dTrq;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
             pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
-            pApp.pMechData[nMech].pResult[4].dData = dIRms;
+            pApp.pMechData[nMech].pResult[4].dData = dInertia;
         }
     }
 
@@ -134,13 +134,13 @@ public partial class ClassVSCore
     static void SubCalculateRackPinion(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
     {
         int nUnitIDRead = 0;
-        double dT = 0;
+        double dLoadWeight = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dRadius = 0;
         double dPinionWidth = 0;
-        double dGammaR = 0;
-        double dPl = 0;
+        double dDensity = 0;
+        double dPitch = 0;
         double dEfficiency = 0;
         double dFriction = 0;
         double dThrust = 0;
@@ -163,14 +163,14 @@ public partial class ClassVSCore
 
         // Absolute values are used so that a negative profile direction gives the same sizing as a
         // positive one.
-        dV = Math.Abs(mdInLoadMaxVelocity); dVPi = Math.Abs(mdInLoadMaxAccel);
-        if (bLoadApplied) dT = pApp.pLoadWeight.dData; else dT = 0;
+        dV = Math.Abs(mdInLoadMaxVelocity); dMaxAccel = Math.Abs(mdInLoadMaxAccel);
+        if (bLoadApplied) dLoadWeight = pApp.pLoadWeight.dData; else dLoadWeight = 0;
 
         dRadius = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
         dPinionWidth = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor);
         dRackWeight = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
         dRackLength = (pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor);
-        dGammaR = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * 0.00000981d;
+        dDensity = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * ClassVSConst.gCDensityFactor;
         // The efficiency is entered in percent, so 90 becomes 0.9. A value of 0 is treated as 100
         // % to avoid dividing by zero below.
         dEfficiency = pApp.pMechData[nMech].pData[6].dData / 100;
@@ -185,18 +185,18 @@ public partial class ClassVSCore
         dAddInertia = (pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor) * 1000;
 
         // A factor of 0 marks a unit that has no linear factor, so the value goes through the
-        // special conversion to basic unit 10 instead.
+        // special conversion to the basic pitch unit (gCUnitIDPitch) instead.
         if (pApp.pMechData[nMech].pData[5].dFactor == 0)
         {
-            dPl = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[5].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[5].dData);
+            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[5].nUnit, ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch), pApp.pMechData[nMech].pData[5].dData);
         }
-        else dPl = Math.Abs(pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor);
+        else dPitch = Math.Abs(pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor);
 
         // A factor of −1 marks a reciprocal unit, so the value is inverted. The non-zero check
         // keeps an empty entry from dividing by zero.
         if (pApp.pMechData[nMech].pData[5].dFactor == -1)
-            if (dPl != 0)
-                dPl = 1 / dPl;
+            if (dPitch != 0)
+                dPitch = 1 / dPitch;
 
         // The travel range is taken from the velocity profile and brought to the basic length unit
         // before it is compared with the rack length.
@@ -218,12 +218,12 @@ public partial class ClassVSCore
         }
 
         // The pinion is a solid cylinder, so m·r²/2 becomes width·density·π·r⁴ divided by 2g.
-        dIPinion = dPinionWidth * dGammaR * (dRadius * dRadius * dRadius * dRadius) * 3.14159265358979d;
-        dIPinion /= 19613.4d;
+        dIPinion = dPinionWidth * dDensity * (dRadius * dRadius * dRadius * dRadius) * ClassVSConst.vbPI;
+        dIPinion /= (2 * ClassVSConst.vbGravity);
         // A linear mass moving at the pinion radius reflects as m·r². The no-load figure leaves
-        // out the payload weight dT.
-        dILoad = (dT + dRackWeight) / 9806.7d * (dRadius * dRadius);
-        dINoLoad = dRackWeight / 9806.7d * (dRadius * dRadius);
+        // out the payload weight dLoadWeight.
+        dILoad = (dLoadWeight + dRackWeight) / ClassVSConst.vbGravity * (dRadius * dRadius);
+        dINoLoad = dRackWeight / ClassVSConst.vbGravity * (dRadius * dRadius);
 
         // Efficiency losses enlarge the reflected inertia but not the pinion's own inertia or the
         // extra inertia.
@@ -232,12 +232,12 @@ public partial class ClassVSCore
 
         // Friction acts on the normal component and gravity on the slope component of the combined
         // payload and rack weight.
-        dFrictionForce = dFriction * (dT + dRackWeight) * Math.Cos(dAngle);
-        dGravityForce = (dT + dRackWeight) * Math.Sin(dAngle);
+        dFrictionForce = dFriction * (dLoadWeight + dRackWeight) * Math.Cos(dAngle);
+        dGravityForce = (dLoadWeight + dRackWeight) * Math.Sin(dAngle);
         // Linear forces become torque at the pinion radius, raised by the efficiency loss.
         dLoadTorque = (dThrust + dGravityForce + dFrictionForce) / dEfficiency * dRadius;
 
-        dAccelTorque = dInertia * dVPi * 2 * 3.14159265358979d;
+        dAccelTorque = dInertia * dMaxAccel * 2 * ClassVSConst.vbPI;
         dMaxTorque = dAccelTorque + dLoadTorque;
 
         // When results are not posted, the peak torque stays 0 and is never used.
@@ -246,7 +246,7 @@ public partial class ClassVSCore
         mdInLoadTorque = dLoadTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV;
-        mdInLoadMaxAccel = dVPi;
+        mdInLoadMaxAccel = dMaxAccel;
 
         dLoadTorque /= 1000;
         dMaxTorque /= 1000;
@@ -270,18 +270,18 @@ public partial class ClassVSCore
     /// </summary>
     static void SubCalculateRotaryTable(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dA = 0;
-        double dm = 0;
-        double dL = 0;
+        double dLoadTorque = 0;
+        double dLoadInertia = 0;
+        double dLoadWeight = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dEfficiency = 0;
         double dAddInertia = 0;
         double dRatio = 0;
-        double dW = 0;
+        double dFrictCoef = 0;
         double dRadius = 0;
         double dThickness = 0;
-        double dGammaR = 0;
+        double dDensity = 0;
         double dnmax = 0;
         double dTableWeight = 0;
         double dITable = 0;
@@ -294,21 +294,21 @@ public partial class ClassVSCore
         double dRmsTorque = 0;
         double dPeakTorque = 0;
         //======================================================
-        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        dV = mdInLoadMaxVelocity; dMaxAccel = mdInLoadMaxAccel;
         // The payload weight is added to the table disc weight, while the inertia coming from
         // upstream is added to the table inertia.
-        if (bLoadApplied) { dL = pApp.pLoadWeight.dData; dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        if (bLoadApplied) { dLoadWeight = pApp.pLoadWeight.dData; dLoadTorque = mdInLoadTorque; dLoadInertia = mdInLoadInertia; }
         else
-        { dL = 0; dA = 0; dm = 0; }
+        { dLoadWeight = 0; dLoadTorque = 0; dLoadInertia = 0; }
 
         dEfficiency = pApp.pMechData[nMech].pData[0].dData / 100;
         if (dEfficiency == 0) dEfficiency = 1;
         dAddInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
         dRatio = pApp.pMechData[nMech].pData[2].dData;
-        dW = pApp.pMechData[nMech].pData[3].dData;
+        dFrictCoef = pApp.pMechData[nMech].pData[3].dData;
         dRadius = (pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor) / 2;
         dThickness = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor);
-        dGammaR = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) * 0.00000981d;
+        dDensity = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) * ClassVSConst.gCDensityFactor;
         dnmax = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
 
         // The speed check is skipped when no limit is entered or when the warning percentage is 0.
@@ -329,20 +329,19 @@ public partial class ClassVSCore
 
         // The table is a solid disc, so its inertia is W·r²/(2g). The payload is treated as spread
         // over the same disc.
-        dTableWeight = dThickness * dGammaR * dRadius * dRadius * 3.14159265358979d;
-        dTableWeight += dL;
-        dITable = dTableWeight * dRadius * dRadius / 19613.4d;
-        dInertia = dITable + dm;
+        dTableWeight = dThickness * dDensity * dRadius * dRadius * ClassVSConst.vbPI;
+        dTableWeight += dLoadWeight;
+        dITable = dTableWeight * dRadius * dRadius / (2 * ClassVSConst.vbGravity);
+        dInertia = dITable + dLoadInertia;
         // The table contributes no static torque, so the upstream torque is replaced by 0. That
         // torque is not carried forward.
-        dTorque = 0;
-        dA = dTorque;
-        dm = dInertia;
+        dLoadTorque = 0;
+        dLoadInertia = dInertia;
         // A ratio of 10 divides the reflected inertia by 100. A ratio of 0 or below drops the
         // reflected inertia entirely.
         if (dRatio > 0)
         {
-            dIReflected = 1 / (dRatio * dRatio) * dm;
+            dIReflected = 1 / (dRatio * dRatio) * dLoadInertia;
             dINoLoad = 1 / (dRatio * dRatio) * dITable;
         }
         else
@@ -360,11 +359,11 @@ public partial class ClassVSCore
         }
 
         // This guard keeps a zero ratio from dividing by zero in the torque.
-        if (dRatio > 0 && dEfficiency > 0) dTorque = dA / (dRatio * dEfficiency); else dTorque = 0;
+        if (dRatio > 0 && dEfficiency > 0) dTorque = dLoadTorque / (dRatio * dEfficiency); else dTorque = 0;
 
         // The acceleration is multiplied by the ratio because this inertia turns at the input
         // side.
-        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979;
+        dAccelTorque = dInertia * dMaxAccel * dRatio * 2 * ClassVSConst.vbPI;
         dMaxTorque = dAccelTorque + dTorque;
 
         if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
@@ -372,7 +371,7 @@ public partial class ClassVSCore
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV * dRatio;
-        mdInLoadMaxAccel = dVPi * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
 
         dTorque /= 1000;
         dMaxTorque /= 1000;
@@ -396,10 +395,10 @@ public partial class ClassVSCore
     /// </summary>
     static void SubCalculateNipRoll(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dA = 0;
-        double dm = 0;
+        double dLoadTorque = 0;
+        double dLoadInertia = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dRro = 0;
         double dRri = 0;
         double dWidth = 0;
@@ -424,34 +423,34 @@ public partial class ClassVSCore
         double dGearRatio = 0;
         double dGearEfficiency = 0;
         double dILoad = 0;
-        double dILoadMax = 0;
+        double dIReflectedNoLoad = 0;
         double dINoLoad = 0;
         double dRmsTorque = 0;
         double dPeakTorque = 0;
 
         if (bLoadApplied)
         {
-            dA = mdInLoadTorque;
-            dm = mdInLoadInertia;
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
         }
         else
         {
-            dA = 0;
-            dm = 0;
+            dLoadTorque = 0;
+            dLoadInertia = 0;
         }
 
         dV = mdInLoadMaxVelocity;
-        dVPi = mdInLoadMaxAccel;
+        dMaxAccel = mdInLoadMaxAccel;
         dRro = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
         dRri = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor) / 2;
         dWidth = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor);
-        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981d;
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * ClassVSConst.gCDensityFactor;
         dRollerCount = (pApp.pMechData[nMech].pData[4].dData);
 
         dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
         dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
         dRollerWidth = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
-        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981d;
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * ClassVSConst.gCDensityFactor;
 
         dTension = (pApp.pMechData[nMech].pData[9].dData) * pApp.pMechData[nMech].pData[9].dFactor;
         // Unlike the centre-driven winder, the extra torque here is multiplied by 1000, so its
@@ -466,46 +465,46 @@ public partial class ClassVSCore
         // The gear efficiency is fixed at 1, so no loss is applied to the reflected inertia.
         dGearEfficiency = 1;
 
-        dRollWeight = dWidth * dDensity * dRro * dRro * 3.14159265358979d;
-        dCoreWeight = dWidth * dDensity * dRri * dRri * 3.14159265358979d;
+        dRollWeight = dWidth * dDensity * dRro * dRro * ClassVSConst.vbPI;
+        dCoreWeight = dWidth * dDensity * dRri * dRri * ClassVSConst.vbPI;
         dRollWeight = dRollWeight - dCoreWeight;
 
-        dRollerWeight = dRollerWidth * dRollerDensity * dRollerRo * dRollerRo * 3.14159265358979d;
-        dRollerCoreWeight = dRollerWidth * dRollerDensity * dRollerRi * dRollerRi * 3.14159265358979d;
+        dRollerWeight = dRollerWidth * dRollerDensity * dRollerRo * dRollerRo * ClassVSConst.vbPI;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * dRollerRi * dRollerRi * ClassVSConst.vbPI;
         dRollerWeight = dRollerWeight - dRollerCoreWeight;
 
-        dIL = dRollWeight / 19613.4d * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
-        dIR = dRollerWeight / 19613.4d * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+        dIL = dRollWeight / (2 * ClassVSConst.vbGravity) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = dRollerWeight / (2 * ClassVSConst.vbGravity) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
         dIR = dIR * dRollerCount;
 
         // dGearRatio is 1 whenever a radius is missing, so this branch always runs for valid
         // input.
         if (dGearRatio > 0)
         {
-            dILoad = 1 / dGearRatio * (1 / dGearRatio) * ((dIR + dm) / dGearEfficiency);
-            dILoadMax = 1 / dGearRatio * (1 / dGearRatio) * (dIR / dGearEfficiency);
+            dILoad = 1 / dGearRatio * (1 / dGearRatio) * ((dIR + dLoadInertia) / dGearEfficiency);
+            dIReflectedNoLoad = 1 / dGearRatio * (1 / dGearRatio) * (dIR / dGearEfficiency);
         }
         else
         {
             dILoad = 0;
-            dILoadMax = 0;
+            dIReflectedNoLoad = 0;
         }
 
         dInertia = dIL + dILoad;
-        dINoLoad = dIL + dILoadMax;
+        dINoLoad = dIL + dIReflectedNoLoad;
 
-        // The upstream torque dA is included in the maximum torque but left out of the torque
+        // The upstream torque dLoadTorque is included in the maximum torque but left out of the torque
         // passed on and posted.
         dTorque = dAddTorque + dTension * dRro;
-        dAccelTorque = dInertia * dVPi * 2 * 3.14159265358979d;
-        dMaxTorque = dTorque + dA + dAccelTorque;
+        dAccelTorque = dInertia * dMaxAccel * 2 * ClassVSConst.vbPI;
+        dMaxTorque = dTorque + dLoadTorque + dAccelTorque;
 
         if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
 
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV;
-        mdInLoadMaxAccel = dVPi;
+        mdInLoadMaxAccel = dMaxAccel;
 
         dTorque /= 1000;
         dMaxTorque /= 1000;
@@ -546,16 +545,16 @@ public partial class ClassVSCore
         double dCoreWeight = 0;
         double dRollerWeight = 0;
         double dRollerCoreWeight = 0;
-        double dIREXTU = 0;
+        double dIExtraRollers = 0;
         double dIL = 0;
         double dIR = 0;
         double dILoad = 0;
-        double dIRms = 0;
+        double dInertia = 0;
         double dPeakTorque = 0;
         double dRmsTorque = 0;
         double dAccelTorque = 0;
-        double dTrq = 0;
-        double dTorq = 0;
+        double dTorque = 0;
+        double dMaxTorque = 0;
         //===================================================
         //Reassignments---------------------------
 
@@ -564,13 +563,13 @@ public partial class ClassVSCore
         dRro = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
         dRri = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor) / 2;
         dWidth = (pApp.pMechData[nMech].pData[2].dData) * pApp.pMechData[nMech].pData[2].dFactor;
-        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * 0.00000981;
+        dDensity = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor) * ClassVSConst.gCDensityFactor;
         dRollerCount = pApp.pMechData[nMech].pData[4].dData;
 
         dRollerRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
         dRollerRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
         dRollerWidth = (pApp.pMechData[nMech].pData[7].dData) * pApp.pMechData[nMech].pData[7].dFactor;
-        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dRollerDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * ClassVSConst.gCDensityFactor;
         dTension = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
         dAddTorque = pApp.pMechData[nMech].pData[10].dData * pApp.pMechData[nMech].pData[10].dFactor;
         //==========================================================
@@ -579,49 +578,49 @@ public partial class ClassVSCore
         else
             dGearRatio = 1;
 
-        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * 3.14159265358979;
-        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * 3.14159265358979;
+        dRollWeight = dWidth * dDensity * Math.Pow(dRro, 2) * ClassVSConst.vbPI;
+        dCoreWeight = dWidth * dDensity * Math.Pow(dRri, 2) * ClassVSConst.vbPI;
         dRollWeight = dRollWeight - dCoreWeight;
 
-        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * 3.14159265358979;
-        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * 3.14159265358979;
+        dRollerWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRo, 2) * ClassVSConst.vbPI;
+        dRollerCoreWeight = dRollerWidth * dRollerDensity * Math.Pow(dRollerRi, 2) * ClassVSConst.vbPI;
         dRollerWeight = dRollerWeight - dRollerCoreWeight;
 
-        dIL = (dRollWeight / 19613.4d) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
-        dIR = (dRollerWeight / 19613.4d) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
+        dIL = (dRollWeight / (2 * ClassVSConst.vbGravity)) * (Math.Pow(dRro, 2) + Math.Pow(dRri, 2));
+        dIR = (dRollerWeight / (2 * ClassVSConst.vbGravity)) * (Math.Pow(dRollerRo, 2) + Math.Pow(dRollerRi, 2));
 
         // The driving roller is counted separately, so only the remaining rollers (count − 1) are
         // reflected. A count of 0 makes this term negative.
-        dIREXTU = dIR * (dRollerCount - 1);
+        dIExtraRollers = dIR * (dRollerCount - 1);
         // The extra rollers are first scaled up by the ratio squared and then reflected back down
         // together with the roll. This leaves them at their own inertia.
-        dIREXTU = Math.Pow(dGearRatio, 2) * dIREXTU;
-        dILoad = 1 / dGearRatio * (1 / dGearRatio) * (dIL + dIREXTU);
+        dIExtraRollers = Math.Pow(dGearRatio, 2) * dIExtraRollers;
+        dILoad = 1 / dGearRatio * (1 / dGearRatio) * (dIL + dIExtraRollers);
 
-        dIRms = dIR + dILoad;
+        dInertia = dIR + dILoad;
         // Tension at the roll surface is divided by the ratio, which moves it to the roller shaft.
-        dTrq = dAddTorque + dTension * dRro / dGearRatio;
-        dAccelTorque = dIRms * dA * 2 * 3.14159265358979;
-        dTorq = dTrq + dAccelTorque;
+        dTorque = dAddTorque + dTension * dRro / dGearRatio;
+        dAccelTorque = dInertia * dA * 2 * ClassVSConst.vbPI;
+        dMaxTorque = dTorque + dAccelTorque;
 
         if (bPostResult)
             dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV, ref dPeakTorque);
 
-        mdInLoadTorque = dTrq;
-        mdInLoadInertia = dIRms;
+        mdInLoadTorque = dTorque;
+        mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV;
         mdInLoadMaxAccel = dA;
-        dTrq = dTrq / 1000;
-        dTorq = dTorq / 1000;
-        dIRms = dIRms / 1000;
+        dTorque = dTorque / 1000;
+        dMaxTorque = dMaxTorque / 1000;
+        dInertia = dInertia / 1000;
 
         if (bPostResult)
         {
             pApp.pMechData[nMech].pResult[0].dData = dV;
-            pApp.pMechData[nMech].pResult[1].dData = dIRms;
-            pApp.pMechData[nMech].pResult[2].dData = dTrq;
+            pApp.pMechData[nMech].pResult[1].dData = dInertia;
+            pApp.pMechData[nMech].pResult[2].dData = dTorque;
             pApp.pMechData[nMech].pResult[3].dData = dPeakTorque;
-            pApp.pMechData[nMech].pResult[4].dData = dIRms;
+            pApp.pMechData[nMech].pResult[4].dData = dInertia;
         }
     }
 
@@ -631,10 +630,10 @@ public partial class ClassVSCore
     /// </summary>
     static void SubCalculateRightAngleGearbox(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dA = 0;
-        double dm = 0;
+        double dLoadTorque = 0;
+        double dLoadInertia = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dEfficiency = 0;
         double dGearInertia = 0;
         double dRatio = 0;
@@ -645,12 +644,12 @@ public partial class ClassVSCore
         double dMaxTorque = 0;
         double dRmsTorque = 0;
         double dPeakTorque = 0;
-        if (bLoadApplied) { dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        if (bLoadApplied) { dLoadTorque = mdInLoadTorque; dLoadInertia = mdInLoadInertia; }
         else
         {
-            dA = 0; dm = 0;
+            dLoadTorque = 0; dLoadInertia = 0;
         }
-        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        dV = mdInLoadMaxVelocity; dMaxAccel = mdInLoadMaxAccel;
         // The efficiency is entered in percent, and 0 is taken as 100 %.
         dEfficiency = pApp.pMechData[nMech].pData[0].dData / 100;
         if (dEfficiency == 0) dEfficiency = 1;
@@ -658,15 +657,15 @@ public partial class ClassVSCore
         dRatio = pApp.pMechData[nMech].pData[2].dData;
 
         if (dRatio > 0)
-            dIReflected = 1 / (dRatio * dRatio) * dm;
+            dIReflected = 1 / (dRatio * dRatio) * dLoadInertia;
         else
             dIReflected = 0;
 
         dInertia = dGearInertia + dIReflected / dEfficiency;
         // The torque is divided by the ratio and the efficiency. A ratio of 0 passes no torque on,
         // as it passes no inertia.
-        if (dRatio > 0) dTorque = dA / (dRatio * dEfficiency); else dTorque = 0;
-        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        if (dRatio > 0) dTorque = dLoadTorque / (dRatio * dEfficiency); else dTorque = 0;
+        dAccelTorque = dInertia * dMaxAccel * dRatio * 2 * ClassVSConst.vbPI;
         dMaxTorque = dAccelTorque + dTorque;
 
         if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
@@ -674,7 +673,7 @@ public partial class ClassVSCore
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV * dRatio;
-        mdInLoadMaxAccel = dVPi * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
 
         dTorque = dTorque / 1000;
         dMaxTorque = dMaxTorque / 1000;
@@ -699,11 +698,11 @@ public partial class ClassVSCore
     /// </summary>
     static void SubCalculateTurntable(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dL = 0;
-        double dA = 0;
-        double dm = 0;
+        double dLoadWeight = 0;
+        double dLoadTorque = 0;
+        double dLoadInertia = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dDriverRadius = 0;
         double dDriverWidth = 0;
         double dDriverDensity = 0;
@@ -741,27 +740,27 @@ public partial class ClassVSCore
         //=================
         if (bLoadApplied)
         {
-            dL = pApp.pLoadWeight.dData;
-            dA = mdInLoadTorque;
-            dm = mdInLoadInertia;
+            dLoadWeight = pApp.pLoadWeight.dData;
+            dLoadTorque = mdInLoadTorque;
+            dLoadInertia = mdInLoadInertia;
         }
         else
         {
-            dL = 0;
-            dA = 0;
-            dm = 0;
+            dLoadWeight = 0;
+            dLoadTorque = 0;
+            dLoadInertia = 0;
         }
         dV = mdInLoadMaxVelocity;
-        dVPi = mdInLoadMaxAccel;
+        dMaxAccel = mdInLoadMaxAccel;
         dDriverRadius = (pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor) / 2;
         dDriverWidth = (pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor);
-        dDriverDensity = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * 0.00000981;
+        dDriverDensity = (pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor) * ClassVSConst.gCDensityFactor;
         dDriverWeight = (pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
         dDriverTeeth = (pApp.pMechData[nMech].pData[4].dData);
         dDrivenRo = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) / 2;
         dDrivenRi = (pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor) / 2;
         dDrivenWidth = (pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor);
-        dDrivenDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * 0.00000981;
+        dDrivenDensity = (pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor) * ClassVSConst.gCDensityFactor;
         dDrivenWeight = (pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor);
         dDrivenTeeth = (pApp.pMechData[nMech].pData[10].dData);
         dRatio = (pApp.pMechData[nMech].pData[11].dData);
@@ -771,7 +770,7 @@ public partial class ClassVSCore
         dDiskRo = (pApp.pMechData[nMech].pData[14].dData * pApp.pMechData[nMech].pData[14].dFactor) / 2;
         dDiskRi = (pApp.pMechData[nMech].pData[15].dData * pApp.pMechData[nMech].pData[15].dFactor) / 2;
         dDiskThickness = (pApp.pMechData[nMech].pData[16].dData * pApp.pMechData[nMech].pData[16].dFactor);
-        dDiskDensity = (pApp.pMechData[nMech].pData[17].dData * pApp.pMechData[nMech].pData[17].dFactor) * 0.00000981;
+        dDiskDensity = (pApp.pMechData[nMech].pData[17].dData * pApp.pMechData[nMech].pData[17].dFactor) * ClassVSConst.gCDensityFactor;
         dDiskWeight = (pApp.pMechData[nMech].pData[18].dData * pApp.pMechData[nMech].pData[18].dFactor);
 
         // The ratio comes from the tooth counts when both are entered, and otherwise from the
@@ -795,8 +794,8 @@ public partial class ClassVSCore
         // The entered driven gear weight is checked against its geometry. A difference of more
         // than 1 % either way replaces it with the calculated weight. With 100 entered, anything
         // outside 99–101 is replaced.
-        dCalcWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRo, 2) * 3.14159265358979;
-        dCalcCoreWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRi, 2) * 3.14159265358979;
+        dCalcWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRo, 2) * ClassVSConst.vbPI;
+        dCalcCoreWeight = dDrivenWidth * dDrivenDensity * Math.Pow(dDrivenRi, 2) * ClassVSConst.vbPI;
         dCalcWeight -= dCalcCoreWeight;
         if (dDrivenWeight > 0 && dCalcWeight > 0)
         {
@@ -820,7 +819,7 @@ public partial class ClassVSCore
                 SubRegisterWarning(ref pApp, nMech, "Unable to process Driven Gear Weight due to incomplete data.");
         }
         // The driver gear is treated as a solid cylinder with no core.
-        dCalcWeight = dDriverWidth * dDriverDensity * Math.Pow(dDriverRadius, 2) * 3.14159265358979;
+        dCalcWeight = dDriverWidth * dDriverDensity * Math.Pow(dDriverRadius, 2) * ClassVSConst.vbPI;
         if (dDriverWeight > 0 && dCalcWeight > 0)
         {
             if (dCalcWeight > 1.01 * dDriverWeight || dCalcWeight < 0.99 * dDriverWeight)
@@ -840,8 +839,8 @@ public partial class ClassVSCore
                 SubRegisterWarning(ref pApp, nMech, "Unable to process Driver Gear Weight due to incomplete data.");
         }
         //----------------------------
-        dCalcWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRo, 2) * 3.14159265358979;
-        dCalcCoreWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRi, 2) * 3.14159265358979;
+        dCalcWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRo, 2) * ClassVSConst.vbPI;
+        dCalcCoreWeight = dDiskThickness * dDiskDensity * Math.Pow(dDiskRi, 2) * ClassVSConst.vbPI;
         dCalcWeight -= dCalcCoreWeight;
         // The disc check uses != 0 rather than > 0, so a negative calculated weight still triggers
         // the comparison.
@@ -864,19 +863,19 @@ public partial class ClassVSCore
                 SubRegisterWarning(ref pApp, nMech, "Unable to calculate disk weight due to incomplete data.");
         }
 
-        dIDisk = dDiskWeight / 19613.4d * (Math.Pow(dDiskRo, 2) + Math.Pow(dDiskRi, 2));
-        dIDriven = dDrivenWeight / 19613.4d * (Math.Pow(dDrivenRo, 2) + Math.Pow(dDrivenRi, 2));
+        dIDisk = dDiskWeight / (2 * ClassVSConst.vbGravity) * (Math.Pow(dDiskRo, 2) + Math.Pow(dDiskRi, 2));
+        dIDriven = dDrivenWeight / (2 * ClassVSConst.vbGravity) * (Math.Pow(dDrivenRo, 2) + Math.Pow(dDrivenRi, 2));
         // The driver inertia is W·r²/(2g), the solid-cylinder form.
-        dIDriver = dDriverWeight * Math.Pow(dDriverRadius, 2) / 19613.4d;
+        dIDriver = dDriverWeight * Math.Pow(dDriverRadius, 2) / (2 * ClassVSConst.vbGravity);
 
         // The disc and the driven gear are added to the upstream inertia before reflection. The
         // no-load total keeps only those two.
-        dm = dm + dIDisk + dIDriven;
+        dLoadInertia = dLoadInertia + dIDisk + dIDriven;
         dINoLoad = dIDisk + dIDriven;
 
         if (dRatio > 0)
         {
-            dIReflected = 1 / Math.Pow(dRatio, 2) * dm;
+            dIReflected = 1 / Math.Pow(dRatio, 2) * dLoadInertia;
             dINoLoad = 1 / Math.Pow(dRatio, 2) * dINoLoad;
         }
         else
@@ -890,9 +889,9 @@ public partial class ClassVSCore
 
         // The extra torque acts on the driver side and is not reflected. Without a ratio it is all
         // that remains.
-        if (dRatio > 0) dTorque = dAddTorque + dA / (dRatio * dEfficiency); else dTorque = dAddTorque;
+        if (dRatio > 0) dTorque = dAddTorque + dLoadTorque / (dRatio * dEfficiency); else dTorque = dAddTorque;
 
-        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        dAccelTorque = dInertia * dMaxAccel * dRatio * 2 * ClassVSConst.vbPI;
         dMaxTorque = dAccelTorque + dTorque;
 
         if (bPostResult) dRmsTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dV * dRatio, ref dPeakTorque);
@@ -900,7 +899,7 @@ public partial class ClassVSCore
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV * dRatio;
-        mdInLoadMaxAccel = dVPi * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
         dTorque = dTorque / 1000;
         dMaxTorque = dMaxTorque / 1000;
         dIReflected = dIReflected / 1000;
@@ -923,13 +922,13 @@ public partial class ClassVSCore
     /// </summary>
     static void SubCalculateServoReducer(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dA = 0;
-        double dm = 0;
+        double dLoadTorque = 0;
+        double dLoadInertia = 0;
         double dV = 0;
-        double dVPi = 0;
+        double dMaxAccel = 0;
         double dRatio = 0;
         double dReducerInertia = 0;
-        double dMaNm = 0;
+        double dFrictionTorque = 0;
         double dEfficiency = 0;
         double dNominalTorque = 0;
         double dMaxOutputTorque = 0;
@@ -946,16 +945,16 @@ public partial class ClassVSCore
         //=====================================
         //Reassignments
 
-        if (bLoadApplied) { dA = mdInLoadTorque; dm = mdInLoadInertia; }
+        if (bLoadApplied) { dLoadTorque = mdInLoadTorque; dLoadInertia = mdInLoadInertia; }
         else
         {
-            dA = 0; dm = 0;
+            dLoadTorque = 0; dLoadInertia = 0;
         }
-        dV = mdInLoadMaxVelocity; dVPi = mdInLoadMaxAccel;
+        dV = mdInLoadMaxVelocity; dMaxAccel = mdInLoadMaxAccel;
         dRatio = (pApp.pMechData[nMech].pData[0].dData);
         dReducerInertia = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor * 1000;
-        // dMaNm is added straight to the input torque as a reducer loss term.
-        dMaNm = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 1000;
+        // dFrictionTorque is added straight to the input torque as a reducer loss term.
+        dFrictionTorque = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 1000;
         dEfficiency = pApp.pMechData[nMech].pData[3].dData / 100;
         if (dEfficiency == 0) dEfficiency = 1;
         dNominalTorque = (pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor) * 1000;
@@ -965,14 +964,14 @@ public partial class ClassVSCore
         //------------------------
 
         if (dRatio > 0)
-            dIReflected = 1 / (dRatio * dRatio) * dm;
+            dIReflected = 1 / (dRatio * dRatio) * dLoadInertia;
         else
             dIReflected = 0;
 
         dInertia = dReducerInertia + dIReflected / dEfficiency;
 
-        if (dRatio > 0) dTorque = dA / (dRatio * dEfficiency) + dMaNm; else dTorque = dMaNm;
-        dAccelTorque = dInertia * dVPi * dRatio * 2 * 3.14159265358979d;
+        if (dRatio > 0) dTorque = dLoadTorque / (dRatio * dEfficiency) + dFrictionTorque; else dTorque = dFrictionTorque;
+        dAccelTorque = dInertia * dMaxAccel * dRatio * 2 * ClassVSConst.vbPI;
         dMaxTorque = dAccelTorque + dTorque;
         if (bPostResult)
         {
@@ -1010,7 +1009,7 @@ public partial class ClassVSCore
         mdInLoadTorque = dTorque;
         mdInLoadInertia = dInertia;
         mdInLoadMaxVelocity = dV * dRatio;
-        mdInLoadMaxAccel = dVPi * dRatio;
+        mdInLoadMaxAccel = dMaxAccel * dRatio;
         dTorque = dTorque / 1000;
         dMaxTorque = dMaxTorque / 1000;
         dIReflected = dIReflected / 1000;
@@ -1592,7 +1591,7 @@ public partial class ClassVSCore
         if (nUnitType == ClassVSConst.gCUnitIDLinearVelocity || nUnitType == ClassVSConst.gCUnitIDLinearAccel ||
             nUnitType == ClassVSConst.gCUnitIDLinearLength)
         {
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sClass = "M";
             else
                 sClass = "EE";
@@ -1688,7 +1687,7 @@ public partial class ClassVSCore
         dFctCreateRPMProfile(pApp, ref dProfileRpm);
         dRatio = dFctGetAxisRatio(pApp);
 
-        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             nPowerUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDPower, ref nIndex, "M");
         else
             nPowerUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDPower, ref nIndex, "EE");
@@ -1798,7 +1797,7 @@ public partial class ClassVSCore
         double dStart = 0;
 
         // the default torque unit, kept when the axis does not analyse and no profile comes back
-        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             nTorqueUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
         else
             nTorqueUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");

@@ -62,12 +62,12 @@ public partial class ClassVSCore
         dMotorPulleyRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
         dMotorPulleyWeight = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
         dMotorPulleyThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
-        dMotorPulleyDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor * 9.81e-06;
+        dMotorPulleyDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor * ClassVSConst.gCDensityFactor;
         dLoadPulleyNumber = pApp.pMechData[nMech].pData[4].dData;
         dLoadPulleyRadius = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor / 2;
         dLoadPulleyWeight = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
         dLoadPulleyThickness = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor;
-        dLoadPulleyDensity = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor * 9.81e-06;
+        dLoadPulleyDensity = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor * ClassVSConst.gCDensityFactor;
         dBeltWeight = pApp.pMechData[nMech].pData[9].dData * pApp.pMechData[nMech].pData[9].dFactor;
         dEfficiency = pApp.pMechData[nMech].pData[10].dData / 100;
         if (dEfficiency == 0) dEfficiency = 1;
@@ -125,10 +125,10 @@ public partial class ClassVSCore
 
 
         // Both pulleys are solid disks, W*r^2/(2g). Every load pulley is taken to be alike.
-        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * 9806.7);
-        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * 9806.7) * dLoadPulleyNumber;
+        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * ClassVSConst.vbGravity);
+        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * ClassVSConst.vbGravity) * dLoadPulleyNumber;
         // The belt is a mass moving at the motor pulley radius, W*r^2/g.
-        dBeltInertia = dBeltWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
+        dBeltInertia = dBeltWeight / ClassVSConst.vbGravity * dMotorPulleyRadius * dMotorPulleyRadius;
 
         // ratio = motor pulley speed / load pulley speed. A missing diameter falls back to 1:1.
         if (dMotorPulleyRadius > 0 && dLoadPulleyRadius > 0)
@@ -214,7 +214,7 @@ public partial class ClassVSCore
         dRadiusIn = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2;
         dLength = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
         dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;
-        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-06;
+        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * ClassVSConst.gCDensityFactor;
 
         // outer cylinder minus the bore
         dInertiaCalc = dLength * dDensity * (dRadiusOut * dRadiusOut - dRadiusIn * dRadiusIn) * Math.PI;
@@ -243,7 +243,7 @@ public partial class ClassVSCore
 
 
         // hollow cylinder m(r1^2 + r2^2)/2
-        dInertiaCalc = dWeight / (2 * 9806.7) * (dRadiusOut * dRadiusOut + dRadiusIn * dRadiusIn);
+        dInertiaCalc = dWeight / (2 * ClassVSConst.vbGravity) * (dRadiusOut * dRadiusOut + dRadiusIn * dRadiusIn);
 
         if (dInertiaCalc != 0 && dInertia != 0)
         {
@@ -353,11 +353,11 @@ public partial class ClassVSCore
 
         dInputRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
         dInputThickness = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
-        dInputDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+        dInputDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * ClassVSConst.gCDensityFactor;
         dInputTeeth = pApp.pMechData[nMech].pData[3].dData;
         dOutputRadius = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor / 2;
         dOutputThickness = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
-        dOutputDensity = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * 9.81e-06;
+        dOutputDensity = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * ClassVSConst.gCDensityFactor;
         dOutputTeeth = pApp.pMechData[nMech].pData[7].dData;
         dChainWeight = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
         dFrictCoef = pApp.pMechData[nMech].pData[9].dData;
@@ -376,9 +376,9 @@ public partial class ClassVSCore
         // Both sprockets are solid disks, W*r^2/(2g); the chain is a mass at the input radius.
         dInputWeight = dInputThickness * dInputDensity * dInputRadius * dInputRadius * Math.PI;
         dOutputWeight = dOutputThickness * dOutputDensity * dOutputRadius * dOutputRadius * Math.PI;
-        dInputInertia = dInputWeight * dInputRadius * dInputRadius / (2 * 9806.7);
-        dOutputInertia = dOutputWeight * dOutputRadius * dOutputRadius / (2 * 9806.7);
-        dChainInertia = dChainWeight / 9806.7 * dInputRadius * dInputRadius;
+        dInputInertia = dInputWeight * dInputRadius * dInputRadius / (2 * ClassVSConst.vbGravity);
+        dOutputInertia = dOutputWeight * dOutputRadius * dOutputRadius / (2 * ClassVSConst.vbGravity);
+        dChainInertia = dChainWeight / ClassVSConst.vbGravity * dInputRadius * dInputRadius;
 
         dInertiaCalcMotor = dInputInertia + (dChainInertia + (dOutputInertia + dLoadInertia) / (dRatio * dRatio)) / dEfficiency;
         dInertiaNoLoad = dInputInertia + (dChainInertia + dOutputInertia / (dRatio * dRatio)) / dEfficiency;
@@ -485,10 +485,10 @@ public partial class ClassVSCore
 
         // Pulleys are solid disks, W*r^2/(2g); belt and load are masses at the motor pulley
         // radius, W*r^2/g.
-        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * 9806.7);
-        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * 9806.7) * dLoadPulleyNumber;
-        dBeltInertia = dBeltWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
-        dLoadInertiaCalc = dLoadWeight / 9806.7 * dMotorPulleyRadius * dMotorPulleyRadius;
+        dMotorPulleyInertia = dMotorPulleyWeight * dMotorPulleyRadius * dMotorPulleyRadius / (2 * ClassVSConst.vbGravity);
+        dLoadPulleyInertia = dLoadPulleyWeight * dLoadPulleyRadius * dLoadPulleyRadius / (2 * ClassVSConst.vbGravity) * dLoadPulleyNumber;
+        dBeltInertia = dBeltWeight / ClassVSConst.vbGravity * dMotorPulleyRadius * dMotorPulleyRadius;
+        dLoadInertiaCalc = dLoadWeight / ClassVSConst.vbGravity * dMotorPulleyRadius * dMotorPulleyRadius;
 
         dInertiaCalcMotor = dCouplingInertia + dMotorPulleyInertia + (dBeltInertia + dLoadInertiaCalc + dLoadPulleyInertia / (dRatio * dRatio)) / dEfficiency;
         dInertiaNoLoad = dCouplingInertia + dMotorPulleyInertia + (dBeltInertia + dLoadPulleyInertia / (dRatio * dRatio)) / dEfficiency;
@@ -496,9 +496,9 @@ public partial class ClassVSCore
         // Friction acts on the normal component of load and belt; the slope acts on the load
         // only, as the belt's upper and lower runs balance each other.
         dForceLoad = dFrictCoef * (dLoadWeight + dBeltWeight) * Math.Cos(dInclAngRad);
-        double dTemp = dLoadWeight * Math.Sin(dInclAngRad);
+        double dGravityForce = dLoadWeight * Math.Sin(dInclAngRad);
 
-        dLoadTorque = (dConstForce + dTemp + dForceLoad) * dMotorPulleyRadius / dEfficiency;
+        dLoadTorque = (dConstForce + dGravityForce + dForceLoad) * dMotorPulleyRadius / dEfficiency;
 
         if (bPostResult)
             dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
@@ -536,18 +536,18 @@ public partial class ClassVSCore
         double dMaxAccel = 0;           //in rps/s
 
         double dInertia = 0;            //in kgmm^2, stored: kgmm^2
-        double dDiaIn = 0;              //in mm, stored: mm
-        double dDiaOut = 0;             //in mm, stored: mm
+        double dRadiusOut = 0;              //in mm, stored: mm
+        double dRadiusIn = 0;             //in mm, stored: mm
         double dLength = 0;             //in mm, stored: mm
         double dWeight = 0;             //in kg, stored: kg
         double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
         double dInertiaCalc = 0;        //in kgmm^2
-        double dInertiaCalcIn = 0;      //in kgmm^2
-        double dInertiaCalcOut = 0;     //in kgmm^2
+        double dWeightCalcOuter = 0;      //in kg
+        double dWeightCalcBore = 0;     //in kg
 
         double dResLoadTorque = 0;      //in Nmm, stored: Nm
-        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
-        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;     //J times alpha
         double dResMotorTorque = 0;     //in Nmm, stored: Nm
         double dResRMSTorque = 0;       //in Nmm
         double dResPeakTorque = 0;      //in Nmm
@@ -571,22 +571,20 @@ public partial class ClassVSCore
         //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
 
         dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
-        // dDiaIn and dDiaOut hold radii, not diameters, because of the division by 2. Every
-        // formula below relies on that.
-        dDiaIn = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
-        dDiaOut = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2;
+        dRadiusOut = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dRadiusIn = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2;
 
         dLength = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
         dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;
         // Density is scaled by 9.81e-06, and every inertia formula later divides by 9806.7. The
         // pairing only works if both scale factors stay together.
-        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-06;
+        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * ClassVSConst.gCDensityFactor;
 
-        dInertiaCalcIn = dLength * dDensity * dDiaIn * dDiaIn * Math.PI;
-        dInertiaCalcOut = dLength * dDensity * dDiaOut * dDiaOut * Math.PI;
+        dWeightCalcOuter = dLength * dDensity * dRadiusOut * dRadiusOut * Math.PI;
+        dWeightCalcBore = dLength * dDensity * dRadiusIn * dRadiusIn * Math.PI;
         // This is the outer cylinder minus the bore. The inputs are taken in the order pData[1]
         // minus pData[2], so a swapped entry gives a negative mass.
-        dInertiaCalc = dInertiaCalcIn - dInertiaCalcOut;
+        dInertiaCalc = dWeightCalcOuter - dWeightCalcBore;
 
 
         // The tolerance is ±1 %. Outside it, the computed weight overrides the entered one. A
@@ -621,7 +619,7 @@ public partial class ClassVSCore
         // This is the hollow cylinder inertia m(r1^2 + r2^2)/2. The 9806.7 divisor matches the
         // density scaling. For example, 9806.7 in weight units with radii 10 and 20 gives 2500
         // kgmm^2.
-        dInertiaCalc = dWeight / (2 * 9806.7) * (Math.Pow(dDiaIn, 2) + Math.Pow(dDiaOut, 2));           //in kgmm^2
+        dInertiaCalc = dWeight / (2 * ClassVSConst.vbGravity) * (Math.Pow(dRadiusOut, 2) + Math.Pow(dRadiusIn, 2));           //in kgmm^2
 
         if (dInertiaCalc != 0 && dInertia != 0)
         {
@@ -651,12 +649,12 @@ public partial class ClassVSCore
 
 
 
-        dResScrewInertia = dInertiaCalc + dLoadInertia;
+        dResInertia = dInertiaCalc + dLoadInertia;
         dResLoadTorque = dLoadTorque;
-        // dResLoadInertia is actually an acceleration torque, J times alpha, with alpha converted
+        // dResAccelTorque is the acceleration torque, J times alpha, with alpha converted
         // from rps/s to rad/s by 2*pi.
-        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
-        dResMotorTorque = dLoadTorque + dResLoadInertia;
+        dResAccelTorque = dResInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResAccelTorque;
 
         // The RMS and peak torque for the profile are computed on the stage before this one (nMech
         // - 1). The RMS value is not used afterwards.
@@ -667,7 +665,7 @@ public partial class ClassVSCore
         // These mdInLoad fields are the input of the next stage. They must be written before the
         // conversion to Nm and kgcm-style units below.
         mdInLoadTorque = dResLoadTorque;
-        mdInLoadInertia = dResScrewInertia;
+        mdInLoadInertia = dResInertia;
         mdInLoadMaxVelocity = dMaxVelocity;
         mdInLoadMaxAccel = dMaxAccel;
 
@@ -678,14 +676,14 @@ public partial class ClassVSCore
         dResMotorTorque = dResMotorTorque / 1000;
 
         dInertiaCalc = dInertiaCalc / 1000;
-        dResScrewInertia = dResScrewInertia / 1000;
+        dResInertia = dResInertia / 1000;
 
 
 
         if (bPostResult)
         {
             pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
-            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[1].dData = dResInertia;
             pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
             pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
             pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
@@ -705,15 +703,15 @@ public partial class ClassVSCore
         double dMaxAccel = 0;           //in rps/s
 
         double dInertia = 0;            //in kgmm^2, stored: kgmm^2
-        double dDiameter = 0;           //in mm, stored: mm
+        double dRadius = 0;           //in mm, stored: mm
         double dThickness = 0;          //in mm, stored: mm
         double dWeight = 0;             //in kg, stored: kg
         double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
         double dInertiaCalc = 0;        //in kgmm^2
 
         double dResLoadTorque = 0;      //in Nmm, stored: Nm
-        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
-        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;     //J times alpha
         double dResMotorTorque = 0;     //in Nmm, stored: Nm
         double dResRMSTorque = 0;       //in Nmm
         double dResPeakTorque = 0;      //in Nmm
@@ -737,13 +735,13 @@ public partial class ClassVSCore
         //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
 
         dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
-        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dRadius = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
         dThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
 
         dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
-        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-06;
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * ClassVSConst.gCDensityFactor;
 
-        dInertiaCalc = dThickness * dDensity * dDiameter * dDiameter * Math.PI;
+        dInertiaCalc = dThickness * dDensity * dRadius * dRadius * Math.PI;
         if (dWeight != 0 && dInertiaCalc != 0)
         {
             if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
@@ -770,8 +768,8 @@ public partial class ClassVSCore
 
 
 
-        // This is the solid disk inertia m*r^2/2, with dDiameter holding the radius.
-        dInertiaCalc = dWeight * dDiameter * dDiameter / (2 * 9806.7);           //in kgmm^2
+        // This is the solid disk inertia m*r^2/2, with r = dRadius.
+        dInertiaCalc = dWeight * dRadius * dRadius / (2 * ClassVSConst.vbGravity);           //in kgmm^2
 
         if (dInertiaCalc != 0 && dInertia != 0)
         {
@@ -798,10 +796,10 @@ public partial class ClassVSCore
         }
 
 
-        dResScrewInertia = dInertiaCalc + dLoadInertia;
+        dResInertia = dInertiaCalc + dLoadInertia;
         dResLoadTorque = dLoadTorque;
-        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
-        dResMotorTorque = dLoadTorque + dResLoadInertia;
+        dResAccelTorque = dResInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResAccelTorque;
 
         if (bPostResult)
             dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
@@ -809,7 +807,7 @@ public partial class ClassVSCore
 
 
         mdInLoadTorque = dResLoadTorque;
-        mdInLoadInertia = dResScrewInertia;
+        mdInLoadInertia = dResInertia;
         mdInLoadMaxVelocity = dMaxVelocity;
         mdInLoadMaxAccel = dMaxAccel;
 
@@ -820,14 +818,14 @@ public partial class ClassVSCore
         dResMotorTorque = dResMotorTorque / 1000;
 
         dInertiaCalc = dInertiaCalc / 1000;
-        dResScrewInertia = dResScrewInertia / 1000;
+        dResInertia = dResInertia / 1000;
 
 
 
         if (bPostResult)
         {
             pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
-            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[1].dData = dResInertia;
             pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
             pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
             pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
@@ -847,7 +845,7 @@ public partial class ClassVSCore
         double dMaxAccel = 0;           //in rps/s
 
         double dInertia = 0;            //in kgmm^2, stored: kgmm^2
-        double dDiameter = 0;           //in mm, stored: mm
+        double dRadius = 0;           //in mm, stored: mm
         double dThickness = 0;          //in mm, stored: mm
         double dWeight = 0;             //in kg, stored: kg
         double dDensity = 0;            //in kg/mm^3, stored: kg/mm^3
@@ -859,8 +857,8 @@ public partial class ClassVSCore
         double dInertiaCalcPart = 0;
 
         double dResLoadTorque = 0;      //in Nmm, stored: Nm
-        double dResScrewInertia = 0;    //in kgmm^2, stored: kgcm^2
-        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResInertia = 0;    //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;     //J times alpha
         double dResMotorTorque = 0;     //in Nmm, stored: Nm
         double dResRMSTorque = 0;       //in Nmm
         double dResPeakTorque = 0;      //in Nmm
@@ -884,11 +882,11 @@ public partial class ClassVSCore
         //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
 
         dInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
-        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
+        dRadius = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;
         dThickness = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;
 
         dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
-        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-06;
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * ClassVSConst.gCDensityFactor;
 
         dPartWeight = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
         dPartDistance = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
@@ -898,7 +896,7 @@ public partial class ClassVSCore
 
 
 
-        dInertiaCalc = dThickness * dDensity * dDiameter * dDiameter * Math.PI;
+        dInertiaCalc = dThickness * dDensity * dRadius * dRadius * Math.PI;
         if (dWeight != 0 && dInertiaCalc != 0)
         {
             if (dInertiaCalc > 1.01 * dWeight || dInertiaCalc < 0.99 * dWeight)
@@ -925,7 +923,7 @@ public partial class ClassVSCore
 
 
 
-        dInertiaCalc = dWeight * dDiameter * dDiameter / (2 * 9806.7);           //in kgmm^2
+        dInertiaCalc = dWeight * dRadius * dRadius / (2 * ClassVSConst.vbGravity);           //in kgmm^2
 
         if (dInertiaCalc != 0 && dInertia != 0)
         {
@@ -954,15 +952,15 @@ public partial class ClassVSCore
 
         //now handle part
 
-        dInertiaCalcPart = dPartWeight * dPartDistance * dPartDistance / (9806.7);
+        dInertiaCalcPart = dPartWeight * dPartDistance * dPartDistance / (ClassVSConst.vbGravity);
 
 
         // The part term is m*d^2/9806.7 with no 1/2, because it is treated as a point mass rather
         // than a disk.
-        dResScrewInertia = dInertiaCalc + dInertiaCalcPart + dLoadInertia;
+        dResInertia = dInertiaCalc + dInertiaCalcPart + dLoadInertia;
         dResLoadTorque = dLoadTorque;
-        dResLoadInertia = dResScrewInertia * dMaxAccel * 2 * Math.PI;
-        dResMotorTorque = dLoadTorque + dResLoadInertia;
+        dResAccelTorque = dResInertia * dMaxAccel * 2 * Math.PI;
+        dResMotorTorque = dLoadTorque + dResAccelTorque;
 
         if (bPostResult)
             dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
@@ -970,7 +968,7 @@ public partial class ClassVSCore
 
 
         mdInLoadTorque = dResLoadTorque;
-        mdInLoadInertia = dResScrewInertia;
+        mdInLoadInertia = dResInertia;
         mdInLoadMaxVelocity = dMaxVelocity;
         mdInLoadMaxAccel = dMaxAccel;
 
@@ -981,14 +979,14 @@ public partial class ClassVSCore
         dResMotorTorque = dResMotorTorque / 1000;
 
         dInertiaCalc = dInertiaCalc / 1000;
-        dResScrewInertia = dResScrewInertia / 1000;
+        dResInertia = dResInertia / 1000;
 
 
 
         if (bPostResult)
         {
             pApp.pMechData[nMech].pResult[0].dData = dMaxVelocity;
-            pApp.pMechData[nMech].pResult[1].dData = dResScrewInertia;
+            pApp.pMechData[nMech].pResult[1].dData = dResInertia;
             pApp.pMechData[nMech].pResult[2].dData = dResLoadTorque;
             pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
             pApp.pMechData[nMech].pResult[4].dData = dInertiaCalc;
@@ -1015,7 +1013,7 @@ public partial class ClassVSCore
         double dInertiaCalcMotor = 0;   //in kgmm^2
 
         double dResLoadTorque = 0;      //in Nmm, stored: Nm
-        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;     //J times alpha
         double dResMotorTorque = 0;     //in Nmm, stored: Nm
         double dResRMSTorque = 0;       //in Nmm
         double dResPeakTorque = 0;      //in Nmm
@@ -1030,7 +1028,7 @@ public partial class ClassVSCore
             dLoadTorque = 0;
             dLoadInertia = 0;
         }
-        dMaxVelocity = mdInLoadMaxVelocity; ;
+        dMaxVelocity = mdInLoadMaxVelocity;
         dMaxAccel = mdInLoadMaxAccel;
 
 
@@ -1062,8 +1060,8 @@ public partial class ClassVSCore
         //number of revolutions = 2 * PI  :-)
         //Dus motortorque = torque calculated at motor side
 
-        dResLoadInertia = dInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;
-        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+        dResAccelTorque = dInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;
+        dResMotorTorque = dResAccelTorque + dResLoadTorque;
 
         if (bPostResult)
             dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity * dRatio, ref dResPeakTorque);
@@ -1105,19 +1103,19 @@ public partial class ClassVSCore
     /// </summary>
     private static void SubCalculateGears(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bPostResult)
     {
-        double dMinLoadWeight = 0;  //in kg
+        double dLoadWeight = 0;  //in kg
         double dLoadTorque = 0;     //in Nmm
         double dLoadInertia = 0;    //in kgmm^2
         double dMaxVelocity = 0;    //in rpm
         double dMaxAccel = 0;       //in rps/s
 
-        double dPinionDiameter = 0; //in mm, stored: mm
+        double dPinionRadius = 0; //in mm, stored: mm
         double dPinionThickness = 0; //in mm, stored: mm
         double dPinionDensity = 0;  //in kg/mm^3, stored: kg/mm^3
         double dPinionWeight = 0;   //in kg, stored: kg
         double dPinionTeeth = 0;    //ge. unrelevant
 
-        double dGearDiameter = 0;   //in mm, stored: mm
+        double dGearRadius = 0;   //in mm, stored: mm
         double dGearThickness = 0;  //in mm, stored: mm
         double dGearDensity = 0;    //in kg/mm^3, stored: kg/mm^3
         double dGearWeight = 0;     //in kg, stored: kg
@@ -1130,7 +1128,7 @@ public partial class ClassVSCore
 
         double dRatio = 0;          //relevant
         double dRatioCalc = 0;      //ges. unrelevant
-        double dLoadIntertiaCalc = 0;   //in kgmm^2
+        double dLoadInertiaCalc = 0;   //in kgmm^2
         double dGearInertiaCalcPinion = 0;      //in kgmm^2
         double dGearInertiaCalcGear = 0;      //in kgmm^2
         double dGearInertiaCalcMotor = 0;      //in kgmm^2
@@ -1140,20 +1138,20 @@ public partial class ClassVSCore
         double dWeightCalc = 0;         //in kg
 
         double dResLoadTorque = 0;          //in Nmm, stored: Nm
-        double dResLoadInertia = 0;         //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;         //J times alpha
         double dResMotorTorque = 0;         //in Nmm, stored: Nm
         double dResRMSTorque = 0;           //in Nmm
         double dResPeakTorque = 0;          //in Nmm
 
         if (bLoadApplied)
         {
-            dMinLoadWeight = pApp.pLoadWeight.dData;
+            dLoadWeight = pApp.pLoadWeight.dData;
             dLoadTorque = mdInLoadTorque;
             dLoadInertia = mdInLoadInertia;
         }
         else
         {
-            dMinLoadWeight = 0;
+            dLoadWeight = 0;
             dLoadTorque = 0;
             dLoadInertia = 0;
         }
@@ -1167,14 +1165,14 @@ public partial class ClassVSCore
         //internal data:            inertia: kgmm^2; dimensions: mm; weight: kg; density: kg/mm^3
 
 
-        dPinionDiameter = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dPinionRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
         dPinionThickness = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
-        dPinionDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+        dPinionDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * ClassVSConst.gCDensityFactor;
         dPinionWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;
         dPinionTeeth = pApp.pMechData[nMech].pData[4].dData;
-        dGearDiameter = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor / 2;
+        dGearRadius = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor / 2;
         dGearThickness = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;
-        dGearDensity = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor * 9.81e-06;
+        dGearDensity = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor * ClassVSConst.gCDensityFactor;
         dGearWeight = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
         dGearTeeth = pApp.pMechData[nMech].pData[9].dData;
         dRatio = pApp.pMechData[nMech].pData[10].dData;
@@ -1191,8 +1189,8 @@ public partial class ClassVSCore
         //now calculate the gear ratio                  rotationSpeedMotorSide / rotationSpeedDrivenSide or torqueDrivenSide / torqueMotorSide
         if (dPinionTeeth > 0 && dGearTeeth > 0)
             dRatioCalc = dGearTeeth / dPinionTeeth;                         //calculate with tooth count
-        else if (dPinionDiameter > 0 && dGearDiameter > 0)
-            dRatioCalc = dGearDiameter / dPinionDiameter;                   //calculate with diameters
+        else if (dPinionRadius > 0 && dGearRadius > 0)
+            dRatioCalc = dGearRadius / dPinionRadius;                   //calculate with diameters
         else
             dRatioCalc = 0;
 
@@ -1222,7 +1220,7 @@ public partial class ClassVSCore
 
 
 
-        dWeightCalc = dGearThickness * dGearDensity * Math.Pow(dGearDiameter, 2) * Math.PI;
+        dWeightCalc = dGearThickness * dGearDensity * Math.Pow(dGearRadius, 2) * Math.PI;
         if (dGearWeight > 0 && dWeightCalc > 0)
         {
             if (dWeightCalc > 1.01 * dGearWeight || dWeightCalc < 0.99 * dGearWeight)
@@ -1248,7 +1246,7 @@ public partial class ClassVSCore
         }
 
 
-        dWeightCalc = dPinionThickness * dPinionDensity * Math.Pow(dPinionDiameter, 2) * Math.PI;
+        dWeightCalc = dPinionThickness * dPinionDensity * Math.Pow(dPinionRadius, 2) * Math.PI;
         if (dPinionWeight > 0 && dWeightCalc > 0)
         {
             if (dWeightCalc > 1.01 * dPinionWeight || dWeightCalc < 0.99 * dPinionWeight)
@@ -1288,16 +1286,16 @@ public partial class ClassVSCore
         //bereken gear inertia
 
 
-        dGearInertiaCalcGear = dGearWeight * Math.Pow(dGearDiameter, 2) / (2 * 9806.7);
-        dGearInertiaCalcPinion = dPinionWeight * Math.Pow(dPinionDiameter, 2) / (2 * 9806.7);
+        dGearInertiaCalcGear = dGearWeight * Math.Pow(dGearRadius, 2) / (2 * ClassVSConst.vbGravity);
+        dGearInertiaCalcPinion = dPinionWeight * Math.Pow(dPinionRadius, 2) / (2 * ClassVSConst.vbGravity);
         // The driven gear turns with the load, so its inertia is added before the reflection by
         // 1/ratio^2.
-        dLoadIntertiaCalc = dLoadInertia + dGearInertiaCalcGear;              //include Gear inertia
+        dLoadInertiaCalc = dLoadInertia + dGearInertiaCalcGear;              //include Gear inertia
 
 
         if (dRatio > 0)
         {
-            dGearInertiaCalcMotorPart1 = 1 / Math.Pow(dRatio, 2) * dLoadIntertiaCalc;
+            dGearInertiaCalcMotorPart1 = 1 / Math.Pow(dRatio, 2) * dLoadInertiaCalc;
 
             dGearInertiaCalcMotorPart2 = 1 / Math.Pow(dRatio, 2) * dGearInertiaCalcGear;
 
@@ -1324,8 +1322,8 @@ public partial class ClassVSCore
         else
             dResLoadTorque = dTorqueCalc;
 
-        dResLoadInertia = dGearInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;     //bereken de gewenste maximum acceleratie
-        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+        dResAccelTorque = dGearInertiaCalcMotor * dMaxAccel * dRatio * 2 * Math.PI;     //bereken de gewenste maximum acceleratie
+        dResMotorTorque = dResAccelTorque + dResLoadTorque;
 
 
 
@@ -1377,7 +1375,7 @@ public partial class ClassVSCore
         double dResLoadTorque = 0;      //in Nmm, stored: Nm
         double dTorqueCalc = 0;
 
-        double dResLoadInertia = 0;     //in kgmm^2, stored: kgcm^2
+        double dResAccelTorque = 0;     //J times alpha
         double dResMotorTorque = 0;     //in Nmm, stored: Nm
         double dResRMSTorque = 0;       //in Nmm
         double dResPeakTorque = 0;      //in Nmm
@@ -1424,11 +1422,11 @@ public partial class ClassVSCore
             dResLoadTorque = dLoadTorque + dTorqueCalc;
 
         if (dRatio > 0)
-            dResLoadInertia = dInertiaCalc * dMaxAccel * dRatio * 2 * Math.PI;
+            dResAccelTorque = dInertiaCalc * dMaxAccel * dRatio * 2 * Math.PI;
         else
-            dResLoadInertia = dInertiaCalc * dMaxAccel * 2 * Math.PI;
+            dResAccelTorque = dInertiaCalc * dMaxAccel * 2 * Math.PI;
 
-        dResMotorTorque = dResLoadInertia + dResLoadTorque;
+        dResMotorTorque = dResAccelTorque + dResLoadTorque;
         if (bPostResult)
         {
             if (dRatio > 0)
@@ -1487,18 +1485,14 @@ public partial class ClassVSCore
         int nPos = 0;
 
         double dPosition = 0;
-        double dPosAcc = 0;
-        double dPosDec = 0;
+        double dPosMax = 0;
+        double dPosMin = 0;
 
         double dTravelRange = 0;
         double dFactorPitch = 0;
         int nUnitPitch = 0;
 
         double[] pdData = null;
-
-        dPosition = 0;
-        dPosAcc = 0;
-        dPosDec = 0;
 
 
         pdData = new double[1];
@@ -1518,11 +1512,11 @@ public partial class ClassVSCore
 
             // The running extremes start at 0, so the start position always counts as part of the
             // range. For example, a move of +100 then -150 gives 100 + 50 = 150.
-            if (dPosition > dPosAcc) dPosAcc = dPosition;
-            if (dPosition < dPosDec) dPosDec = dPosition;
+            if (dPosition > dPosMax) dPosMax = dPosition;
+            if (dPosition < dPosMin) dPosMin = dPosition;
 
         }
-        dTravelRange = dPosAcc + Math.Abs(dPosDec);
+        dTravelRange = dPosMax + Math.Abs(dPosMin);
 
 
         if (ClassDBControl.bFctIsRotaryUnitID(nUnitID) == true)
@@ -1550,7 +1544,7 @@ public partial class ClassVSCore
     private static void SubCalculateLeadscrew(ref ClassSessionFile.Axis pApp, int nMech, bool bLoadApplied, bool bThrustApplied, bool bPostResult)
     {
         int nTravelRangeUnit = 0;
-        double dMinLoadWeight = 0;
+        double dLoadWeight = 0;
 
         double dMaxVelocity = 0;        //in rpm & rps/s
         double dMaxAccel = 0;           //in rpm & rps/s
@@ -1559,7 +1553,7 @@ public partial class ClassVSCore
         double dResRMSTorque = 0;
         double dResPeakTorque = 0;
 
-        double dDiameter = 0;       //in mm, stored: mm
+        double dRadius = 0;       //in mm, stored: mm
         double dLength = 0;         //in mm, stored: mm
         double dDensity = 0;        //in kg/mm^3, stored: kg/mm^3
 
@@ -1569,7 +1563,7 @@ public partial class ClassVSCore
         double dMaxVeloWarn = 0;    //in m/s, stored: m/s
         double dFrictCoef = 0;      //in decimals, stored decimals
         double dInclAngRad = 0;     //in rad
-        double dForceInclLoad = 0;
+        double dTableWeight = 0;
         double dForceLoad = 0;
 
         double dTravelRange = 0;         //inAbstractDistance
@@ -1589,16 +1583,16 @@ public partial class ClassVSCore
         //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
 
 
-        // minimum load weight is required for range calculation later on
+        // load weight is required for the inertia and torque later on
         if (bLoadApplied)
-            dMinLoadWeight = pApp.pLoadWeight.dData;
+            dLoadWeight = pApp.pLoadWeight.dData;
         else
-            dMinLoadWeight = 0;
+            dLoadWeight = 0;
 
 
-        dDiameter = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
+        dRadius = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor / 2;
         dLength = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor;
-        dDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * 9.81e-06;
+        dDensity = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor * ClassVSConst.gCDensityFactor;
 
         dEfficiency = pApp.pMechData[nMech].pData[4].dData / 100;
         if (dEfficiency == 0) dEfficiency = 1;
@@ -1608,15 +1602,15 @@ public partial class ClassVSCore
             dConstForce = pApp.pMechData[nMech].pData[7].dData * pApp.pMechData[nMech].pData[7].dFactor;
         else
             dConstForce = 0;
-        dForceInclLoad = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
+        dTableWeight = pApp.pMechData[nMech].pData[8].dData * pApp.pMechData[nMech].pData[8].dFactor;
         dInclAngRad = pApp.pMechData[nMech].pData[9].dData * (Math.PI / 180);
 
 
         // A pitch factor of zero marks a unit that cannot be scaled linearly, so the value is run
-        // through the special conversion to the basic unit with ID 10. Any other factor is applied
+        // through the special conversion to the basic pitch unit (gCUnitIDPitch). Any other factor is applied
         // directly and its sign dropped with Math.Abs.
         if (pApp.pMechData[nMech].pData[3].dFactor == 0)
-            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[3].dData);
+            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch), pApp.pMechData[nMech].pData[3].dData);
         else
             dPitch = Math.Abs(pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor);
 
@@ -1685,7 +1679,7 @@ public partial class ClassVSCore
 
 
         //this is the inertia of the screw itself
-        dScrewInertiaCalc = dLength * dDensity * System.Math.Pow(dDiameter, 4) * Math.PI;
+        dScrewInertiaCalc = dLength * dDensity * System.Math.Pow(dRadius, 4) * Math.PI;
 
         //gemiddelde pitch in rev/BasicDistance
 
@@ -1693,15 +1687,15 @@ public partial class ClassVSCore
         //~ inertia given is the powerscrew itself
         //~ inertia given by load has to be recalculated to motor side
 
-        dScrewInertiaCalc /= (2 * 9806.7);
+        dScrewInertiaCalc /= (2 * ClassVSConst.vbGravity);
 
         if (dPitch > 0)
         {
-            // This reflects the load mass plus the incline load through the screw as m /
+            // This reflects the load mass plus the table weight through the screw as m /
             // (2*pi*pitch)^2. It is kept separate from dLoadInertiaCalc, which holds only the
-            // incline-load part and is reported as result 4.
-            dLoadInertiaCalc3 = ((dMinLoadWeight + dForceInclLoad) / 9806.7) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch));      //in kgmm^2   inertia of given mass...........
-            dLoadInertiaCalc = (dForceInclLoad / 9806.7) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch)); ;// inertia of given force...........
+            // table-weight part and is reported as result 4.
+            dLoadInertiaCalc3 = ((dLoadWeight + dTableWeight) / ClassVSConst.vbGravity) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch));      //in kgmm^2   inertia of given mass...........
+            dLoadInertiaCalc = (dTableWeight / ClassVSConst.vbGravity) * (1 / (4 * Math.Pow(Math.PI, 2) * dPitch * dPitch));// inertia of given force...........
         }
         else
         {
@@ -1728,14 +1722,14 @@ public partial class ClassVSCore
 
         // This is the friction force, mu times the normal force on an incline. At 0 degrees it is
         // mu times the full load.
-        dForceLoad = dFrictCoef * (dMinLoadWeight + dForceInclLoad) * Math.Cos(dInclAngRad);
+        dForceLoad = dFrictCoef * (dLoadWeight + dTableWeight) * Math.Cos(dInclAngRad);
 
         // This is the gravity component along the incline. For example, at 30 degrees it is half
-        // of (load + incline load).
-        double dTemp = (dMinLoadWeight + dForceInclLoad) * Math.Sin(dInclAngRad);
+        // of (load + table weight).
+        double dGravityForce = (dLoadWeight + dTableWeight) * Math.Sin(dInclAngRad);
 
         if (dPitch > 0 && dEfficiency > 0)
-            dLoadTorque = dTorqueCalc + (dConstForce + dTemp + dForceLoad) / (2 * Math.PI * dPitch * dEfficiency);
+            dLoadTorque = dTorqueCalc + (dConstForce + dGravityForce + dForceLoad) / (2 * Math.PI * dPitch * dEfficiency);
         else
             //division by zero prevention
             dLoadTorque = 0;
@@ -1744,7 +1738,7 @@ public partial class ClassVSCore
         //end calculate inertia to motor side
 
 
-        double accel = dLoadInertiaCalc2 * dMaxAccel * 2 * Math.PI;
+        double dAccelTorque = dLoadInertiaCalc2 * dMaxAccel * 2 * Math.PI;
 
         if (bPostResult)
             dResRMSTorque = dFctCalculateRMSAndPeakTorque(pApp, nMech - 1, dMaxVelocity, ref dResPeakTorque);
@@ -1788,7 +1782,7 @@ public partial class ClassVSCore
         double dResRMSTorque = 0;
         double dResPeakTorque = 0;
 
-        double dMotorPulleyID = 0;
+        double dMotorPulleyInertia = 0;
         double dLength = 0;             //in m, stored: m
 
         double dPitch = 0;              //in m, stored: m(1/m)(rev/m)), bij een vaste pitch [unit][sign(1/factor)]
@@ -1797,7 +1791,7 @@ public partial class ClassVSCore
         double dMaxVeloWarn = 0;        //in m/s, stored: m/s
         double dFrictCoef = 0;          //in decimals, stored decimals
         double dInclAngRad = 0;         //in rad
-        double dForceInclLoad = 0;
+        double dTableWeight = 0;
         double dForceLoad = 0;
         double dMaxInputTorque = 0;
 
@@ -1815,7 +1809,7 @@ public partial class ClassVSCore
 
         //internal data:        inertia: kgmm^2, dimensions: mm, weight: kg, density: kg/mm^3
 
-        // minimum load weight is required for range calculation later on
+        // load weight is required for the inertia and torque later on
 
         if (bLoadApplied)
             dLoadWeight = pApp.pLoadWeight.dData;
@@ -1824,7 +1818,7 @@ public partial class ClassVSCore
 
         // The pulley inertia is scaled by 1000 into the internal kgmm^2, and result 4 divides it
         // back again.
-        dMotorPulleyID = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
+        dMotorPulleyInertia = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;
 
 
         //Look what type of length is used
@@ -1833,7 +1827,7 @@ public partial class ClassVSCore
         // This uses the same pitch decoding as the lead screw: a factor of 0 goes through the
         // special conversion, any other factor is applied with its sign dropped.
         if (pApp.pMechData[nMech].pData[2].dFactor == 0)
-            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[2].nUnit, ClassDBControl.nFctGetBasicUnitID(10), pApp.pMechData[nMech].pData[2].dData);
+            dPitch = ClassDBControl.dFctSpecialConversion(pApp.pMechData[nMech].pData[2].nUnit, ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch), pApp.pMechData[nMech].pData[2].dData);
         else
             dPitch = Math.Abs(pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor);
 
@@ -1851,7 +1845,7 @@ public partial class ClassVSCore
 
         dFrictCoef = pApp.pMechData[nMech].pData[4].dData;
 
-        dForceInclLoad = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
+        dTableWeight = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;
 
         dTorqueCalc = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor * 1000;
         if (bThrustApplied)
@@ -1909,12 +1903,12 @@ public partial class ClassVSCore
 
 
         if (dPitch > 0)
-            dInertiaCalc = dLoadWeight / 9806.7 * (1 / (4 * System.Math.Pow(Math.PI, 2) * dPitch * dPitch));
+            dInertiaCalc = dLoadWeight / ClassVSConst.vbGravity * (1 / (4 * System.Math.Pow(Math.PI, 2) * dPitch * dPitch));
         else
             dInertiaCalc = 0;
 
         if (dEfficiency > 0)
-            dLoadInertiaCalc = dMotorPulleyID + dInertiaCalc / dEfficiency;
+            dLoadInertiaCalc = dMotorPulleyInertia + dInertiaCalc / dEfficiency;
         else
             dLoadInertiaCalc = 0;
 
@@ -1923,14 +1917,14 @@ public partial class ClassVSCore
         //calculate torque
 
         //first determine direction
-        dForceLoad = dFrictCoef * (dLoadWeight + dForceInclLoad) * Math.Cos(dInclAngRad);
+        dForceLoad = dFrictCoef * (dLoadWeight + dTableWeight) * Math.Cos(dInclAngRad);
 
 
         //determine incline
-        double dTemp = (dLoadWeight + dForceInclLoad) * Math.Sin(dInclAngRad);
+        double dGravityForce = (dLoadWeight + dTableWeight) * Math.Sin(dInclAngRad);
 
         if (dPitch > 0 && dEfficiency > 0)
-            dLoadTorque = dTorqueCalc + (dConstForce + dTemp + dForceLoad) / (2.0 * Math.PI * dPitch * dEfficiency);
+            dLoadTorque = dTorqueCalc + (dConstForce + dGravityForce + dForceLoad) / (2.0 * Math.PI * dPitch * dEfficiency);
         else
             dLoadTorque = 0;
         //end calculate torque
@@ -1969,7 +1963,7 @@ public partial class ClassVSCore
             pApp.pMechData[nMech].pResult[1].dData = dLoadInertiaCalc;
             pApp.pMechData[nMech].pResult[2].dData = dLoadTorque;
             pApp.pMechData[nMech].pResult[3].dData = dResPeakTorque;
-            pApp.pMechData[nMech].pResult[4].dData = dMotorPulleyID / 1000;
+            pApp.pMechData[nMech].pResult[4].dData = dMotorPulleyInertia / 1000;
         }
     }
 
@@ -1990,13 +1984,13 @@ public partial class ClassVSCore
         MechData = pApp.pMechData[nMech];
         dDriverRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;            // driver diameter
         dDriverWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;                 // driver thickness
-        dDriverDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006;   // driver density
+        dDriverDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * ClassVSConst.gCDensityFactor;   // driver density
         dDriverWeight = MechData.pData[3].dData * MechData.pData[3].dFactor;                // driver weight
         dDriverTeeth = MechData.pData[4].dData;                                              // driver teeth
         dDrivenRo = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;                // driven diameter
         dDrivenRi = MechData.pData[6].dData * MechData.pData[6].dFactor / 2;                // driven hole diameter
         dDrivenWidth = MechData.pData[7].dData * MechData.pData[7].dFactor;                 // driven thickness
-        dDrivenDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006;   // driven density
+        dDrivenDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * ClassVSConst.gCDensityFactor;   // driven density
         dDrivenWeight = MechData.pData[9].dData * MechData.pData[9].dFactor;                // driven weight
         dDrivenTeeth = MechData.pData[10].dData;                                             // driven teeth
         dRatio = MechData.pData[11].dData;                                                   // gear ratio
@@ -2006,7 +2000,7 @@ public partial class ClassVSCore
         dDiskRo = MechData.pData[14].dData * MechData.pData[14].dFactor / 2;                // disk diameter
         dDiskRi = MechData.pData[15].dData * MechData.pData[15].dFactor / 2;                // disk hole diameter
         dDiskThickness = MechData.pData[16].dData * MechData.pData[16].dFactor;             // disk thickness
-        dDiskDensity = MechData.pData[17].dData * MechData.pData[17].dFactor * 9.81e-006;   // disk density
+        dDiskDensity = MechData.pData[17].dData * MechData.pData[17].dFactor * ClassVSConst.gCDensityFactor;   // disk density
         dDiskWeight = MechData.pData[18].dData * MechData.pData[18].dFactor;                // disk weight
 
         // An entered ratio wins; else the teeth, else the diameters.
@@ -2018,7 +2012,7 @@ public partial class ClassVSCore
                 dRatio = dDrivenRo / dDriverRadius;
         }
 
-        dCalcWeight = dDrivenWidth * dDrivenDensity * (System.Math.Pow(dDrivenRo, 2) - System.Math.Pow(dDrivenRi, 2)) * 3.14159265358979;
+        dCalcWeight = dDrivenWidth * dDrivenDensity * (System.Math.Pow(dDrivenRo, 2) - System.Math.Pow(dDrivenRi, 2)) * ClassVSConst.vbPI;
         if (dDrivenWeight > 0.0 && dCalcWeight > 0.0)
         {
             if (dCalcWeight > 1.01 * dDrivenWeight || dCalcWeight < 0.99 * dDrivenWeight)
@@ -2027,7 +2021,7 @@ public partial class ClassVSCore
         if (dDrivenWeight == 0.0)
             dDrivenWeight = dCalcWeight;
 
-        dCalcWeight = dDriverWidth * dDriverDensity * System.Math.Pow(dDriverRadius, 2) * 3.14159265358979;
+        dCalcWeight = dDriverWidth * dDriverDensity * System.Math.Pow(dDriverRadius, 2) * ClassVSConst.vbPI;
         if (dDriverWeight > 0.0 && dCalcWeight > 0.0)
         {
             if (dCalcWeight > 1.01 * dDriverWeight || dCalcWeight < 0.99 * dDriverWeight)
@@ -2036,7 +2030,7 @@ public partial class ClassVSCore
         if (dDriverWeight == 0.0)
             dDriverWeight = dCalcWeight;
 
-        dCalcWeight = dDiskThickness * dDiskDensity * (System.Math.Pow(dDiskRo, 2) - System.Math.Pow(dDiskRi, 2)) * 3.14159265358979;
+        dCalcWeight = dDiskThickness * dDiskDensity * (System.Math.Pow(dDiskRo, 2) - System.Math.Pow(dDiskRi, 2)) * ClassVSConst.vbPI;
         if ((dDiskWeight != 0.0) && (dCalcWeight != 0.0))
         {
             if (dCalcWeight > 1.01 * dDiskWeight || dCalcWeight < 0.99 * dDiskWeight)
@@ -2045,9 +2039,9 @@ public partial class ClassVSCore
         if (dDiskWeight == 0.0)
             dDiskWeight = dCalcWeight;
 
-        dIDisk = dDiskWeight / 19613.4 * (System.Math.Pow(dDiskRo, 2) + System.Math.Pow(dDiskRi, 2));
-        dIDriven = dDrivenWeight / 19613.4 * (System.Math.Pow(dDrivenRo, 2) + System.Math.Pow(dDrivenRi, 2));
-        dIDriver = dDriverWeight * System.Math.Pow(dDriverRadius, 2) / 19613.4;
+        dIDisk = dDiskWeight / (2 * ClassVSConst.vbGravity) * (System.Math.Pow(dDiskRo, 2) + System.Math.Pow(dDiskRi, 2));
+        dIDriven = dDrivenWeight / (2 * ClassVSConst.vbGravity) * (System.Math.Pow(dDrivenRo, 2) + System.Math.Pow(dDrivenRi, 2));
+        dIDriver = dDriverWeight * System.Math.Pow(dDriverRadius, 2) / (2 * ClassVSConst.vbGravity);
 
         if (dRatio > 0.0)
             dInertia = 1 / System.Math.Pow(dRatio, 2) * (dIDisk + dIDriven);
