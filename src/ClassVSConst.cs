@@ -154,7 +154,7 @@ public class ClassVSConst
 
     // Motor Parameter Constants 
     public const int gCParamEssential = 0;
-    public const int gCParamNeglectable = 1;
+    public const int gCParamNegligible = 1;
     public const int gCParamAlternate = 2;
     public const int gCParamMultiAxes = 3;
 
@@ -164,8 +164,8 @@ public class ClassVSConst
     public const int gCResultConstTorque = 2;
     public const int gCResultPeakTorque = 3;
     public const int gCResultMechInertia = 4;
-    public const int gCResultMargin_1 = 5;
-    public const int gCResultMargin_2 = 6;
+    public const int gCResultOutputRMSTorque = 5;
+    public const int gCResultOutputPeakTorque = 6;
 
     // Motor Request Array
     public const int gCMotorReqVelocity = 0;
@@ -208,7 +208,7 @@ public class ClassVSConst
     public const int gCBPEfficiency = 10;
     public const int gCBPFrictionTorque = 11;
 
-    // Belt and Rotary Parameters
+    // Brake Parameters
     public const int gCBRParameters = 6;
     public const int gCBRInertia = 0;
     public const int gCBROuterDiameter = 1;
@@ -272,7 +272,7 @@ public class ClassVSConst
     public const int gCDPDensity = 4;
     public const int gCDPPartWeight = 5;
     public const int gCDPPartRadius = 6;
-    public const int gCDPPartNumber = 7;
+    public const int gCDPPartInertia = 7;
 
     // FESTO Actuator Parameters
     public const int gCFAParameters = 11;

@@ -12,77 +12,77 @@ public partial class ClassVSCore {
         {
             switch (pApp.pMechData[nMech].nIdentifier)
             {
-                case 99:
+                case ClassVSConst.gCBeltPulley:
                     SubCalculateBeltPulley(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 73:
+                case ClassVSConst.gCBrake:
                     SubCalculateBrake(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 72:
+                case ClassVSConst.gCChainSprocket:
                     SubCalculateChainSprocket(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 1:
+                case ClassVSConst.gCConveyor:
                     SubCalculateConveyor(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
                     break;
-                case 2:
+                case ClassVSConst.gCCoupling:
                     SubCalculateCoupling(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 3:
+                case ClassVSConst.gCDisk:
                     SubCalculateDisk(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 75:
+                case ClassVSConst.gCDiskWithPart:
                     SubCalculateDiskWithPart(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 4:
+                case ClassVSConst.gCGearbox:
                     SubCalculateGearbox(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 68:
+                case ClassVSConst.gCGears:
                     SubCalculateGears(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 65:
+                case ClassVSConst.gCGenericMechanism:
                     SubCalculateGeneric(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 5:
+                case ClassVSConst.gCLeadscrew:
                     SubCalculateLeadscrew(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
                     break;
-                case 71:
+                case ClassVSConst.gCLinearActuator:
                     SubCalculateLinearActuator(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
                     break;
-                case 6:
+                case ClassVSConst.gCRackPinion:
                     SubCalculateRackPinion(ref pApp, nMech, bLoadApplied, bThrustApplied, bPostResult);
                     break;
-                case 7:
+                case ClassVSConst.gCRotaryTable:
                     SubCalculateRotaryTable(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 9:
+                case ClassVSConst.gCNipRoll:
                     SubCalculateNipRoll(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 61:
+                case ClassVSConst.gCCenterDrivenWinder:
                     SubCalculateCenterDrivenWinder(ref pApp, nMech, bPostResult);
                     break;
-                case 62:
+                case ClassVSConst.gCSurfaceDrivenWinder:
                     SubCalculateSurfaceDrivenWinder(ref pApp, nMech, bPostResult);
                     break;
-                case 66:
+                case ClassVSConst.gCRightAngleGearbox:
                     SubCalculateRightAngleGearbox(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 67:
+                case ClassVSConst.gCTurnTable:
                     SubCalculateTurntable(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 69:
+                case ClassVSConst.gCServoReducer:
                     SubCalculateServoReducer(ref pApp, nMech, bLoadApplied, bPostResult);
                     // Codes 69 and 70 share one calculation.
                     break;
-                case 70:
+                case ClassVSConst.gCRightAngleServoReducer:
                     SubCalculateServoReducer(ref pApp, nMech, bLoadApplied, bPostResult);
                     break;
-                case 8:
+                case ClassVSConst.gCEncoder:
                     break;
-                case 63:
+                case ClassVSConst.gCHoist:
                     break;
-                case 64:
+                case ClassVSConst.gCCoupling_1:
                     break;
-                case 74:
+                case ClassVSConst.gCFESTOActuator:
                     break;
             }
         }
@@ -101,32 +101,32 @@ public partial class ClassVSCore {
         {
             switch (pApp.pMechData[i].nIdentifier)
             {           
-                case 99:
+                case ClassVSConst.gCBeltPulley:
                     dTmp = pApp.pMechData[i].pData[10].dData / 100.0;
                     break;
-                case 1:
+                case ClassVSConst.gCConveyor:
                     dTmp = pApp.pMechData[i].pData[7].dData / 100.0;
                     break;
-                case 4:
+                case ClassVSConst.gCGearbox:
                     dTmp = pApp.pMechData[i].pData[0].dData / 100.0;
                     break;
-                case 68:
+                case ClassVSConst.gCGears:
                     dTmp = pApp.pMechData[i].pData[11].dData / 100.0;
                     break;
-                case 5:
+                case ClassVSConst.gCLeadscrew:
                     dTmp = pApp.pMechData[i].pData[4].dData / 100.0;
                     break;
-                case 6:
+                case ClassVSConst.gCRackPinion:
                     dTmp = pApp.pMechData[i].pData[6].dData / 100.0;
                     break;
-                case 7:
+                case ClassVSConst.gCRotaryTable:
                     dTmp = pApp.pMechData[i].pData[0].dData / 100.0;
                     break;
-                case 69:
-                case 70:
+                case ClassVSConst.gCServoReducer:
+                case ClassVSConst.gCRightAngleServoReducer:
                     dTmp = pApp.pMechData[i].pData[3].dData / 100.0;
                     break;
-                case 67:
+                case ClassVSConst.gCTurnTable:
                     dTmp = pApp.pMechData[i].pData[12].dData / 100.0;
                     break;
                 default:
@@ -145,7 +145,6 @@ public partial class ClassVSCore {
     public static bool bFctIsLoadApplied(ClassSessionFile.Axis pApp, int nSegment)
     {
         bool bIsLoadApplied = false;
-        bIsLoadApplied = false;
         // A segment index past the profile reads as no load rather than going out of range; the
         // thrust check below follows the same rule.
         if (nSegment > pApp.nNumberOfMotionSegments-1)
@@ -158,7 +157,6 @@ public partial class ClassVSCore {
     public static bool bFctIsThrustApplied(ClassSessionFile.Axis pApp, int nSegment)
     {
         bool bThrustApplied = false;
-        bThrustApplied = false;
         if (nSegment > pApp.nNumberOfMotionSegments - 1)
             return bThrustApplied;
         if (pApp.pMotionProfile[nSegment].pThrustApplied.dData == 1.0)
@@ -239,7 +237,7 @@ public partial class ClassVSCore {
         int i;
         int nRec;
         int nMotionCount = 0;
-        int nAngle = 0;
+        int nIsHorizontal = 0;
         double dCurrConvFactor = 0;
         double dInertia = 0;
         double dLoadTorque = 0;
@@ -247,10 +245,10 @@ public partial class ClassVSCore {
         double dRatio = 0;
         double dTmpPeakTorque = 0;
         double dNegPeakTorque = 0;
-        double dTmp = 0;
+        double dInertialTorque = 0;
         double dVelToPeakTorque = 0;
-        double dTmpVel = 0;
-        double dMotorVel = 0;
+        double dTmpAccel = 0;
+        double dMotorAccel = 0;
         double dTotalEff = 0;
         double dMotorInertia = 0;
         double dTmp1 = 0;
@@ -264,11 +262,7 @@ public partial class ClassVSCore {
         double[] dInertias = null;
         double[] dLoadTorques = null;
         string sResult = null;
-        dPeakTorque = 0;
-        dCurrConvFactor = 0;
         dSpeedAtPeakTorque = 0;
-        dNegPeakTorque = 0;
-        dNegSpeedAtPeakTorque = 0;
         nRec = 0;
 
         pResult = new double[1];
@@ -310,16 +304,16 @@ public partial class ClassVSCore {
         // get conversion factor from basic units to desired torque units
         if (bUseBasicUnits == true)
         {
-            nUnitID = 55;
+            nUnitID = ClassVSConst.gCBasicUnitTorque;
             dCurrConvFactor = 0.001;
         }
         else
         {
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1) 
-                nUnitID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric) 
+                nUnitID = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
             else
-                nUnitID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
-            dCurrConvFactor = ClassDBControl.dFctGetConversionFactor(55, nUnitID) / 1000;
+                nUnitID = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
+            dCurrConvFactor = ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitTorque, nUnitID) / 1000;
         }
 
         nMotionCount = nFctGetNumberOfActiveMotionSegments(pApp);
@@ -337,37 +331,37 @@ public partial class ClassVSCore {
             if (bUseJerkLimitation == true)
             {
                 dJerkIn = new double[1];
-                dTmpVel = dFctGetJerkLimitedSegment(dMotorProfile[i], dMotorProfile[i + 1], dMotorProfile[i + 2], dMotorProfile[i + 3], dMotorProfile[i + 4],
+                dTmpAccel = dFctGetJerkLimitedSegment(dMotorProfile[i], dMotorProfile[i + 1], dMotorProfile[i + 2], dMotorProfile[i + 3], dMotorProfile[i + 4],
                                 dJerkLimitedData[nRec], ref dJerkIn, false);
-                dMotorVel = dTmpVel * dRatio;
+                dMotorAccel = dTmpAccel * dRatio;
             }
             else
-                dMotorVel = dMotorProfile[i + 3] * dRatio;
+                dMotorAccel = dMotorProfile[i + 3] * dRatio;
             // Very small accelerations are set to exact zero so the == 0 branches below pick them
             // up.
-            if (Math.Abs(dMotorVel) < 1E-15) dMotorVel = 0;
+            if (Math.Abs(dMotorAccel) < 1E-15) dMotorAccel = 0;
             if ((dMotorProfile[i] == 0 && dMotorProfile[i + 1] == 0))
                 bIsStationary = true;                                                 // NOT MOVING ...
             else
                 bIsStationary = false;                                             // MOVING ..
 
             if (dFctGetAxisAngle(pApp) == 0)
-                nAngle = 1;                                                          // Yes Horizontal
+                nIsHorizontal = 1;                                                          // Yes Horizontal
             else
-                nAngle = 0;				                                            // No Vertical
+                nIsHorizontal = 0;				                                            // No Vertical
 
             // Dynamic TORQUE CALCULATION
             dInertia = dInertias[nRec] * 1000 + dMotorInertia;
             dLoadTorque = dLoadTorques[nRec] * 1000;
             // A stationary horizontal axis carries no load torque; a stationary vertical one has
             // it only when the brake is not applied at zero speed.
-            if ((bIsStationary == true) && (nAngle == 1))
+            if ((bIsStationary == true) && (nIsHorizontal == 1))
                 dLoadTorque = 0;                                       // braked, so the axis is not affected by efficiency and constant torque ONLY if it is horizontal
-            else if ((bIsStationary == true) && (nAngle == 0) && (pApp.bBrakeAppliedAtZeroSpeed == true))
+            else if ((bIsStationary == true) && (nIsHorizontal == 0) && (pApp.bBrakeAppliedAtZeroSpeed == true))
                 // if axis is holding (i.e. non moving) and brake is applied at zero speed, effect of efficiency (due to motor input) will be eliminated
                 dLoadTorque = 0;
             // Calculate Inertial Torque
-            dTmp = dInertia * dMotorVel * 2 * Math.PI;
+            dInertialTorque = dInertia * dMotorAccel * 2 * Math.PI;
 
             if (dFctGetAxisAngle(pApp) != 0)                // Vertical Axis
             {
@@ -378,46 +372,46 @@ public partial class ClassVSCore {
                 // dTmp1 is +1 when the load torque magnitude is at least the inertial torque
                 // magnitude, else -1, so Math.Pow(dTotalEff, dTmp1) either applies or undoes the
                 // efficiency.
-                if ((0 - Math.Abs(dTmp) + Math.Abs(dLoadTorque)) >= 0) dTmp1 = 1;
+                if ((0 - Math.Abs(dInertialTorque) + Math.Abs(dLoadTorque)) >= 0) dTmp1 = 1;
                 else dTmp1 = -1;
                 // The branches match on the sign of the segment start or end speed and of the
                 // acceleration term; their order matters because a segment with one positive and
                 // one negative endpoint takes the first branch that fits.
-                if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel > 0)
+                if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorAccel > 0)
                 {
                     dLoadTorque = dLoadTorque / dTotalEff;
-                    dTorque = dTmp + dLoadTorque;
+                    dTorque = dInertialTorque + dLoadTorque;
                 }
-                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel == 0)
+                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorAccel == 0)
                 {
                     dLoadTorque = dLoadTorque / dTotalEff;
-                    dTorque = dTmp + dLoadTorque;
+                    dTorque = dInertialTorque + dLoadTorque;
                 }
-                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorVel < 0)
+                else if (((dMotorProfile[i] > 0) || (dMotorProfile[i + 1] > 0)) && dMotorAccel < 0)
                 {
                     dLoadTorque = dLoadTorque / Math.Pow(dTotalEff, dTmp1);
-                    dTorque = dLoadTorque - Math.Abs(dTmp);
+                    dTorque = dLoadTorque - Math.Abs(dInertialTorque);
                 }
-                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel > 0)
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorAccel > 0)
                 {
                     dLoadTorque = dLoadTorque * Math.Pow(dTotalEff, dTmp1);
-                    dTorque = dLoadTorque - Math.Abs(dTmp);
+                    dTorque = dLoadTorque - Math.Abs(dInertialTorque);
                 }
-                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel == 0)
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorAccel == 0)
                 {
                     dLoadTorque = dLoadTorque * dTotalEff;
-                    dTorque = dTmp + dLoadTorque;
+                    dTorque = dInertialTorque + dLoadTorque;
                 }
-                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorVel < 0)
+                else if (((dMotorProfile[i] < 0) || (dMotorProfile[i + 1] < 0)) && dMotorAccel < 0)
                 {
                     dLoadTorque = dLoadTorque * dTotalEff;
-                    dTorque = Math.Abs(dTmp) + dLoadTorque;
+                    dTorque = Math.Abs(dInertialTorque) + dLoadTorque;
                 }
                 else if (((dMotorProfile[i] == 0) || (dMotorProfile[i + 1] == 0)))                        // STANDING ..
-                    dTorque = dTmp + dLoadTorque;
+                    dTorque = dInertialTorque + dLoadTorque;
             }
             else                                        // Horizontal Axis
-                dTorque = dTmp + dLoadTorque;
+                dTorque = dInertialTorque + dLoadTorque;
 
             // The speed recorded for a peak is the end speed of the segment, and it only ever
             // rises when a later segment ties or exceeds the peak.
@@ -468,19 +462,19 @@ public partial class ClassVSCore {
         int nUID = 0;
         int nRec;
         int nIndex;
-        double dTmp = 0;
+        double dPeakTorque = 0;
         double dTmp0 = 0;
-        double dTmp1 = 0;
-        double dVelocity = 0;
+        double dDuration = 0;
+        double dInitialVelocity = 0;
         double dRMS1 = 0;
         double dRMS2 = 0;
         double dPos = 0;
         double dNeg = 0;
         double dTotalTime = 0;
-        double dPeakTorque = 0;
+        double dRMSTorque = 0;
         double dSpeedAtPeakTorque = 0;
         double dAccel = 0;
-        double dDecel = 0;
+        double dFinalVelocity = 0;
         double[] dTorque = null;
         double[] dMotorProfile = null;
 
@@ -497,30 +491,30 @@ public partial class ClassVSCore {
         for (int i = 0; i < nRec; i++)
         {
             nIndex = i * 5;
-            dVelocity = dMotorProfile[nIndex];
-            dDecel = dMotorProfile[nIndex + 1];
+            dInitialVelocity = dMotorProfile[nIndex];
+            dFinalVelocity = dMotorProfile[nIndex + 1];
             dAccel = dMotorProfile[nIndex + 3];
-            dTmp1 = dMotorProfile[nIndex + 2];
-            if (Math.Abs(dTorque[i]) > dTmp)
+            dDuration = dMotorProfile[nIndex + 2];
+            if (Math.Abs(dTorque[i]) > dPeakTorque)
             {
-                dTmp = Math.Abs(dTorque[i]);
+                dPeakTorque = Math.Abs(dTorque[i]);
             }
             // Segments are sorted into accelerating, standing and other buckets, but all three are
             // summed again below, so the RMS weights every segment by its duration.
             if (dAccel != 0)
             {                             // neither standing or decel
-                dRMS1 += (dTorque[i] * dTorque[i] * dTmp1);
-                dPos += dTmp1;
+                dRMS1 += (dTorque[i] * dTorque[i] * dDuration);
+                dPos += dDuration;
             }
-            else if ((dVelocity == 0) && (dDecel == 0))
+            else if ((dInitialVelocity == 0) && (dFinalVelocity == 0))
             {
-                dNeg += dTmp1;
-                dTmp0 += (Math.Pow(dTorque[i], 2) * dTmp1);
+                dNeg += dDuration;
+                dTmp0 += (Math.Pow(dTorque[i], 2) * dDuration);
             }
             else
             {
-                dTotalTime += dTmp1;
-                dRMS2 += (Math.Pow(dTorque[i], 2) * dTmp1);
+                dTotalTime += dDuration;
+                dRMS2 += (Math.Pow(dTorque[i], 2) * dDuration);
             }
         }
         dRMS1 = dRMS1 + dRMS2 + dTmp0;
@@ -530,44 +524,44 @@ public partial class ClassVSCore {
         {
             // RMS torque is sqrt(sum(T squared times t) / sum(t)), e.g. 2 for 1 s and 0 for 3 s
             // gives 1.
-            dPeakTorque = Math.Sqrt(dRMS1 / dTotalTime);
+            dRMSTorque = Math.Sqrt(dRMS1 / dTotalTime);
         }
         else
         {
-            dPeakTorque = 0;
+            dRMSTorque = 0;
         }
 
-        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
         {
-            nUID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
+            nUID = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
         }
         else
         {
-            nUID = ClassDBControl.nFctGetDefaultUnitID(12, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
+            nUID = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDTorque, ref ClassDBControl.pUnitSelections.nIndexEETorque, "EE");
         }
         
         // Both values come from the basic torque unit 55 and are turned into the displayed torque
         // unit.
-        dPeakTorque *= ClassDBControl.dFctGetConversionFactor(55, nUID);
-        dTmp *= ClassDBControl.dFctGetConversionFactor(55, nUID);
+        dRMSTorque *= ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitTorque, nUID);
+        dPeakTorque *= ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitTorque, nUID);
 
         if (bMotorInertia)
         {
-            pApp.pRMSTorque.dData = dPeakTorque;
+            pApp.pRMSTorque.dData = dRMSTorque;
             pApp.pRMSTorque.nUnit = nUID;
-            pApp.pPeakTorque.dData = dTmp;
+            pApp.pPeakTorque.dData = dPeakTorque;
             pApp.pPeakTorque.nUnit = nUID;
             pApp.pVelocityAtPeakTorque.dData = dSpeedAtPeakTorque;
-            pApp.pVelocityAtPeakTorque.nUnit = 10;
+            pApp.pVelocityAtPeakTorque.nUnit = ClassVSConst.gCBasicUnitVelocity;
         }
         else
         {
-            pApp.pMotorRequirements[3].dData = dPeakTorque;
+            pApp.pMotorRequirements[3].dData = dRMSTorque;
             pApp.pMotorRequirements[3].nUnit = nUID;
-            pApp.pMotorRequirements[4].dData = dTmp;
+            pApp.pMotorRequirements[4].dData = dPeakTorque;
             pApp.pMotorRequirements[4].nUnit = nUID;
             pApp.pMotorRequirements[5].dData = dSpeedAtPeakTorque;
-            pApp.pMotorRequirements[5].nUnit = 10;
+            pApp.pMotorRequirements[5].nUnit = ClassVSConst.gCBasicUnitVelocity;
         }
     }
 
@@ -582,18 +576,18 @@ public partial class ClassVSCore {
                         ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotorRequirements[0].nUnit);
         if (bUseSystemData)
         {
-            dMotorReq[2] = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pRMSTorque.nUnit);
-            dMotorReq[3] = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pPeakTorque.nUnit);
+            dMotorReq[2] = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pRMSTorque.nUnit);
+            dMotorReq[3] = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pPeakTorque.nUnit);
         }
         else
         {
-            dMotorReq[2] = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[3].nUnit);
-            dMotorReq[3] = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[4].nUnit);
+            dMotorReq[2] = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pMotorRequirements[3].nUnit);
+            dMotorReq[3] = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pMotorRequirements[4].nUnit);
         }
         // SubCalculateAxis runs before index 1 is read so that value reflects the current axis.
         SubCalculateAxis(ref pApp);
         dMotorReq[1] = pApp.pMotorRequirements[1].dData *
-                        ClassDBControl.dFctGetFactorToBasicUnit(13, pApp.pMotorRequirements[1].nUnit);
+                        ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDInertia, pApp.pMotorRequirements[1].nUnit);
     }
 
     public static string sFctGetUnitText(int nUnitID)
@@ -622,13 +616,13 @@ public partial class ClassVSCore {
         int i = 0;
         int j;
         int nCount = 0;
-        double dTmp = 0;
+        double dMaxRPM = 0;
         double dTmp0;
         double dTmp1;
         double dRPM = 0;
         double[] dMotorProfile = null;
 
-        dTmp = 0;
+        dMaxRPM = 0;
         j = 0;
         nCount = pApp.nNumberOfMotionSegments;
         pResult = new double[nCount + 1];
@@ -638,37 +632,35 @@ public partial class ClassVSCore {
             SubCreateVelocityProfile(pApp, -1, ref dMotorProfile, true, false);
             for (i = 0; i < nCount; i++)
             {
-                dTmp0 = 0;
-                dTmp1 = 0;
                 // convert the motor profile to rpm
-                dTmp0 = dMotorProfile[j] * ClassDBControl.dFctGetConversionFactor(10, 11);
-                dTmp1 = dMotorProfile[j + 1] * ClassDBControl.dFctGetConversionFactor(10, 11);
+                dTmp0 = dMotorProfile[j] * ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitVelocity, (int)ClassDBControl.eUnitAttributes.eUALRpm);
+                dTmp1 = dMotorProfile[j + 1] * ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitVelocity, (int)ClassDBControl.eUnitAttributes.eUALRpm);
                 if (Math.Abs(dTmp1) > Math.Abs(dTmp0))
                     dRPM = dTmp1;
                 else
                     dRPM = dTmp0;
-                if (Math.Abs(dRPM) > dTmp)
-                    dTmp = Math.Abs(dRPM);
+                if (Math.Abs(dRPM) > dMaxRPM)
+                    dMaxRPM = Math.Abs(dRPM);
                 pResult[i] = dRPM;
                 j += 5;
             }
         }
-        return dTmp;
+        return dMaxRPM;
     }
 
     public static double dFctGetAxisRatio(ClassSessionFile.Axis pApp)
     {
         int nMotUnit;
-        double dConv = 0, dTmp = 0, dRatio = 0;
+        double dMaxProfileRPM = 0, dMotorRPM = 0, dRatio = 0;
         dRatio = 0;
         double[] dMotAxisRPM = new double[1];
-        dConv = dFctCreateRPMProfile(pApp, ref dMotAxisRPM);
+        dMaxProfileRPM = dFctCreateRPMProfile(pApp, ref dMotAxisRPM);
 
-        dTmp = pApp.pMotorRequirements[0].dData;
+        dMotorRPM = pApp.pMotorRequirements[0].dData;
         nMotUnit = pApp.pMotorRequirements[0].nUnit;
-        dTmp *= ClassDBControl.dFctGetConversionFactor(nMotUnit, 11);
+        dMotorRPM *= ClassDBControl.dFctGetConversionFactor(nMotUnit, (int)ClassDBControl.eUnitAttributes.eUALRpm);
         // The ratio stays 0 when the profile never moves, to avoid dividing by zero.
-        if (dConv > 0) dRatio = dTmp / dConv;
+        if (dMaxProfileRPM > 0) dRatio = dMotorRPM / dMaxProfileRPM;
         return dRatio;
     }
 
@@ -676,9 +668,8 @@ public partial class ClassVSCore {
                             ref double[] dTorque, int[] nTorqueUnitID)
     {
         int i = 0;
-        i = 0;
         for (; i < nRecords; i++)             // CONVERT THE TORQUE TO PRIMARY UNIT
-            dTorque[i] *= ClassDBControl.dFctGetFactorToBasicUnit(12, nTorqueUnitID[i]);
+            dTorque[i] *= ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, nTorqueUnitID[i]);
     }
 
     public static string sFctGetMotorTextID(int nIdentifier)
@@ -686,28 +677,28 @@ public partial class ClassVSCore {
         string sResult = "";
         switch (nIdentifier)
         {
-            case -1:
+            case ClassVSConst.gCMotorNone:
                 sResult = "No Motor Defined";
                 break;
-            case 10:
+            case ClassVSConst.gCMotorGeneric:
                 sResult = "Generic Motor";
                 break;
-            case 11:
+            case ClassVSConst.gCMotorACServoSyn:
                 sResult = "Synchronous AC Servo";
                 break;
-            case 18:
+            case ClassVSConst.gCMotorACServoAsyn:
                 sResult = "Asynchronous AC Servo";
                 break;
-            case 12:
+            case ClassVSConst.gCMotorDCServoAsyn:
                 sResult = "Brushless DC Servo";
                 break;
-            case 13:
+            case ClassVSConst.gCMotorDCServoSyn:
                 sResult = "Brush DC Servo";
                 break;
-            case 17:
+            case ClassVSConst.gCMotorLinearActuator:
                 sResult = "Linear Actuator";
                 break;
-            case 15:
+            case ClassVSConst.gCMotorStepper:
                 sResult = "Stepper Motor";
                 break;
         }
@@ -722,7 +713,7 @@ public partial class ClassVSCore {
     {
         int i = 0;
         int j = 0;
-        pMotorData.pData = new ClassSessionFile.DataType[9];
+        pMotorData.pData = new ClassSessionFile.DataType[ClassVSConst.gCNumberOfMotorData + 1];
         i = pApp.nMotorDataNumber;
         if (i > 0)
         {
@@ -764,14 +755,14 @@ public partial class ClassVSCore {
     {
         ClassSessionFile.MotorData pMotorData;
         pMotorData = new ClassSessionFile.MotorData();
-        string sUnit2 = "";
-        if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
-            sUnit2 = "M";
+        string sUnitClass = "";
+        if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
+            sUnitClass = "M";
         else
-            sUnit2 = "EE";
+            sUnitClass = "EE";
         // An axis with no motor yet starts from a default motor of type 10 before the chosen
         // values overwrite it.
-        if (nFctGetMotorData(pApp, ref pMotorData) == 0) SubInitializeMotor(ref pMotorData, 10);
+        if (nFctGetMotorData(pApp, ref pMotorData) == 0) SubInitializeMotor(ref pMotorData, ClassVSConst.gCMotorGeneric);
         pMotorData.sManufacturer = pMotorResult.sManufacturer;
         pMotorData.sProductFamily = pMotorResult.sProductFamily;
         pMotorData.sProductKey = pMotorResult.sProductKey;
@@ -789,35 +780,35 @@ public partial class ClassVSCore {
 
         // Continuous Torque		    
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[1].nUnitID);
-        pMotorData.pData[1].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[1].nUnitID, ref index, sUnit2);
+        pMotorData.pData[1].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[1].nUnitID, ref index, sUnitClass);
         pMotorData.pData[1].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[1].nUnitID, pMotorData.pData[1].nUnit);
         pMotorData.pData[1].dData = pMotorResult.dRatedTorque / pMotorData.pData[1].dFactor;
         pMotorData.pData[1].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[1].nUnit);
 
         // Max Torque		    
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[2].nUnitID);
-        pMotorData.pData[2].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[2].nUnitID, ref index, sUnit2);
+        pMotorData.pData[2].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[2].nUnitID, ref index, sUnitClass);
         pMotorData.pData[2].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[2].nUnitID, pMotorData.pData[2].nUnit);
         pMotorData.pData[2].dData = pMotorResult.dMaxTorque / pMotorData.pData[2].dFactor;
         pMotorData.pData[2].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[2].nUnit);
 
         // Inertia
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[3].nUnitID);
-        pMotorData.pData[3].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[3].nUnitID, ref index, sUnit2);
+        pMotorData.pData[3].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[3].nUnitID, ref index, sUnitClass);
         pMotorData.pData[3].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[3].nUnitID, pMotorData.pData[3].nUnit);
         pMotorData.pData[3].dData = pMotorResult.dInertia / pMotorData.pData[3].dFactor;
         pMotorData.pData[3].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[3].nUnit);
 
         // Torque Constant		    
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[4].nUnitID);
-        pMotorData.pData[4].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[4].nUnitID, ref index, sUnit2);
+        pMotorData.pData[4].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[4].nUnitID, ref index, sUnitClass);
         pMotorData.pData[4].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[4].nUnitID, pMotorData.pData[4].nUnit);
         pMotorData.pData[4].dData = pMotorResult.dKt / pMotorData.pData[4].dFactor;
         pMotorData.pData[4].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[4].nUnit);
 
         // Mass
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[5].nUnitID);
-        pMotorData.pData[5].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[5].nUnitID, ref index, sUnit2);
+        pMotorData.pData[5].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[5].nUnitID, ref index, sUnitClass);
         pMotorData.pData[5].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[5].nUnitID, pMotorData.pData[5].nUnit);
         pMotorData.pData[5].dData = pMotorResult.dWeight / pMotorData.pData[5].dFactor;
         pMotorData.pData[5].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[5].nUnit);
@@ -831,7 +822,7 @@ public partial class ClassVSCore {
 
         // Gear Inertia
         index = ClassDBControl.nFctGetDefaultIndex(pMotorData.pData[7].nUnitID);
-        pMotorData.pData[7].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[7].nUnitID, ref index, sUnit2);
+        pMotorData.pData[7].nUnit = ClassDBControl.nFctGetDefaultUnitID(pMotorData.pData[7].nUnitID, ref index, sUnitClass);
         pMotorData.pData[7].dFactor = ClassDBControl.dFctGetFactorToBasicUnit(pMotorData.pData[7].nUnitID, pMotorData.pData[7].nUnit);
         pMotorData.pData[7].dData = pMotorResult.dGearInertia / pMotorData.pData[7].dFactor;
         pMotorData.pData[7].sUnitText = ClassDBControl.sFctGetUnitText(pMotorData.pData[7].nUnit);
@@ -1360,7 +1351,7 @@ public partial class ClassVSCore {
     {
         double dResult = pApp.pMechData[nMech].pResult[nIndex].dData;
         nUnitID = pApp.pMechData[nMech].pResult[nIndex].nUnit;
-        if (nIndex == ClassVSConst.gCResultMargin_1 || nIndex == ClassVSConst.gCResultMargin_2)
+        if (nIndex == ClassVSConst.gCResultOutputRMSTorque || nIndex == ClassVSConst.gCResultOutputPeakTorque)
         {
             dResult *= ClassDBControl.dFctGetConversionFactor(nUnitID, (int)ClassDBControl.eUnitAttributes.eUAIInchLb);
             nUnitID = (int)ClassDBControl.eUnitAttributes.eUAIInchLb;
@@ -1453,8 +1444,8 @@ public partial class ClassVSCore {
                             ClassVSConst.gCUnitIDInertia, ClassVSConst.gCUnitIDKt, ClassVSConst.gCUnitIDWeight,
                             ClassVSConst.gCUnitIDRatio, ClassVSConst.gCUnitIDInertia };
         int[] nStatus = { ClassVSConst.gCParamEssential, ClassVSConst.gCParamEssential, ClassVSConst.gCParamEssential,
-                          ClassVSConst.gCParamEssential, ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable,
-                          ClassVSConst.gCParamNeglectable, ClassVSConst.gCParamNeglectable };
+                          ClassVSConst.gCParamEssential, ClassVSConst.gCParamNegligible, ClassVSConst.gCParamNegligible,
+                          ClassVSConst.gCParamNegligible, ClassVSConst.gCParamNegligible };
 
         sClass = sFctGetUnitClass();
 

@@ -10,87 +10,87 @@ public partial class ClassVSCore
     public static int nFctCompareMotorData(ClassSessionFile.Axis pApp, ClassSessionFile.MotorData pMotorData, int nMethod, bool bUseSystemData)
     {
         // Return values
-        // 1 : rms is higher than motor rated torque
-        // 2 : peak1 is smaller than the specified peak1 of the motor
-        // 3 : peak1 is higher than the specified peak1 of the motor
-        // 4 : peak2 is smaller than specified peak2 of the motor
-        // 5 : peak2 is higher than the specified peak2 of the motor
+        // 1 : the velocity is higher than the motor velocity
+        // 2 : the motor nominal torque is smaller than the RMS torque times the minimum factor
+        // 3 : the motor nominal torque is higher than the RMS torque times the maximum factor
+        // 4 : the motor peak torque is smaller than the peak torque times the minimum factor
+        // 5 : the motor peak torque is higher than the peak torque times the maximum factor
         // 6 : the motor inertia is zero
         // 7 : the inertia ratio is higher than the second maximum factor
         // 8 : the inertia ratio is higher than the first maximum factor
         // 9 : the inertia ratio is smaller than the minimum factor
-        int nFctCompareMotorData = 0;
-        double dRmsTorque = new double();
-        double dPeak1 = new double();
-        double dPeak2 = new double();
-        double dInertia = new double();
-        double dMotorRatedTorque = new double();
-        double dMotorPeak1 = new double();
-        double dMotorPeak2 = new double();
-        double dMotorInertia = new double();
-        double dGearRatio = new double();
-        double dGearInertia = new double();
+        int nResult = 0;
+        double dVelocity = 0;
+        double dRMSTorque = 0;
+        double dPeakTorque = 0;
+        double dInertia = 0;
+        double dMotorVelocity = 0;
+        double dMotorNominalTorque = 0;
+        double dMotorPeakTorque = 0;
+        double dMotorInertia = 0;
+        double dGearRatio = 0;
+        double dGearInertia = 0;
         // Refreshes pApp.pMotorRequirements before any entry is read, so the RMS value below
         // reflects the current axis data.
         SubCalculateRMSAndPeakTorque(ref pApp, true);
-        // Unit category -1 is passed here while the peaks use 12 and the inertia uses 13. Every
+        // Unit category -1 is passed here for the velocity while the torques use 12 and the inertia uses 13. Every
         // value is scaled to its basic unit before comparison.
-        dRmsTorque = pApp.pMotorRequirements[0].dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotorRequirements[0].nUnit);
+        dVelocity = pApp.pMotorRequirements[0].dData * ClassDBControl.dFctGetFactorToBasicUnit(-1, pApp.pMotorRequirements[0].nUnit);
         //
         if (bUseSystemData == true)
         {
-            // With system data, the first peak is taken from pRMSTorque, not from
+            // With system data, the RMS torque is taken from pRMSTorque, not from
             // pMotorRequirements[3].
-            dPeak1 = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pRMSTorque.nUnit);
-            dPeak2 = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pPeakTorque.nUnit);
+            dRMSTorque = pApp.pRMSTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pRMSTorque.nUnit);
+            dPeakTorque = pApp.pPeakTorque.dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pPeakTorque.nUnit);
         }
         else
         {
-            dPeak1 = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[3].nUnit);
-            dPeak2 = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(12, pApp.pMotorRequirements[4].nUnit);
+            dRMSTorque = pApp.pMotorRequirements[3].dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pMotorRequirements[3].nUnit);
+            dPeakTorque = pApp.pMotorRequirements[4].dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDTorque, pApp.pMotorRequirements[4].nUnit);
         }
         //
         SubCalculateAxis(ref pApp);
-        dInertia = pApp.pMotorRequirements[1].dData * ClassDBControl.dFctGetFactorToBasicUnit(13, pApp.pMotorRequirements[1].nUnit);
+        dInertia = pApp.pMotorRequirements[1].dData * ClassDBControl.dFctGetFactorToBasicUnit(ClassVSConst.gCUnitIDInertia, pApp.pMotorRequirements[1].nUnit);
         //
-        dMotorRatedTorque = pMotorData.pData[0].dData * pMotorData.pData[0].dFactor;
-        dMotorPeak1 = pMotorData.pData[1].dData * pMotorData.pData[1].dFactor;
-        dMotorPeak2 = pMotorData.pData[2].dData * pMotorData.pData[2].dFactor;
+        dMotorVelocity = pMotorData.pData[0].dData * pMotorData.pData[0].dFactor;
+        dMotorNominalTorque = pMotorData.pData[1].dData * pMotorData.pData[1].dFactor;
+        dMotorPeakTorque = pMotorData.pData[2].dData * pMotorData.pData[2].dFactor;
         dMotorInertia = pMotorData.pData[3].dData * pMotorData.pData[3].dFactor;
         dGearRatio = pMotorData.pData[6].dData * pMotorData.pData[6].dFactor;
         dGearInertia = pMotorData.pData[7].dData * pMotorData.pData[7].dFactor;
         // Each enabled check overwrites the code, so the last failing check wins. For example, a
-        // failed RMS test (1) is replaced by 4 when peak2 is also too small. Only one problem is
+        // failed speed test (1) is replaced by 4 when the motor peak torque is also too small. Only one problem is
         // ever reported.
-        if (nMethod == 0 || 
-            nMethod == 2 ||
-            nMethod == 1)
+        if (nMethod == ClassVSConst.gCCmpMotorAllData || 
+            nMethod == ClassVSConst.gCCmpMotorSpeed ||
+            nMethod == ClassVSConst.gCCmpMotorWithoutInertia)
         {
-            if (dRmsTorque > dMotorRatedTorque)
-                nFctCompareMotorData = 1;
+            if (dVelocity > dMotorVelocity)
+                nResult = 1;
         }
 
-        if (nMethod == 0 || nMethod == 3 || nMethod == 1)
+        if (nMethod == ClassVSConst.gCCmpMotorAllData || nMethod == ClassVSConst.gCCmpMotorTorque || nMethod == ClassVSConst.gCCmpMotorWithoutInertia)
         {
-            // The motor peak must lie inside a band around the requirement. With min factor 1.0,
-            // max factor 2.0 and a required 3 Nm, any motor peak from 3 to 6 Nm passes.
-            if (dMotorPeak1 < dPeak1 * ClassVSCore.dMinTorqueFactor)
-                nFctCompareMotorData = 2;
-            else if (dMotorPeak1 > dPeak1 * ClassVSCore.dMaxTorqueFactor)
-                nFctCompareMotorData = 3;
+            // The motor torque must lie inside a band around the requirement. With min factor 1.0,
+            // max factor 2.0 and a required 3 Nm, any motor torque from 3 to 6 Nm passes.
+            if (dMotorNominalTorque < dRMSTorque * ClassVSCore.dMinTorqueFactor)
+                nResult = 2;
+            else if (dMotorNominalTorque > dRMSTorque * ClassVSCore.dMaxTorqueFactor)
+                nResult = 3;
         }
-        if (nMethod == 0 || nMethod == 4 || nMethod == 1)
+        if (nMethod == ClassVSConst.gCCmpMotorAllData || nMethod == ClassVSConst.gCCmpMotorMaxTorque || nMethod == ClassVSConst.gCCmpMotorWithoutInertia)
         {
-            if (dMotorPeak2 < dPeak2 * ClassVSCore.dMinTorqueFactor)
-                nFctCompareMotorData = 4;
-            else if (dMotorPeak2 > dPeak2 * ClassVSCore.dMaxTorqueFactor)
-                nFctCompareMotorData = 5;
+            if (dMotorPeakTorque < dPeakTorque * ClassVSCore.dMinTorqueFactor)
+                nResult = 4;
+            else if (dMotorPeakTorque > dPeakTorque * ClassVSCore.dMaxTorqueFactor)
+                nResult = 5;
         }
 
         // AFTER THIS COMES THE INERTIA CHECKING
         // Everytime these are done, the last check done will overwrite 
         // a previously detected problem if it doesn't have the same value
-        if (nMethod == 0 || nMethod == 5)
+        if (nMethod == ClassVSConst.gCCmpMotorAllData || nMethod == ClassVSConst.gCCmpMotorInertia)
         {
             // inertia reflected through the gear ratio, plus the gear inertia
             if (dGearRatio > 0.0)
@@ -99,23 +99,23 @@ public partial class ClassVSCore
             // Placed before any division so the ratio is never taken against a zero motor inertia.
             if (dMotorInertia == 0.0)
             {
-                nFctCompareMotorData = 6;
+                nResult = 6;
             }
-            else if (pMotorData.nIdentifier != 17)
+            else if (pMotorData.nIdentifier != ClassVSConst.gCMotorLinearActuator)
             {
                 // Factor2 is tested before factor1, so a ratio above both reports 7 rather than 8.
                 // The order only makes sense if factor2 is the larger bound.
                 if (dInertia / dMotorInertia > ClassVSCore.dMaxInertiaFactor2)
-                    nFctCompareMotorData = 7;
+                    nResult = 7;
                 else if (dInertia / dMotorInertia > ClassVSCore.dMaxInertiaFactor1)
-                    nFctCompareMotorData = 8;
+                    nResult = 8;
                 else if (dInertia / dMotorInertia < ClassVSCore.dMinInertiaFactor)
-                    nFctCompareMotorData = 9;
+                    nResult = 9;
             }
         }
 
         // Returns 0 when every selected check passes.
-        return nFctCompareMotorData;
+        return nResult;
     }
 
     /// <summary>
@@ -128,48 +128,48 @@ public partial class ClassVSCore
         // Only the count is checked; nMech itself is not range-checked against it.
         if (pApp.nNumberOfMechanisms > 0)
         {
-            if (pApp.pMechData[nMech].nIdentifier == 99)
+            if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCBeltPulley)
                 dInertia = dFctCalculateBeltPulleyInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 73)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCBrake)
                 dInertia = dFctCalculateBrakeInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 72)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCChainSprocket)
                 dInertia = dFctCalculateChainSprocketInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 1)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCConveyor)
                 dInertia = dFctCalculateConveyorInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 2)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCCoupling)
                 dInertia = dFctCalculateCouplingInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 3)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCDisk)
                 dInertia = dFctCalculateDiskInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 75)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCDiskWithPart)
                 dInertia = dFctCalculateDiskWithPartInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 4)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCGearbox)
                 dInertia = dFctCalculateGearboxInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 68)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCGears)
                 dInertia = dFctCalculateGearsInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 65)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCGenericMechanism)
                 dInertia = dFctCalculateGenericMechanismInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 5)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCLeadscrew)
                 dInertia = dFctCalculateLeadscrewInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 6)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCRackPinion)
                 dInertia = dFctCalculateRackPinionInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 7)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCRotaryTable)
                 dInertia = dFctCalculateRotaryTableInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 9)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCNipRoll)
                 dInertia = dFctCalculateNipRollInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 61)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCCenterDrivenWinder)
                 dInertia = dFctCalculateCenterDrivenWinderInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 62)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCSurfaceDrivenWinder)
                 dInertia = dFctCalculateSurfaceDrivenWinderInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 66)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCRightAngleGearbox)
                 dInertia = dFctCalculateRightAngleGearboxInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 67)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCTurnTable)
                 dInertia = dFctCalculateTurntableInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 69 || 
-                     pApp.pMechData[nMech].nIdentifier == 70)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCServoReducer || 
+                     pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCRightAngleServoReducer)
                 dInertia = dFctCalculateServoReducerInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 71)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCLinearActuator)
                 dInertia = dFctCalculateLinearActuatorInertia(pApp, nMech);
-            else if (pApp.pMechData[nMech].nIdentifier == 74)
+            else if (pApp.pMechData[nMech].nIdentifier == ClassVSConst.gCFESTOActuator)
                 dInertia = dFctCalculateFESTOActuatorInertia(pApp, nMech);
         }
         return dInertia;
@@ -180,87 +180,87 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateBeltPulleyInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dMass = 0.0;
+        double dMotorPulleyDensity = 0.0;
         double dRadiusDrive = 0.0;
-        double dWidthDrive = 0.0;
-        double dDensityDrive = 0.0;
+        double dMotorPulleyWeight = 0.0;
+        double dMotorPulleyThickness = 0.0;
         double dInertiaDrive = 0.0;
         double dRadiusDriven = 0.0;
-        double dWidthDriven = 0.0;
-        double dDensityDriven = 0.0;
+        double dLoadPulleyWeight = 0.0;
+        double dLoadPulleyThickness = 0.0;
         double dInertiaDriven = 0.0;
-        double dTransRatio = 0.0;
+        double dLoadPulleyNumber = 0.0;
         double dRatio = 0.0;
         double dCalcWeight = 0.0;
-        double dInertiaBelt = 0.0;
-        double dInertiaWormBearing = 0.0;
-        double dInertiaWormGear = 0.0;
-        double dWormRatio = 0.0;
-        double dTempInertia = 0.0;
+        double dInertiaReflected = 0.0;
+        double dLoadPulleyDensity = 0.0;
+        double dBeltWeight = 0.0;
+        double dEfficiency = 0.0;
+        double dBeltInertia = 0.0;
         double dInertia = 0.0;
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
         dRadiusDrive = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; //  Drive diameter
-        dWidthDrive = MechData.pData[1].dData * MechData.pData[1].dFactor;      //  Drive width
-        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;    //  Drive density
-        dMass = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006;// Belt density (kg/m²)
-        dTransRatio = MechData.pData[4].dData;                                  // Transmission ratio
+        dMotorPulleyWeight = MechData.pData[1].dData * MechData.pData[1].dFactor;      //  Motor pulley weight
+        dMotorPulleyThickness = MechData.pData[2].dData * MechData.pData[2].dFactor;    //  Motor pulley thickness
+        dMotorPulleyDensity = MechData.pData[3].dData * MechData.pData[3].dFactor * ClassVSConst.gCDensityFactor;// Motor pulley density
+        dLoadPulleyNumber = MechData.pData[4].dData;                                  // Number of load pulleys
         dRadiusDriven = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;// Driven diameter
-        dWidthDriven = MechData.pData[6].dData * MechData.pData[6].dFactor;     //  Driven width
-        dDensityDriven = MechData.pData[7].dData * MechData.pData[7].dFactor;    //  Driven density
-        dInertiaWormBearing = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // Worm bearing inertia
-        dInertiaWormGear = MechData.pData[9].dData * MechData.pData[9].dFactor;     //  Worm gear inertia
-        // The ratio input is treated as a percentage and divided by 100. A zero input is replaced
+        dLoadPulleyWeight = MechData.pData[6].dData * MechData.pData[6].dFactor;     //  Load pulley weight
+        dLoadPulleyThickness = MechData.pData[7].dData * MechData.pData[7].dFactor;    //  Load pulley thickness
+        dLoadPulleyDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * ClassVSConst.gCDensityFactor; // Load pulley density
+        dBeltWeight = MechData.pData[9].dData * MechData.pData[9].dFactor;     //  Belt weight
+        // The efficiency input is treated as a percentage and divided by 100. A zero input is replaced
         // by 1, so the divisions below never see zero.
-        dWormRatio = MechData.pData[10].dData / 100;                                 // Worm ratio
-        if (dWormRatio == 0.0)
-            dWormRatio = 1;
+        dEfficiency = MechData.pData[10].dData / 100;                                 // Efficiency
+        if (dEfficiency == 0.0)
+            dEfficiency = 1;
 
         // Calculate inertia :
-        dCalcWeight = dDensityDrive * dMass * dRadiusDrive * dRadiusDrive * 3.14159265358979;
-        // The computed weight, π·r²·density·factor, overrides the entered width whenever the two
+        dCalcWeight = dMotorPulleyThickness * dMotorPulleyDensity * dRadiusDrive * dRadiusDrive * ClassVSConst.vbPI;
+        // The computed weight, π·r²·density·factor, overrides the entered weight whenever the two
         // differ by more than 1 %. A zero entry takes the computed value. For example, an entry of
         // 10 against a computed 10.05 is kept, while against 10.2 it is replaced.
-        if ((dWidthDrive != 0.0) && (dCalcWeight != 0.0))
+        if ((dMotorPulleyWeight != 0.0) && (dCalcWeight != 0.0))
         {
-            if (dCalcWeight > 1.01 * dWidthDrive || dCalcWeight < 0.99 * dWidthDrive)
+            if (dCalcWeight > 1.01 * dMotorPulleyWeight || dCalcWeight < 0.99 * dMotorPulleyWeight)
             {
-                dWidthDrive = dCalcWeight;
+                dMotorPulleyWeight = dCalcWeight;
             }
         }
         // error treatment if value is still not present
-        if (dWidthDrive == 0.0)
+        if (dMotorPulleyWeight == 0.0)
         {
-            dWidthDrive = dCalcWeight;
+            dMotorPulleyWeight = dCalcWeight;
         }
 
-        dCalcWeight = dDensityDriven * dInertiaWormBearing * dRadiusDriven * dRadiusDriven * 3.14159265358979;
-        if ((dWidthDriven != 0.0) && (dCalcWeight != 0.0))
+        dCalcWeight = dLoadPulleyThickness * dLoadPulleyDensity * dRadiusDriven * dRadiusDriven * ClassVSConst.vbPI;
+        if ((dLoadPulleyWeight != 0.0) && (dCalcWeight != 0.0))
         {
-            if (dCalcWeight > 1.01 * dWidthDriven || dCalcWeight < 0.99 * dWidthDriven)
+            if (dCalcWeight > 1.01 * dLoadPulleyWeight || dCalcWeight < 0.99 * dLoadPulleyWeight)
             {
-                dWidthDriven = dCalcWeight;
+                dLoadPulleyWeight = dCalcWeight;
             }
         }
         // error treatment if value is still not present
-        if (dWidthDriven == 0.0)
+        if (dLoadPulleyWeight == 0.0)
         {
-            dWidthDriven = dCalcWeight;
+            dLoadPulleyWeight = dCalcWeight;
         }
 
         // 19613.4 is 2·9806.7, giving the solid cylinder term W·r²/(2g) in the scaled units used
         // here.
-        dInertiaDrive = dWidthDrive * (dRadiusDrive * dRadiusDrive) / 19613.4; // inertia drive
-        if (dWormRatio > 0.0)
+        dInertiaDrive = dMotorPulleyWeight * (dRadiusDrive * dRadiusDrive) / 19613.4; // inertia drive
+        if (dEfficiency > 0.0)
         {
-            dTempInertia = dInertiaWormGear / (9806.7 * dWormRatio) * (dRadiusDrive * dRadiusDrive);
+            dBeltInertia = dBeltWeight / (ClassVSConst.vbGravity * dEfficiency) * (dRadiusDrive * dRadiusDrive);
         }
         else
         {
-            dTempInertia = 0.0;
+            dBeltInertia = 0.0;
         }
-        dInertiaDriven = dWidthDriven * (dRadiusDriven * dRadiusDriven) / 19613.4; // inertia driven
+        dInertiaDriven = dLoadPulleyWeight * (dRadiusDriven * dRadiusDriven) / 19613.4; // inertia driven
         // A missing radius on either side falls back to a 1:1 ratio, so a zero radius never
         // reaches a division.
         if (dRadiusDrive > 0.0 && dRadiusDriven > 0.0)
@@ -270,12 +270,12 @@ public partial class ClassVSCore
 
         // The driven inertia is reflected to the drive side through the ratio squared. Example:
         // radius ratio 2 reflects 1/4 of the scaled driven term.
-        if (dWormRatio > 0.0)
-            dInertiaBelt = 1 / dRatio * (1 / dRatio) * (dInertiaDriven * dTransRatio / dWormRatio);
+        if (dEfficiency > 0.0)
+            dInertiaReflected = 1 / dRatio * (1 / dRatio) * (dInertiaDriven * dLoadPulleyNumber / dEfficiency);
         else
-            dInertiaBelt = 0.0;
+            dInertiaReflected = 0.0;
 
-        dInertia = dInertiaDrive + dTempInertia + dInertiaBelt;
+        dInertia = dInertiaDrive + dBeltInertia + dInertiaReflected;
 
         // All terms are in gram-based scaled units here; the division by 1000 brings the sum to
         // the output unit.
@@ -289,48 +289,48 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateChainSprocketInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dDriveDiameter = 0.0, dDriveWidth = 0.0, dDriveDens = 0.0, dDriveTeeth = 0.0;
-        double dDrivenDiameter = 0.0, dDrivenWidth = 0.0, dDrivenDens = 0.0, dDrivenTeeth = 0.0;
-        double dLoadWeight = 0.0, dWormRatio = 0.0, dTransRatio = 0.0, dDriveWeight = 0.0, dDrivenWeight = 0.0;
-        double dInertia1 = 0.0, dInertia2 = 0.0, dInertiaLoad = 0.0, dInertiaReflected = 0.0, dInertia = 0.0;
+        double dDriveRadius = 0.0, dDriveWidth = 0.0, dDriveDens = 0.0, dDriveTeeth = 0.0;
+        double dDrivenRadius = 0.0, dDrivenWidth = 0.0, dDrivenDens = 0.0, dDrivenTeeth = 0.0;
+        double dChainWeight = 0.0, dEfficiency = 0.0, dTransRatio = 0.0, dDriveWeight = 0.0, dDrivenWeight = 0.0;
+        double dInertia1 = 0.0, dInertia2 = 0.0, dChainInertia = 0.0, dInertiaReflected = 0.0, dInertia = 0.0;
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDriveDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;     //  Drive diameter
+        dDriveRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;     //  Drive diameter
         dDriveWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;            //  Drive width
-        // 9.81e-006 scales the density entry into a weight per volume, consistent with the g-based
+        // gCDensityFactor scales the density entry into a weight per volume, consistent with the g-based
         // divisors below.
-        dDriveDens = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; //  Drive density
+        dDriveDens = MechData.pData[2].dData * MechData.pData[2].dFactor * ClassVSConst.gCDensityFactor; //  Drive density
         dDriveTeeth = MechData.pData[3].dData;                                         // Drive teeth
-        dDrivenDiameter = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;    // Driven diameter
+        dDrivenRadius = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;    // Driven diameter
         dDrivenWidth = MechData.pData[5].dData * MechData.pData[5].dFactor;           // Driven width
-        dDrivenDens = MechData.pData[6].dData * MechData.pData[6].dFactor * 9.81e-006;// Driven densitiy
+        dDrivenDens = MechData.pData[6].dData * MechData.pData[6].dFactor * ClassVSConst.gCDensityFactor;// Driven densitiy
         dDrivenTeeth = MechData.pData[7].dData;                                        // Driven teeth
-        dLoadWeight = MechData.pData[8].dData * MechData.pData[8].dFactor;            // Load weight
-        dWormRatio = MechData.pData[10].dData / 100;                                   // Worm ratio
+        dChainWeight = MechData.pData[8].dData * MechData.pData[8].dFactor;            // Chain weight
+        dEfficiency = MechData.pData[10].dData / 100;                                   // Efficiency
 
-        if (dWormRatio == 0.0)
-            dWormRatio = 1;
+        if (dEfficiency == 0.0)
+            dEfficiency = 1;
 
         // Calculate inertia :
-        dDriveWeight = dDriveWidth * dDriveDens * dDriveDiameter * dDriveDiameter * 3.14159265358979;
-        dDrivenWeight = dDrivenWidth * dDrivenDens * dDrivenDiameter * dDrivenDiameter * 3.14159265358979;
+        dDriveWeight = dDriveWidth * dDriveDens * dDriveRadius * dDriveRadius * ClassVSConst.vbPI;
+        dDrivenWeight = dDrivenWidth * dDrivenDens * dDrivenRadius * dDrivenRadius * ClassVSConst.vbPI;
 
-        dInertia1 = dDriveWeight * (dDriveDiameter * dDriveDiameter) / 19613.4;  // Drive inertia
-        if (dWormRatio > 0.0)
+        dInertia1 = dDriveWeight * (dDriveRadius * dDriveRadius) / 19613.4;  // Drive inertia
+        if (dEfficiency > 0.0)
         {
-            dInertiaLoad = dLoadWeight / (9806.7 * dWormRatio) * (dDriveDiameter * dDriveDiameter);
+            dChainInertia = dChainWeight / (ClassVSConst.vbGravity * dEfficiency) * (dDriveRadius * dDriveRadius);
         }
         else
         {
-            dInertiaLoad = 0.0;
+            dChainInertia = 0.0;
         }
-        dInertia2 = dDrivenWeight * (dDrivenDiameter * dDrivenDiameter) / 19613.4; // Driven inertia
+        dInertia2 = dDrivenWeight * (dDrivenRadius * dDrivenRadius) / 19613.4; // Driven inertia
         // Diameters take priority over teeth when both are given, so teeth only matter when a
         // diameter is missing.
-        if (dDriveDiameter > 0.0 && dDrivenDiameter > 0.0)
+        if (dDriveRadius > 0.0 && dDrivenRadius > 0.0)
         {
-            dTransRatio = dDrivenDiameter / dDriveDiameter;
+            dTransRatio = dDrivenRadius / dDriveRadius;
         }
         else if (dDriveTeeth > 0.0 && dDrivenTeeth > 0.0)
         {
@@ -340,15 +340,15 @@ public partial class ClassVSCore
         {
             dTransRatio = 1;
         }
-        if (dWormRatio > 0.0)
+        if (dEfficiency > 0.0)
         {
-            dInertiaReflected = (1 / dTransRatio) * (1 / dTransRatio) * (dInertia2 / dWormRatio); // driven inertia seen from the drive
+            dInertiaReflected = (1 / dTransRatio) * (1 / dTransRatio) * (dInertia2 / dEfficiency); // driven inertia seen from the drive
         }
         else
         {
             dInertiaReflected = 0.0;
         }
-        dInertia = dInertia1 + dInertiaLoad + dInertiaReflected;
+        dInertia = dInertia1 + dChainInertia + dInertiaReflected;
         dInertia /= 1000; // conversion to kg.m.m^2
         return dInertia;
     }
@@ -359,10 +359,10 @@ public partial class ClassVSCore
     private static double dFctCalculateBrakeInertia(ClassSessionFile.Axis pApp, int nMech)
     {
         double dMass = 0.0;
-        double dBrakeDiameter = 0.0;
-        double dMachineDiameter = 0.0;
-        double dDensity = 0.0;
-        double dThickness = 0.0;
+        double dRadiusOut = 0.0;
+        double dRadiusIn = 0.0;
+        double dWeight = 0.0;
+        double dLength = 0.0;
         double dInertia = 0.0;
         double dTemp1 = 0.0;
         double dTemp2 = 0.0;
@@ -371,34 +371,34 @@ public partial class ClassVSCore
         MechData = pApp.pMechData[nMech];
         // Multiplied by 1000 so that it matches the scaled inertia it is compared against at the
         // end.
-        dMass = MechData.pData[0].dData * MechData.pData[0].dFactor * 1000; // Brake weight
-        dBrakeDiameter = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Brake diameter
-        dMachineDiameter = MechData.pData[2].dData * MechData.pData[2].dFactor / 2; // Machine diameter
-        dThickness = MechData.pData[3].dData * MechData.pData[3].dFactor;
-        dDensity = MechData.pData[4].dData * MechData.pData[4].dFactor;
-        dInertia = MechData.pData[5].dData * MechData.pData[5].dFactor * 9.81e-006;
+        dMass = MechData.pData[0].dData * MechData.pData[0].dFactor * 1000; // Brake inertia
+        dRadiusOut = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Outer diameter
+        dRadiusIn = MechData.pData[2].dData * MechData.pData[2].dFactor / 2; // Inner diameter
+        dLength = MechData.pData[3].dData * MechData.pData[3].dFactor;
+        dWeight = MechData.pData[4].dData * MechData.pData[4].dFactor;
+        dInertia = MechData.pData[5].dData * MechData.pData[5].dFactor * ClassVSConst.gCDensityFactor;
 
-        dTemp1 = dThickness * dInertia * dBrakeDiameter * dBrakeDiameter * 3.14159265358979;
-        dTemp2 = dThickness * dInertia * dMachineDiameter * dMachineDiameter * 3.14159265358979;
+        dTemp1 = dLength * dInertia * dRadiusOut * dRadiusOut * ClassVSConst.vbPI;
+        dTemp2 = dLength * dInertia * dRadiusIn * dRadiusIn * ClassVSConst.vbPI;
         dTemp1 = dTemp1 - dTemp2;
 
-        if ((dDensity != 0.0) && (dTemp1 != 0.0))
+        if ((dWeight != 0.0) && (dTemp1 != 0.0))
         {
-            if (dTemp1 > 1.01 * dDensity || dTemp1 < 0.99 * dDensity)
+            if (dTemp1 > 1.01 * dWeight || dTemp1 < 0.99 * dWeight)
             {
-                dDensity = dTemp1;
+                dWeight = dTemp1;
             }
         }
         // error treatment if value is still not present
-        if (dDensity == 0.0)
+        if (dWeight == 0.0)
         {
-            dDensity = dTemp1;
+            dWeight = dTemp1;
         }
 
-        dInertia = dDensity / 19613.4 * (System.Math.Pow(dBrakeDiameter, 2) + System.Math.Pow(dMachineDiameter, 2));
+        dInertia = dWeight / 19613.4 * (System.Math.Pow(dRadiusOut, 2) + System.Math.Pow(dRadiusIn, 2));
 
         // An entered value within 1 % of the computed inertia keeps the computed one; otherwise
-        // the entry replaces it. This is the reverse of the density check above.
+        // the entry replaces it. This is the reverse of the weight check above.
         if ((dInertia != 0.0) && (dMass != 0.0))
         {
             if (dInertia > 1.01 * dMass || dInertia < 0.99 * dMass)
@@ -422,59 +422,59 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateCenterDrivenWinderInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dDiameterDrive1 = 0.0;
-        double dDiameterDrive2 = 0.0;
-        double dDensityDrive = 0.0;
-        double dInertiaDrive = 0.0;
-        double dDensityRetainer = 0.0;
+        double dRadiusDrive1 = 0.0;
+        double dRadiusDrive2 = 0.0;
+        double dWidth = 0.0;
+        double dDensity = 0.0;
+        double dRollerCount = 0.0;
         double dRatioMax = 0.0;
-        double dDiameterRetainer1 = 0.0;
-        double dDiameterRetainer2 = 0.0;
-        double dInertiaRetainer = 0.0;
+        double dRadiusRetainer1 = 0.0;
+        double dRadiusRetainer2 = 0.0;
+        double dRollerWidth = 0.0;
 
         double dTemp1 = 0.0;
         double dTemp2 = 0.0;
         double dTemp3 = 0.0;
         double dInertiaDrive0 = 0.0;
-        double dInertiaRetainer0 = 0.0;
-        double dRatio = 0.0;
+        double dRollerDensity = 0.0;
+        double dInertiaReflected = 0.0;
         double dInertia = 0.0;
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDiameterDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // drive diameter1
-        dDiameterDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
-        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;        // drive density
-        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006; // drive wieght
-        dDensityRetainer = MechData.pData[4].dData; // density retainer
-        dDiameterRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
-        dDiameterRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
-        dInertiaRetainer = MechData.pData[7].dData * MechData.pData[7].dFactor;      // retainer width
-        dInertiaRetainer0 = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // retainer density
+        dRadiusDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // drive diameter1
+        dRadiusDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
+        dWidth = MechData.pData[2].dData * MechData.pData[2].dFactor;        // width
+        dDensity = MechData.pData[3].dData * MechData.pData[3].dFactor * ClassVSConst.gCDensityFactor; // density
+        dRollerCount = MechData.pData[4].dData; // number of support rollers
+        dRadiusRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
+        dRadiusRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
+        dRollerWidth = MechData.pData[7].dData * MechData.pData[7].dFactor;      // retainer width
+        dRollerDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * ClassVSConst.gCDensityFactor; // retainer density
 
         // Ratio = retainer radius / drive radius, with 1 when either is missing. Example: 100 and
         // 50 give 2, so a quarter of the retainer inertia is added.
-        if (dDiameterDrive1 > 0.0 && dDiameterRetainer1 > 0.0)
-            dRatioMax = dDiameterRetainer1 / dDiameterDrive1;
+        if (dRadiusDrive1 > 0.0 && dRadiusRetainer1 > 0.0)
+            dRatioMax = dRadiusRetainer1 / dRadiusDrive1;
         else
             dRatioMax = 1;
 
         // If diameter2 exceeds diameter1, the annulus weight goes negative and the negative result
         // is carried through.
-        dTemp1 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive1, 2) * 3.14159265358979;
-        dTemp3 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive2, 2) * 3.14159265358979;
+        dTemp1 = dWidth * dDensity * System.Math.Pow(dRadiusDrive1, 2) * ClassVSConst.vbPI;
+        dTemp3 = dWidth * dDensity * System.Math.Pow(dRadiusDrive2, 2) * ClassVSConst.vbPI;
         dTemp1 = dTemp1 - dTemp3;
 
-        dTemp2 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer1, 2) * 3.14159265358979;
-        dTemp3 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer2, 2) * 3.14159265358979;
+        dTemp2 = dRollerWidth * dRollerDensity * System.Math.Pow(dRadiusRetainer1, 2) * ClassVSConst.vbPI;
+        dTemp3 = dRollerWidth * dRollerDensity * System.Math.Pow(dRadiusRetainer2, 2) * ClassVSConst.vbPI;
         dTemp2 = dTemp2 - dTemp3;
 
-        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDiameterDrive1, 2) + System.Math.Pow(dDiameterDrive2, 2));  // 1000 * 9.81 /2 
-        dInertia = dTemp2 / 19613.4 * (System.Math.Pow(dDiameterRetainer1, 2) + System.Math.Pow(dDiameterRetainer2, 2)); //  * 1000 * 9.81 /2 
-        dInertia = dInertia * dDensityRetainer;
+        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dRadiusDrive1, 2) + System.Math.Pow(dRadiusDrive2, 2));  // 1000 * 9.81 /2 
+        dInertia = dTemp2 / 19613.4 * (System.Math.Pow(dRadiusRetainer1, 2) + System.Math.Pow(dRadiusRetainer2, 2)); //  * 1000 * 9.81 /2 
+        dInertia = dInertia * dRollerCount;
 
-        dRatio = 1 / dRatioMax * (1 / dRatioMax) * dInertia; // 1 / ratio^2 * J2
-        dInertiaDrive0 = dInertiaDrive0 + dRatio; // sum of equivalent 
+        dInertiaReflected = 1 / dRatioMax * (1 / dRatioMax) * dInertia; // 1 / ratio^2 * J2
+        dInertiaDrive0 = dInertiaDrive0 + dInertiaReflected; // sum of equivalent 
         dInertiaDrive0 = dInertiaDrive0 / 1000; // conversion to kg.m.m^2
         return dInertiaDrive0;
     }
@@ -485,15 +485,15 @@ public partial class ClassVSCore
     {
         double dLinearSpeedMax = 0.0, dAccel = 0.0;
         double dMass = 0.0;
-        double dDensityRoller = 0.0;
-        double dDensity = 0.0;
-        double dEfficiency = 0.0;
+        double dLoadPulleyWeight = 0.0;
+        double dMotorPulleyWeight = 0.0;
+        double dLoadPulleyNumber = 0.0;
         double dInertia1 = 0.0;
-        double dDiameterReducer = 0.0;
-        double dDiameterRoller = 0.0;
+        double dMotorPulleyRadius = 0.0;
+        double dLoadPulleyRadius = 0.0;
         double dInertiaRoller = 0.0;
-        double dDensityBelt = 0.0;
-        double dBeltWeight = 0.0;
+        double dEfficiency = 0.0;
+        double dCouplingInertia = 0.0;
         double dTransRatio = 0.0;
         double dInertia = 0.0;
 
@@ -503,37 +503,37 @@ public partial class ClassVSCore
         dMass = pApp.pLoadWeight.dData;
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDiameterReducer = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // reducer Diameter
-        dDensity = MechData.pData[1].dData * MechData.pData[1].dFactor;        // density
-        dEfficiency = MechData.pData[2].dData;                                 // efficiency
-        dDiameterRoller = MechData.pData[3].dData * MechData.pData[3].dFactor / 2; //  roller diameter
-        dDensityRoller = MechData.pData[4].dData * MechData.pData[4].dFactor; // roller density
-        dInertiaRoller = MechData.pData[5].dData * MechData.pData[5].dFactor; // roller width
+        dMotorPulleyRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // motor pulley diameter
+        dMotorPulleyWeight = MechData.pData[1].dData * MechData.pData[1].dFactor;        // motor pulley weight
+        dLoadPulleyNumber = MechData.pData[2].dData;                                 // number of load pulleys
+        dLoadPulleyRadius = MechData.pData[3].dData * MechData.pData[3].dFactor / 2; //  load pulley diameter
+        dLoadPulleyWeight = MechData.pData[4].dData * MechData.pData[4].dFactor; // load pulley weight
+        dInertiaRoller = MechData.pData[5].dData * MechData.pData[5].dFactor; // belt weight
         // Percentage input with a fallback of 1, so the divisions by this value further down never
         // see zero.
-        dDensityBelt = MechData.pData[7].dData / 100;  // belt density
-        if (dDensityBelt == 0.0)
-            dDensityBelt = 1;
+        dEfficiency = MechData.pData[7].dData / 100;  // efficiency
+        if (dEfficiency == 0.0)
+            dEfficiency = 1;
         // Scaled by 1000 and added directly to the total, which is divided by 1000 at the end.
-        dBeltWeight = MechData.pData[10].dData * MechData.pData[10].dFactor * 1000; // reducer weight
+        dCouplingInertia = MechData.pData[10].dData * MechData.pData[10].dFactor * 1000; // coupling inertia
 
-        if (dDiameterReducer > 0.0 && dDiameterRoller > 0.0)
-            dTransRatio = dDiameterRoller / dDiameterReducer;
+        if (dMotorPulleyRadius > 0.0 && dLoadPulleyRadius > 0.0)
+            dTransRatio = dLoadPulleyRadius / dMotorPulleyRadius;
         else
             dTransRatio = 1;
 
-        dInertia1 = dDensity * (dDiameterReducer * dDiameterReducer) / 19613.4;
-        dInertia = dDensityRoller * (dDiameterRoller * dDiameterRoller) / 19613.4;
-        // The roller inertia is reflected through the diameter ratio squared, weighted by
-        // efficiency and divided by the index-7 value.
-        dInertia = 1 / dTransRatio * (1 / dTransRatio) * (dInertia * dEfficiency / dDensityBelt);
-        if (dDensityBelt > 0.0)
-            dInertiaRoller = dInertiaRoller / (9806.7 * dDensityBelt) * (dDiameterReducer * dDiameterReducer);
+        dInertia1 = dMotorPulleyWeight * (dMotorPulleyRadius * dMotorPulleyRadius) / 19613.4;
+        dInertia = dLoadPulleyWeight * (dLoadPulleyRadius * dLoadPulleyRadius) / 19613.4;
+        // The load pulley inertia is reflected through the diameter ratio squared, weighted by
+        // the number of load pulleys and divided by the index-7 efficiency.
+        dInertia = 1 / dTransRatio * (1 / dTransRatio) * (dInertia * dLoadPulleyNumber / dEfficiency);
+        if (dEfficiency > 0.0)
+            dInertiaRoller = dInertiaRoller / (ClassVSConst.vbGravity * dEfficiency) * (dMotorPulleyRadius * dMotorPulleyRadius);
         else
             dInertiaRoller = 0.0;
 
         // total inertia
-        dInertiaRoller = dInertiaRoller + dBeltWeight + dInertia1 + dInertia;
+        dInertiaRoller = dInertiaRoller + dCouplingInertia + dInertia1 + dInertia;
         dInertiaRoller /= 1000; // conversion to kg.m.m^2
         return dInertiaRoller;
     }
@@ -544,38 +544,38 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateCouplingInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dInertiaGlobal = 0.0, dDiameterMin = 0.0;
-        double dDiameterMax = 0.0, dDensity = 0.0, dWeight = 0.0;
-        double dInertia = 0.0, dWeightAbs = 0.0, dInertia1 = 0.0;
+        double dInertiaGlobal = 0.0, dRadiusOuter = 0.0;
+        double dRadiusInner = 0.0, dLength = 0.0, dWeight = 0.0;
+        double dWeightCalc = 0.0, dDensity = 0.0, dWeightBore = 0.0;
 
         dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // coupling inertia is globa
-        dDiameterMin = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2; // min diameter
-        dDiameterMax = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2; // max diameter
-        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;  // density
+        dRadiusOuter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2; // outer diameter
+        dRadiusInner = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor / 2; // inner diameter
+        dLength = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;  // length
         dWeight = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor;  //  weight
-        dWeightAbs = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * 9.81e-006;  // weight abs
+        dDensity = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor * ClassVSConst.gCDensityFactor;  // density
 
-        // The min-diameter weight minus the max-diameter weight is negative whenever max exceeds
-        // min.
-        dInertia = dDensity * dWeightAbs * dDiameterMin * dDiameterMin * 3.14159265358979;
-        dInertia1 = dDensity * dWeightAbs * dDiameterMax * dDiameterMax * 3.14159265358979;
-        dInertia = dInertia - dInertia1;
+        // The outer weight minus the bore weight is negative whenever the inner diameter exceeds
+        // the outer.
+        dWeightCalc = dLength * dDensity * dRadiusOuter * dRadiusOuter * ClassVSConst.vbPI;
+        dWeightBore = dLength * dDensity * dRadiusInner * dRadiusInner * ClassVSConst.vbPI;
+        dWeightCalc = dWeightCalc - dWeightBore;
 
-        if ((dWeight != 0.0) && (dInertia != 0.0))
+        if ((dWeight != 0.0) && (dWeightCalc != 0.0))
         {
-            if (dInertia > 1.01 * dWeight || dInertia < 0.99 * dWeight)
+            if (dWeightCalc > 1.01 * dWeight || dWeightCalc < 0.99 * dWeight)
             {
-                dWeight = dInertia;
+                dWeight = dWeightCalc;
             }
         }
         // error treatment if value is still not present
         if (dWeight == 0.0)
         {
-            dWeight = dInertia;
+            dWeight = dWeightCalc;
         }
         // Only a zero global entry triggers the calculated annulus inertia.
         if (dInertiaGlobal == 0.0)
-            dInertiaGlobal = dWeight / 19613.4 * (System.Math.Pow(dDiameterMin, 2) + System.Math.Pow(dDiameterMax, 2));
+            dInertiaGlobal = dWeight / 19613.4 * (System.Math.Pow(dRadiusOuter, 2) + System.Math.Pow(dRadiusInner, 2));
 
         dInertiaGlobal /= 1000; // conversion to kg.m.m^2
         return dInertiaGlobal;
@@ -588,35 +588,35 @@ public partial class ClassVSCore
     private static double dFctCalculateDiskInertia(ClassSessionFile.Axis pApp, int nMech)
     {
         double dInertiaGlobal = 0.0;
-        double dDiameter = 0.0;
+        double dRadius = 0.0;
         double dWidth = 0.0;
+        double dWeight = 0.0;
         double dDensity = 0.0;
-        double dInertia = 0.0;
 
         dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // Global inertia
-        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;        // Driven diameter
+        dRadius = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;        // Driven diameter
         dWidth = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;               //  Driven width
-        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;             //  Driven density
-        dInertia = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-006; // Driven inertia
+        dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;             //  Weight
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * ClassVSConst.gCDensityFactor; // Density
 
-        double dInertia1 = dWidth * dInertia * dDiameter * dDiameter * 3.14159265358979;
+        double dWeightCalc = dWidth * dDensity * dRadius * dRadius * ClassVSConst.vbPI;
 
-        if ((dDensity != 0.0) && (dInertia1 != 0.0))
+        if ((dWeight != 0.0) && (dWeightCalc != 0.0))
         {
-            if (dInertia1 > 1.01 * dDensity || dInertia1 < 0.99 * dDensity)
+            if (dWeightCalc > 1.01 * dWeight || dWeightCalc < 0.99 * dWeight)
             {
-                dDensity = dInertia1;
+                dWeight = dWeightCalc;
             }
         }
         // error treatment if value is still not present
-        if (dDensity == 0.0)
+        if (dWeight == 0.0)
         {
-            dDensity = dInertia1;
+            dWeight = dWeightCalc;
         }
 
         // Solid disk: J = W·r²/(2g) in scaled units.
         if (dInertiaGlobal == 0.0)
-            dInertiaGlobal = dDensity * dDiameter * dDiameter / 19613.4;
+            dInertiaGlobal = dWeight * dRadius * dRadius / 19613.4;
 
         dInertiaGlobal /= 1000; // conversion to kg.m.m^2
         return dInertiaGlobal;
@@ -628,48 +628,46 @@ public partial class ClassVSCore
     private static double dFctCalculateDiskWithPartInertia(ClassSessionFile.Axis pApp, int nMech)
     {
         double dInertiaGlobal = 0.0;
-        double dDiameter = 0.0;
+        double dRadius = 0.0;
         double dWidth = 0.0;
+        double dWeight = 0.0;
         double dDensity = 0.0;
-        double dInertia1 = 0.0;
-        double dInertiaPart = 0.0;
-        double dWeightPart = 0.0;
+        double dPartWeight = 0.0;
+        double dPartDistance = 0.0;
         double dRadiusPart = 0.0;
-        double dPartRatio = 0.0;
+        double dPartInertia = 0.0;
 
         dInertiaGlobal = pApp.pMechData[nMech].pData[0].dData * pApp.pMechData[nMech].pData[0].dFactor * 1000;  // Global inertia
-        dDiameter = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;           // Driven diameter
+        dRadius = pApp.pMechData[nMech].pData[1].dData * pApp.pMechData[nMech].pData[1].dFactor / 2;           // Driven diameter
         dWidth = pApp.pMechData[nMech].pData[2].dData * pApp.pMechData[nMech].pData[2].dFactor;                 //  Driven width
-        dDensity = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;               //  Driven density
-        dInertia1 = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * 9.81e-006;   // Driven inertia
-        dInertiaPart = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;            // Part Inertia
-        dWeightPart = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;             // Part weight
-        dRadiusPart = pApp.pMechData[nMech].pData[7].dData;                                                      // Part Radius
+        dWeight = pApp.pMechData[nMech].pData[3].dData * pApp.pMechData[nMech].pData[3].dFactor;               //  Weight
+        dDensity = pApp.pMechData[nMech].pData[4].dData * pApp.pMechData[nMech].pData[4].dFactor * ClassVSConst.gCDensityFactor;   // Density
+        dPartWeight = pApp.pMechData[nMech].pData[5].dData * pApp.pMechData[nMech].pData[5].dFactor;            // Part weight
+        dPartDistance = pApp.pMechData[nMech].pData[6].dData * pApp.pMechData[nMech].pData[6].dFactor;             // Part radius
+        dRadiusPart = pApp.pMechData[nMech].pData[7].dData;                                                      // Part inertia
 
-        double dInertia2 = dWidth * dInertia1 * dDiameter * dDiameter * 3.14159265358979;
+        double dWeightCalc = dWidth * dDensity * dRadius * dRadius * ClassVSConst.vbPI;
 
-        if ((dDensity != 0.0) && (dInertia2 != 0.0))
+        if ((dWeight != 0.0) && (dWeightCalc != 0.0))
         {
-            if (dInertia2 > 1.01 * dDensity || dInertia2 < 0.99 * dDensity)
+            if (dWeightCalc > 1.01 * dWeight || dWeightCalc < 0.99 * dWeight)
             {
-                dDensity = dInertia2;
+                dWeight = dWeightCalc;
             }
         }
         // error treatment if value is still not present
-        if (dDensity == 0.0)
+        if (dWeight == 0.0)
         {
-            dDensity = dInertia2;
+            dWeight = dWeightCalc;
         }
 
         if (dInertiaGlobal == 0.0)
-            dInertiaGlobal = dDensity * dDiameter * dDiameter / 19613.4;
+            dInertiaGlobal = dWeight * dRadius * dRadius / 19613.4;
 
         dInertiaGlobal /= 1000; // conversion to kg.m.m^2
 
-        // The part is a point mass: the index-5 weight × the index-6 radius² ÷ g, as in
-        // SubCalculateDiskWithPart (the names above are one entry off).
-        dPartRatio = dWeightPart * dWeightPart * dInertiaPart / 9806.7;
-        dInertiaGlobal += dPartRatio / 1000;
+        dPartInertia = dPartDistance * dPartDistance * dPartWeight / ClassVSConst.vbGravity;
+        dInertiaGlobal += dPartInertia / 1000;
         return dInertiaGlobal;
     }
 
@@ -704,20 +702,20 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateGearsInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dDiameterDrive = 0.0;
+        double dRadiusDrive = 0.0;
         double dWidthDrive = 0.0;
         double dDensityDrive = 0.0;
-        double dInertiaDrive = 0.0;
+        double dWeightDrive = 0.0;
         double dTeethDrive = 0.0;
-        double dDiameterDriven = 0.0;
+        double dRadiusDriven = 0.0;
         double dWidthDriven = 0.0;
         double dDensityDriven = 0.0;
-        double dInertiaDriven = 0.0;
+        double dWeightDriven = 0.0;
         double dTeethDriven = 0.0;
-        double dTransRatio = 0.0;
-        double dTransRatioMax = 0.0;
+        double dGearRatioCalc = 0.0;
+        double dGearRatio = 0.0;
         double dTransEffic = 0.0;
-        double dTemp = 0.0;
+        double dWeightCalc = 0.0;
 
         double dInertiaGlobal = 0.0;
         double dInertiaDrive0 = 0.0;
@@ -725,77 +723,77 @@ public partial class ClassVSCore
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDiameterDrive = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // Drive diameter
+        dRadiusDrive = MechData.pData[0].dData * MechData.pData[0].dFactor / 2;  // Drive diameter
         dWidthDrive = MechData.pData[1].dData * MechData.pData[1].dFactor;        // Drive width
-        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; // Drive density
-        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor;    // Drive inertia
+        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor * ClassVSConst.gCDensityFactor; // Drive density
+        dWeightDrive = MechData.pData[3].dData * MechData.pData[3].dFactor;    // Drive weight
         dTeethDrive = MechData.pData[4].dData;       // Drive teeth
-        dDiameterDriven = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;  // Driven diameter
+        dRadiusDriven = MechData.pData[5].dData * MechData.pData[5].dFactor / 2;  // Driven diameter
         dWidthDriven = MechData.pData[6].dData * MechData.pData[6].dFactor;     // Driven width
-        dDensityDriven = MechData.pData[7].dData * MechData.pData[7].dFactor * 9.81e-006;  // Driven density
-        dInertiaDriven = MechData.pData[8].dData * MechData.pData[8].dFactor;           // Driven inertia
+        dDensityDriven = MechData.pData[7].dData * MechData.pData[7].dFactor * ClassVSConst.gCDensityFactor;  // Driven density
+        dWeightDriven = MechData.pData[8].dData * MechData.pData[8].dFactor;           // Driven weight
         dTeethDriven = MechData.pData[9].dData;         // Driven teeth
-        dTransRatioMax = MechData.pData[10].dData;       // transmission ratio
+        dGearRatio = MechData.pData[10].dData;       // transmission ratio
         dTransEffic = MechData.pData[11].dData / 100;       //  transmission efficiency
         // The efficiency is a percentage; zero becomes 1 so the final division is defined.
         if (dTransEffic == 0.0)
         dTransEffic = 1;
 
         if (dTeethDriven > 0.0 && dTeethDrive > 0.0)
-            dTransRatio = dTeethDriven / dTeethDrive;
-        else if (dDiameterDriven > 0.0 && dDiameterDrive > 0.0)
-            dTransRatio = dDiameterDriven / dDiameterDrive;
+            dGearRatioCalc = dTeethDriven / dTeethDrive;
+        else if (dRadiusDriven > 0.0 && dRadiusDrive > 0.0)
+            dGearRatioCalc = dRadiusDriven / dRadiusDrive;
         else
-            dTransRatio = 0;
+            dGearRatioCalc = 0;
 
-        if (dTransRatioMax != 0.0 && dTransRatio != 0.0)
+        if (dGearRatio != 0.0 && dGearRatioCalc != 0.0)
         {
-            if (dTransRatio > 1.01 *dTransRatioMax || dTransRatio < 0.99 *dTransRatioMax)
+            if (dGearRatioCalc > 1.01 *dGearRatio || dGearRatioCalc < 0.99 *dGearRatio)
             {
-                dTransRatioMax = dTransRatio;
+                dGearRatio = dGearRatioCalc;
             }
         }
         // error treatment if value is still not present
-        if (dTransRatioMax == 0.0)
+        if (dGearRatio == 0.0)
         {
-            dTransRatioMax = dTransRatio;
+            dGearRatio = dGearRatioCalc;
         }
 
-        dTemp = dWidthDriven * dDensityDriven * System.Math.Pow(dDiameterDriven, 2) * 3.14159265358979;
+        dWeightCalc = dWidthDriven * dDensityDriven * System.Math.Pow(dRadiusDriven, 2) * ClassVSConst.vbPI;
         // The same 1 % reconciliation is applied to each gear weight. Entries that are zero or
         // negative fall back to the computed weight.
-        if (dInertiaDriven > 0.0 && dTemp > 0.0)
+        if (dWeightDriven > 0.0 && dWeightCalc > 0.0)
         {
-            if (dTemp > 1.01 *dInertiaDriven || dTemp < 0.99 *dInertiaDriven)
+            if (dWeightCalc > 1.01 *dWeightDriven || dWeightCalc < 0.99 *dWeightDriven)
             {
-                dInertiaDriven = dTemp;
+                dWeightDriven = dWeightCalc;
             }
         }
         // error treatment if value is still not present
-        if (dInertiaDriven == 0.0)
+        if (dWeightDriven == 0.0)
         {
-            dInertiaDriven = dTemp;
+            dWeightDriven = dWeightCalc;
         }
 
-        dTemp = dWidthDrive * dDensityDrive * System.Math.Pow(dDiameterDrive, 2) * 3.14159265358979;
-        if (dInertiaDrive > 0.0 && dTemp > 0.0)
+        dWeightCalc = dWidthDrive * dDensityDrive * System.Math.Pow(dRadiusDrive, 2) * ClassVSConst.vbPI;
+        if (dWeightDrive > 0.0 && dWeightCalc > 0.0)
         {
-            if (dTemp > 1.01 *dInertiaDrive || dTemp < 0.99 *dInertiaDrive)
+            if (dWeightCalc > 1.01 *dWeightDrive || dWeightCalc < 0.99 *dWeightDrive)
             {
-                dInertiaDrive = dTemp;
+                dWeightDrive = dWeightCalc;
             }
         }
         // error treatment if value is still not present
-        if (dInertiaDrive == 0.0)
+        if (dWeightDrive == 0.0)
         {
-            dInertiaDrive = dTemp;
+            dWeightDrive = dWeightCalc;
         }
 
         // Each gear is treated as a cylinder: W·r²/(2g).
-        dInertiaDrive0 = dInertiaDrive * System.Math.Pow(dDiameterDrive, 2) / 19613.4;   // T *Diameter1^2/2
-        dInertiaDriven0 = dInertiaDriven * System.Math.Pow(dDiameterDriven, 2) / 19613.4;   // T *Diameter2^2/2
-        if (dTransRatioMax > 0.0)
-            dInertiaGlobal = 1 / System.Math.Pow(dTransRatioMax, 2) * (dInertiaDriven0);
+        dInertiaDrive0 = dWeightDrive * System.Math.Pow(dRadiusDrive, 2) / 19613.4;   // T *Diameter1^2/2
+        dInertiaDriven0 = dWeightDriven * System.Math.Pow(dRadiusDriven, 2) / 19613.4;   // T *Diameter2^2/2
+        if (dGearRatio > 0.0)
+            dInertiaGlobal = 1 / System.Math.Pow(dGearRatio, 2) * (dInertiaDriven0);
         else
             dInertiaGlobal = 0.0;
 
@@ -815,15 +813,15 @@ public partial class ClassVSCore
     }
 
     /// <summary>
-    /// The screw body uses r⁴·width·density·π/(2g). The load is reflected through the pitch as
+    /// The screw body uses r⁴·length·density·π/(2g). The load is reflected through the pitch as
     /// m/(4π²·p²).
     /// </summary>
     private static double dFctCalculateLeadscrewInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dDiameter = 0.0;
-        double dWidth = 0.0;
+        double dRadius = 0.0;
+        double dLength = 0.0;
         double dDensity = 0.0;
-        double dPitchConv = 0.0;
+        double dTableWeight = 0.0;
         double dEfficiency = 0.0;
         double dPitch = 0.0;
         double dInertiaLoad = 0.0;
@@ -832,19 +830,19 @@ public partial class ClassVSCore
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // diameter
-        dWidth = MechData.pData[1].dData * MechData.pData[1].dFactor;       // width
-        dDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006; // density
+        dRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // diameter
+        dLength = MechData.pData[1].dData * MechData.pData[1].dFactor;       // length
+        dDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * ClassVSConst.gCDensityFactor; // density
         dEfficiency = MechData.pData[4].dData / 100;  // efficiency
         if (dEfficiency == 0.0)
         {
             dEfficiency = 1;
         }
 
-        dPitchConv = MechData.pData[8].dData * MechData.pData[8].dFactor;   // pitch conv
+        dTableWeight = MechData.pData[8].dData * MechData.pData[8].dFactor;   // table weight
         // pitch
         if (MechData.pData[3].dFactor == 0.0)
-            dPitch = ClassDBControl.dFctSpecialConversion(MechData.pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(10), MechData.pData[3].dData);
+            dPitch = ClassDBControl.dFctSpecialConversion(MechData.pData[3].nUnit, ClassDBControl.nFctGetBasicUnitID(ClassVSConst.gCUnitIDPitch), MechData.pData[3].dData);
         else
             dPitch = System.Math.Abs(MechData.pData[3].dData * MechData.pData[3].dFactor);
         // A factor of -1 marks an inverse unit, such as turns per length, so the value is
@@ -855,10 +853,10 @@ public partial class ClassVSCore
                 dPitch = 1 / dPitch;
         }
 
-        dInertiaGlobal = dWidth * dDensity * (dDiameter * dDiameter * dDiameter * dDiameter) * 3.14159265358979;
+        dInertiaGlobal = dLength * dDensity * (dRadius * dRadius * dRadius * dRadius) * ClassVSConst.vbPI;
         dInertiaGlobal = dInertiaGlobal / 19613.4;
         if (dPitch > 0.0)
-            dInertiaLoad = dPitchConv / 9806.7 * (1 / (39.478417604357354 *dPitch * dPitch));
+            dInertiaLoad = dTableWeight / ClassVSConst.vbGravity * (1 / (39.478417604357354 *dPitch * dPitch));
         else
             dInertiaLoad = 0.0;
 
@@ -876,25 +874,25 @@ public partial class ClassVSCore
     }
 
     /// <summary>
-    /// Hollow drive and driven rollers. The driven inertia is scaled by the offset entry and
+    /// Hollow drive and driven rollers. The driven inertia is scaled by the number of driven rollers and
     /// reflected through the diameter ratio squared.
     /// </summary>
     private static double dFctCalculateNipRollInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dDriveDiameter1 = 0.0;
-        double dDriveDiameter2 = 0.0;
+        double dDriveRadius1 = 0.0;
+        double dDriveRadius2 = 0.0;
+        double dDriveLength = 0.0;
         double dDriveDensity = 0.0;
-        double dDriveInertia = 0.0;
-        double dDrivenDiameter1 = 0.0;
-        double dDrivenDiameter2 = 0.0;
+        double dDrivenRadius1 = 0.0;
+        double dDrivenRadius2 = 0.0;
+        double dDrivenLength = 0.0;
         double dDrivenDensity = 0.0;
-        double dDrivenInertia = 0.0;
 
         double dFactorMax = 0.0;
-        double dOffsetEffectiveValue = 0.0;
+        double dDrivenRollerCount = 0.0;
 
-        double dTemp1 = 0.0;
-        double dTemp2 = 0.0;
+        double dDriveWeight = 0.0;
+        double dDrivenWeight = 0.0;
         double dTemp3 = 0.0;
         double dInertiaDriven = 0.0;
         double dInertiaDrive0 = 0.0;
@@ -903,38 +901,38 @@ public partial class ClassVSCore
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDriveDiameter1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Drive diameter1
-        dDriveDiameter2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Drive diameter2
-        dDriveDensity = MechData.pData[2].dData * MechData.pData[2].dFactor;    // Drive density
-        dDriveInertia = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006;  // Drive Weight
-        dOffsetEffectiveValue = MechData.pData[4].dData;  // Offset
-        dDrivenDiameter1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // Driven diameter1
-        dDrivenDiameter2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // Driven diameter2
-        dDrivenDensity = MechData.pData[7].dData * MechData.pData[7].dFactor;    // Driven density
-        dDrivenInertia = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006;  // Driven weight
+        dDriveRadius1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Drive diameter1
+        dDriveRadius2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2; // Drive diameter2
+        dDriveLength = MechData.pData[2].dData * MechData.pData[2].dFactor;    // Drive length
+        dDriveDensity = MechData.pData[3].dData * MechData.pData[3].dFactor * ClassVSConst.gCDensityFactor;  // Drive density
+        dDrivenRollerCount = MechData.pData[4].dData;  // Number of driven rollers
+        dDrivenRadius1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // Driven diameter1
+        dDrivenRadius2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // Driven diameter2
+        dDrivenLength = MechData.pData[7].dData * MechData.pData[7].dFactor;    // Driven length
+        dDrivenDensity = MechData.pData[8].dData * MechData.pData[8].dFactor * ClassVSConst.gCDensityFactor;  // Driven density
 
         // calculate the inertia in several steps
         // effective value
-        if (dDriveDiameter1 > 0.0 && dDrivenDiameter1 > 0.0)
-            dFactorMax = dDrivenDiameter1 / dDriveDiameter1;
+        if (dDriveRadius1 > 0.0 && dDrivenRadius1 > 0.0)
+            dFactorMax = dDrivenRadius1 / dDriveRadius1;
         else
             dFactorMax = 1;
         // Always 1, so dividing by it has no effect.
         dFactor = 1;
 
-        // value of the inertia for the Drive
-        dTemp1 = dDriveDensity * dDriveInertia * dDriveDiameter1 * dDriveDiameter1 * 3.14159265358979;
-        dTemp3 = dDriveDensity * dDriveInertia * dDriveDiameter2 * dDriveDiameter2 * 3.14159265358979;
-        dTemp1 = dTemp1 - dTemp3;
+        // value of the weight for the Drive
+        dDriveWeight = dDriveLength * dDriveDensity * dDriveRadius1 * dDriveRadius1 * ClassVSConst.vbPI;
+        dTemp3 = dDriveLength * dDriveDensity * dDriveRadius2 * dDriveRadius2 * ClassVSConst.vbPI;
+        dDriveWeight = dDriveWeight - dTemp3;
 
-        // value of the inertia for the Driven
-        dTemp2 = dDrivenDensity * dDrivenInertia * dDrivenDiameter1 * dDrivenDiameter1 * 3.14159265358979;
-        dTemp3 = dDrivenDensity * dDrivenInertia * dDrivenDiameter2 * dDrivenDiameter2 * 3.14159265358979;
-        dTemp2 = dTemp2 - dTemp3;
+        // value of the weight for the Driven
+        dDrivenWeight = dDrivenLength * dDrivenDensity * dDrivenRadius1 * dDrivenRadius1 * ClassVSConst.vbPI;
+        dTemp3 = dDrivenLength * dDrivenDensity * dDrivenRadius2 * dDrivenRadius2 * ClassVSConst.vbPI;
+        dDrivenWeight = dDrivenWeight - dTemp3;
 
-        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDriveDiameter1, 2) + System.Math.Pow(dDriveDiameter2, 2));
-        dInertiaDriven = dTemp2 / 19613.4 * (System.Math.Pow(dDrivenDiameter1, 2) + System.Math.Pow(dDrivenDiameter2, 2));
-        dInertiaDriven = dInertiaDriven * dOffsetEffectiveValue;
+        dInertiaDrive0 = dDriveWeight / 19613.4 * (System.Math.Pow(dDriveRadius1, 2) + System.Math.Pow(dDriveRadius2, 2));
+        dInertiaDriven = dDrivenWeight / 19613.4 * (System.Math.Pow(dDrivenRadius1, 2) + System.Math.Pow(dDrivenRadius2, 2));
+        dInertiaDriven = dInertiaDriven * dDrivenRollerCount;
 
         // dFactorMax is either a positive ratio or 1, so the else branch is never reached.
         if (dFactorMax > 0.0)
@@ -954,9 +952,9 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateRackPinionInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dPinionDiameter = 0.0;
+        double dPinionRadius = 0.0;
+        double dPinionLength = 0.0;
         double dPinionDensity = 0.0;
-        double dPinionWeight = 0.0;
         double dRackWeight = 0.0;
         double dTransEffic = 0.0;
 
@@ -965,20 +963,20 @@ public partial class ClassVSCore
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dPinionDiameter = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Pinion diameter
-        dPinionDensity = MechData.pData[1].dData * MechData.pData[1].dFactor; // Pinion density
-        // Note that index 3 is read before index 2; the weight is at 2, the rack at 3.
+        dPinionRadius = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // Pinion diameter
+        dPinionLength = MechData.pData[1].dData * MechData.pData[1].dFactor; // Pinion length
+        // Note that index 3 is read before index 2; the density is at 2, the rack at 3.
         dRackWeight = MechData.pData[3].dData * MechData.pData[3].dFactor ; // Rack weight
-        dPinionWeight = MechData.pData[2].dData * MechData.pData[2].dFactor * 9.81e-006;  // Pinion Weight
+        dPinionDensity = MechData.pData[2].dData * MechData.pData[2].dFactor * ClassVSConst.gCDensityFactor;  // Pinion density
         dTransEffic = MechData.pData[6].dData / 100;     // transmission efficiency
         if (dTransEffic == 0.0)
         {
             dTransEffic = 1;
         }
 
-        dTemp1 = dPinionDensity * dPinionWeight * (dPinionDiameter * dPinionDiameter * dPinionDiameter * dPinionDiameter) * 3.14159265358979;
+        dTemp1 = dPinionLength * dPinionDensity * (dPinionRadius * dPinionRadius * dPinionRadius * dPinionRadius) * ClassVSConst.vbPI;
         dTemp1 = dTemp1 / 19613.4;
-        dInertiaLoad = dRackWeight / 9806.7 * (dPinionDiameter * dPinionDiameter);
+        dInertiaLoad = dRackWeight / ClassVSConst.vbGravity * (dPinionRadius * dPinionRadius);
         if (dTransEffic > 0.0)
         {
             dInertiaLoad = dTemp1 + dInertiaLoad / dTransEffic; // total inertia
@@ -1006,47 +1004,47 @@ public partial class ClassVSCore
     /// </summary>
     private static double dFctCalculateRotaryTableInertia(ClassSessionFile.Axis pApp, int nMech)
     {
-        double dInertiaWeight = 0.0;
-        double dData = 0.0;
-        double dDiameter = 0.0;
+        double dReducerInertia = 0.0;
+        double dEfficiency = 0.0;
+        double dRadius = 0.0;
 
         double dInertiaLoad = 0.0;
-        double dTransmission = 0.0;
-        double dInertia1 = 0.0;
-        double dTemp1 = 0.0;
-        double dTemp2 = 0.0;
+        double dRatio = 0.0;
+        double dDiskThickness = 0.0;
+        double dDiskInertia = 0.0;
+        double dDiskDensity = 0.0;
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dData = MechData.pData[0].dData / 100;  // transmission ratio
-        if (dData == 0.0)
+        dEfficiency = MechData.pData[0].dData / 100;  // reducer efficiency
+        if (dEfficiency == 0.0)
         {
-            dData = 1;
+            dEfficiency = 1;
         }
         // calculate inertia
-        dInertiaWeight = MechData.pData[1].dData * MechData.pData[1].dFactor * 1000;  // Weight concentric inertia
-        dTransmission = MechData.pData[2].dData;                                  // transmission efficiency
-        if (dTransmission == 0.0)
+        dReducerInertia = MechData.pData[1].dData * MechData.pData[1].dFactor * 1000;  // reducer inertia
+        dRatio = MechData.pData[2].dData;                                  // reducer ratio
+        if (dRatio == 0.0)
         {
-            dTransmission = 1;
+            dRatio = 1;
         }
-        dDiameter = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;           // load diameter
-        dInertia1 = MechData.pData[5].dData * MechData.pData[5].dFactor;        // load density
-        dTemp2 = MechData.pData[6].dData * MechData.pData[6].dFactor * 9.81e-006;  // load weight
+        dRadius = MechData.pData[4].dData * MechData.pData[4].dFactor / 2;           // disk diameter
+        dDiskThickness = MechData.pData[5].dData * MechData.pData[5].dFactor;        // disk thickness
+        dDiskDensity = MechData.pData[6].dData * MechData.pData[6].dFactor * ClassVSConst.gCDensityFactor;  // disk density
 
         // Load disk: the weight is π·r²·density·factor, then J = W·r²/(2g).
-        double dIneria3 = dInertia1 * dTemp2 * dDiameter * dDiameter * 3.14159265358979;
-        dTemp1 = dIneria3 * dDiameter * dDiameter / 19613.4;
+        double dDiskWeight = dDiskThickness * dDiskDensity * dRadius * dRadius * ClassVSConst.vbPI;
+        dDiskInertia = dDiskWeight * dRadius * dRadius / 19613.4;
 
-        if (dTransmission > 0.0)
-            dInertiaLoad = 1 / (dTransmission * dTransmission) * dTemp1;
+        if (dRatio > 0.0)
+            dInertiaLoad = 1 / (dRatio * dRatio) * dDiskInertia;
         else
             dInertiaLoad = 0.0;
 
-        if (dData > 0.0)
-            dInertiaLoad = dInertiaWeight + (dInertiaLoad / dData);  // total inertia
+        if (dEfficiency > 0.0)
+            dInertiaLoad = dReducerInertia + (dInertiaLoad / dEfficiency);  // total inertia
         else
-            dInertiaLoad = dInertiaWeight;
+            dInertiaLoad = dReducerInertia;
         dInertiaLoad /= 1000; // conversion to kg.m.m^2
         return dInertiaLoad;
     }
@@ -1070,21 +1068,21 @@ public partial class ClassVSCore
     private static double dFctCalculateSurfaceDrivenWinderInertia(ClassSessionFile.Axis pApp, int nMech)
     {
         double dLinearSpeedMax = 0.0, dAccel = 0.0;
-        double dDiameterDrive1 = 0.0;
-        double dDiameterDrive2 = 0.0;
-        double dDensityDrive = 0.0;
+        double dRadiusDrive1 = 0.0;
+        double dRadiusDrive2 = 0.0;
+        double dWidth = 0.0;
         double dInertiaDrive = 0.0;
-        double dDensityRetainer = 0.0;
+        double dRollerCount = 0.0;
         double dRatioMax = 0.0;
-        double dDiameterRetainer1 = 0.0;
-        double dDiameterRetainer2 = 0.0;
-        double dInertiaRetainer = 0.0;
+        double dRadiusRetainer1 = 0.0;
+        double dRadiusRetainer2 = 0.0;
+        double dRollerWidth = 0.0;
         double dTemp1 = 0.0;
         double dTemp2 = 0.0;
         double dTemp3 = 0.0;
         double dInertiaDrive0 = 0.0;
         double dInertiaRetainer0 = 0.0;
-        double dPowerLoss = 0.0;
+        double dInertiaReflected = 0.0;
         double dInertia = 0.0;
 
         dLinearSpeedMax = mdInLoadMaxVelocity;
@@ -1092,46 +1090,46 @@ public partial class ClassVSCore
 
         ClassSessionFile.MechData MechData;
         MechData = pApp.pMechData[nMech];
-        dDiameterDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // drive diameter1
-        dDiameterDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
-        dDensityDrive = MechData.pData[2].dData * MechData.pData[2].dFactor;        // drive density
-        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor * 9.81e-006; // drive weight
-        dDensityRetainer = MechData.pData[4].dData ; // retainer density
+        dRadiusDrive1 = MechData.pData[0].dData * MechData.pData[0].dFactor / 2; // drive diameter1
+        dRadiusDrive2 = MechData.pData[1].dData * MechData.pData[1].dFactor / 2;  // drive diameter2
+        dWidth = MechData.pData[2].dData * MechData.pData[2].dFactor;        // width
+        dInertiaDrive = MechData.pData[3].dData * MechData.pData[3].dFactor * ClassVSConst.gCDensityFactor; // density
+        dRollerCount = MechData.pData[4].dData ; // number of support rollers
 
-        dDiameterRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
-        dDiameterRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
+        dRadiusRetainer1 = MechData.pData[5].dData * MechData.pData[5].dFactor / 2; // retainer diameter1
+        dRadiusRetainer2 = MechData.pData[6].dData * MechData.pData[6].dFactor / 2; // retainer diameter2
 
-        dInertiaRetainer = MechData.pData[7].dData * MechData.pData[7].dFactor;  // retainer width
-        dInertiaRetainer0 = MechData.pData[8].dData * MechData.pData[8].dFactor * 9.81e-006; // retainer density
+        dRollerWidth = MechData.pData[7].dData * MechData.pData[7].dFactor;  // retainer width
+        dInertiaRetainer0 = MechData.pData[8].dData * MechData.pData[8].dFactor * ClassVSConst.gCDensityFactor; // retainer density
 
         // Inverse of the center-driven case. Example: drive radius 50 over retainer radius 100
         // gives 0.5.
-        if (dDiameterDrive1 > 0.0 && dDiameterRetainer1 > 0.0)
-            dRatioMax = dDiameterDrive1 / dDiameterRetainer1;
+        if (dRadiusDrive1 > 0.0 && dRadiusRetainer1 > 0.0)
+            dRatioMax = dRadiusDrive1 / dRadiusRetainer1;
         else
             dRatioMax = 1;
 
-        dTemp1 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive1, 2) * 3.14159265358979;
-        dTemp3 = dDensityDrive * dInertiaDrive * System.Math.Pow(dDiameterDrive2, 2) * 3.14159265358979;
+        dTemp1 = dWidth * dInertiaDrive * System.Math.Pow(dRadiusDrive1, 2) * ClassVSConst.vbPI;
+        dTemp3 = dWidth * dInertiaDrive * System.Math.Pow(dRadiusDrive2, 2) * ClassVSConst.vbPI;
         dTemp1 = dTemp1 - dTemp3;
 
-        dTemp2 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer1, 2) * 3.14159265358979;
-        dTemp3 = dInertiaRetainer * dInertiaRetainer0 * System.Math.Pow(dDiameterRetainer2, 2) * 3.14159265358979;
+        dTemp2 = dRollerWidth * dInertiaRetainer0 * System.Math.Pow(dRadiusRetainer1, 2) * ClassVSConst.vbPI;
+        dTemp3 = dRollerWidth * dInertiaRetainer0 * System.Math.Pow(dRadiusRetainer2, 2) * ClassVSConst.vbPI;
         dTemp2 = dTemp2 - dTemp3;
 
-        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dDiameterDrive1, 2) + System.Math.Pow(dDiameterDrive2, 2));
-        dInertiaRetainer0 = dTemp2 / 19613.4 * (System.Math.Pow(dDiameterRetainer1, 2) + System.Math.Pow(dDiameterRetainer2, 2));
+        dInertiaDrive0 = dTemp1 / 19613.4 * (System.Math.Pow(dRadiusDrive1, 2) + System.Math.Pow(dRadiusDrive2, 2));
+        dInertiaRetainer0 = dTemp2 / 19613.4 * (System.Math.Pow(dRadiusRetainer1, 2) + System.Math.Pow(dRadiusRetainer2, 2));
 
         // An index-4 entry of 1 removes this term; values below 1 make it negative.
-        dInertia = dInertiaRetainer0 * (dDensityRetainer - 1);
+        dInertia = dInertiaRetainer0 * (dRollerCount - 1);
         dInertia = System.Math.Pow(dRatioMax, 2) * dInertia;
 
         // Multiplying by the ratio squared and then dividing by it leaves dInertia unreflected;
         // only the drive term is reflected.
-        dPowerLoss = 1 / dRatioMax * (1 / dRatioMax) * (dInertiaDrive0 + dInertia);
+        dInertiaReflected = 1 / dRatioMax * (1 / dRatioMax) * (dInertiaDrive0 + dInertia);
 
         // The retainer inertia is added unreflected, alongside the reflected sum.
-        dInertiaDrive = dInertiaRetainer0 + dPowerLoss;
+        dInertiaDrive = dInertiaRetainer0 + dInertiaReflected;
         dInertiaDrive /= 1000; // conversion to kg.m.m^2
         return dInertiaDrive;
     }
@@ -1542,7 +1540,7 @@ public partial class ClassVSCore
     /// <summary>
     /// Puts a fresh mechanism of kind nMechanismID at nPosition: name, parameter texts, unit
     /// types, default units of the current system, nStatus (gCParamEssential: must not be 0,
-    /// gCParamNeglectable: 0 allowed, gCParamAlternate: one of a group of alternatives, e.g.
+    /// gCParamNegligible: 0 allowed, gCParamAlternate: one of a group of alternatives, e.g.
     /// weight or dimensions and density) and values 0 (counts of pulleys 1). Parameter layouts
     /// follow the gC* index constants of ClassVSConst.
     /// </summary>
@@ -1562,7 +1560,7 @@ public partial class ClassVSCore
         const int nN = ClassVSConst.gCUnitIDNone;     // counts and coefficients of friction
 
         const int nEss = ClassVSConst.gCParamEssential;
-        const int nNeg = ClassVSConst.gCParamNeglectable;
+        const int nNeg = ClassVSConst.gCParamNegligible;
         const int nAlt = ClassVSConst.gCParamAlternate;
 
         string sName = "";
