@@ -139,7 +139,7 @@ namespace Motor_Sizing
             this.Name = "formReport";
             this.Text = "Application";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formReport_FormClosing);
-            this.Load += new System.EventHandler(this.formAppReport_Load);
+            this.Load += new System.EventHandler(this.formReport_Load);
             this.Shown += new System.EventHandler(this.formReport_Shown);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();

@@ -55,7 +55,7 @@ namespace Motor_Sizing
 
             InitializeComponent();
         }
-        private void formAppReport_Load(object sender, EventArgs e)
+        private void formReport_Load(object sender, EventArgs e)
         {
             try
             {
@@ -258,9 +258,9 @@ namespace Motor_Sizing
 
         private void toolMotionProfile_ButtonClick(object sender, EventArgs e)
         {
-            formMotionProfile formMotorPview = new formMotionProfile(this, ref pApp);
+            formMotionProfile formProfile = new formMotionProfile(this, ref pApp);
 
-            formMotorPview.ShowDialog();
+            formProfile.ShowDialog();
         }
 
         private void standardDatabaseAccessToolStripMenuItem_Click(object sender, EventArgs e)
@@ -305,12 +305,12 @@ namespace Motor_Sizing
         /// </summary>
         private bool bFctCreateReport()
         {
-            bool bProcceed;
+            bool bProceed;
             string sReport, sMechTable, sMotorTable, sAddDataTable, sEmptyMotorTable, sLoadTable, sQuickSetupTable, sSCurveTable, sMotionProfileTable;
             string sFilenameHtmlReport, sFilenameHtmlTemplate, sFilenameMechTable, sFilenameMotorTable, sFilenameEmptyMotorTable;
             string sFilenameLoadTable, sFilenameQuickSetupTable, sFilenameSCurveTable, sFilenameMotionProfileTable, sFilenameAdditionalDataTable;
 
-            bProcceed = true;
+            bProceed = true;
 
             sReport = ""; sMechTable = ""; sMotorTable = ""; sAddDataTable = ""; sEmptyMotorTable = ""; sLoadTable = "";
             sQuickSetupTable = ""; sSCurveTable = ""; sMotionProfileTable = "";
@@ -333,34 +333,34 @@ namespace Motor_Sizing
                 ClassFileControl.bFctDoesFileExist(sFilenameHtmlReport, true);
 
                 // The first failing read stops the later reads.
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameHtmlTemplate, ref sReport);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameHtmlTemplate, ref sReport);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameMechTable, ref sMechTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameMechTable, ref sMechTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameMotorTable, ref sMotorTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameMotorTable, ref sMotorTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameEmptyMotorTable, ref sEmptyMotorTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameEmptyMotorTable, ref sEmptyMotorTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameLoadTable, ref sLoadTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameLoadTable, ref sLoadTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameQuickSetupTable, ref sQuickSetupTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameQuickSetupTable, ref sQuickSetupTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameSCurveTable, ref sSCurveTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameSCurveTable, ref sSCurveTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameMotionProfileTable, ref sMotionProfileTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameMotionProfileTable, ref sMotionProfileTable);
 
-                if (bProcceed)
-                    bProcceed = ClassFileControl.bFctReadFileToString(sFilenameAdditionalDataTable, ref sAddDataTable);
+                if (bProceed)
+                    bProceed = ClassFileControl.bFctReadFileToString(sFilenameAdditionalDataTable, ref sAddDataTable);
 
-                if (!bProcceed)
+                if (!bProceed)
                     MessageBox.Show("Unable to open report template file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 else
@@ -387,17 +387,17 @@ namespace Motor_Sizing
                     SubReportInsertGraphs(ref sReport, mnReportLevel);
                     SubReportInsertMotionProfile(ref sReport, sMotionProfileTable, sAddDataTable, mnReportLevel);
 
-                    bProcceed = ClassFileControl.bFctWriteStringToFile(sFilenameHtmlReport, sReport);
+                    bProceed = ClassFileControl.bFctWriteStringToFile(sFilenameHtmlReport, sReport);
 
-                    if (!bProcceed)
+                    if (!bProceed)
                         MessageBox.Show("Unable to create report file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
             catch (Exception ex)
-            { MessageBox.Show("Error formReport.bFctCreateReport - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); bProcceed = false; }
+            { MessageBox.Show("Error formReport.bFctCreateReport - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); bProceed = false; }
 
-            return (bProcceed);
+            return (bProceed);
         }
 
         /// <summary>
@@ -840,7 +840,7 @@ namespace Motor_Sizing
                     string sWarning = "";
                     // Only a positive count adds text. A zero or negative result leaves the token
                     // empty.
-                    int nWarning = ClassVSCore.nFctCompareSelectedMotor(pApp, mnMotorType, ref sWarning, true, 1, true);
+                    int nWarning = ClassVSCore.nFctCompareSelectedMotor(pApp, mnMotorType, ref sWarning, true, ClassVSConst.gCCmpMotorWithoutInertia, true);
 
                     if (nWarning > 0)
                         sReport = sReport + sWarning + "<br />";
@@ -853,7 +853,7 @@ namespace Motor_Sizing
 
             // additional data
 
-            if (nReportLevel == 0)
+            if (nReportLevel == (int)ModusMessage.eUserLevel.eUserBasic)
             {
                 // remove additional data in case of basic report
 
@@ -1091,7 +1091,7 @@ namespace Motor_Sizing
 
             // "M" when nSelectedUnit is 1, otherwise "EE". This class chooses the default display
             // unit.
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sClass = "M";
 
             else
@@ -1184,7 +1184,7 @@ namespace Motor_Sizing
 
             sUnit = ""; sClass = "";
 
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sClass = "M";
 
             else
@@ -1269,7 +1269,7 @@ namespace Motor_Sizing
                         // At advanced level each mechanism table gets its own additional-data
                         // block. The __ADDTITLE__/__ADDPAR__ passes further down then fill these
                         // blocks in mechanism order.
-                        if (nReportLevel > 0)
+                        if (nReportLevel > (int)ModusMessage.eUserLevel.eUserBasic)
                             sReport = sReport + sAddDataTable + "<br />";
                     }
                 }
@@ -1420,7 +1420,7 @@ namespace Motor_Sizing
 
                 // additional data
 
-                if (nReportLevel > 0)
+                if (nReportLevel > (int)ModusMessage.eUserLevel.eUserBasic)
                 {
                     // headline
 
@@ -1513,7 +1513,7 @@ namespace Motor_Sizing
 
             sUnit = ""; sClass = "";
 
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sClass = "M";
 
             else
@@ -1638,7 +1638,7 @@ namespace Motor_Sizing
                 // The load table is inserted once, right after the mechanism tables have been
                 // filled.
                 sReport = sReportTmp.Substring(0, nPos - 1) + sLoadTable + "<br />";
-                sReportTmp = SimulateRight.Right(sReportTmp, sReportTmp.Length - nPos + 1 - ReportToken.MechTable.Length);
+                sReportTmp = SimulateRight.Right(sReportTmp, sReportTmp.Length - nPos + 1 - ReportToken.LoadTable.Length);
             }
 
             sReport = sReport + sReportTmp;
@@ -2006,25 +2006,25 @@ namespace Motor_Sizing
 
                 // velocity graph
 
-                C1.Win.C1Chart.C1Chart c1chart1 = new C1.Win.C1Chart.C1Chart();
+                C1.Win.C1Chart.C1Chart pChart = new C1.Win.C1Chart.C1Chart();
                 // The chart is never shown on screen. It only renders to the JPEG files that the
                 // report links by absolute path.
-                c1chart1.Height = 300;
-                c1chart1.Width = 600;
+                pChart.Height = 300;
+                pChart.Width = 600;
 
-                ClassVSCore.SubUpdateVelocityGraph(c1chart1, true, pApp, false);
+                ClassVSCore.SubUpdateVelocityGraph(pChart, true, pApp, false);
 
-                c1chart1.SaveImage(MDIMain.Globals.AppDocPath + Constants.HTML_GraphVeloity, System.Drawing.Imaging.ImageFormat.Jpeg);
+                pChart.SaveImage(MDIMain.Globals.AppDocPath + Constants.HTML_GraphVelocity, System.Drawing.Imaging.ImageFormat.Jpeg);
 
-                sReport = sReport + "<img src=\"" + MDIMain.Globals.AppDocPath + Constants.HTML_GraphVeloity + "\" />";
+                sReport = sReport + "<img src=\"" + MDIMain.Globals.AppDocPath + Constants.HTML_GraphVelocity + "\" />";
 
                 // The torque chart reuses the same chart object after the velocity image has been
                 // saved, so the two saves must stay in this order.
                 if (nReportLevel == (int)ModusMessage.eUserLevel.eUserAdvanced)
                 {
-                    ClassVSCore.SubUpdateTorqueGraph(c1chart1, false, pApp, true);
+                    ClassVSCore.SubUpdateTorqueGraph(pChart, false, pApp, true);
 
-                    c1chart1.SaveImage(MDIMain.Globals.AppDocPath + Constants.HTML_GraphTorque, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    pChart.SaveImage(MDIMain.Globals.AppDocPath + Constants.HTML_GraphTorque, System.Drawing.Imaging.ImageFormat.Jpeg);
 
                     sReport = sReport + "<img src=\"" + MDIMain.Globals.AppDocPath + Constants.HTML_GraphTorque + "\" />";
                 }
@@ -2032,7 +2032,7 @@ namespace Motor_Sizing
                 sReportTmp = SimulateRight.Right(sReportTmp, sReportTmp.Length - nPos + 1 - ReportToken.MotionGraphs.Length);
 
                 // Disposed only when the graphs token was found. Otherwise no chart is created.
-                c1chart1.Dispose();
+                pChart.Dispose();
             }
 
             sReport = sReport + sReportTmp;
@@ -2268,7 +2268,7 @@ namespace Motor_Sizing
 
                     int nUnit = 0;
 
-                    if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+                    if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                         nUnit = ClassDBControl.nFctGetDefaultUnitID((int)ClassDBControl.eUnitAttributes.eUATTorqueAndForce, ref ClassDBControl.pUnitSelections.nIndexMTorque, "M");
 
                     else
@@ -2297,7 +2297,7 @@ namespace Motor_Sizing
 
                     nParameter = 0;
 
-                    ClassVSCore.SubGetMotionSegmentData(pApp, i, (int)ModusMessage.eMoSegApplyLoadWeight, ref pData);
+                    ClassVSCore.SubGetMotionSegmentData(pApp, i, ModusMessage.eMoSegApplyLoadWeight, ref pData);
 
                     if (pData.dData == 0)
                         sDescriptionArray[nParameter] = "Load Weight Is Not Applied";
@@ -2309,7 +2309,7 @@ namespace Motor_Sizing
                     sUnitArray[nParameter] = "";
                     nParameter++;
 
-                    ClassVSCore.SubGetMotionSegmentData(pApp, i, (int)ModusMessage.eMoSegApplyThrustForces, ref pData);
+                    ClassVSCore.SubGetMotionSegmentData(pApp, i, ModusMessage.eMoSegApplyThrustForces, ref pData);
                     if (pData.dData == 0)
                         sDescriptionArray[nParameter] = "Thrust Forces Are Not Applied";
 
@@ -2487,7 +2487,7 @@ namespace Motor_Sizing
 
             // step through all mechanisms
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < ClassVSConst.gCNumberOfMechanisms; i++)
             {
                 // At most seven mechanisms are drawn, whatever nNumberOfMechanisms is.
                 if (i < pApp.nNumberOfMechanisms)
@@ -2722,7 +2722,7 @@ namespace Motor_Sizing
         private string sFctGetValueAndUnit(double dValue, int nUnitType, int nUnitID, ref string sUnit, string sClass)
         {
             int nUnitIdentifierIs;
-            double dFactor, dForceToDisplay;
+            double dFactor, dValueToDisplay;
             string sDataValue;
 
             nUnitIdentifierIs = 0;
@@ -2735,12 +2735,12 @@ namespace Motor_Sizing
             // A zero factor means the pair has no plain multiplier, so the special conversion
             // handles it. Otherwise, for example, 10 × 0.1 gives 1.
             if (dFactor == 0)
-                dForceToDisplay = ClassDBControl.dFctSpecialConversion(nUnitID, nUnitIdentifierIs, dValue);
+                dValueToDisplay = ClassDBControl.dFctSpecialConversion(nUnitID, nUnitIdentifierIs, dValue);
 
             else
-                dForceToDisplay = dValue * dFactor;
+                dValueToDisplay = dValue * dFactor;
 
-            sDataValue = ClassGlobal.sFctFormatSingle(dForceToDisplay);
+            sDataValue = ClassGlobal.sFctFormatSingle(dValueToDisplay);
             sUnit = ClassDBControl.sFctGetUnitText(nUnitIdentifierIs);
 
             return (sDataValue);
@@ -2880,7 +2880,7 @@ namespace Motor_Sizing
         private void toolHelp_Click(object sender, EventArgs e)
         {
             // Opens help topic 40 from the help file next to the executable.
-            Help.ShowHelp(this, Application.StartupPath + "\\MotorSizing.chm", HelpNavigator.TopicId, 40.ToString());
+            Help.ShowHelp(this, Application.StartupPath + "\\MotorSizing.chm", HelpNavigator.TopicId, "40");
         }
         #endregion
 
@@ -2955,7 +2955,7 @@ namespace Motor_Sizing
             /* Filenames */
                 public const string HTML_AppReportTemplate = "AppReport.html";
                 public const string HTML_AppReportProcessed = "AppReportProcessed.html";
-                public const string HTML_GraphVeloity = "VelocityGraph.jpg";
+                public const string HTML_GraphVelocity = "VelocityGraph.jpg";
                 public const string HTML_GraphTorque = "GraphTorque.jpg";
                 public const string HTML_MechTable = "MechTable.txt";
                 public const string HTML_MotorTable = "MotorTable.txt";
