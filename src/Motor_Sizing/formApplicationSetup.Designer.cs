@@ -99,7 +99,7 @@ namespace Motor_Sizing
             this.c1flexgridEfficiency = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic();
             this.timerHelpBox = new System.Windows.Forms.Timer(this.components);
             this.c1flexgridLoadDensity = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic();
-            this.timerHelpBox1 = new System.Windows.Forms.Timer(this.components);
+            this.timerLoadHelpBox = new System.Windows.Forms.Timer(this.components);
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolUnits = new System.Windows.Forms.ToolStripDropDownButton();
             this.englishEngineeringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -958,9 +958,9 @@ namespace Motor_Sizing
             this.c1flexgridLoadDensity.Enter += new System.EventHandler(this.c1flexgridLoadDensity_Enter);
             this.c1flexgridLoadDensity.Leave += new System.EventHandler(this.c1flexgridLoadDensity_Leave);
             // 
-            // timerHelpBox1
+            // timerLoadHelpBox
             // 
-            this.timerHelpBox1.Tick += new System.EventHandler(this.timerHelpBox1_Tick);
+            this.timerLoadHelpBox.Tick += new System.EventHandler(this.timerLoadHelpBox_Tick);
             // 
             // toolStrip1
             // 
@@ -1039,7 +1039,7 @@ namespace Motor_Sizing
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "formApplicationSetup";
             this.Text = "Application Setup";
-            this.Load += new System.EventHandler(this.formAppUser_Load);
+            this.Load += new System.EventHandler(this.formApplicationSetup_Load);
             this.panelAxisSetup.ResumeLayout(false);
             this.panelAxisSetup.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picMotor)).EndInit();
@@ -1121,7 +1121,7 @@ namespace Motor_Sizing
 		private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic c1flexgridEfficiency;
 		private System.Windows.Forms.Timer timerHelpBox;
 		private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic c1flexgridLoadDensity;
-		private System.Windows.Forms.Timer timerHelpBox1;
+		private System.Windows.Forms.Timer timerLoadHelpBox;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.Windows.Forms.ToolStripDropDownButton toolUnits;
 		private System.Windows.Forms.ToolStripMenuItem englishEngineeringToolStripMenuItem;

@@ -49,7 +49,7 @@ namespace Motor_Sizing
             InitializeComponent();
         }
 
-        private void formAppUser_Load(System.Object sender, System.EventArgs e)
+        private void formApplicationSetup_Load(System.Object sender, System.EventArgs e)
         {
             // This flag stops toolStripLoadComboBox_SelectedIndexChanged from resetting the stored
             // load while the combo is set from pApp below.
@@ -84,22 +84,22 @@ namespace Motor_Sizing
             // the combo unselected.
             switch (pApp.nLoadIdentifier)
             {
-                case -1:
+                case ClassVSConst.gCLoadNone:
                     toolStripLoadComboBox.SelectedIndex = 0;
                     break;
-                case 20:
+                case ClassVSConst.gCLoadWeightOnly:
                     toolStripLoadComboBox.SelectedIndex = 1;
                     break;
-                case 21:
+                case ClassVSConst.gCLoadSolidCylinder:
                     toolStripLoadComboBox.SelectedIndex = 2;
                     break;
-                case 22:
+                case ClassVSConst.gCLoadHollowCylinder:
                     toolStripLoadComboBox.SelectedIndex = 3;
                     break;
-                case 23:
+                case ClassVSConst.gCLoadSolidRectangular:
                     toolStripLoadComboBox.SelectedIndex = 4;
                     break;
-                case 24:
+                case ClassVSConst.gCLoadEnterInertia:
                     toolStripLoadComboBox.SelectedIndex = 5;
                     break;
             }
@@ -109,7 +109,7 @@ namespace Motor_Sizing
 
             // nSelectedUnit 1 is metric. The menu item for the active system is disabled so only
             // the other one can be chosen.
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             {
                 metricToolStripMenuItem.Enabled = false;
                 englishEngineeringToolStripMenuItem.Enabled = true;
@@ -260,7 +260,7 @@ namespace Motor_Sizing
             int i;
 
             // All borders are cleared first so that at most one box is ever marked.
-            for (i = 0; i < 7; i++)
+            for (i = 0; i < ClassVSConst.gCNumberOfMechanisms; i++)
                 picMechanismArray[i].BorderStyle = BorderStyle.None;
 
             if (bSelect)
@@ -288,12 +288,12 @@ namespace Motor_Sizing
 
         /// <summary>
         /// Creates one picture box per axis position. Seven matches the limit checked in
-        /// bFctOkayToAppendMechanism and bFctInsertMechanism. The boxes share the motor's top and
+        /// bFctOkayToAppendMechanism and bFctOkayToInsertMechanism. The boxes share the motor's top and
         /// height and the picMechanism_Click handler.
         /// </summary>
         private void SubInitializeGraphicalSetup()
         {
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < ClassVSConst.gCNumberOfMechanisms; i++)
             {
                 picMechanismArray[i] = new PictureBox();
                 picMechanismArray[i].Top = picMotor.Top;
@@ -327,7 +327,7 @@ namespace Motor_Sizing
             // The boxes are created only once per form instance.
             if (!mbVisualAxisInitialized) SubInitializeGraphicalSetup();
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < ClassVSConst.gCNumberOfMechanisms; i++)
             {
                 if (i >= pApp.nNumberOfMechanisms)
                 {
@@ -347,107 +347,107 @@ namespace Motor_Sizing
                 // pass, or 0 on the first pass.
                 switch (pApp.pMechData[i].nIdentifier)
                 {
-                    case 99:
+                    case ClassVSConst.gCBeltPulley:
                         if (bDirection) sFileName = Globals.imgMechBeltPulley2;
                         else sFileName = Globals.imgMechBeltPulley1;
                         nWidth = 84;
                         break;
-                    case 1:
+                    case ClassVSConst.gCConveyor:
                         if (bDirection) sFileName = Globals.imgMechConveyor2;
                         else sFileName = Globals.imgMechConveyor1;
                         nWidth = 126;
                         break;
-                    case 2:
+                    case ClassVSConst.gCCoupling:
                         if (bDirection) sFileName = Globals.imgMechCoupling2;
                         else sFileName = Globals.imgMechCoupling1;
                         nWidth = 84;
                         break;
-                    case 3:
+                    case ClassVSConst.gCDisk:
                         if (bDirection) sFileName = Globals.imgMechDisk2;
                         else sFileName = Globals.imgMechDisk1;
                         nWidth = 83;
                         break;
-                    case 75:
+                    case ClassVSConst.gCDiskWithPart:
                         if (bDirection) sFileName = Globals.imgMechDiskWithPart2;
                         else sFileName = Globals.imgMechDiskWithPart1;
                         nWidth = 67;
                         break;
-                    case 4:
+                    case ClassVSConst.gCGearbox:
                         if (bDirection) sFileName = Globals.imgMechGearbox2;
                         else sFileName = Globals.imgMechGearbox1;
                         nWidth = 98;
                         break;
-                    case 5:
+                    case ClassVSConst.gCLeadscrew:
                         if (bDirection) sFileName = Globals.imgMechLeadscrew2;
                         else sFileName = Globals.imgMechLeadscrew1;
                         nWidth = 224;
                         break;
-                    case 6:
+                    case ClassVSConst.gCRackPinion:
                         if (bDirection) sFileName = Globals.imgMechRackPinion2;
                         else sFileName = Globals.imgMechRackPinion1;
                         nWidth = 83;
                         break;
-                    case 7:
+                    case ClassVSConst.gCRotaryTable:
                         if (bDirection) sFileName = Globals.imgMechRotaryTable2;
                         else sFileName = Globals.imgMechRotaryTable1;
                         nWidth = 125;
                         break;
-                    case 9:
+                    case ClassVSConst.gCNipRoll:
                         if (bDirection) sFileName = Globals.imgMechNipRoll2;
                         else sFileName = Globals.imgMechNipRoll1;
                         nWidth = 223;
                         break;
-                    case 61:
+                    case ClassVSConst.gCCenterDrivenWinder:
                         if (bDirection) sFileName = Globals.imgMechWinderCenter1;
                         else sFileName = Globals.imgMechWinderCenter2;
                         nWidth = 223;
                         break;
-                    case 62:
+                    case ClassVSConst.gCSurfaceDrivenWinder:
                         // Identifier 62 has one image whatever the shaft position.
                         sFileName = Globals.imgMechWinderSurface;
                         nWidth = 223;
                         break;
-                    case 65:
+                    case ClassVSConst.gCGenericMechanism:
                         if (bDirection) sFileName = Globals.imgMechGeneric2;
                         else sFileName = Globals.imgMechGeneric1;
                         nWidth = 111;
                         break;
-                    case 66:
+                    case ClassVSConst.gCRightAngleGearbox:
                         if (bDirection) sFileName = Globals.imgMechRightAngleGearbox2;
                         else sFileName = Globals.imgMechRightAngleGearbox1;
                         nWidth = 99;
                         break;
-                    case 67:
+                    case ClassVSConst.gCTurnTable:
                         if (bDirection) sFileName = Globals.imgMechTurnTable1;
                         else sFileName = Globals.imgMechTurnTable2;
                         nWidth = 84;
                         break;
-                    case 68:
+                    case ClassVSConst.gCGears:
                         if (bDirection) sFileName = Globals.imgMechGears1;
                         else sFileName = Globals.imgMechGears2;
                         nWidth = 84;
                         break;
-                    case 69:
+                    case ClassVSConst.gCServoReducer:
                         if (bDirection) sFileName = Globals.imgMechServoReducer1;
                         else sFileName = Globals.imgMechServoReducer2;
                         nWidth = 99;
                         break;
-                    case 70:
+                    case ClassVSConst.gCRightAngleServoReducer:
                         if (bDirection) sFileName = Globals.imgMechRAServoReducer1;
                         else sFileName = Globals.imgMechRAServoReducer2;
                         nWidth = 99;
                         break;
-                    case 71:
+                    case ClassVSConst.gCLinearActuator:
                         if (bDirection) sFileName = Globals.imgMechLinearActuator1;
                         else sFileName = Globals.imgMechLinearActuator2;
                         nWidth = 84;
                         break;
-                    case 72:
+                    case ClassVSConst.gCChainSprocket:
                         if (bDirection) sFileName = Globals.imgMechChainSprocket1;
                         else sFileName = Globals.imgMechChainSprocket2;
                         nWidth = 83;
                         break;
-                    case 73:
+                    case ClassVSConst.gCBrake:
                         if (bDirection) sFileName = Globals.imgMechBrake2;
                         else sFileName = Globals.imgMechBrake1;
                         nWidth = 83;
@@ -638,7 +638,7 @@ namespace Motor_Sizing
             }
 
             mnSelectedTool = -1;
-            SubSetMechansimCommanButtons(false);
+            SubSetMechanismCommandButtons(false);
         }
 
         private void toolClipboardMech_Click(System.Object sender, System.EventArgs e)
@@ -655,7 +655,7 @@ namespace Motor_Sizing
                 // -1 does no harm here, because Append, Insert and Replace check
                 // toolClipboardMech.Checked before they use mnSelectedTool.
                 mnSelectedTool = -1;
-                SubSetMechansimCommanButtons(true);
+                SubSetMechanismCommandButtons(true);
             }
         }
 
@@ -668,171 +668,171 @@ namespace Motor_Sizing
         {
             SubUncheckAllMechTools();
             toolBeltPulley.Checked = true;
-            mnSelectedTool = 99;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCBeltPulley;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolBrake_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolBrake.Checked = true;
-            mnSelectedTool = 73;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCBrake;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolChainSprocket_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolChainSprocket.Checked = true;
-            mnSelectedTool = 72;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCChainSprocket;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolConveyor_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolConveyor.Checked = true;
-            mnSelectedTool = 1;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCConveyor;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolCoupling_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolCoupling.Checked = true;
-            mnSelectedTool = 2;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCCoupling;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolDisk_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolDisk.Checked = true;
-            mnSelectedTool = 3;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCDisk;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolGearbox_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolGearbox.Checked = true;
-            mnSelectedTool = 4;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCGearbox;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolGears_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolGears.Checked = true;
-            mnSelectedTool = 68;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCGears;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolGeneric_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolGeneric.Checked = true;
-            mnSelectedTool = 65;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCGenericMechanism;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolLeadscrew_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolLeadscrew.Checked = true;
-            mnSelectedTool = 5;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCLeadscrew;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolLinearActuator_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolLinearActuator.Checked = true;
-            mnSelectedTool = 71;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCLinearActuator;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolNipRoll_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolNipRoll.Checked = true;
-            mnSelectedTool = 9;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCNipRoll;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolRackPinion_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolRackPinion.Checked = true;
-            mnSelectedTool = 6;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCRackPinion;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolRightAngleGearbox_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolRightAngleGearbox.Checked = true;
-            mnSelectedTool = 66;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCRightAngleGearbox;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolRAServoReducer_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolRAServoReducer.Checked = true;
-            mnSelectedTool = 70;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCRightAngleServoReducer;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolRotaryTable_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolRotaryTable.Checked = true;
-            mnSelectedTool = 7;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCRotaryTable;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolServoReducer_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolServoReducer.Checked = true;
-            mnSelectedTool = 69;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCServoReducer;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolTurnTable_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolTurnTable.Checked = true;
-            mnSelectedTool = 67;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCTurnTable;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolWinderCenter_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolWinderCenter.Checked = true;
-            mnSelectedTool = 61;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCCenterDrivenWinder;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolWinderSurface_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolWinderSurface.Checked = true;
-            mnSelectedTool = 62;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCSurfaceDrivenWinder;
+            SubSetMechanismCommandButtons(true);
         }
 
         private void toolDiskWithPart_Click(System.Object sender, System.EventArgs e)
         {
             SubUncheckAllMechTools();
             toolDiskWithPart.Checked = true;
-            mnSelectedTool = 75;
-            SubSetMechansimCommanButtons(true);
+            mnSelectedTool = ClassVSConst.gCDiskWithPart;
+            SubSetMechanismCommandButtons(true);
         }
 
-        private void SubSetMechansimCommanButtons(Boolean bEnable)
+        private void SubSetMechanismCommandButtons(Boolean bEnable)
         {
             cmdInsert.Enabled = bEnable;
             cmdAppend.Enabled = bEnable;
@@ -856,13 +856,13 @@ namespace Motor_Sizing
             {
                 if (ClassVSCore.bFctIsMechanismLinear(nMechanismID))
                 {
-                    if (pApp.nMotionMode == 1)
+                    if (pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
                     {
                         mb = MessageBox.Show("The current motion profile is linear. In order to remove the selected mechanism, the motion profile will be changed to rotary parameters." + "\n\nDo you want to do that?", "Ïnquiry", MessageBoxButtons.YesNo);
 
                         if (mb == DialogResult.Yes)
                         {
-                            pApp.nMotionMode = 0;
+                            pApp.nMotionMode = ClassVSConst.gCMotionModeRotary;
                             bValidCut = true;
                         }
                         else
@@ -938,76 +938,76 @@ namespace Motor_Sizing
             {
                 case 0:
                     break;
-                case 99:
+                case ClassVSConst.gCBeltPulley:
                     toolClipboardMech.Image = toolBeltPulley.Image;
                     break;
-                case 1:
+                case ClassVSConst.gCConveyor:
                     toolClipboardMech.Image = toolConveyor.Image;
                     break;
-                case 2:
+                case ClassVSConst.gCCoupling:
                     toolClipboardMech.Image = toolCoupling.Image;
                     break;
-                case 3:
+                case ClassVSConst.gCDisk:
                     toolClipboardMech.Image = toolDisk.Image;
                     break;
-                case 75:
+                case ClassVSConst.gCDiskWithPart:
                     toolClipboardMech.Image = toolDiskWithPart.Image;
                     break;
-                case 4:
+                case ClassVSConst.gCGearbox:
                     toolClipboardMech.Image = toolGearbox.Image;
                     break;
-                case 5:
+                case ClassVSConst.gCLeadscrew:
                     toolClipboardMech.Image = toolLeadscrew.Image;
                     break;
-                case 6:
+                case ClassVSConst.gCRackPinion:
                     toolClipboardMech.Image = toolRackPinion.Image;
                     break;
-                case 7:
+                case ClassVSConst.gCRotaryTable:
                     toolClipboardMech.Image = toolRotaryTable.Image;
                     break;
-                case 9:
+                case ClassVSConst.gCNipRoll:
                     toolClipboardMech.Image = toolNipRoll.Image;
                     break;
-                case 61:
+                case ClassVSConst.gCCenterDrivenWinder:
                     toolClipboardMech.Image = toolWinderCenter.Image;
                     break;
-                case 62:
+                case ClassVSConst.gCSurfaceDrivenWinder:
                     toolClipboardMech.Image = toolWinderSurface.Image;
                     break;
-                case 65:
+                case ClassVSConst.gCGenericMechanism:
                     toolClipboardMech.Image = toolGeneric.Image;
                     break;
-                case 66:
+                case ClassVSConst.gCRightAngleGearbox:
                     toolClipboardMech.Image = toolRightAngleGearbox.Image;
                     break;
-                case 67:
+                case ClassVSConst.gCTurnTable:
                     toolClipboardMech.Image = toolTurnTable.Image;
                     break;
-                case 68:
+                case ClassVSConst.gCGears:
                     toolClipboardMech.Image = toolGears.Image;
                     break;
-                case 69:
+                case ClassVSConst.gCServoReducer:
                     toolClipboardMech.Image = toolServoReducer.Image;
                     break;
-                case 70:
+                case ClassVSConst.gCRightAngleServoReducer:
                     toolClipboardMech.Image = toolRAServoReducer.Image;
                     break;
-                case 71:
+                case ClassVSConst.gCLinearActuator:
                     toolClipboardMech.Image = toolLinearActuator.Image;
                     break;
-                case 72:
+                case ClassVSConst.gCChainSprocket:
                     toolClipboardMech.Image = toolChainSprocket.Image;
                     break;
-                case 73:
+                case ClassVSConst.gCBrake:
                     toolClipboardMech.Image = toolBrake.Image;
                     break;
-                case 8:
+                case ClassVSConst.gCEncoder:
                     break;
-                case 63:
+                case ClassVSConst.gCHoist:
                     break;
-                case 64:
+                case ClassVSConst.gCCoupling_1:
                     break;
-                case 74:
+                case ClassVSConst.gCFESTOActuator:
                     break;
             }
         }
@@ -1051,7 +1051,7 @@ namespace Motor_Sizing
             Boolean bReport = false;
 
             // Seven is the number of picture boxes available.
-            if (pApp.nNumberOfMechanisms == 7)
+            if (pApp.nNumberOfMechanisms == ClassVSConst.gCNumberOfMechanisms)
             {
                 MessageBox.Show("The number of maximum mechanisms in the axis setup has been reached.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 bReport = false;
@@ -1087,10 +1087,10 @@ namespace Motor_Sizing
             if (pApp.nNumberOfMechanisms > 0)
             {
                 //Check for actuators
-                if (nMechanism == 5 || nMechanism == 6 || nMechanism == 1 || nMechanism == 7 || nMechanism == 9 ||
-                    nMechanism == 53 || nMechanism == 54 || nMechanism == 51 || nMechanism == 55 || nMechanism == 56 ||
-                    nMechanism == 61 || nMechanism == 62 || nMechanism == 67 || nMechanism == 71 || nMechanism == 75 ||
-                    nMechanism == 74)
+                if (nMechanism == ClassVSConst.gCLeadscrew || nMechanism == ClassVSConst.gCRackPinion || nMechanism == ClassVSConst.gCConveyor || nMechanism == ClassVSConst.gCRotaryTable || nMechanism == ClassVSConst.gCNipRoll ||
+                    nMechanism == ClassVSConst.gCLeadscrew_1 || nMechanism == ClassVSConst.gCRackPinion_1 || nMechanism == ClassVSConst.gCConveyor_1 || nMechanism == ClassVSConst.gCRotaryTable_1 || nMechanism == ClassVSConst.gCNipRoll_1 ||
+                    nMechanism == ClassVSConst.gCCenterDrivenWinder || nMechanism == ClassVSConst.gCSurfaceDrivenWinder || nMechanism == ClassVSConst.gCTurnTable || nMechanism == ClassVSConst.gCLinearActuator || nMechanism == ClassVSConst.gCDiskWithPart ||
+                    nMechanism == ClassVSConst.gCFESTOActuator)
                 {
                     // An insert moves existing mechanisms back, so for the first group it is
                     // refused whenever the position is an existing index.
@@ -1114,14 +1114,14 @@ namespace Motor_Sizing
                             // scanned, so a first-group mechanism can always be replaced.
                             for (i = 0; i < nPosition; i++)
                             {
-                                if (!(pApp.pMechData[i].nIdentifier != 5 && pApp.pMechData[i].nIdentifier != 6 &&
-                                    pApp.pMechData[i].nIdentifier != 1 && pApp.pMechData[i].nIdentifier != 7 &&
-                                    pApp.pMechData[i].nIdentifier != 9 && pApp.pMechData[i].nIdentifier != 53 &&
-                                    pApp.pMechData[i].nIdentifier != 54 && pApp.pMechData[i].nIdentifier != 51 &&
-                                    pApp.pMechData[i].nIdentifier != 55 && pApp.pMechData[i].nIdentifier != 56 &&
-                                    pApp.pMechData[i].nIdentifier != 61 && pApp.pMechData[i].nIdentifier != 62 &&
-                                    pApp.pMechData[i].nIdentifier != 67 && pApp.pMechData[i].nIdentifier != 71 &&
-                                    pApp.pMechData[i].nIdentifier != 75 && pApp.pMechData[i].nIdentifier != 74))
+                                if (!(pApp.pMechData[i].nIdentifier != ClassVSConst.gCLeadscrew && pApp.pMechData[i].nIdentifier != ClassVSConst.gCRackPinion &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCConveyor && pApp.pMechData[i].nIdentifier != ClassVSConst.gCRotaryTable &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCNipRoll && pApp.pMechData[i].nIdentifier != ClassVSConst.gCLeadscrew_1 &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCRackPinion_1 && pApp.pMechData[i].nIdentifier != ClassVSConst.gCConveyor_1 &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCRotaryTable_1 && pApp.pMechData[i].nIdentifier != ClassVSConst.gCNipRoll_1 &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCCenterDrivenWinder && pApp.pMechData[i].nIdentifier != ClassVSConst.gCSurfaceDrivenWinder &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCTurnTable && pApp.pMechData[i].nIdentifier != ClassVSConst.gCLinearActuator &&
+                                    pApp.pMechData[i].nIdentifier != ClassVSConst.gCDiskWithPart && pApp.pMechData[i].nIdentifier != ClassVSConst.gCFESTOActuator))
                                 {
                                     CheckFlag = false;
                                 }
@@ -1131,22 +1131,22 @@ namespace Motor_Sizing
                         }
                     }
                 }
-                else if (nMechanism == 99 || nMechanism == 4 || nMechanism == 3 || nMechanism == 2 || nMechanism == 65 ||
-                         nMechanism == 68 || nMechanism == 69 || nMechanism == 70 || nMechanism == 73)
+                else if (nMechanism == ClassVSConst.gCBeltPulley || nMechanism == ClassVSConst.gCGearbox || nMechanism == ClassVSConst.gCDisk || nMechanism == ClassVSConst.gCCoupling || nMechanism == ClassVSConst.gCGenericMechanism ||
+                         nMechanism == ClassVSConst.gCGears || nMechanism == ClassVSConst.gCServoReducer || nMechanism == ClassVSConst.gCRightAngleServoReducer || nMechanism == ClassVSConst.gCBrake)
                     if (nPosition > 0)
                     {
                         // Transmission parts may not be placed behind a first-group member. Only
                         // indexes before nPosition are examined.
                         for (i = 0; i < nPosition; i++)
                         {
-                            if (!(pApp.pMechData[i].nIdentifier != 5 && pApp.pMechData[i].nIdentifier != 6 &&
-                                pApp.pMechData[i].nIdentifier != 1 && pApp.pMechData[i].nIdentifier != 7 &&
-                                pApp.pMechData[i].nIdentifier != 9 && pApp.pMechData[i].nIdentifier != 53 &&
-                                pApp.pMechData[i].nIdentifier != 54 && pApp.pMechData[i].nIdentifier != 51 &&
-                                pApp.pMechData[i].nIdentifier != 55 && pApp.pMechData[i].nIdentifier != 56 &&
-                                pApp.pMechData[i].nIdentifier != 61 && pApp.pMechData[i].nIdentifier != 62 &&
-                                pApp.pMechData[i].nIdentifier != 67 && pApp.pMechData[i].nIdentifier != 71 &&
-                                pApp.pMechData[i].nIdentifier != 75 && pApp.pMechData[i].nIdentifier != 74))
+                            if (!(pApp.pMechData[i].nIdentifier != ClassVSConst.gCLeadscrew && pApp.pMechData[i].nIdentifier != ClassVSConst.gCRackPinion &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCConveyor && pApp.pMechData[i].nIdentifier != ClassVSConst.gCRotaryTable &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCNipRoll && pApp.pMechData[i].nIdentifier != ClassVSConst.gCLeadscrew_1 &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCRackPinion_1 && pApp.pMechData[i].nIdentifier != ClassVSConst.gCConveyor_1 &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCRotaryTable_1 && pApp.pMechData[i].nIdentifier != ClassVSConst.gCNipRoll_1 &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCCenterDrivenWinder && pApp.pMechData[i].nIdentifier != ClassVSConst.gCSurfaceDrivenWinder &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCTurnTable && pApp.pMechData[i].nIdentifier != ClassVSConst.gCLinearActuator &&
+                                pApp.pMechData[i].nIdentifier != ClassVSConst.gCDiskWithPart && pApp.pMechData[i].nIdentifier != ClassVSConst.gCFESTOActuator))
                             {
                                 CheckFlag = false;
                             }
@@ -1223,7 +1223,7 @@ namespace Motor_Sizing
         {
             if (toolClipboardMech.Checked)
             {
-                if (bFctInsertMechanism(mnSelectedMechanism, pMechClipboard.nIdentifier))
+                if (bFctOkayToInsertMechanism(mnSelectedMechanism, pMechClipboard.nIdentifier))
                 {
                     // The new mechanism takes index mnSelectedMechanism and the mechanisms from
                     // there on move back one place. The new one is then marked.
@@ -1235,7 +1235,7 @@ namespace Motor_Sizing
             }
             else
             {
-                if (bFctInsertMechanism(mnSelectedMechanism, mnSelectedTool))
+                if (bFctOkayToInsertMechanism(mnSelectedMechanism, mnSelectedTool))
                 {
                     ClassVSCore.SubInsertMechanism(ref pApp, mnSelectedTool, mnSelectedMechanism);
                     SubUpdateGraphicalSetup();
@@ -1244,7 +1244,7 @@ namespace Motor_Sizing
             }
         }
 
-        private Boolean bFctInsertMechanism(int nInsertPosition, int nMechanism)
+        private Boolean bFctOkayToInsertMechanism(int nInsertPosition, int nMechanism)
         {
             Boolean bReport = false;
 
@@ -1258,7 +1258,7 @@ namespace Motor_Sizing
                 MessageBox.Show("Please select a mechanism from the list before continuing.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 bReport = false;
             }
-            else if (pApp.nNumberOfMechanisms == 7)
+            else if (pApp.nNumberOfMechanisms == ClassVSConst.gCNumberOfMechanisms)
             {
                 // This is the same seven-mechanism limit as for append.
                 MessageBox.Show("The number of maximum mechanisms in the axis setup has been reached.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1310,7 +1310,7 @@ namespace Motor_Sizing
             SubUpdateInertiaDisplay(pApp, nPosition);
 
             // More than 16 rows (the header plus 15 parameters) need a scrollbar.
-            if (c1flexgridMechanismData.Rows > 16) c1flexgridMechanismData.ScrollBars = ScrollBars.Vertical;
+            if (c1flexgridMechanismData.Rows > mCMechanismDataVisibleRows + 1) c1flexgridMechanismData.ScrollBars = ScrollBars.Vertical;
             else c1flexgridMechanismData.ScrollBars = ScrollBars.None;
 
             c1flexgridMechanismData.Row = -1;
@@ -1353,11 +1353,11 @@ namespace Motor_Sizing
         {
             int nUnit = 0;
             double dInertia = 0.0d;
-            double nConvertionFactor;
+            double dConversionFactor;
             string sMetricOrEEUnit = "";
             string sUnitText = "";
 
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sMetricOrEEUnit = "M";
             else
                 sMetricOrEEUnit = "EE";
@@ -1369,12 +1369,12 @@ namespace Motor_Sizing
 
                 if (dInertia > 0)
                 {
-                    int nDefaultUnitIndex = ClassDBControl.nFctGetDefaultIndex(13);	//13 = FunctionID for inertia
-                    nUnit = ClassDBControl.nFctGetDefaultUnitID(13, ref nDefaultUnitIndex, sMetricOrEEUnit);
-                    nConvertionFactor = ClassDBControl.dFctGetConversionFactor(59, nUnit);
+                    int nDefaultUnitIndex = ClassDBControl.nFctGetDefaultIndex(ClassVSConst.gCUnitIDInertia);	//13 = FunctionID for inertia
+                    nUnit = ClassDBControl.nFctGetDefaultUnitID(ClassVSConst.gCUnitIDInertia, ref nDefaultUnitIndex, sMetricOrEEUnit);
+                    dConversionFactor = ClassDBControl.dFctGetConversionFactor(ClassVSConst.gCBasicUnitInertia, nUnit);
                     // The inertia is converted from unit 59 to the default inertia unit of the
                     // active system. For example, a factor of 10 turns 0.5 into 5.
-                    dInertia = dInertia * nConvertionFactor;
+                    dInertia = dInertia * dConversionFactor;
                     sUnitText = ClassDBControl.sFctGetUnitText(nUnit);
                     toolStripMechanismInertia.Text = ClassGlobal.sFctFormatSingle(dInertia) + " " + sUnitText;
                 }
@@ -1399,7 +1399,7 @@ namespace Motor_Sizing
             switch (toolStripLoadComboBox.SelectedIndex)
             {
                 case 0:
-                    pApp.nLoadIdentifier = -1;
+                    pApp.nLoadIdentifier = ClassVSConst.gCLoadNone;
                     pApp.nLoadDataNumber = 0;
                     c1flexgridLoadData.Rows = 1;
                     break;
@@ -1416,7 +1416,7 @@ namespace Motor_Sizing
                     }
                     else
                     {
-                        pApp.nLoadIdentifier = 20;
+                        pApp.nLoadIdentifier = ClassVSConst.gCLoadWeightOnly;
                         pApp.nLoadDataNumber = 1;
                         c1flexgridLoadData.Rows = 1;
                     }
@@ -1424,22 +1424,22 @@ namespace Motor_Sizing
                     break;
 
                 case 2:
-                    pApp.nLoadIdentifier = 21;
+                    pApp.nLoadIdentifier = ClassVSConst.gCLoadSolidCylinder;
                     pApp.nLoadDataNumber = 4;
                     c1flexgridLoadData.Rows = 4;
                     break;
                 case 3:
-                    pApp.nLoadIdentifier = 22;
+                    pApp.nLoadIdentifier = ClassVSConst.gCLoadHollowCylinder;
                     pApp.nLoadDataNumber = 5;
                     c1flexgridLoadData.Rows = 5;
                     break;
                 case 4:
-                    pApp.nLoadIdentifier = 23;
+                    pApp.nLoadIdentifier = ClassVSConst.gCLoadSolidRectangular;
                     pApp.nLoadDataNumber = 4;
                     c1flexgridLoadData.Rows = 4;
                     break;
                 case 5:
-                    pApp.nLoadIdentifier = 24;
+                    pApp.nLoadIdentifier = ClassVSConst.gCLoadEnterInertia;
                     pApp.nLoadDataNumber = 1;
                     c1flexgridLoadData.Rows = 1;
                     break;
@@ -1481,14 +1481,14 @@ namespace Motor_Sizing
                 c1flexgridLoadData.BackColorSel = colSelect;
 
             // The load density table stays open while this grid has focus.
-            timerHelpBox1.Enabled = false;
+            timerLoadHelpBox.Enabled = false;
         }
 
         private void c1flexgridLoadData_Leave(System.Object sender, System.EventArgs e)
         {
             c1flexgridLoadData.BackColorSel = colUnselect;
             c1flexgridLoadData.FinishEditing();
-            timerHelpBox1.Enabled = true;
+            timerLoadHelpBox.Enabled = true;
         }
 
         private void c1flexgridLoadData_RowColChange(System.Object sender, System.EventArgs e)
@@ -1750,11 +1750,11 @@ namespace Motor_Sizing
             // first character. For example, 2.5 is a fraction and 3 is not.
             if (sAppl.IndexOf(".") > 0) bInt = false;
 
-            int nMechIdentMech = pApp.pMechData[mnSelectedMechanism].nIdentifier;
+            int nMechIdentifier = pApp.pMechData[mnSelectedMechanism].nIdentifier;
 
-            switch (nMechIdentMech)
+            switch (nMechIdentifier)
             {
-                case 99:
+                case ClassVSConst.gCBeltPulley:
                     // The below-1 test comes before the fraction test, so 0.5 becomes 1 rather
                     // than being cut to 0.
                     if (nParameterIndex == 4 && dData < 1)
@@ -1777,7 +1777,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 1:
+                case ClassVSConst.gCConveyor:
                     if (nParameterIndex == 2 && (dData < 1))
                     {
                         sMessage = sDataText + TextResources.ErrorCannotBeLessThanOne + TextResources.ErrorPleaseVerify;
@@ -1804,11 +1804,11 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 8)
                         bSkip = true;
                     break;
-                case 2:
+                case ClassVSConst.gCCoupling:
                     break;
-                case 3:
+                case ClassVSConst.gCDisk:
                     break;
-                case 75:
+                case ClassVSConst.gCDiskWithPart:
                     if (nParameterIndex == 7 && dData < 0)
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1816,7 +1816,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 4:
+                case ClassVSConst.gCGearbox:
                     if (nParameterIndex == 0 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1824,7 +1824,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 5:
+                case ClassVSConst.gCLeadscrew:
                     if (nParameterIndex == 4 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1838,7 +1838,7 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 7)
                         bSkip = true;
                     break;
-                case 6:
+                case ClassVSConst.gCRackPinion:
                     if (nParameterIndex == 6 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1852,7 +1852,7 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 8)
                         bSkip = true;
                     break;
-                case 7:
+                case ClassVSConst.gCRotaryTable:
                     if (nParameterIndex == 0 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1860,7 +1860,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 9:
+                case ClassVSConst.gCNipRoll:
                     if (nParameterIndex == 4 && !bInt)
                     {
                         sMessage = sDataText + TextResources.ErrorCannotUseFractions + TextResources.ErrorPleaseVerify;
@@ -1869,7 +1869,7 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 9)
                         bSkip = true;
                     break;
-                case 61:
+                case ClassVSConst.gCCenterDrivenWinder:
                     if (nParameterIndex == 4 && !bInt)
                     {
                         sMessage = sDataText + TextResources.ErrorCannotUseFractions + TextResources.ErrorPleaseVerify;
@@ -1878,7 +1878,7 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 9)
                         bSkip = true;
                     break;
-                case 62:
+                case ClassVSConst.gCSurfaceDrivenWinder:
                     if (nParameterIndex == 4 && !bInt)
                     {
                         sMessage = sDataText + TextResources.ErrorCannotUseFractions + TextResources.ErrorPleaseVerify;
@@ -1887,7 +1887,7 @@ namespace Motor_Sizing
                     else if (nParameterIndex == 9)
                         bSkip = true;
                     break;
-                case 65:
+                case ClassVSConst.gCGenericMechanism:
                     if (nParameterIndex == 3 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1895,7 +1895,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 66:
+                case ClassVSConst.gCRightAngleGearbox:
                     if (nParameterIndex == 0 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1903,7 +1903,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 67:
+                case ClassVSConst.gCTurnTable:
                     if (nParameterIndex == 10 && !bInt)
                     {
                         sMessage = sDataText + TextResources.ErrorCannotUseFractions + TextResources.ErrorPleaseVerify;
@@ -1921,9 +1921,9 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 68:
+                case ClassVSConst.gCGears:
                     break;
-                case 69:
+                case ClassVSConst.gCServoReducer:
                     if (nParameterIndex == 3 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1931,7 +1931,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 70:
+                case ClassVSConst.gCRightAngleServoReducer:
                     if (nParameterIndex == 3 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1939,7 +1939,7 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 71:
+                case ClassVSConst.gCLinearActuator:
                     if (nParameterIndex == 3 && (dData < 0 || dData > 100))
                     {
                         sMessage = sDataText + TextResources.ErrorUnreasonableRange + TextResources.ErrorPleaseVerify;
@@ -1952,17 +1952,17 @@ namespace Motor_Sizing
                     }
 
                     break;
-                case 72:
+                case ClassVSConst.gCChainSprocket:
                     break;
-                case 73:
+                case ClassVSConst.gCBrake:
                     break;
-                case 8:
+                case ClassVSConst.gCEncoder:
                     break;
-                case 63:
+                case ClassVSConst.gCHoist:
                     break;
-                case 64:
+                case ClassVSConst.gCCoupling_1:
                     break;
-                case 74:
+                case ClassVSConst.gCFESTOActuator:
                     break;
             }
 
@@ -2019,7 +2019,7 @@ namespace Motor_Sizing
 
             // Column 2 holds the metric density and column 3 the English Engineering one, chosen
             // by the active unit system.
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sApp = c1flexgridDensity.get_TextMatrix(c1flexgridDensity.Row, 2);
             else
                 sApp = c1flexgridDensity.get_TextMatrix(c1flexgridDensity.Row, 3);
@@ -2056,12 +2056,12 @@ namespace Motor_Sizing
 
         private void c1flexgridLoadDensity_Enter(System.Object sender, System.EventArgs e)
         {
-            timerHelpBox1.Enabled = false;
+            timerLoadHelpBox.Enabled = false;
         }
 
         private void c1flexgridLoadDensity_Leave(System.Object sender, System.EventArgs e)
         {
-            timerHelpBox1.Enabled = true;
+            timerLoadHelpBox.Enabled = true;
         }
 
         private void c1flexgridLoadDensity_DoubleClick(System.Object sender, System.EventArgs e)
@@ -2069,7 +2069,7 @@ namespace Motor_Sizing
             string sApp = "";
 
             // The choice of column follows the same unit rule as the mechanism density table.
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
                 sApp = c1flexgridLoadDensity.get_TextMatrix(c1flexgridLoadDensity.Row, 2);
             else
                 sApp = c1flexgridLoadDensity.get_TextMatrix(c1flexgridLoadDensity.Row, 3);
@@ -2079,12 +2079,12 @@ namespace Motor_Sizing
             pApp.pLoadData[c1flexgridLoadData.Row - 1].dData = dAppl;
         }
 
-        private void timerHelpBox1_Tick(System.Object sender, System.EventArgs e)
+        private void timerLoadHelpBox_Tick(System.Object sender, System.EventArgs e)
         {
             // Hides the load density table once. The timer restarts when the load grid or this
             // table is left.
             c1flexgridLoadDensity.Visible = false;
-            timerHelpBox1.Enabled = false;
+            timerLoadHelpBox.Enabled = false;
         }
 
         private void toolStripMechTools_Click(System.Object sender, System.EventArgs e)
@@ -2104,7 +2104,7 @@ namespace Motor_Sizing
 
             // The dialog may have changed nSelectedUnit, so the menu state is read again
             // afterwards.
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             {
                 metricToolStripMenuItem.Enabled = false;
                 englishEngineeringToolStripMenuItem.Enabled = true;
@@ -2127,7 +2127,7 @@ namespace Motor_Sizing
             metricToolStripMenuItem.Enabled = true;
             // 0 selects English Engineering. The unit choice is set before the axis is converted
             // and the grids are redrawn.
-            ClassDBControl.pUnitSelections.nSelectedUnit = 0;
+            ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitUSStandard;
             Globals.pMDIMain.SubUpdateFormSettings();
             ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
             SubWriteMechanismDataToTable(mnSelectedMechanism);
@@ -2139,7 +2139,7 @@ namespace Motor_Sizing
             englishEngineeringToolStripMenuItem.Enabled = true;
             metricToolStripMenuItem.Enabled = false;
             // 1 selects metric, in the same order as the English Engineering handler.
-            ClassDBControl.pUnitSelections.nSelectedUnit = 1;
+            ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
             Globals.pMDIMain.SubUpdateFormSettings();
             ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
             SubWriteMechanismDataToTable(mnSelectedMechanism);
@@ -2153,76 +2153,76 @@ namespace Motor_Sizing
             // 74 have no topic.
             switch (pApp.pMechData[mnSelectedMechanism].nIdentifier)
             {
-                case 99:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 200.ToString());
+                case ClassVSConst.gCBeltPulley:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "200");
                     break;
-                case 73:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 210.ToString());
+                case ClassVSConst.gCBrake:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "210");
                     break;
-                case 72:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 220.ToString());
+                case ClassVSConst.gCChainSprocket:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "220");
                     break;
-                case 1:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 230.ToString());
+                case ClassVSConst.gCConveyor:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "230");
                     break;
-                case 2:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 240.ToString());
+                case ClassVSConst.gCCoupling:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "240");
                     break;
-                case 3:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 250.ToString());
+                case ClassVSConst.gCDisk:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "250");
                     break;
-                case 75:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 260.ToString());
+                case ClassVSConst.gCDiskWithPart:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "260");
                     break;
-                case 4:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 270.ToString());
+                case ClassVSConst.gCGearbox:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "270");
                     break;
-                case 66:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 280.ToString());
+                case ClassVSConst.gCRightAngleGearbox:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "280");
                     break;
-                case 68:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 290.ToString());
+                case ClassVSConst.gCGears:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "290");
                     break;
-                case 65:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 300.ToString());
+                case ClassVSConst.gCGenericMechanism:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "300");
                     break;
-                case 5:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 310.ToString());
+                case ClassVSConst.gCLeadscrew:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "310");
                     break;
-                case 71:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 320.ToString());
+                case ClassVSConst.gCLinearActuator:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "320");
                     break;
-                case 9:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 330.ToString());
+                case ClassVSConst.gCNipRoll:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "330");
                     break;
-                case 6:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 340.ToString());
+                case ClassVSConst.gCRackPinion:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "340");
                     break;
-                case 7:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 350.ToString());
+                case ClassVSConst.gCRotaryTable:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "350");
                     break;
-                case 69:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 360.ToString());
+                case ClassVSConst.gCServoReducer:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "360");
                     break;
-                case 70:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 370.ToString());
+                case ClassVSConst.gCRightAngleServoReducer:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "370");
                     break;
-                case 67:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 380.ToString());
+                case ClassVSConst.gCTurnTable:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "380");
                     break;
-                case 61:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 390.ToString());
+                case ClassVSConst.gCCenterDrivenWinder:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "390");
                     break;
-                case 62:
-                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 400.ToString());
+                case ClassVSConst.gCSurfaceDrivenWinder:
+                    System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "400");
                     break;
-                case 8:
+                case ClassVSConst.gCEncoder:
                     break;
-                case 63:
+                case ClassVSConst.gCHoist:
                     break;
-                case 64:
+                case ClassVSConst.gCCoupling_1:
                     break;
-                case 74:
+                case ClassVSConst.gCFESTOActuator:
                     break;
             }
         }
@@ -2230,7 +2230,7 @@ namespace Motor_Sizing
         private void toolHelp_Click(System.Object sender, System.EventArgs e)
         {
             // This opens the general topic for the Application Setup.
-            System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, 50.ToString());
+            System.Windows.Forms.Help.ShowHelp(this, (System.Windows.Forms.Application.StartupPath + @"\MotorSizing.chm"), System.Windows.Forms.HelpNavigator.TopicId, "50");
         }
     }
 
