@@ -297,7 +297,7 @@ namespace Motor_Sizing
                                     tMotor.sDrive = MotorData[i].sStandardDrive;
                                     // Rated speed in the file is taken to be in unit ID 11; torque
                                     // and inertia use the unit IDs given in the row.
-                                    tMotor.pData[0].dData = MotorData[i].dRatedSpeed * ClassDBControl.dFctGetConversionFactor(11, tMotor.pData[0].nUnit);
+                                    tMotor.pData[0].dData = MotorData[i].dRatedSpeed * ClassDBControl.dFctGetConversionFactor((int)ClassDBControl.eUnitAttributes.eUALRpm, tMotor.pData[0].nUnit);
                                     tMotor.pData[1].dData = MotorData[i].dRatedTorque * ClassDBControl.dFctGetConversionFactor(MotorData[i].nTorqueUnitID, tMotor.pData[1].nUnit);
                                     tMotor.pData[2].dData = MotorData[i].dPeakTorque * ClassDBControl.dFctGetConversionFactor(MotorData[i].nTorqueUnitID, tMotor.pData[1].nUnit);
                                     tMotor.pData[3].dData = MotorData[i].dRotorInertia * ClassDBControl.dFctGetConversionFactor(MotorData[i].nInertiaUnitID, tMotor.pData[3].nUnit);
@@ -469,7 +469,7 @@ namespace Motor_Sizing
                                                 tPerf.dTorque = PerformanceData[i].dTorque;
                                                 // Speeds are stored with unit ID 11, the same unit
                                                 // the motor data import assumes for rated speed.
-                                                tPerf.nSpeedUnitID = 11;
+                                                tPerf.nSpeedUnitID = (int)ClassDBControl.eUnitAttributes.eUALRpm;
                                                 tPerf.nTorqueUnitID = PerformanceData[i].nTorqueUnitID;
 
                                                 // Each row is added as a single point; no lookup for
@@ -507,15 +507,15 @@ namespace Motor_Sizing
         /// </summary>
         private int nFctGetNumberOfRecords(string sTextFile)
         {
-            bool bRun = false;
+            bool bDone = false;
             int nCount = 0;
             int nStartPos = 0;
 
             string sdelim = "\r\n";
-            while (!bRun)
+            while (!bDone)
             {
                 int nPos = sTextFile.IndexOf(sdelim, nStartPos);
-                if (nPos == -1) bRun = true;
+                if (nPos == -1) bDone = true;
                 else
                 {
                     nStartPos = nPos + sdelim.Length;

@@ -205,7 +205,7 @@ namespace Motor_Sizing
             "Linear"});
             this.cboMotionMode.Name = "cboMotionMode";
             this.cboMotionMode.Size = new System.Drawing.Size(121, 25);
-            this.cboMotionMode.SelectedIndexChanged += new System.EventHandler(this.toolMotionMode_Click);
+            this.cboMotionMode.SelectedIndexChanged += new System.EventHandler(this.cboMotionMode_SelectedIndexChanged);
             // 
             // toolStripSeparator2
             // 
@@ -621,7 +621,7 @@ namespace Motor_Sizing
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "formMotionProfile";
             this.Text = "Motion Profile";
-            this.Load += new System.EventHandler(this.formSimpleMotionProfile_Load);
+            this.Load += new System.EventHandler(this.formMotionProfile_Load);
             this.toolStripTop.ResumeLayout(false);
             this.toolStripTop.PerformLayout();
             this.panelQuickSetup.ResumeLayout(false);

@@ -6,7 +6,7 @@ namespace Motor_Sizing
     public partial class formMotionProfile : Form
     {
         private ClassSessionFile.Axis pApp;
-        private Form formCalling = null;
+        private formReport formCalling = null;
         System.Drawing.Color colSelect = System.Drawing.Color.White;
         System.Drawing.Color colUnselect = System.Drawing.Color.White;
 
@@ -32,11 +32,11 @@ namespace Motor_Sizing
             InitializeComponent();
         }
 
-        private void formSimpleMotionProfile_Load(object sender, EventArgs e)
+        private void formMotionProfile_Load(object sender, EventArgs e)
         {
             // Motion Mode
             cboMotionMode.Tag = "x";
-            if (pApp.nMotionMode == 0)
+            if (pApp.nMotionMode == ClassVSConst.gCMotionModeRotary)
                 cboMotionMode.SelectedIndex = 0;
             else
                 cboMotionMode.SelectedIndex = 1;
@@ -70,7 +70,7 @@ namespace Motor_Sizing
             }
 
             toolStripComboBoxQuickSetup.Tag = "x";
-            if (pApp.nQuickSetupMode == 0)
+            if (pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular)
             {
                 toolStripComboBoxQuickSetup.SelectedIndex = 0;
                 c1flexgridQuickSetup.Rows = 4 + 1;
@@ -96,12 +96,12 @@ namespace Motor_Sizing
             c1flexgridQuickSetup.Col = 1;
             c1flexgridMotionProfile.Col = 2;
 
-            if (MDIMain.Globals.nUserLevel == 1)
+            if (MDIMain.Globals.nUserLevel == (int)ModusMessage.eUserLevel.eUserAdvanced)
             {
                 SubSetVelocityProfileTable(true);
                 panelMotionProfile.Visible = true;
             }
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             {
                 metricToolStripMenuItem.Enabled = false;
                 englishEngineeringToolStripMenuItem.Enabled = true;
@@ -123,7 +123,7 @@ namespace Motor_Sizing
         {
             try
             {
-                ((formReport)formCalling).SubSubmitApp(pApp);
+                formCalling.SubSubmitApp(pApp);
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace Motor_Sizing
                 toolSCurveUnchecked.Visible = true;
                 toolSCurveData.Enabled = false;
                 pApp.bJerkLimitationActive = false;
-                pApp.dJerkLimitation = 100;
+                pApp.dJerkLimitation = ClassVSConst.gCJerkDefault;
             }
             else
             {
@@ -172,7 +172,7 @@ namespace Motor_Sizing
             ClassVSCore.SubUpdateTorqueGraph(c1Chart2, false, pApp, toolIncludeMotorInertiaChecked.Visible);
         }
 
-        private void toolMotionMode_Click(object sender, EventArgs e)
+        private void cboMotionMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             int   nSnappedTo = -1;
             double dPitch = 0.0;
@@ -183,9 +183,9 @@ namespace Motor_Sizing
                 return;
             }
 
-            if (cboMotionMode.SelectedIndex == 0 && pApp.nMotionMode == 0)
+            if (cboMotionMode.SelectedIndex == 0 && pApp.nMotionMode == ClassVSConst.gCMotionModeRotary)
                 return;
-            if (cboMotionMode.SelectedIndex == 1 && pApp.nMotionMode == 1)
+            if (cboMotionMode.SelectedIndex == 1 && pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
                 return;
 
             if (!ClassVSCore.bFctGetAxisPitch(pApp, ref dPitch, ref nSnappedTo, true) || dPitch == 0)
@@ -200,11 +200,11 @@ namespace Motor_Sizing
             ClassVSCore.SubConvertQuickSetup(ref pApp);
             ClassVSCore.SubConvertMotionProfile(ref pApp);
 
-            if (pApp.nMotionMode == 1)
-                pApp.nMotionMode = 0;
+            if (pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
+                pApp.nMotionMode = ClassVSConst.gCMotionModeRotary;
             else
             {
-                pApp.nMotionMode = 1;
+                pApp.nMotionMode = ClassVSConst.gCMotionModeLinear;
                 // make sure the velocity graph is in motor shaft mode
                 toolVelAtMotorShaftChecked.Visible = false;
                 toolVelAtMotorShaftUnchecked.Visible = true;
@@ -235,7 +235,7 @@ namespace Motor_Sizing
             ClassVSCore.SubCalculateAxis(ref pApp);
 
             // converting to linear axis, move to Motion Mode Motor speed
-            if (pApp.nMotionMode == 1)
+            if (pApp.nMotionMode == ClassVSConst.gCMotionModeLinear)
                 cboMotionMode.SelectedIndex = 0;
             else
             {
@@ -267,11 +267,11 @@ namespace Motor_Sizing
 
             switch (pApp.nQuickSetupMode)
             {
-                case 0:
+                case ClassVSConst.gCQuickSetupModeTriangular:
                     nParameter = 4;
                     c1flexgridQuickSetup.Rows = 4 + 1;
                     break;
-                case 1:
+                case ClassVSConst.gCQuickSetupModeTrapezoidal:
                     nParameter = 6;
                     c1flexgridQuickSetup.Rows = 6 + 1;
                     break;
@@ -322,7 +322,7 @@ namespace Motor_Sizing
             else
                 bValidProfile = false;
 
-            if (pApp.nQuickSetupMode == 0)
+            if (pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular)
             {
                 for (i = 0; i <= 2; i++)
                     c1flexgridQuickSetup.set_TextMatrix(i + 1, 2, ClassGlobal.sFctFormatSingle(dCalculated[i]));
@@ -348,17 +348,17 @@ namespace Motor_Sizing
             switch (toolStripComboBoxQuickSetup.SelectedIndex)
             {
                 case 0:
-                    if (pApp.nQuickSetupMode != 0)
+                    if (pApp.nQuickSetupMode != ClassVSConst.gCQuickSetupModeTriangular)
                     {
-                        pApp.nQuickSetupMode = 0;
+                        pApp.nQuickSetupMode = ClassVSConst.gCQuickSetupModeTriangular;
                         SubSetQuickSetupTable();
                         c1flexgridQuickSetup.Rows = 4 + 1;
                     }
                     break;
                 case 1:
-                    if (pApp.nQuickSetupMode != 1)
+                    if (pApp.nQuickSetupMode != ClassVSConst.gCQuickSetupModeTrapezoidal)
                     {
-                        pApp.nQuickSetupMode = 1;
+                        pApp.nQuickSetupMode = ClassVSConst.gCQuickSetupModeTrapezoidal;
                         SubSetQuickSetupTable();
                         c1flexgridQuickSetup.Rows = 6 + 1;
                     }
@@ -410,7 +410,7 @@ namespace Motor_Sizing
 
         private void SubSetVelocityProfileTable(bool bUpdateCalcColumn)
         {
-            int nParameter = 20;
+            int nParameter = ClassVSConst.gCNumberOfMotionSegments;
             c1flexgridMotionProfile.Rows = nParameter * 7 + 1;
 
             for (int i = 0; i < nParameter; i++)
@@ -541,7 +541,7 @@ namespace Motor_Sizing
         {
             double dEnteredValue = c1flexgridQuickSetup.get_ValueMatrix(c1flexgridQuickSetup.Row, 1);
 
-            if (c1flexgridQuickSetup.Row == 4 && pApp.nQuickSetupMode == 0)
+            if (c1flexgridQuickSetup.Row == 4 && pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular)
                 pApp.pQuickSetupData[5].dData = dEnteredValue;
             else
                 pApp.pQuickSetupData[c1flexgridQuickSetup.Row - 1].dData = dEnteredValue;
@@ -562,7 +562,7 @@ namespace Motor_Sizing
             double[] dCalc = new double[1];
             int nRetValue = ClassVSCore.nFctCheckQuickSetup(pApp, ref dCalc);
 
-            if (pApp.nQuickSetupMode == 0)
+            if (pApp.nQuickSetupMode == ClassVSConst.gCQuickSetupModeTriangular)
             {
                 switch (nRetValue)
                 {
@@ -871,7 +871,7 @@ namespace Motor_Sizing
             formSetupUnits.ShowDialog();
             formSetupUnits.Dispose();
 
-            if (ClassDBControl.pUnitSelections.nSelectedUnit == 1)
+            if (ClassDBControl.pUnitSelections.nSelectedUnit == ClassVSConst.gCUnitMetric)
             {
                 metricToolStripMenuItem.Enabled = false;
                 englishEngineeringToolStripMenuItem.Enabled = true;
@@ -893,7 +893,7 @@ namespace Motor_Sizing
         {
             englishEngineeringToolStripMenuItem.Enabled = false;
             metricToolStripMenuItem.Enabled = true;
-            ClassDBControl.pUnitSelections.nSelectedUnit = 0;            
+            ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitUSStandard;            
             MDIMain.Globals.pMDIMain.SubUpdateFormSettings();
 
             ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
@@ -907,7 +907,7 @@ namespace Motor_Sizing
         {
             englishEngineeringToolStripMenuItem.Enabled = true;
             metricToolStripMenuItem.Enabled = false;
-            ClassDBControl.pUnitSelections.nSelectedUnit = 1;
+            ClassDBControl.pUnitSelections.nSelectedUnit = ClassVSConst.gCUnitMetric;
             MDIMain.Globals.pMDIMain.SubUpdateFormSettings();
 
             ClassVSCore.SubSwitchAxisToUnitClass(ref pApp);
@@ -951,7 +951,7 @@ namespace Motor_Sizing
 
         private void toolHelp_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.Help.ShowHelp(this, System.Windows.Forms.Application.StartupPath + "\\MotorSizing.chm", System.Windows.Forms.HelpNavigator.TopicId, (60).ToString());
+            System.Windows.Forms.Help.ShowHelp(this, System.Windows.Forms.Application.StartupPath + "\\MotorSizing.chm", System.Windows.Forms.HelpNavigator.TopicId, "60");
         }
     }
 }

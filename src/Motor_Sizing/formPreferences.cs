@@ -226,13 +226,13 @@ namespace Motor_Sizing
             c1flexgridSafetyFactors.set_TextMatrix(4, 0, "Max. Allowed Load/Rotor Inertia Ratio");
             c1flexgridSafetyFactors.set_TextMatrix(5, 0, "Terminal Velocity Violation Warning");
             c1flexgridSafetyFactors.set_TextMatrix(6, 0, "Travel Range Violation Warning");
-            c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMinTorqueFactor));
-            c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMaxTorqueFactor));
-            c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMinInertiaFactor));
-            c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMaxInertiaFactor1));
-            c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dMaxInertiaFactor2));
-            c1flexgridSafetyFactors.set_TextMatrix(5, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dTerminalVelocityWarning));
-            c1flexgridSafetyFactors.set_TextMatrix(6, 1, ClassGlobal.sFctFormatSingle((double)ClassVSCore.dTravelRangeWarning));
+            c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dMinTorqueFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dMaxTorqueFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dMinInertiaFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dMaxInertiaFactor1));
+            c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dMaxInertiaFactor2));
+            c1flexgridSafetyFactors.set_TextMatrix(5, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dTerminalVelocityWarning));
+            c1flexgridSafetyFactors.set_TextMatrix(6, 1, ClassGlobal.sFctFormatSingle(ClassVSCore.dTravelRangeWarning));
             // The unit column makes ratio rows read as "n : 1" and warning rows as percentages.
             c1flexgridSafetyFactors.set_TextMatrix(2, 2, ": 1");
             c1flexgridSafetyFactors.set_TextMatrix(3, 2, ": 1");
@@ -243,7 +243,7 @@ namespace Motor_Sizing
             // ................. Setup Miscellaneous Grid ...................
             c1flexgridMisc.set_TextMatrix(0, 0, "Program Default Level");
             // Level 0 shows Basic, and any other value shows Advanced.
-            if (mnUserLevel == 0) c1flexgridMisc.set_TextMatrix(0,1,"Basic"); else c1flexgridMisc.set_TextMatrix(0,1,"Advanced");
+            if (mnUserLevel == (int)ModusMessage.eUserLevel.eUserBasic) c1flexgridMisc.set_TextMatrix(0,1,"Basic"); else c1flexgridMisc.set_TextMatrix(0,1,"Advanced");
             // Limits the level cell to a drop-down of the two names that the OK handler reads
             // back.
             c1flexgridMisc.ComboList = "Basic|Advanced";
@@ -262,13 +262,13 @@ namespace Motor_Sizing
         /// </summary>
         private void buttonDefault_Click(object sender, EventArgs e)
         {
-            c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle(1));
-            c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle(20));
-            c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle(0.01));
-            c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle(6));
-            c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(10));
-            c1flexgridSafetyFactors.set_TextMatrix(5, 1, ClassGlobal.sFctFormatSingle(98));
-            c1flexgridSafetyFactors.set_TextMatrix(6, 1, ClassGlobal.sFctFormatSingle(95));
+            c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMinTorqueFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxTorqueFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMinInertiaFactor));
+            c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxInertiaFactor1));
+            c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxInertiaFactor2));
+            c1flexgridSafetyFactors.set_TextMatrix(5, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCTerminalVelocityWarning));
+            c1flexgridSafetyFactors.set_TextMatrix(6, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCTravelRangeWarning));
         }
 
         private void buttonOkay_Click(object sender, EventArgs e)
@@ -296,7 +296,7 @@ namespace Motor_Sizing
                 int nLevel = 0;
                 // Only the exact text "Advanced" gives level 1. Any other text, including an empty
                 // cell, saves level 0.
-                if (c1flexgridMisc.get_TextMatrix (0, 1)== "Advanced") nLevel = 1;
+                if (c1flexgridMisc.get_TextMatrix (0, 1)== "Advanced") nLevel = (int)ModusMessage.eUserLevel.eUserAdvanced;
                 formCalling.SubUpdateAllOpenReportFormsLevel(nLevel);
                 
                 this.Close();
@@ -312,7 +312,7 @@ namespace Motor_Sizing
         private bool bFctCheckDataInputs(bool bWarn, ref string sMessage)
         {   
             // ......... Check Input Values ........
-            bool bYesNo = true;
+            bool bAllValid = true;
             double dMinTF, dMaxTF, dMinIF, dMaxIF1, dMaxIF2;
             sMessage = "The following setting(s) need to be reviewed:\n\r\n\r";
             // Safety Factors .....
@@ -320,45 +320,45 @@ namespace Motor_Sizing
             // Torque factors must be at least 1, so 0.5 fails and 1 passes.
             if (dMinTF< 1)
             {   
-                bYesNo = false;
+                bAllValid = false;
                 if (bWarn) sMessage += "Minimum Torque Factor\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle(1));
+                else c1flexgridSafetyFactors.set_TextMatrix(0, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMinTorqueFactor));
             }
             dMaxTF = c1flexgridSafetyFactors.get_ValueMatrix(1, 1);
             if (dMaxTF < 1)
             {   
-                bYesNo = false;
+                bAllValid = false;
                 if (bWarn) sMessage += "Maximum Torque Factor\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle(20));
+                else c1flexgridSafetyFactors.set_TextMatrix(1, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxTorqueFactor));
             }
             dMinIF = c1flexgridSafetyFactors.get_ValueMatrix(2, 1);
             // Inertia ratios only need to be above zero, so 0.01 passes and 0 fails.
             if (dMinIF <= 0) 
-            {   bYesNo = false;
+            {   bAllValid = false;
                 if (bWarn) sMessage += "Min. Allowed Load/Rotor Inertia Ratio\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle(0.01));
+                else c1flexgridSafetyFactors.set_TextMatrix(2, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMinInertiaFactor));
             }
             dMaxIF1 = c1flexgridSafetyFactors.get_ValueMatrix(3, 1);
             if (dMaxIF1 <= 0) 
             {   
-                bYesNo = false;
+                bAllValid = false;
                 if (bWarn) sMessage += "Warn at Load/Rotor Inertia Ratio\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle(6));
+                else c1flexgridSafetyFactors.set_TextMatrix(3, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxInertiaFactor1));
             }
             dMaxIF2 = c1flexgridSafetyFactors.get_ValueMatrix(4, 1);
             if (dMaxIF2 <= 0) 
             {   
-                bYesNo = false;
+                bAllValid = false;
                 if (bWarn) sMessage += "Max. Allowed Load/Rotor Inertia Ratio\n\r";
-                else c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(10));
+                else c1flexgridSafetyFactors.set_TextMatrix(4, 1, ClassGlobal.sFctFormatSingle(ClassVSConst.gCMaxInertiaFactor2));
             }
-            return bYesNo;
+            return bAllValid;
         }
 
         private void toolHelp_Click(object sender, EventArgs e)
         {
             // Opens the help file next to the executable at topic id 100.
-            Help.ShowHelp(this, Application.StartupPath + "\\MotorSizing.chm", HelpNavigator.TopicId, 100.ToString());
+            Help.ShowHelp(this, Application.StartupPath + "\\MotorSizing.chm", HelpNavigator.TopicId, "100");
         }
     }
 }
