@@ -391,7 +391,7 @@ public class ClassDBControl {
     public static string sFctGetValueAndUnit(double dValue, int nUnitType, int nUnitID, ref string sUnit, string sClass)
     {
         int nUnitIdentifierIs;
-        double dFactor, dForceToDisplay;
+        double dFactor, dValueToDisplay;
 
         int nIndex = nFctGetDefaultIndex(nUnitType);
         nUnitIdentifierIs = nFctGetDefaultUnitID(nUnitType, ref nIndex, sClass);
@@ -400,13 +400,13 @@ public class ClassDBControl {
 
         // A zero factor means a pitch or lead unit without a plain multiplier.
         if (dFactor == 0)
-            dForceToDisplay = dFctSpecialConversion(nUnitID, nUnitIdentifierIs, dValue);
+            dValueToDisplay = dFctSpecialConversion(nUnitID, nUnitIdentifierIs, dValue);
         else
-            dForceToDisplay = dValue * dFactor;
+            dValueToDisplay = dValue * dFactor;
 
         sUnit = sFctGetUnitText(nUnitIdentifierIs);
 
-        return ClassGlobal.sFctFormatSingle(dForceToDisplay);
+        return ClassGlobal.sFctFormatSingle(dValueToDisplay);
     }
 
     public static bool bFctIsLinearUnitID(int nUnitID)
@@ -507,77 +507,77 @@ public class ClassDBControl {
 
         switch (nIdentifier)
         {
-            case 99:    // belt and pulley
+            case ClassVSConst.gCBeltPulley:    // belt and pulley
                 if (nParameterIndex == 3 || nParameterIndex == 8) nResult = 2;
                 else if (nParameterIndex == 10) nResult = 3;
                 break;
-            case 72:    // chain and sprocket
+            case ClassVSConst.gCChainSprocket:    // chain and sprocket
                 if (nParameterIndex == 2 || nParameterIndex == 6) nResult = 2;
                 else if (nParameterIndex == 9) nResult = 1;
                 else if (nParameterIndex == 10) nResult = 3;
                 break;
-            case 1:     // conveyor
+            case ClassVSConst.gCConveyor:     // conveyor
                 if (nParameterIndex == 6) nResult = 1;
                 else if (nParameterIndex == 7) nResult = 3;
                 break;
-            case 2:     // coupling
+            case ClassVSConst.gCCoupling:     // coupling
                 if (nParameterIndex == 5) nResult = 2;
                 break;
-            case 3:     // disk
-            case 75:    // disk with part
+            case ClassVSConst.gCDisk:     // disk
+            case ClassVSConst.gCDiskWithPart:    // disk with part
                 if (nParameterIndex == 4) nResult = 2;
                 break;
-            case 4:     // gearbox
-            case 66:    // right angle gearbox
+            case ClassVSConst.gCGearbox:     // gearbox
+            case ClassVSConst.gCRightAngleGearbox:    // right angle gearbox
                 if (nParameterIndex == 0) nResult = 3;
                 break;
-            case 68:    // gears
+            case ClassVSConst.gCGears:    // gears
                 if (nParameterIndex == 2 || nParameterIndex == 7) nResult = 2;
                 else if (nParameterIndex == 11) nResult = 3;
                 break;
-            case 65:    // generic
+            case ClassVSConst.gCGenericMechanism:    // generic
                 if (nParameterIndex == 3) nResult = 3;
                 break;
-            case 5:     // leadscrew
+            case ClassVSConst.gCLeadscrew:     // leadscrew
                 if (nParameterIndex == 2) nResult = 2;
                 else if (nParameterIndex == 4) nResult = 3;
                 else if (nParameterIndex == 5) nResult = 1;
                 break;
-            case 71:    // linear actuator
-            case 74:
+            case ClassVSConst.gCLinearActuator:    // linear actuator
+            case ClassVSConst.gCFESTOActuator:
                 if (nParameterIndex == 3) nResult = 3;
                 else if (nParameterIndex == 4) nResult = 1;
                 break;
-            case 6:     // rack and pinion
+            case ClassVSConst.gCRackPinion:     // rack and pinion
                 if (nParameterIndex == 2) nResult = 2;
                 else if (nParameterIndex == 6) nResult = 3;
                 else if (nParameterIndex == 7) nResult = 1;
                 break;
-            case 7:     // rotary table
+            case ClassVSConst.gCRotaryTable:     // rotary table
                 if (nParameterIndex == 0) nResult = 3;
                 else if (nParameterIndex == 3) nResult = 1;
                 else if (nParameterIndex == 6) nResult = 2;
                 break;
-            case 67:    // turntable
+            case ClassVSConst.gCTurnTable:    // turntable
                 if (nParameterIndex == 2 || nParameterIndex == 8 || nParameterIndex == 17) nResult = 2;
                 else if (nParameterIndex == 12) nResult = 3;
                 break;
-            case 9:     // nip roll
-            case 61:    // center winder
-            case 62:    // surface winder
+            case ClassVSConst.gCNipRoll:     // nip roll
+            case ClassVSConst.gCCenterDrivenWinder:    // center winder
+            case ClassVSConst.gCSurfaceDrivenWinder:    // surface winder
                 if (nParameterIndex == 3 || nParameterIndex == 8) nResult = 2;
                 break;
-            case 69:    // servo reducer
-            case 70:    // right angle servo reducer
+            case ClassVSConst.gCServoReducer:    // servo reducer
+            case ClassVSConst.gCRightAngleServoReducer:    // right angle servo reducer
                 if (nParameterIndex == 3) nResult = 3;
                 break;
-            case 21:    // load: solid cylinder
+            case ClassVSConst.gCLoadSolidCylinder:    // load: solid cylinder
                 if (nParameterIndex == ClassVSConst.gCLDCylinderDensity) nResult = 2;
                 break;
-            case 22:    // load: hollow cylinder
+            case ClassVSConst.gCLoadHollowCylinder:    // load: hollow cylinder
                 if (nParameterIndex == ClassVSConst.gCLDHollowCylDensity) nResult = 2;
                 break;
-            case 23:    // load: solid rectangular
+            case ClassVSConst.gCLoadSolidRectangular:    // load: solid rectangular
                 if (nParameterIndex == ClassVSConst.gCLDRectangularDensity) nResult = 2;
                 break;
         }
@@ -594,18 +594,18 @@ public class ClassDBControl {
     {
         switch (nLoadID)
         {
-            case 20:    // weight only
+            case ClassVSConst.gCLoadWeightOnly:    // weight only
                 pApp.nLoadDataNumber = 1;
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDWeightOnlyWeight], ClassTextResources.ReportWeight, ClassVSConst.gCUnitIDWeight, 0);
                 break;
-            case 21:    // solid cylinder
+            case ClassVSConst.gCLoadSolidCylinder:    // solid cylinder
                 pApp.nLoadDataNumber = 4;
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDCylinderLength], "Length", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDiameter], "Diameter", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDCylinderDensity], "Density", ClassVSConst.gCUnitIDDensity, 1);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDCylinderWeight], ClassTextResources.ReportWeight, ClassVSConst.gCUnitIDWeight, 1);
                 break;
-            case 22:    // hollow cylinder
+            case ClassVSConst.gCLoadHollowCylinder:    // hollow cylinder
                 pApp.nLoadDataNumber = 5;
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDHollowCylLength], "Length", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDHollowCylInnerDiameter], "Inner Diameter", ClassVSConst.gCUnitIDLinearLength, 1);
@@ -613,14 +613,14 @@ public class ClassDBControl {
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDHollowCylDensity], "Density", ClassVSConst.gCUnitIDDensity, 1);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDHollowCylWeight], ClassTextResources.ReportWeight, ClassVSConst.gCUnitIDWeight, 1);
                 break;
-            case 23:    // solid rectangular
+            case ClassVSConst.gCLoadSolidRectangular:    // solid rectangular
                 pApp.nLoadDataNumber = 4;
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDRectangularLength], "Length", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDRectangularHeight], "Height", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDRectangularWidth], "Width", ClassVSConst.gCUnitIDLinearLength, 0);
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDRectangularDensity], "Density", ClassVSConst.gCUnitIDDensity, 0);
                 break;
-            case 24:    // enter inertia
+            case ClassVSConst.gCLoadEnterInertia:    // enter inertia
                 pApp.nLoadDataNumber = 1;
                 SubInitializeData(ref pApp.pLoadData[ClassVSConst.gCLDEnterInertia], "Inertia", ClassVSConst.gCUnitIDInertia, 0);
                 break;
@@ -636,7 +636,7 @@ public class ClassDBControl {
     /// </summary>
     public static void SubInitializeVelocityProfile(ref ClassSessionFile.Axis pApp)
     {
-        pApp.nMotionMode = 0;
+        pApp.nMotionMode = ClassVSConst.gCMotionModeRotary;
         pApp.nNumberOfMotionSegments = ClassVSConst.gCNumberOfMotionSegments;
         pApp.pMotionProfile = new ClassSessionFile.MotionSegment[ClassVSConst.gCNumberOfMotionSegments];
 

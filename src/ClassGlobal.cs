@@ -2,10 +2,10 @@ using System;
 
 public class ClassGlobal
 {
-        public static bool IsNumeric(string Character)
+        public static bool IsNumeric(string sText)
         {
-            int _lng;
-            return int.TryParse(Character, out _lng);
+            int nValue;
+            return int.TryParse(sText, out nValue);
         }
 
         public static string sFctFormatSingle(double dNumber)
@@ -27,31 +27,31 @@ public class ClassGlobal
                 {
                     // Smaller magnitudes keep more decimals; "#" drops trailing zeros, so 0.5
                     // shows as "0.5", not "0.50000000".
-                    ret = Convert.ToString(dNumber.ToString("0.########"));
+                    ret = dNumber.ToString("0.########");
                 }
                 else if (Math.Abs(dNumber) < 10) /* 9.9999999 */
                 {
-                    ret = Convert.ToString(dNumber.ToString("0.####"));
+                    ret = dNumber.ToString("0.####");
                 }
                 else if (Math.Abs(dNumber) < 100) /* 99.99999 */
                 {
-                    ret = Convert.ToString(dNumber.ToString("0.###"));
+                    ret = dNumber.ToString("0.###");
                 }
                 else if (Math.Abs(dNumber) < 1000) /* 999.99999 */
                 {
-                    ret = Convert.ToString(dNumber.ToString("0.##"));
+                    ret = dNumber.ToString("0.##");
                 }
                 else if (Math.Abs(dNumber) < 10000) /* 9999.99999999 */
                 {
-                    ret = Convert.ToString(dNumber.ToString("0.##"));
+                    ret = dNumber.ToString("0.##");
                 }
                 else if (Math.Abs(dNumber) < 100000)
                 {
-                    ret = Convert.ToString(dNumber.ToString("0.#"));
+                    ret = dNumber.ToString("0.#");
                 }
                 else
                 {
-                    ret = Convert.ToString(dNumber.ToString("0"));
+                    ret = dNumber.ToString("0");
                 }
                 
                 if (ret.Length >= 1)
@@ -98,7 +98,7 @@ public class ClassGlobal
             // Correct rounding errors
             if (dData > .999975)
             {
-                sValue = System.Convert.ToString(System.Convert.ToString(dData).ToString()).Trim(' ');
+                sValue = System.Convert.ToString(dData).Trim(' ');
                 // Search for "."
                 nStringPos = sValue.IndexOf(".") + 1;
 
@@ -111,7 +111,7 @@ public class ClassGlobal
                     else
                     {
                         // Text before the separator, i.e. the integer part, truncated toward zero.
-                        dValCorrect = System.Convert.ToDouble(sValue.Substring(0, System.Convert.ToInt16(Math.Round(nStringPos - 1d, 0))));
+                        dValCorrect = System.Convert.ToDouble(sValue.Substring(0, nStringPos - 1));
                     }
 
                     if (dData - dValCorrect < .000025d)
@@ -143,8 +143,7 @@ public class ClassGlobal
 
             if (nItems == -1 || nItems == 0)
             {
-                nMax = 0;
-                nMax = System.Convert.ToInt32(Math.Round((double)sArray.GetUpperBound(0), 0)) + 1;
+                nMax = sArray.GetUpperBound(0) + 1;
             }
             else 
             {
@@ -158,11 +157,11 @@ public class ClassGlobal
                 // Compares the first nMax entries: nItems, or the whole array for 0 or -1.
                 for (nC = 0; nC <= nMax -2; nC++)
                 {
-                    if (Convert.ToBoolean(bSortNumeric))
+                    if (bSortNumeric)
                     {
                         if (System.Convert.ToDouble(sArray[nC + 1]) < System.Convert.ToDouble(sArray[nC]))
                         {
-                            sBuffer = System.Convert.ToString(sArray[nC]);
+                            sBuffer = sArray[nC];
                             sArray[nC] = sArray[nC + 1];
                             sArray[nC + 1] = sBuffer;
                             bFlip = true;                            
@@ -170,9 +169,9 @@ public class ClassGlobal
                     }
                     else
                     {
-                        if (Convert.ToString(sArray[nC + 1]).ToUpper().CompareTo(sArray[nC].ToUpper()) < 0)
+                        if (sArray[nC + 1].ToUpper().CompareTo(sArray[nC].ToUpper()) < 0)
                         {
-                            sBuffer = System.Convert.ToString(sArray[nC]);
+                            sBuffer = sArray[nC];
                             sArray[nC] = sArray[nC + 1];
                             sArray[nC + 1] = sBuffer;
                             bFlip = true;
@@ -190,9 +189,8 @@ public class ClassGlobal
             int nC = 0;
             int nMax = 0;
 
-            nMax = 0;
             // Scans every element up to the upper bound, using exact, case-sensitive comparison.
-            nMax = System.Convert.ToInt32(Math.Round((double)sList.GetUpperBound(0), 0));
+            nMax = sList.GetUpperBound(0);
 
             for (nC = 0; nC <= nMax; nC++)
             {
@@ -207,13 +205,12 @@ public class ClassGlobal
 
         public static bool bFctVBConvertBoolean(string sString)
         {
-            bool bFctVBConvertBooleanRet = false;
+            bool bResult = false;
 
-            bFctVBConvertBooleanRet = false;
             // Only "-1" counts as true; every other string, including "True", gives false.
             if (sString == "-1") 
-                bFctVBConvertBooleanRet = true;
-            return bFctVBConvertBooleanRet;
+                bResult = true;
+            return bResult;
         }
 
         /// <summary>

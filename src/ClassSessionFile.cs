@@ -220,7 +220,7 @@ public class ClassSessionFile
                 // Session units go into pUnitsSelectionTemp, not pUnitSelections. The session
                 // writer saves pUnitSelections, so loading does not directly change the active
                 // selection.
-                ClassDBControl.pUnitsSelectionTemp.nSelectedUnit = nFctGetSessionInt(sectionUnitSettings, entrySelectedUnit, 0);
+                ClassDBControl.pUnitsSelectionTemp.nSelectedUnit = nFctGetSessionInt(sectionUnitSettings, entrySelectedUnit, ClassVSConst.gCUnitUSStandard);
 		        ClassDBControl.pUnitsSelectionTemp.nIndexEELinearLength = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearLengthEE, -1);
 		        ClassDBControl.pUnitsSelectionTemp.nIndexMLinearLength = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearLengthMetric, -1);
 		        ClassDBControl.pUnitsSelectionTemp.nIndexEELinearVelocity = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearVelocityEE, -1);
@@ -250,7 +250,7 @@ public class ClassSessionFile
 		        for(int i=0; i<pApp.nNumberOfMechanisms; i++)
 		        {
 			        pApp.pMechData[i].sTextID = sFctGetSessionString(sectionMechanism + i.ToString(), entryMechName, "");
-			        pApp.pMechData[i].nIdentifier = nFctGetSessionInt(sectionMechanism + i.ToString(), entryMechID, -1);
+			        pApp.pMechData[i].nIdentifier = nFctGetSessionInt(sectionMechanism + i.ToString(), entryMechID, ClassVSConst.gCNoMechanism);
 			        pApp.pMechData[i].sManufacturer = sFctGetSessionString(sectionMechanism + i.ToString(), entryMechManufacturer, "-");
 			        pApp.pMechData[i].sProductKey = sFctGetSessionString(sectionMechanism + i.ToString(), entryMechProductKey, "-");
 			        pApp.pMechData[i].nDataNumber = nFctGetSessionInt(sectionMechanism + i.ToString(), entryMechDataNumber, 0);
@@ -263,7 +263,7 @@ public class ClassSessionFile
 			        }
 		        }
 
-		        pApp.nLoadIdentifier = nFctGetSessionInt(sectionLoad, entryLoadID, -1);
+		        pApp.nLoadIdentifier = nFctGetSessionInt(sectionLoad, entryLoadID, ClassVSConst.gCLoadNone);
 		        pApp.nLoadDataNumber = nFctGetSessionInt(sectionLoad, entryLoadDataNumber, 0);
 		        // Load entries are numbered from 0, as in LData_0.
 		        for(int i=0; i<pApp.nLoadDataNumber; i++)
@@ -275,7 +275,7 @@ public class ClassSessionFile
 		        // The six quick-setup entries map to fixed slots 0 to 5 in this order, and the
 		        // writer uses the same slot order. An absent entry yields "" and the parse then
 		        // throws.
-		        pApp.nQuickSetupMode = nFctGetSessionInt(sectionQuickSetup, entryQuickSetupMode, 0);
+		        pApp.nQuickSetupMode = nFctGetSessionInt(sectionQuickSetup, entryQuickSetupMode, ClassVSConst.gCQuickSetupModeTriangular);
 		        sReadFromFile = sFctGetSessionString(sectionQuickSetup, entryQuickSetupVelocity, "");
 		        SubProcessDataString(ref pApp.pQuickSetupData[0],ref sReadFromFile);
 		        sReadFromFile = sFctGetSessionString(sectionQuickSetup, entryQuickSetupTime, "");
@@ -289,16 +289,16 @@ public class ClassSessionFile
 		        sReadFromFile = sFctGetSessionString(sectionQuickSetup, entryQuickSetupDwellTime, "");
 		        SubProcessDataString(ref pApp.pQuickSetupData[5],ref sReadFromFile);
 
-		        pApp.nMotionMode = nFctGetSessionInt(sectionMotionProfile, entryMotionMode, 0);
+		        pApp.nMotionMode = nFctGetSessionInt(sectionMotionProfile, entryMotionMode, ClassVSConst.gCMotionModeRotary);
 		        pApp.bBrakeAppliedAtZeroSpeed = bFctGetSessionBoolean(sectionMotionProfile, entryBrakeApplied, false);
 		        // If the entry is missing, 20 segments are assumed, so pMotionProfile needs at
 		        // least 20 elements even for older files.
-		        pApp.nNumberOfMotionSegments = nFctGetSessionInt(sectionMotionProfile, entryNumberOfSegments, 20);
+		        pApp.nNumberOfMotionSegments = nFctGetSessionInt(sectionMotionProfile, entryNumberOfSegments, ClassVSConst.gCNumberOfMotionSegments);
 		        pApp.bJerkLimitationActive = bFctGetSessionBoolean(sectionMotionProfile, entryJerkLimitationActive, false);
 		        pApp.dJerkLimitation = 0.0;
 		        // The stored text is parsed with the current culture, matching ToString on write.
 		        // The default "0" keeps an absent entry at zero.
-		        pApp.dJerkLimitation = System.Convert.ToDouble(sFctGetSessionString(sectionMotionProfile, entryJerkLimitation, (0).ToString()));
+		        pApp.dJerkLimitation = System.Convert.ToDouble(sFctGetSessionString(sectionMotionProfile, entryJerkLimitation, "0"));
 		        // Segment sections are numbered from 1, as in "[MotionSegment_1]", and are stored
 		        // in pMotionProfile[i-1].
 		        for(int i=1; i<=pApp.nNumberOfMotionSegments; i++)
@@ -322,7 +322,7 @@ public class ClassSessionFile
 		        // Manufacturer and ProductKey also appear in every mechanism section. Lookup
 		        // starts at "[MotorData]", which comes after all mechanism sections, so the
 		        // motor's own values are found first.
-		        pApp.nMotorIdentifier = nFctGetSessionInt(sectionMotorData, entryMotorIdentifier, -1);
+		        pApp.nMotorIdentifier = nFctGetSessionInt(sectionMotorData, entryMotorIdentifier, ClassVSConst.gCMotorNone);
 		        pApp.sMotorManufacturer = sFctGetSessionString(sectionMotorData, entryMotorManufacturer, "");
 		        pApp.sMotorProductFamily = sFctGetSessionString(sectionMotorData, entryMotorProductFamily, "");
 		        pApp.sMotorProductKey = sFctGetSessionString(sectionMotorData, entryMotorProductKey, "");
@@ -365,7 +365,7 @@ public class ClassSessionFile
                 System.IO.StreamReader readFromFile = new System.IO.StreamReader(sIniFileName);
                 sSessionFile = readFromFile.ReadToEnd();
                 readFromFile.Close();
-                ClassDBControl.pUnitSelections.nSelectedUnit = nFctGetSessionInt(sectionUnitSettings, entrySelectedUnit, 0);
+                ClassDBControl.pUnitSelections.nSelectedUnit = nFctGetSessionInt(sectionUnitSettings, entrySelectedUnit, ClassVSConst.gCUnitUSStandard);
                 ClassDBControl.pUnitSelections.nIndexEELinearLength = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearLengthEE, -1);
                 ClassDBControl.pUnitSelections.nIndexMLinearLength = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearLengthMetric, -1);
                 ClassDBControl.pUnitSelections.nIndexEELinearVelocity = nFctGetSessionInt(sectionUnitSettings, entryIndexLinearVelocityEE, -1);
@@ -822,7 +822,7 @@ public class ClassSessionFile
     /// </summary>
     private static void SubProcessMechDataString(ref Axis pApp, int nMechNo, int nDataNo, ref string sData)
     {
-        int lIndex;
+        int nIndex;
         string sWork = null;
 
         // All fields are zeroed first, so if parsing throws partway, the fields not yet reached
@@ -835,35 +835,35 @@ public class ClassSessionFile
         pApp.pMechData[nMechNo].pData[nDataNo].sText = "";
         pApp.pMechData[nMechNo].pData[nDataNo].sUnitText = "";
 
-        // An empty string or one with no ";" gives lIndex 0, and Substring(0, -1) then throws.
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        // An empty string or one with no ";" gives nIndex 0, and Substring(0, -1) then throws.
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].dData = System.Convert.ToDouble(sWork);
         // This drops the field and its ";". For example, "1.5;3;..." becomes "3;...".
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].nUnitID = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].nUnit = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].dFactor = System.Convert.ToDouble(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].nStatus = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pApp.pMechData[nMechNo].pData[nDataNo].sText = sWork;
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
@@ -877,7 +877,7 @@ public class ClassSessionFile
     /// </summary>
     private static void SubProcessDataString(ref DataType pData, ref string sData)
     {
-        int lIndex;
+        int nIndex;
         string sWork = null;
 
         // Zeroed first, so a failure leaves the remaining fields at their defaults.
@@ -889,33 +889,33 @@ public class ClassSessionFile
         pData.sText = "";
         pData.sUnitText = "";
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.dData = System.Convert.ToDouble(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.nUnitID = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.nUnit = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.dFactor = System.Convert.ToDouble(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.nStatus = System.Convert.ToInt32(sWork);
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 
-        lIndex = sData.IndexOf(";") + 1;
-        sWork = sData.Substring(0, lIndex-1);
+        nIndex = sData.IndexOf(";") + 1;
+        sWork = sData.Substring(0, nIndex-1);
         pData.sText = sWork;
         sData = SimulateRight.Right(sData, sData.Length - sWork.Length - 1);
 

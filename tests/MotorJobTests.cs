@@ -152,7 +152,7 @@ public class MotorJobTests : IDisposable
 
         // A disk template with its solid cylinder load given through the application setup
         // (metric: 25 mm long, 100 mm across, 7.8 g/cm^3), applied.
-        formReport pReport = pMain.SubNewReport(3, false, false);
+        formReport pReport = pMain.pFctNewReport(3, false, false);
         ClassSessionFile.Axis pSetupApp = pReport.pApp;
         formApplicationSetup pSetup = new formApplicationSetup(pReport, ref pSetupApp);
         pSetup.Show();

@@ -17,7 +17,7 @@ public class PreferencesJobTests : IDisposable
     public PreferencesJobTests()
     {
         pMain = TestSupport.pFctStartMain(1, 0);
-        TestSupport.pFctCloseModals(() => pReport = pMain.SubNewReport(5, false, false));
+        TestSupport.pFctCloseModals(() => pReport = pMain.pFctNewReport(5, false, false));
     }
 
     public void Dispose()

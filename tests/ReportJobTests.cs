@@ -35,7 +35,7 @@ public class ReportJobTests : IDisposable
     private formReport pFctNewReport(int nApp, bool bCoupling, bool bGearbox)
     {
         formReport f = null;
-        Assert.Empty(TestSupport.pFctCloseModals(() => f = pMain.SubNewReport(nApp, bCoupling, bGearbox)));
+        Assert.Empty(TestSupport.pFctCloseModals(() => f = pMain.pFctNewReport(nApp, bCoupling, bGearbox)));
         return f;
     }
 
@@ -63,7 +63,7 @@ public class ReportJobTests : IDisposable
         string sSaved = sFctReport();
 
         formReport g = null;
-        Assert.Empty(TestSupport.pFctCloseModals(() => g = pMain.SubOpenReport(sFile)));
+        Assert.Empty(TestSupport.pFctCloseModals(() => g = pMain.pFctOpenReport(sFile)));
 
         Assert.Equal("Axis1", g.Text);
         Assert.Equal(sFile, g.sAppFilename);
@@ -147,7 +147,7 @@ public class ReportJobTests : IDisposable
         File.WriteAllText(sFile, "[AxisData]\nNumberOfMechanisms=abc\n");
         formReport f = null;
 
-        List<string> pMessages = TestSupport.pFctCloseModals(() => f = pMain.SubOpenReport(sFile));
+        List<string> pMessages = TestSupport.pFctCloseModals(() => f = pMain.pFctOpenReport(sFile));
 
         Assert.Null(f);
         Assert.Single(pMessages);

@@ -61,7 +61,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void ApplyWithAnAppendedMechanismShowsItInTheReport()
     {
-        formReport pReport = pMain.SubNewReport(0, false, false);
+        formReport pReport = pMain.pFctNewReport(0, false, false);
         Assert.DoesNotContain("Disk with Part", sFctReport());
 
         formApplicationSetup f = pFctOpenSetup(pReport);
@@ -90,7 +90,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void AppendWithoutAKindAndAnEighthMechanismAreRefused()
     {
-        formReport pReport = pMain.SubNewReport(0, false, false);
+        formReport pReport = pMain.pFctNewReport(0, false, false);
         formApplicationSetup f = pFctOpenSetup(pReport);
 
         List<string> pMessages = TestSupport.pFctCloseModals(() => TestSupport.Click(f, "cmdAppend_Click"));
@@ -110,7 +110,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void CutMechanismDisablesItsHelpAndAppendsFromTheClipboardWithItsValues()
     {
-        formReport pReport = pMain.SubNewReport(0, false, false);
+        formReport pReport = pMain.pFctNewReport(0, false, false);
         formApplicationSetup f = pFctOpenSetup(pReport);
         C1FlexGridClassic pGrid = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMechanismData");
         PictureBox[] pPictures = TestSupport.Get<PictureBox[]>(f, "picMechanismArray");
@@ -144,7 +144,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void ApplyWithATrapezoidalQuickSetupShowsTheProfileAndItsVelocityGraph()
     {
-        formReport pReport = pMain.SubNewReport(4, false, false);
+        formReport pReport = pMain.pFctNewReport(4, false, false);
         Assert.Contains("Quick Setup: Triangular", sFctReport());
         Assert.DoesNotContain("Segment No. 4", sFctReport());
 
@@ -184,7 +184,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void BrakeAtZeroSpeedRedrawsTheHoldingTorqueOfAVerticalAxis()
     {
-        formReport pReport = pMain.SubNewReport(4, false, false);
+        formReport pReport = pMain.pFctNewReport(4, false, false);
         ClassSessionFile.Axis pApp = pReport.pApp;
         pApp.pMechData[0].pData[ClassVSConst.gCLSPitch].dData = 10;
         pApp.pMechData[0].pData[ClassVSConst.gCLSAngle].dData = 90;
@@ -204,7 +204,7 @@ public class SetupJobTests : IDisposable
     [Fact]
     public void AnInconsistentQuickSetupIsRefusedAndLeavesTheProfile()
     {
-        formReport pReport = pMain.SubNewReport(4, false, false);
+        formReport pReport = pMain.pFctNewReport(4, false, false);
         formMotionProfile f = pFctOpenProfile(pReport);
         C1FlexGridClassic pProfile = TestSupport.Get<C1FlexGridClassic>(f, "c1flexgridMotionProfile");
         string sFinalVelocity = pProfile.get_TextMatrix(2, 2);

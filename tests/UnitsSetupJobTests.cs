@@ -26,7 +26,7 @@ public class UnitsSetupJobTests
         try
         {
             formReport pReport = null;
-            Assert.Empty(TestSupport.pFctCloseModals(() => pReport = pMain.SubNewReport(4, false, false)));
+            Assert.Empty(TestSupport.pFctCloseModals(() => pReport = pMain.pFctNewReport(4, false, false)));
             int j = TestSupport.nFctSetTenInches(pReport);
 
             ComboBox pTorque;

@@ -151,13 +151,13 @@ namespace Motor_Sizing
 
         private void menuNew_Click(object sender, EventArgs e)
         {
-            SubNewReport(0, false, false);
+            pFctNewReport(0, false, false);
         }
 
         private void menuTemplate_Click(object sender, EventArgs e)
         {
             int nTemplate = (int)((ToolStripItem)sender).Tag;
-            SubNewReport(nTemplate / 4 + 1, nTemplate % 2 == 1, nTemplate % 4 >= 2);
+            pFctNewReport(nTemplate / 4 + 1, nTemplate % 2 == 1, nTemplate % 4 >= 2);
         }
 
         private void menuPrint_Click(object sender, EventArgs e)
@@ -181,7 +181,7 @@ namespace Motor_Sizing
             new formDatabaseEditor(Globals.pDBConnection).ShowDialog(this);
         }
 
-        public formReport SubNewReport(int nApp, bool bCoupling, bool bGearbox)
+        public formReport pFctNewReport(int nApp, bool bCoupling, bool bGearbox)
         {
             formReport pReport = new formReport(nApp, bCoupling, bGearbox);
             pReport.MdiParent = this;
@@ -189,7 +189,7 @@ namespace Motor_Sizing
             return pReport;
         }
 
-        public formReport SubOpenReport(string sFilename)
+        public formReport pFctOpenReport(string sFilename)
         {
             ClassSessionFile.Axis pApp = new ClassSessionFile.Axis();
             ClassVSCore.SubResetApplication(ref pApp);
@@ -216,7 +216,7 @@ namespace Motor_Sizing
             dialogOpen.InitialDirectory = Globals.AppDocPath;
             dialogOpen.Filter = "Application files (*.mdd)|*.mdd";
             if (dialogOpen.ShowDialog(this) == DialogResult.OK)
-                SubOpenReport(dialogOpen.FileName);
+                pFctOpenReport(dialogOpen.FileName);
         }
 
         private void menuSave_Click(object sender, EventArgs e)

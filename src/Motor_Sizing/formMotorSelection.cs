@@ -117,7 +117,7 @@ namespace Motor_Sizing
 
                 // All checks (torque band, speed, inertia ratio) against the requirements without
                 // motor inertia.
-                nResult = ClassVSCore.nFctCompareMotorData(pApp, pMotorData, 0, false);
+                nResult = ClassVSCore.nFctCompareMotorData(pApp, pMotorData, ClassVSConst.gCCmpMotorAllData, false);
 
                 ListViewItem pItem = new ListViewItem(new string[] { pMotorList[i].sManufacturer, pMotorList[i].sProductFamily, pMotorList[i].sProductKey, pMotorList[i].sDrive,
                     sFctGetDataText(pMotorData.pData[ClassVSConst.gCMotorDataVelocity]),
